@@ -1,0 +1,7 @@
+using System.Windows.Forms;
+using System.Security.Principal;
+
+/// <summary>
+/// Defines a delegate for displaying a status message.
+/// </summary>
+public delegate void DelegateStatusMessage(string message);

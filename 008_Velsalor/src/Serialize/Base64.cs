@@ -1,0 +1,67 @@
+using System;
+using System.Text;
+
+namespace Velsalor.Serialize {
+
+  // A serialized structure (with its content) is string so we need
+  // a way to hide it as Base64 string, because Unicode has problems
+  // with our string as long we don't want serialize anything from
+  // Unicode. 
+
+  public class Base64 {
+
+    /// <summary>
+    /// UTF-16 little-endian uses two bytes per character. For example, "A" becomes bytes 41 00 and
+    /// then "QQA=". On failure, out_base64String is left unchanged.
+    /// </summary>
+    public static bool FromStringUnicode(string @in, ref string out_base64String) {
+      bool result = true;
+      if (@in != null) {
+        try {
+          byte[] buffer = Encoding.Unicode.GetBytes(@in);
+          
+          out_base64String = Convert.ToBase64String(buffer);
+        }
+        catch (ArgumentNullException) { // bytes == null
+           result = false;
+        }
+        catch (EncoderFallbackException) {  // No Unicode Encoding
+           result = false;
+        }
+      } else {
+        result = false;
+      }
+
+      return result;
+    }
+  
+    /// <summary>
+    /// The input must come from FromStringUnicode. Base64 of another encoding decodes here into the
+    /// wrong characters. The output is left unchanged on failure.
+    /// </summary>
+    public static bool ToStringUnicode(string in_base64String, ref string @out) {
+      bool result = true;
+
+      if (in_base64String != null) {
+        try {
+          byte[] result_str = Convert.FromBase64String(in_base64String); // in_base64String cannot be null
+
+          // Odd byte counts end with a replacement character instead of throwing.
+          @out = Encoding.Unicode.GetString(result_str);
+        }
+        catch (ArgumentException) {
+          result = false;
+
+        }
+        catch (FormatException) {
+          result = false;
+        }
+      } else {
+        result = false;
+      }
+      return result;
+    }
+
+  }
+
+}

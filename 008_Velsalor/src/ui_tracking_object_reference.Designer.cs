@@ -1,0 +1,380 @@
+using System;
+
+namespace Velsalor
+{
+	partial class ui_tracking_object_reference
+	{
+		#region Member data
+
+		/// <summary>
+		/// Required designer variable.
+		/// </summary>
+		private System.ComponentModel.Container components = null;
+
+		private System.Windows.Forms.Button m_btnApply;
+		private System.Windows.Forms.Button m_btnCancel;
+		private System.Windows.Forms.Button m_btnOk;
+		private System.Windows.Forms.TableLayoutPanel m_tableLayoutPanel;
+		private System.Windows.Forms.Label m_lbName;
+		private System.Windows.Forms.Label m_lbPoint1;
+		private System.Windows.Forms.Label m_lbPositionP1X;
+		private System.Windows.Forms.Label m_lbPositionP1Y;
+		private System.Windows.Forms.Label m_lbPoint2;
+		private System.Windows.Forms.Label m_lbPositionP2X;
+		private System.Windows.Forms.Label m_lbPositionP2Y;
+		private System.Windows.Forms.Label m_lbColor;
+		private System.Windows.Forms.TextBox m_tbName;
+		private System.Windows.Forms.TextBox m_tbPositionX_P1;
+		private System.Windows.Forms.TextBox m_tbPositionY_P1;
+		private System.Windows.Forms.TextBox m_tbPositionX_P2;
+		private System.Windows.Forms.TextBox m_tbPositionY_P2;
+        private DevExpress.XtraEditors.ColorPickEdit m_colorPicker;
+		private System.Windows.Forms.ComboBox m_cbPoint1;
+		private System.Windows.Forms.ComboBox m_cbPoint2;
+		private System.Windows.Forms.Label m_lbUnit;
+		private System.Windows.Forms.TextBox m_tbUnit;
+        private System.Windows.Forms.Label m_lbRefValue;
+        private System.Windows.Forms.TextBox m_tbRefValue;
+
+		#endregion
+
+		#region Component designer generated code
+		/// <summary>
+		/// Required method for Designer support - do not modify
+		/// the contents of this method with the code editor.
+		/// </summary>
+		public void InitializeComponent()
+		{
+			this.m_btnApply = new System.Windows.Forms.Button();
+			this.m_btnCancel = new System.Windows.Forms.Button();
+			this.m_btnOk = new System.Windows.Forms.Button();
+			this.m_tableLayoutPanel = new System.Windows.Forms.TableLayoutPanel();
+			this.m_lbName = new System.Windows.Forms.Label();
+			this.m_lbPoint1 = new System.Windows.Forms.Label();
+			this.m_lbPositionP1X = new System.Windows.Forms.Label();
+			this.m_lbPositionP1Y = new System.Windows.Forms.Label();
+			this.m_lbPoint2 = new System.Windows.Forms.Label();
+			this.m_lbPositionP2X = new System.Windows.Forms.Label();
+			this.m_lbPositionP2Y = new System.Windows.Forms.Label();
+			this.m_lbColor = new System.Windows.Forms.Label();
+			this.m_tbName = new System.Windows.Forms.TextBox();
+			this.m_tbPositionX_P1 = new System.Windows.Forms.TextBox();
+			this.m_tbPositionY_P1 = new System.Windows.Forms.TextBox();
+			this.m_tbPositionX_P2 = new System.Windows.Forms.TextBox();
+			this.m_tbPositionY_P2 = new System.Windows.Forms.TextBox();
+			this.m_colorPicker = new DevExpress.XtraEditors.ColorPickEdit();
+			this.m_cbPoint1 = new System.Windows.Forms.ComboBox();
+			this.m_cbPoint2 = new System.Windows.Forms.ComboBox();
+			this.m_lbUnit = new System.Windows.Forms.Label();
+			this.m_tbUnit = new System.Windows.Forms.TextBox();
+			this.m_lbRefValue = new System.Windows.Forms.Label();
+			this.m_tbRefValue = new System.Windows.Forms.TextBox();
+			this.m_tableLayoutPanel.SuspendLayout();
+			((System.ComponentModel.ISupportInitialize)(this.m_colorPicker.Properties)).BeginInit();
+			this.SuspendLayout();
+			// 
+			// m_btnApply
+			// 
+			this.m_btnApply.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
+			this.m_btnApply.Location = new System.Drawing.Point(186, 222);
+			this.m_btnApply.Name = "m_btnApply";
+			this.m_btnApply.RightToLeft = System.Windows.Forms.RightToLeft.No;
+			this.m_btnApply.Size = new System.Drawing.Size(75, 23);
+			this.m_btnApply.TabIndex = 16;
+			this.m_btnApply.Text = "%APPLY%";
+			this.m_btnApply.UseVisualStyleBackColor = true;
+			this.m_btnApply.Click += new System.EventHandler(this.m_btnApply_Click);
+			// 
+			// m_btnCancel
+			// 
+			this.m_btnCancel.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
+			this.m_btnCancel.DialogResult = System.Windows.Forms.DialogResult.Cancel;
+			this.m_btnCancel.Location = new System.Drawing.Point(267, 222);
+			this.m_btnCancel.Name = "m_btnCancel";
+			this.m_btnCancel.Size = new System.Drawing.Size(75, 23);
+			this.m_btnCancel.TabIndex = 15;
+			this.m_btnCancel.Text = "%CANCEL%";
+			this.m_btnCancel.UseVisualStyleBackColor = true;
+			this.m_btnCancel.Click += new System.EventHandler(this.m_btnCancel_Click);
+			// 
+			// m_btnOk
+			// 
+			this.m_btnOk.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
+			this.m_btnOk.Enabled = false;
+			this.m_btnOk.Location = new System.Drawing.Point(105, 222);
+			this.m_btnOk.Name = "m_btnOk";
+			this.m_btnOk.RightToLeft = System.Windows.Forms.RightToLeft.No;
+			this.m_btnOk.Size = new System.Drawing.Size(75, 23);
+			this.m_btnOk.TabIndex = 14;
+			this.m_btnOk.Text = "%OK%";
+			this.m_btnOk.UseVisualStyleBackColor = true;
+			this.m_btnOk.Click += new System.EventHandler(this.m_btnOk_Click);
+			// 
+			// m_tableLayoutPanel
+			// 
+			this.m_tableLayoutPanel.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) 
+            | System.Windows.Forms.AnchorStyles.Left) 
+            | System.Windows.Forms.AnchorStyles.Right)));
+			this.m_tableLayoutPanel.ColumnCount = 2;
+			this.m_tableLayoutPanel.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle());
+			this.m_tableLayoutPanel.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle());
+			this.m_tableLayoutPanel.Controls.Add(this.m_lbName, 0, 0);
+			this.m_tableLayoutPanel.Controls.Add(this.m_lbPoint1, 0, 3);
+			this.m_tableLayoutPanel.Controls.Add(this.m_lbPositionP1X, 0, 4);
+			this.m_tableLayoutPanel.Controls.Add(this.m_lbPositionP1Y, 0, 5);
+			this.m_tableLayoutPanel.Controls.Add(this.m_lbPoint2, 0, 6);
+			this.m_tableLayoutPanel.Controls.Add(this.m_lbPositionP2X, 0, 7);
+			this.m_tableLayoutPanel.Controls.Add(this.m_lbPositionP2Y, 0, 8);
+			this.m_tableLayoutPanel.Controls.Add(this.m_lbColor, 0, 9);
+			this.m_tableLayoutPanel.Controls.Add(this.m_tbName, 1, 0);
+			this.m_tableLayoutPanel.Controls.Add(this.m_tbPositionX_P1, 1, 4);
+			this.m_tableLayoutPanel.Controls.Add(this.m_tbPositionY_P1, 1, 5);
+			this.m_tableLayoutPanel.Controls.Add(this.m_tbPositionX_P2, 1, 7);
+			this.m_tableLayoutPanel.Controls.Add(this.m_tbPositionY_P2, 1, 8);
+			this.m_tableLayoutPanel.Controls.Add(this.m_colorPicker, 1, 9);
+			this.m_tableLayoutPanel.Controls.Add(this.m_cbPoint1, 1, 3);
+			this.m_tableLayoutPanel.Controls.Add(this.m_cbPoint2, 1, 6);
+			this.m_tableLayoutPanel.Controls.Add(this.m_lbUnit, 0, 1);
+			this.m_tableLayoutPanel.Controls.Add(this.m_tbUnit, 1, 1);
+			this.m_tableLayoutPanel.Controls.Add(this.m_lbRefValue, 0, 2);
+			this.m_tableLayoutPanel.Controls.Add(this.m_tbRefValue, 1, 2);
+			this.m_tableLayoutPanel.Location = new System.Drawing.Point(12, 12);
+			this.m_tableLayoutPanel.Name = "m_tableLayoutPanel";
+			this.m_tableLayoutPanel.RowCount = 10;
+			this.m_tableLayoutPanel.RowStyles.Add(new System.Windows.Forms.RowStyle());
+			this.m_tableLayoutPanel.RowStyles.Add(new System.Windows.Forms.RowStyle());
+			this.m_tableLayoutPanel.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 20F));
+			this.m_tableLayoutPanel.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 0F));
+			this.m_tableLayoutPanel.RowStyles.Add(new System.Windows.Forms.RowStyle());
+			this.m_tableLayoutPanel.RowStyles.Add(new System.Windows.Forms.RowStyle());
+			this.m_tableLayoutPanel.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 0F));
+			this.m_tableLayoutPanel.RowStyles.Add(new System.Windows.Forms.RowStyle());
+			this.m_tableLayoutPanel.RowStyles.Add(new System.Windows.Forms.RowStyle());
+			this.m_tableLayoutPanel.RowStyles.Add(new System.Windows.Forms.RowStyle());
+			this.m_tableLayoutPanel.Size = new System.Drawing.Size(330, 204);
+			this.m_tableLayoutPanel.TabIndex = 17;
+			// 
+			// m_lbName
+			// 
+			this.m_lbName.AutoSize = true;
+			this.m_lbName.Location = new System.Drawing.Point(3, 0);
+			this.m_lbName.Name = "m_lbName";
+			this.m_lbName.Size = new System.Drawing.Size(54, 13);
+			this.m_lbName.TabIndex = 0;
+			this.m_lbName.Text = "%NAME%";
+			// 
+			// m_lbPoint1
+			// 
+			this.m_lbPoint1.AutoSize = true;
+			this.m_lbPoint1.Location = new System.Drawing.Point(3, 72);
+			this.m_lbPoint1.Name = "m_lbPoint1";
+			this.m_lbPoint1.Size = new System.Drawing.Size(68, 1);
+			this.m_lbPoint1.TabIndex = 3;
+			this.m_lbPoint1.Text = "%POINT_1%";
+			this.m_lbPoint1.Visible = false;
+			// 
+			// m_lbPositionP1X
+			// 
+			this.m_lbPositionP1X.AutoSize = true;
+			this.m_lbPositionP1X.Location = new System.Drawing.Point(3, 72);
+			this.m_lbPositionP1X.Name = "m_lbPositionP1X";
+			this.m_lbPositionP1X.Size = new System.Drawing.Size(106, 13);
+			this.m_lbPositionP1X.TabIndex = 4;
+			this.m_lbPositionP1X.Text = "%POSITION_P1_X%";
+			// 
+			// m_lbPositionP1Y
+			// 
+			this.m_lbPositionP1Y.AutoSize = true;
+			this.m_lbPositionP1Y.Location = new System.Drawing.Point(3, 98);
+			this.m_lbPositionP1Y.Name = "m_lbPositionP1Y";
+			this.m_lbPositionP1Y.Size = new System.Drawing.Size(106, 13);
+			this.m_lbPositionP1Y.TabIndex = 5;
+			this.m_lbPositionP1Y.Text = "%POSITION_P1_Y%";
+			// 
+			// m_lbPoint2
+			// 
+			this.m_lbPoint2.AutoSize = true;
+			this.m_lbPoint2.Location = new System.Drawing.Point(3, 124);
+			this.m_lbPoint2.Name = "m_lbPoint2";
+			this.m_lbPoint2.Size = new System.Drawing.Size(68, 1);
+			this.m_lbPoint2.TabIndex = 6;
+			this.m_lbPoint2.Text = "%POINT_2%";
+			this.m_lbPoint2.Visible = false;
+			// 
+			// m_lbPositionP2X
+			// 
+			this.m_lbPositionP2X.AutoSize = true;
+			this.m_lbPositionP2X.Location = new System.Drawing.Point(3, 124);
+			this.m_lbPositionP2X.Name = "m_lbPositionP2X";
+			this.m_lbPositionP2X.Size = new System.Drawing.Size(98, 13);
+			this.m_lbPositionP2X.TabIndex = 7;
+			this.m_lbPositionP2X.Text = "%POSITION_P2_X";
+			// 
+			// m_lbPositionP2Y
+			// 
+			this.m_lbPositionP2Y.AutoSize = true;
+			this.m_lbPositionP2Y.Location = new System.Drawing.Point(3, 150);
+			this.m_lbPositionP2Y.Name = "m_lbPositionP2Y";
+			this.m_lbPositionP2Y.Size = new System.Drawing.Size(106, 13);
+			this.m_lbPositionP2Y.TabIndex = 8;
+			this.m_lbPositionP2Y.Text = "%POSITION_P2_Y%";
+			// 
+			// m_lbColor
+			// 
+			this.m_lbColor.AutoSize = true;
+			this.m_lbColor.Location = new System.Drawing.Point(3, 176);
+			this.m_lbColor.Name = "m_lbColor";
+			this.m_lbColor.Size = new System.Drawing.Size(60, 13);
+			this.m_lbColor.TabIndex = 9;
+			this.m_lbColor.Text = "%COLOR%";
+			// 
+			// m_tbName
+			// 
+			this.m_tbName.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) 
+            | System.Windows.Forms.AnchorStyles.Left) 
+            | System.Windows.Forms.AnchorStyles.Right)));
+			this.m_tbName.Location = new System.Drawing.Point(115, 3);
+			this.m_tbName.Name = "m_tbName";
+			this.m_tbName.Size = new System.Drawing.Size(212, 20);
+			this.m_tbName.TabIndex = 10;
+			this.m_tbName.TextChanged += new System.EventHandler(this.m_tbName_TextChanged);
+			// 
+			// m_tbPositionX_P1
+			// 
+			this.m_tbPositionX_P1.Location = new System.Drawing.Point(115, 75);
+			this.m_tbPositionX_P1.Name = "m_tbPositionX_P1";
+			this.m_tbPositionX_P1.Size = new System.Drawing.Size(52, 20);
+			this.m_tbPositionX_P1.TabIndex = 13;
+			this.m_tbPositionX_P1.TextChanged += new System.EventHandler(this.m_tbPositionX_P1_TextChanged);
+			this.m_tbPositionX_P1.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.m_tbPositionX_P1_KeyPress);
+			// 
+			// m_tbPositionY_P1
+			// 
+			this.m_tbPositionY_P1.Location = new System.Drawing.Point(115, 101);
+			this.m_tbPositionY_P1.Name = "m_tbPositionY_P1";
+			this.m_tbPositionY_P1.Size = new System.Drawing.Size(52, 20);
+			this.m_tbPositionY_P1.TabIndex = 14;
+			this.m_tbPositionY_P1.TextChanged += new System.EventHandler(this.m_tbPositionY_P1_TextChanged);
+			this.m_tbPositionY_P1.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.m_tbPositionY_P1_KeyPress);
+			// 
+			// m_tbPositionX_P2
+			// 
+			this.m_tbPositionX_P2.Location = new System.Drawing.Point(115, 127);
+			this.m_tbPositionX_P2.Name = "m_tbPositionX_P2";
+			this.m_tbPositionX_P2.Size = new System.Drawing.Size(52, 20);
+			this.m_tbPositionX_P2.TabIndex = 15;
+			this.m_tbPositionX_P2.TextChanged += new System.EventHandler(this.m_tbPositionX_P2_TextChanged);
+			this.m_tbPositionX_P2.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.m_tbPositionX_P2_KeyPress);
+			// 
+			// m_tbPositionY_P2
+			// 
+			this.m_tbPositionY_P2.Location = new System.Drawing.Point(115, 153);
+			this.m_tbPositionY_P2.Name = "m_tbPositionY_P2";
+			this.m_tbPositionY_P2.Size = new System.Drawing.Size(52, 20);
+			this.m_tbPositionY_P2.TabIndex = 16;
+			this.m_tbPositionY_P2.TextChanged += new System.EventHandler(this.m_tbPositionY_P2_TextChanged);
+			this.m_tbPositionY_P2.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.m_tbPositionY_P2_KeyPress);
+            // 
+            // m_colorPicker
+            // 
+            this.m_colorPicker.EditValue = System.Drawing.Color.Empty;
+            this.m_colorPicker.Location = new System.Drawing.Point(115, 179);
+            this.m_colorPicker.Name = "m_colorPicker";
+            this.m_colorPicker.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
+            new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Combo)});
+            this.m_colorPicker.Size = new System.Drawing.Size(144, 20);
+            this.m_colorPicker.TabIndex = 17;
+            this.m_colorPicker.ColorChanged += new System.EventHandler(this.m_colorPicker_ColorChanged);
+			// 
+			// m_cbPoint1
+			// 
+			this.m_cbPoint1.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) 
+            | System.Windows.Forms.AnchorStyles.Left) 
+            | System.Windows.Forms.AnchorStyles.Right)));
+			this.m_cbPoint1.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+			this.m_cbPoint1.FormattingEnabled = true;
+			this.m_cbPoint1.Location = new System.Drawing.Point(115, 75);
+			this.m_cbPoint1.Name = "m_cbPoint1";
+			this.m_cbPoint1.Size = new System.Drawing.Size(212, 21);
+			this.m_cbPoint1.TabIndex = 18;
+			this.m_cbPoint1.Visible = false;
+			this.m_cbPoint1.SelectedIndexChanged += new System.EventHandler(this.m_cbPoint1_SelectedIndexChanged);
+			// 
+			// m_cbPoint2
+			// 
+			this.m_cbPoint2.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) 
+            | System.Windows.Forms.AnchorStyles.Left) 
+            | System.Windows.Forms.AnchorStyles.Right)));
+			this.m_cbPoint2.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+			this.m_cbPoint2.FormattingEnabled = true;
+			this.m_cbPoint2.Location = new System.Drawing.Point(115, 127);
+			this.m_cbPoint2.Name = "m_cbPoint2";
+			this.m_cbPoint2.Size = new System.Drawing.Size(212, 21);
+			this.m_cbPoint2.TabIndex = 19;
+			this.m_cbPoint2.Visible = false;
+			this.m_cbPoint2.SelectedIndexChanged += new System.EventHandler(this.m_cbPoint2_SelectedIndexChanged);
+			// 
+			// m_lbUnit
+			// 
+			this.m_lbUnit.AutoSize = true;
+			this.m_lbUnit.Location = new System.Drawing.Point(3, 26);
+			this.m_lbUnit.Name = "m_lbUnit";
+			this.m_lbUnit.Size = new System.Drawing.Size(49, 13);
+			this.m_lbUnit.TabIndex = 20;
+			this.m_lbUnit.Text = "%UNIT%";
+			// 
+			// m_tbUnit
+			// 
+			this.m_tbUnit.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) 
+            | System.Windows.Forms.AnchorStyles.Left) 
+            | System.Windows.Forms.AnchorStyles.Right)));
+			this.m_tbUnit.Location = new System.Drawing.Point(115, 29);
+			this.m_tbUnit.Name = "m_tbUnit";
+			this.m_tbUnit.Size = new System.Drawing.Size(212, 20);
+			this.m_tbUnit.TabIndex = 21;
+			this.m_tbUnit.TextChanged += new System.EventHandler(this.m_tbUnit_TextChanged);
+			// 
+			// m_lbRefValue
+			// 
+			this.m_lbRefValue.AutoSize = true;
+			this.m_lbRefValue.Location = new System.Drawing.Point(3, 52);
+			this.m_lbRefValue.Name = "m_lbRefValue";
+			this.m_lbRefValue.Size = new System.Drawing.Size(85, 13);
+			this.m_lbRefValue.TabIndex = 22;
+			this.m_lbRefValue.Text = "%REF_VALUE%";
+			// 
+			// m_tbRefValue
+			// 
+			this.m_tbRefValue.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) 
+            | System.Windows.Forms.AnchorStyles.Left) 
+            | System.Windows.Forms.AnchorStyles.Right)));
+			this.m_tbRefValue.Location = new System.Drawing.Point(115, 55);
+			this.m_tbRefValue.Name = "m_tbRefValue";
+			this.m_tbRefValue.Size = new System.Drawing.Size(212, 20);
+			this.m_tbRefValue.TabIndex = 23;
+			this.m_tbRefValue.TextChanged += new System.EventHandler(this.m_tbRefValue_TextChanged);
+			this.m_tbRefValue.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.m_tbRefValue_KeyPress);
+			// 
+			// ui_tracking_object_reference
+			// 
+			this.AcceptButton = this.m_btnOk;
+			this.AutoScaleDimensions = new System.Drawing.SizeF(96F, 96F);
+			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Dpi;
+			this.CancelButton = this.m_btnCancel;
+			this.ClientSize = new System.Drawing.Size(354, 253);
+			this.Controls.Add(this.m_tableLayoutPanel);
+			this.Controls.Add(this.m_btnApply);
+			this.Controls.Add(this.m_btnCancel);
+			this.Controls.Add(this.m_btnOk);
+			this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedToolWindow;
+			this.Name = "ui_tracking_object_reference";
+			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
+			this.Text = "TRACKING_OBJECT_REFERENCE%";
+			this.m_tableLayoutPanel.ResumeLayout(false);
+			this.m_tableLayoutPanel.PerformLayout();
+			((System.ComponentModel.ISupportInitialize)(this.m_colorPicker.Properties)).EndInit();
+			this.ResumeLayout(false);
+		}
+		#endregion
+	}
+}
