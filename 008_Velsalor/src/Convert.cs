@@ -9,6 +9,9 @@ using System.Drawing.Imaging;
 
 namespace Velsalor
 {
+    using BayerFormat = Velsalor.Device.Camera.BayerFormat;
+    using ColorFormat = Velsalor.Device.Camera.ColorFormat;
+
     /// <summary>
     /// Static helpers that turn text and integer codes into values and enums. The text parsers
     /// never throw for bad or out-of-range input and return 0 or the type's MaxValue instead. A

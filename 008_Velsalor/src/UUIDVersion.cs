@@ -15,7 +15,8 @@ namespace Velsalor
             /// </summary>
             MD5 = 3,
             RANDOM = 4,
-            SHA1 = 5
+            SHA1 = 5,
+            Random = RANDOM
         };
 
         #endregion Velsalor.UUID.Enums     

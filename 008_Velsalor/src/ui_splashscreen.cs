@@ -16,10 +16,10 @@ namespace Velsalor
 	{
 		private System.Windows.Forms.PictureBox m_pbLogo;
 		private System.Windows.Forms.Label m_lbStatusMessage;
-	    private Logging m_logger = null;
+	    private Application.Logging m_logger = null;
         private Container components = null;
 
-		public ui_splashscreen(Logging logger)
+		public ui_splashscreen(Application.Logging logger)
 		{
 
 			//
@@ -84,33 +84,33 @@ namespace Velsalor
 
 		private void LogMessageDebug(string message) {
 			// The logger is optional. Every helper below does nothing when it is null.
-			Logging logger = m_logger;
+			Application.Logging logger = m_logger;
 			if (logger != null) {
 				logger.LogMessageDebug(message);
 			}
 		}
 		private void LogMessageInfo(string message) {
-			Logging logger = m_logger;
+			Application.Logging logger = m_logger;
 			if (logger != null) {
 				logger.LogMessageInfo(message);
 			}
 		}
 
 		private void LogMessageWarning(string message) {
-			Logging logger = m_logger;
+			Application.Logging logger = m_logger;
 			if (logger != null) {
 				logger.LogMessageWarning(message);
 			}
 		}
 
 		private void LogMessageError(string message) {
-			Logging logger = m_logger;
+			Application.Logging logger = m_logger;
 			if (logger != null) {
 				logger.LogMessageError(message);
 			}
 		}
 		private void LogMessageCritical(string message) {
-			Logging logger = m_logger;
+			Application.Logging logger = m_logger;
 			if (logger != null) {
 				logger.LogMessageCritical(message);
 			}

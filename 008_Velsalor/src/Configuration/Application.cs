@@ -3,6 +3,8 @@ using System.Windows.Forms;
 
 namespace Velsalor.Configuration
 {
+	using Convert = System.Convert;
+
 	/// <summary>
 	/// One shared settings object for the whole program, mapped onto keys under
 	/// Software\Velsalor\TimeViewer. Every getter falls back to a fixed default when a value is

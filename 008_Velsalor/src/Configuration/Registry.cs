@@ -11,6 +11,8 @@ using Velsalor.Configuration;
 using Microsoft.Win32;
 namespace Velsalor.Configuration
 {
+    using Convert = System.Convert;
+
     /// <summary>
     /// Wraps one main key under HKEY_CURRENT_USER; every path used is that main key, a backslash,
     /// then the caller's subkey. Calls with a null or empty main key, subkey or value name do

@@ -2,6 +2,7 @@ using System;
 using System.Text;
 
 namespace Velsalor.Serialize {
+  using Convert = System.Convert;
 
   // A serialized structure (with its content) is string so we need
   // a way to hide it as Base64 string, because Unicode has problems

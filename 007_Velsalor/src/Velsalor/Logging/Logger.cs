@@ -141,6 +141,11 @@ namespace Velsalor.Logging
 
         protected virtual void Dispose(bool disposing)
         {
+            if (disposing && m_file != null)
+            {
+                m_file.Close();
+                m_file = null;
+            }
         }
     }
 }
