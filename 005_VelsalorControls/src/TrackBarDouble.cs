@@ -4,6 +4,11 @@ using System;
 
 namespace Velsalor.Controls
 {
+    /// <summary>
+    /// Handlers get the control itself and read Value from it.
+    /// </summary>
+    public delegate void TrackBarDoubleValueChangedEventHandler(object sender);
+
 	public partial class TrackBarDouble: UserControl
 	{
 		#region Privates
