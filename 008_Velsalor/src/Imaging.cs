@@ -36,7 +36,8 @@ namespace Velsalor
             /// <summary>
             /// Takes the implicit value 4.
             /// </summary>
-            BMP_8Bit
+            BMP_8Bit,
+            Bmp = BMP, Png = PNG, Gif = GIF, Jpg = JPG, Bmp8bitGreyscale = BMP_8Bit
         }
 
         public enum ColorFormat : short

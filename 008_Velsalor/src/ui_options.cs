@@ -163,7 +163,7 @@ namespace Velsalor
                 }
             }
 
-            m_tbSnapshotAutoNextIncrement.Text       = Convert.ToString(ConfigurationApplication.GetInstance().SnapshotAutoNextIncrement());
+            m_tbSnapshotAutoNextIncrement.Text       = System.Convert.ToString(ConfigurationApplication.GetInstance().SnapshotAutoNextIncrement());
         }
 
         /// <summary>

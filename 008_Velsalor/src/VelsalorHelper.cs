@@ -1,0 +1,34 @@
+using System;
+
+namespace Velsalor
+{
+    #region Velsalor.VelsalorHelper
+    /// <summary>
+    /// Checks names that the user types for folders and files.
+    /// </summary>
+    public static class VelsalorHelper
+    {
+        /// <summary>
+        /// The characters Windows does not allow in a file or folder name. They are spelled out
+        /// because on Mono Path.GetInvalidFileNameChars() returns only '\0' and '/'.
+        /// </summary>
+        private static readonly char[] InvalidNameCharacters = { '\\', '/', ':', '*', '?', '"', '<', '>', '|' };
+
+        /// <summary>
+        /// False when the text holds a character not allowed in a folder name, or a control
+        /// character other than Backspace (a typed Backspace must still edit the text box).
+        /// </summary>
+        public static bool CheckDirectoryName(string name)
+        {
+            foreach (char c in name)
+            {
+                if (Array.IndexOf(InvalidNameCharacters, c) >= 0 || (char.IsControl(c) && c != '\b'))
+                {
+                    return false;
+                }
+            }
+            return true;
+        }
+    }
+    #endregion
+}
