@@ -4,6 +4,9 @@ using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
+// The forms read and write the one settings store that other tests change too.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace Velsalor.Tests
 {
     public class FormsTests
@@ -44,6 +47,76 @@ namespace Velsalor.Tests
             finally
             {
                 settings.StartModeProject(before);
+            }
+        }
+
+        [Fact]
+        public void InformationListsTheProjectsDirectory()
+        {
+            Configuration.Application settings = Configuration.Application.GetInstance();
+            string before = settings.DirectoryProjects();
+            try
+            {
+                settings.DirectoryProjects("/srv/velsalor/projects");
+                using (Velsalor.Application.Logging logger = NewLogger())
+                using (ui_information information = new ui_information(logger))
+                {
+                    ListView directories = Find<ListView>(information, "m_lvDirectories");
+                    ListViewItem projects = directories.FindItemWithText("Projects");
+                    Assert.Equal("/srv/velsalor/projects", projects.SubItems[1].Text);
+                }
+            }
+            finally
+            {
+                settings.DirectoryProjects(before);
+            }
+        }
+
+        [Fact]
+        public void VersionConflictCheckboxIsStoredAtOnce()
+        {
+            Configuration.Application settings = Configuration.Application.GetInstance();
+            bool before = settings.ShowVersionConflictForm();
+            try
+            {
+                settings.ShowVersionConflictForm(true);
+                using (ui_version_conflict_camera dialog = new ui_version_conflict_camera())
+                {
+                    CheckBox show = Find<CheckBox>(dialog, "m_chkShowForm");
+                    Assert.True(show.Checked);
+                    show.Checked = false;
+                    Assert.False(settings.ShowVersionConflictForm());
+                }
+            }
+            finally
+            {
+                settings.ShowVersionConflictForm(before);
+            }
+        }
+
+        [Fact]
+        public void NewProjectInAnExistingFolderIsAcceptedAndTheFolderKept()
+        {
+            Configuration.Application settings = Configuration.Application.GetInstance();
+            string before = settings.DirectoryProjects();
+            string folder = Path.Combine(Path.GetTempPath(), "velsalor-projects-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            try
+            {
+                using (ui_project_new dialog = new ui_project_new())
+                {
+                    Find<TextBox>(dialog, "m_tbLocation").Text = folder;
+                    Find<TextBox>(dialog, "m_tbName").Text = "Drop test";
+                    Click(Find<Button>(dialog, "m_btnOk"));
+                    Assert.Equal(DialogResult.OK, dialog.DialogResult);
+                    Assert.Equal("Drop test", dialog.GetName());
+                }
+                Assert.Equal(folder, settings.DirectoryProjects());
+            }
+            finally
+            {
+                settings.DirectoryProjects(before);
+                Directory.Delete(folder);
             }
         }
     }

@@ -31,4 +31,18 @@ namespace Velsalor
         }
     }
     #endregion
+
+    #region Velsalor.Projects
+    /// <summary>
+    /// The new-project dialog's name check: a project is a folder, so its name follows
+    /// VelsalorHelper.CheckDirectoryName.
+    /// </summary>
+    public static class Projects
+    {
+        public static bool IsValidName(string name)
+        {
+            return VelsalorHelper.CheckDirectoryName(name);
+        }
+    }
+    #endregion
 }
