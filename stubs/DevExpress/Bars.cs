@@ -21,9 +21,6 @@ namespace DevExpress.XtraBars
 
     public class ItemClickEventArgs : EventArgs
     {
-        public ItemClickEventArgs(BarItem item) { Item = item; }
-
-        public BarItem Item { get; }
     }
 
     public delegate void ItemClickEventHandler(object sender, ItemClickEventArgs e);
@@ -65,12 +62,12 @@ namespace DevExpress.XtraBars
 
         protected virtual void OnClick()
         {
-            ItemClick?.Invoke(this, new ItemClickEventArgs(this));
+            ItemClick?.Invoke(this, new ItemClickEventArgs());
         }
 
         protected void OnDoubleClick()
         {
-            ItemDoubleClick?.Invoke(this, new ItemClickEventArgs(this));
+            ItemDoubleClick?.Invoke(this, new ItemClickEventArgs());
         }
 
         /// <summary>A new view of the item, for a tool strip or for a menu.</summary>
@@ -125,7 +122,7 @@ namespace DevExpress.XtraBars
                 if (m_down == value) return;
                 m_down = value;
                 Refresh();
-                DownChanged?.Invoke(this, new ItemClickEventArgs(this));
+                DownChanged?.Invoke(this, new ItemClickEventArgs());
             }
         }
 
@@ -158,7 +155,7 @@ namespace DevExpress.XtraBars
                 if (m_checked == value) return;
                 m_checked = value;
                 Refresh();
-                CheckedChanged?.Invoke(this, new ItemClickEventArgs(this));
+                CheckedChanged?.Invoke(this, new ItemClickEventArgs());
             }
         }
 
@@ -260,7 +257,7 @@ namespace DevExpress.XtraBars
 
         protected override ToolStripItem NewView(bool inMenu)
         {
-            var panel = new FlowLayoutPanel { AutoSize = true, WrapContents = false, BackColor = Color.Transparent, Margin = Padding.Empty };
+            var panel = new FlowLayoutPanel { AutoSize = true, WrapContents = false, Margin = Padding.Empty };
             var label = new Label { AutoSize = true, Anchor = AnchorStyles.Left, Margin = new Padding(3, 6, 3, 0) };
             var combo = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList, Width = 80 };
             panel.Controls.Add(label);
@@ -290,8 +287,8 @@ namespace DevExpress.XtraBars
     {
         internal BarItemLink(BarItem item, bool beginGroup) { Item = item; BeginGroup = beginGroup; }
 
-        public BarItem Item { get; }
-        public bool BeginGroup { get; }
+        internal BarItem Item { get; }
+        internal bool BeginGroup { get; }
     }
 
     public class BarItemLinkCollection : Collection<BarItemLink>

@@ -84,7 +84,7 @@ namespace DevExpress.XtraBars.Docking
         public bool DockedAsTabbedDocument { get; set; }
 
         /// <summary>The container of the panel's content, made on first use.</summary>
-        public ControlContainer ControlContainer { get; private set; }
+        internal ControlContainer ControlContainer { get; private set; }
 
         /// <summary>The window of a floating panel; null while the panel is docked.</summary>
         public Form FloatForm { get { return m_floatForm; } }
@@ -288,7 +288,7 @@ namespace DevExpress.XtraBars.Docking2010.Views
     {
         internal BaseDocument(Control control, TabPage page) { Control = control; Page = page; }
 
-        public Control Control { get; }
+        internal Control Control { get; }
         internal TabPage Page { get; }
     }
 

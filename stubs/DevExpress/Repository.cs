@@ -214,7 +214,7 @@ namespace DevExpress.XtraEditors.Controls
 
         public object Value { get; set; }
         public string Description { get; set; }
-        public CheckState CheckState { get; set; }
+        internal CheckState CheckState { get; set; }
 
         public virtual void Dispose() { }
 

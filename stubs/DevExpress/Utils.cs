@@ -67,15 +67,13 @@ namespace DevExpress.Utils
         private readonly List<Image> m_images = new List<Image>();
         private readonly List<string> m_keys = new List<string>();
 
-        public int Count { get { return m_images.Count; } }
-
         /// <summary>Null for an index that holds no image (a blank strip).</summary>
         public Image this[int index]
         {
             get { return index >= 0 && index < m_images.Count ? m_images[index] : null; }
         }
 
-        public void Add(Image image)
+        private void Add(Image image)
         {
             m_images.Add(image);
             m_keys.Add(null);
