@@ -119,5 +119,21 @@ namespace Velsalor.Tests
                 Directory.Delete(folder);
             }
         }
+
+        [Fact]
+        public void StatusProgressShowsThePercentClampedTo100()
+        {
+            using (Velsalor.Application.Logging logger = NewLogger())
+            using (ui_status_progress progress = new ui_status_progress(ui_status_progress.ProgressType.Percent, 10, 0, 1000, false, logger))
+            {
+                var bar = Find<DevExpress.XtraEditors.ProgressBarControl>(progress, "m_progressBar");
+                Assert.Equal(100, bar.Maximum);
+                progress.SetProgress(150);
+                // The form's worker copies the value to the bar about every 10 ms.
+                for (int i = 0; i < 200 && bar.Position != 100; i++) System.Threading.Thread.Sleep(10);
+                Assert.Equal(100, bar.Position);
+                progress.CloseForm();
+            }
+        }
     }
 }

@@ -26,7 +26,7 @@ namespace Velsalor
                                   UInt32          min_value,
                                   UInt32          max_value,
                                   bool            handle_cancel,
-                                  Logging         logger)
+                                  Application.Logging logger)
         {
             m_progress_value = current_value;
             m_progress_min = min_value;
@@ -162,7 +162,7 @@ namespace Velsalor
                     // refresh loop has finished.
                     while (Environment.TickCount - startMs < 2000)
                     {
-                        Application.Thread.Sleep(50);
+                        System.Threading.Thread.Sleep(50);
                         if (threadStopped)
                         {
                             break;
@@ -246,7 +246,7 @@ namespace Velsalor
                     Actualize();
 
                     // The bar is refreshed about every 10 ms until stopThread is set.
-                    Application.Thread.Sleep(10);
+                    System.Threading.Thread.Sleep(10);
                 } while (!stopThread);
             }
         }
@@ -321,6 +321,6 @@ namespace Velsalor
         private bool threadStopped;
         private bool m_handle_cancel;
         private ProgressType m_type;
-        private Logging m_logger;
+        private Application.Logging m_logger;
     }
 }
