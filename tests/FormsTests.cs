@@ -135,5 +135,20 @@ namespace Velsalor.Tests
                 progress.CloseForm();
             }
         }
+
+        [Fact]
+        public void ExportImageStepWidthStaysWithinAQuarterOfTheImages()
+        {
+            using (Velsalor.Application.Logging logger = NewLogger())
+            using (ui_export_image export = new ui_export_image(100, "Export", true, true, true, logger))
+            {
+                export.RangeStepWidth(40);
+                Assert.Equal(25, export.RangeStepWidth());
+                export.RangeStepWidth(0);
+                Assert.Equal(1, export.RangeStepWidth());
+                export.RangeStepWidth(7);
+                Assert.Equal(7, export.RangeStepWidth());
+            }
+        }
     }
 }

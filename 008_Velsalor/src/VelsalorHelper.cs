@@ -45,4 +45,31 @@ namespace Velsalor
         }
     }
     #endregion
+
+    #region Velsalor.PathValidation
+    /// <summary>
+    /// Checks a path, or a character typed into one: separators and drive colons pass, the
+    /// characters Windows does not allow anywhere in a path do not.
+    /// </summary>
+    public static class PathValidation
+    {
+        private static readonly char[] InvalidPathCharacters = { '"', '<', '>', '|', '*', '?' };
+
+        /// <summary>
+        /// False for a character not allowed in a path, or a control character other than
+        /// Backspace.
+        /// </summary>
+        public static bool IsValid(string path)
+        {
+            foreach (char c in path)
+            {
+                if (Array.IndexOf(InvalidPathCharacters, c) >= 0 || (char.IsControl(c) && c != '\b'))
+                {
+                    return false;
+                }
+            }
+            return true;
+        }
+    }
+    #endregion
 }

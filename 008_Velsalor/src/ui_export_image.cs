@@ -339,7 +339,7 @@ namespace Velsalor
             // request of 40 becomes 25 and 0 becomes 1.
             if (step_width <= m_spEveryX.Properties.MinValue) m_spEveryX.Value = m_spEveryX.Properties.MinValue;
             else if (step_width >= m_spEveryX.Properties.MaxValue) m_spEveryX.Value = m_spEveryX.Properties.MaxValue;
-            else m_spEveryX.Value = Convert.ToDecimal(step_width);
+            else m_spEveryX.Value = System.Convert.ToDecimal(step_width);
         }
 
         #endregion Public member functions
