@@ -150,5 +150,22 @@ namespace Velsalor.Tests
                 Assert.Equal(7, export.RangeStepWidth());
             }
         }
+
+        [Fact]
+        public void MiniatureViewDrawsTheImageBorderOnBlack()
+        {
+            using (ui_miniature_view view = new ui_miniature_view())
+            using (System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(view.ClientSize.Width, view.ClientSize.Height))
+            {
+                view.DrawImageBorder(new System.Drawing.Rectangle(10, 20, 30, 40));
+                using (System.Drawing.Graphics graphics = System.Drawing.Graphics.FromImage(bitmap))
+                {
+                    MethodInfo paint = typeof(ui_miniature_view).GetMethod("OnPaint", BindingFlags.Instance | BindingFlags.NonPublic);
+                    paint.Invoke(view, new object[] { new PaintEventArgs(graphics, view.ClientRectangle) });
+                }
+                Assert.Equal(System.Drawing.Color.Lime.ToArgb(), bitmap.GetPixel(25, 40).ToArgb());
+                Assert.Equal(System.Drawing.Color.Black.ToArgb(), bitmap.GetPixel(5, 5).ToArgb());
+            }
+        }
     }
 }
