@@ -37,7 +37,12 @@ namespace Velsalor
             /// Takes the implicit value 4.
             /// </summary>
             BMP_8Bit,
-            Bmp = BMP, Png = PNG, Gif = GIF, Jpg = JPG, Bmp8bitGreyscale = BMP_8Bit
+            // The names the options dialog uses.
+            Bmp = BMP,
+            Png = PNG,
+            Gif = GIF,
+            Jpg = JPG,
+            Bmp8bitGreyscale = BMP_8Bit
         }
 
         public enum ColorFormat : short
