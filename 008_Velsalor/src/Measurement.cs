@@ -8,6 +8,7 @@ using Velsalor.IO;
 using Velsalor.Resource;
 using System.Runtime.InteropServices;
 using Velsalor.UI;
+using AnchorPoint = Velsalor.Tracking.AnchorPoint;
 
 namespace Velsalor
 {
@@ -27,10 +28,24 @@ namespace Velsalor
             Point = 3,            // Single Point
             Reference = 4,        // Reference, no tracking
             Distance = 5,
+            Speed = 6,
+            Acceleration = 7,
 
             Line = 8,              // Line 
             Angle = 9,             // Angle
             Velocity = 10,          // Velocity 
+
+            // The names other files use for the same values.
+            MeasurementPoint = Point,
+            MeasurementReference = Reference,
+            MeasurementDistance = Distance,
+            MeasurementCircleTray = Speed,
+            MeasurementCircleHough = Acceleration,
+            MeasurementLine = Line,
+            MeasurementAngle = Angle,
+            MeasurementVelocity = Velocity,
+            Rectangle = Speed,
+            Circle = Acceleration,
 
         };
         #endregion

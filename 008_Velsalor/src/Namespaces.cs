@@ -4,8 +4,5 @@ namespace Velsalor.Devices { }
 namespace Velsalor.Ressource { }
 namespace Velsalor.Device.Camera.ImageProcessing { }
 namespace Velsalor.UI { }
-namespace Velsalor.Tracking { }
-namespace Velsalor.Measurement { }
-namespace Velsalor.Project.Overlay { }
 namespace Velsalor.Properties { }
 namespace CameraDescription { }

@@ -27,6 +27,13 @@ namespace Velsalor
 
             Line = 6,             // Line
             Reference = 7,        // Reference
+            TrackingVector = 8,
+            TrackingContour = 9,
+
+            // The names other files use for the same values.
+            TrackingPoint = Point,
+            TrackingAngle = Angle,
+            TrackingReference = Reference,
         };
 
         public enum TrackingOptionValue

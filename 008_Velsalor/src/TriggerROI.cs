@@ -24,6 +24,11 @@ namespace Velsalor
         private readonly ROI m_roi;
         private int m_opacity_in_percent;
 
+        public TriggerROI()
+        {
+            m_roi = new ROI();
+        }
+
         /// <summary>
         /// Assignment operator
         /// </summary>

@@ -8,6 +8,11 @@ namespace Velsalor
     {
         private readonly ROI m_roi;
         
+        public WhiteBalanceROI()
+        {
+            m_roi = new ROI();
+        }
+        
         private void ReleaseResources()
         {
         }

@@ -124,6 +124,26 @@ namespace Velsalor.Project
         }
 
         /// <summary>
+        /// A deletable, available setup with empty name and serial and an empty trigger ROI.
+        /// </summary>
+        public CameraSetup()
+        {
+            m_trigger_roi = new ROI();
+            m_available = true;
+            m_deletable = true;
+            m_name = "";
+            m_serial = "";
+        }
+
+        /// <summary>
+        /// A copy of other, with its own trigger ROI.
+        /// </summary>
+        public CameraSetup(CameraSetup other) : this()
+        {
+            op_Assign(other);
+        }
+
+        /// <summary>
         /// Copy assignment. It copies every field from other into this instance and returns this,
         /// so calls can be chained. A null other throws before anything is copied.
         /// </summary>

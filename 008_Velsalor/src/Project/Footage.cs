@@ -383,15 +383,15 @@ namespace Velsalor.Project
                     UInt64 position = (UInt64)(item_size + 8) * i;
                     // Origin 0 seeks from the start of the file, so the position is absolute and
                     // does not depend on the last read.
-                    if (Velsalor.Project.Module1._fseeki64(m_file, (long)position, 0) != 0)
+                    if (global::Module1._fseeki64(m_file, (long)position, 0) != 0)
                     {
                         ret = false;
                     }
-                    else if (Velsalor.Project.Module1.fread((UInt64*)time_marker, 8, 1, m_file) < 1)
+                    else if (global::Module1.fread((UInt64*)time_marker, 8, 1, m_file) < 1)
                     {
                         ret = false;
                     }
-                    else if (Velsalor.Project.Module1.fread(image, 1, item_size, m_file) < item_size)
+                    else if (global::Module1.fread(image, 1, item_size, m_file) < item_size)
                     {
                         ret = false;
                     }
@@ -530,7 +530,7 @@ namespace Velsalor.Project
         {
             if (m_file != null)
             {
-                Velsalor.Project.Module1.fclose(m_file);
+                global::Module1.fclose(m_file);
                 m_file = null;
             }
         }

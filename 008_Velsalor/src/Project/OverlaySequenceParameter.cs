@@ -3,6 +3,7 @@ using System.Drawing;
 using System.Runtime.InteropServices;
 namespace Velsalor.Project
 {
+    using Convert = System.Convert;
     public class OverlaySequenceParameterData
     {
         public int m_resX;

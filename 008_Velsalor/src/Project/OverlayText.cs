@@ -185,6 +185,11 @@ namespace Velsalor.Project
             m_isSelected = enable;
         }
 
+        public override unsafe void Draw(Velsalor.Imaging.Image* image, int size_x, int size_y, Object param)
+        {
+
+        }
+
         public override void Draw(Graphics graphics, Int32 size_x, Int32 size_y, object param)
         {
             if (graphics != null)

@@ -8,6 +8,7 @@ namespace Velsalor.Project
 	using System.IO;
 	using System.Runtime.InteropServices;
 	using System.Xml;
+	using Convert = System.Convert;
 
 	public class Project : IDisposable
 	{
@@ -34,6 +35,25 @@ namespace Velsalor.Project
 		List<FootageGroup> m_footages;
 
 		List<SyncGroup> m_syncGroups;
+
+		/// <summary>
+		/// An empty project without name or path. Its version is this build's assembly version,
+		/// which Save writes and Load compares against.
+		/// </summary>
+		public Project()
+		{
+			Version version = typeof(Project).Assembly.GetName().Version;
+			m_version_major = version.Major;
+			m_version_minor = version.Minor;
+			m_version_build = version.Build;
+			m_name = "";
+			m_path = "";
+			m_processingParameter = new ProcessingParameter();
+			m_cameras = new List<ProjectCamera>();
+			m_cameraSetups = new List<CameraSetup>();
+			m_footages = new List<FootageGroup>();
+			m_syncGroups = new List<SyncGroup>();
+		}
 
 		/// <summary>
 		/// Empties the four lists and disposes their entries. The lists themselves stay allocated.
@@ -1484,15 +1504,15 @@ namespace Velsalor.Project
 					break;
 				// Velocity entries are saved with the Line writer and read back with
 				// BuildMeasurementLine. The two sides must stay paired.
-				case Velsalor.Measurement.Type.Velocity:
+				case Velsalor.Measurement.Type.Line:
 					Save(xw, (Velsalor.Measurement.Line)measurement);
 					break;
-				case Velsalor.Measurement.Type.Agility:
+				case Velsalor.Measurement.Type.Angle:
 					Save(xw, (Velsalor.Measurement.Angle)measurement);
 					break;
 				// Flow entries use the Velocity writer, which adds image numbers, a Reference and
 				// FPS. BuildMeasurementVelocity reads them back.
-				case Velsalor.Measurement.Type.Flow:
+				case Velsalor.Measurement.Type.Velocity:
 					Save(xw, (Velsalor.Measurement.Velocity)measurement);
 					break;
 				default:
@@ -3013,21 +3033,21 @@ namespace Velsalor.Project
 			case (int)Velsalor.Measurement.Type.Acceleration:
 					break;
 
-			case (int)Velsalor.Measurement.Type.Velocity:
+			case (int)Velsalor.Measurement.Type.Line:
 
 				line = new Velsalor.Measurement.Line();
 				BuildMeasurementLine(xr, ref line, footage);
 				measurement = line;
 				break;
 
-			case (int)Velsalor.Measurement.Type.Agility:
+			case (int)Velsalor.Measurement.Type.Angle:
 
 				angle = new Velsalor.Measurement.Angle();
 				BuildMeasurementAngle(xr, ref angle, footage);
 				measurement = angle; 
 				break;
 
-			case (int)Velsalor.Measurement.Type.Flow:
+			case (int)Velsalor.Measurement.Type.Velocity:
 
 				velocity = new Velsalor.Measurement.Velocity();
 				BuildMeasurementVelocity(xr, ref velocity, footage);

@@ -1,5 +1,9 @@
 using System;
 using System.Text;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
+using System.Runtime.InteropServices;
 
 namespace Velsalor.Serialize {
   using Convert = System.Convert;
@@ -59,6 +63,52 @@ namespace Velsalor.Serialize {
         }
       } else {
         result = false;
+      }
+      return result;
+    }
+
+    /// <summary>
+    /// Stores the bitmap as PNG and returns its Base64 text in out_base64String; false, with the
+    /// output unchanged, for a null bitmap or one that cannot be encoded.
+    /// </summary>
+    public static bool FromBitmap(Bitmap bitmap, ref string out_base64String) {
+      bool result = false;
+      if (bitmap != null) {
+        try {
+          using (MemoryStream stream = new MemoryStream()) {
+            bitmap.Save(stream, ImageFormat.Png);
+            out_base64String = Convert.ToBase64String(stream.ToArray());
+            result = true;
+          }
+        }
+        catch (ExternalException) {
+        }
+        catch (ArgumentException) {
+        }
+      }
+      return result;
+    }
+
+    /// <summary>
+    /// Decodes Base64 text written by FromBitmap into a new bitmap; false, with the output
+    /// unchanged, for null text, text that is not Base64 or data that is not an image.
+    /// </summary>
+    public static bool ToBitmap(string in_base64String, ref Bitmap @out) {
+      bool result = false;
+      if (in_base64String != null) {
+        try {
+          using (MemoryStream stream = new MemoryStream(Convert.FromBase64String(in_base64String))) {
+            using (Bitmap decoded = new Bitmap(stream)) {
+              // The copy no longer needs the stream, which a Bitmap made from a stream keeps.
+              @out = new Bitmap(decoded);
+              result = true;
+            }
+          }
+        }
+        catch (FormatException) {
+        }
+        catch (ArgumentException) {
+        }
       }
       return result;
     }
