@@ -61,6 +61,12 @@ namespace Velsalor.Tests
 
             T.TrackingMarker marker = Marker(20, 100, 200, 300);
             footage.AddTrackingObject(marker);
+            T.Reference tracking_reference = new T.Reference(0, 0, 1) { Name = "TR" };
+            marker.Reference = tracking_reference;
+            footage.AddTrackingObject(tracking_reference);
+            T.Angle tracking_angle = new T.Angle(100, 100, 1) { Name = "TA" };
+            tracking_angle.P1 = marker;
+            footage.AddTrackingObject(tracking_angle);
 
             OverlayText text = new OverlayText("caption", "Hello", 7, 9);
             footage.AddOverlay(text);
@@ -111,6 +117,11 @@ namespace Velsalor.Tests
             Assert.Equal(60.0, marker_back.GetTrajectoryPoint(2).X);
             Assert.Equal(300UL, marker_back.GetTrajectoryPoint(2).TimeMarker);
             Assert.Equal(3, marker_back.IndexStop);
+            Assert.Same(back.GetTrackingObject(1), marker_back.Reference);
+            T.Angle angle_back = (T.Angle)back.GetTrackingObject(2);
+            Assert.Same(marker_back, angle_back.P1);
+            Assert.False(angle_back.IsP2Reference());
+            Assert.Equal(200, angle_back.P3.X);
 
             OverlayText text_back = (OverlayText)back.GetOverlay(0);
             Assert.Equal("Hello", text_back.Text());
