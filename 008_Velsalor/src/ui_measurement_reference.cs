@@ -139,7 +139,7 @@ namespace Velsalor
                 // fill textfield
                 m_tbName.Text = m_measurement_reference.Name;
 				m_tbUnit.Text = m_measurement_reference.Unit;
-				m_tbRefValue.Text = Convert.ToString(m_measurement_reference.ReferenceValue);
+				m_tbRefValue.Text = System.Convert.ToString(m_measurement_reference.ReferenceValue);
 
                 // When P1 is taken from a point measurement, that item is selected by reference
                 // equality and the coordinate boxes are locked, because the position comes from
@@ -320,7 +320,7 @@ namespace Velsalor
 				
 				string value = m_tbRefValue.Text;
 				value = value.Replace(",",".");
-				m_measurement_reference.ReferenceValue = Convert.ToDouble(value, System.Globalization.CultureInfo.InvariantCulture);
+				m_measurement_reference.ReferenceValue = System.Convert.ToDouble(value, System.Globalization.CultureInfo.InvariantCulture);
 
                 // A negative index means nothing is selected, and then P1 is left unchanged.
                 if (m_cbPoint1.SelectedIndex >= 0)
@@ -395,16 +395,17 @@ namespace Velsalor
         }
 
         /// <summary>
-        /// True only when name, unit, reference value and all four coordinate texts are non-empty.
-        /// Point selection and color are not checked.
+        /// True only when name, unit, reference value and all four coordinate texts are non-empty,
+        /// and the reference value is a length above zero. Point selection and color are not checked.
         /// </summary>
         private Boolean EnableButtons()
         {
+            double ref_value;
             // enables the button, when all fields of the dialog are set
             if (m_tbName.Text.Length > 0 && m_tbUnit.Text.Length > 0 &&
                 m_tbPositionX_P1.Text.Length > 0 && m_tbPositionY_P1.Text.Length > 0 &&
                 m_tbPositionX_P2.Text.Length > 0 && m_tbPositionY_P2.Text.Length > 0 && 
-				m_tbRefValue.Text.Length > 0)
+				Double.TryParse(m_tbRefValue.Text.Replace(",", "."), NumberStyles.Float, CultureInfo.InvariantCulture, out ref_value) && ref_value > 0.0)
                 return true;
 
             return false;

@@ -378,7 +378,7 @@ public partial class ui_tracking_data_view : Form
                     if (index_min > (uint)tracking_object.IndexStart)
                     {
                         index_min = (uint)tracking_object.IndexStart;
-                        value_min_axis_x = Common.Convert.FromUStoS(tracking_object.TimeMarkerAtIndex(tracking_object.IndexStart)) - Common.Convert.FromUStoS(m_timemarker_ref);
+                        value_min_axis_x = Convert.FromUStoS(tracking_object.TimeMarkerAtIndex(tracking_object.IndexStart)) - Convert.FromUStoS(m_timemarker_ref);
                     }
 
                     if (index_max < (uint)tracking_object.IndexStop)
@@ -386,7 +386,7 @@ public partial class ui_tracking_data_view : Form
                         // IndexStop is treated as one past the last image, so the last drawn image
                         // is IndexStop - 1. Example: IndexStop 50 gives index_max 49.
                         index_max = (uint)tracking_object.IndexStop - 1;
-                        value_max_axis_x = Common.Convert.FromUStoS(tracking_object.TimeMarkerAtIndex(tracking_object.IndexStop - 1)) - Common.Convert.FromUStoS(m_timemarker_ref);
+                        value_max_axis_x = Convert.FromUStoS(tracking_object.TimeMarkerAtIndex(tracking_object.IndexStop - 1)) - Convert.FromUStoS(m_timemarker_ref);
                     }
                 }
             }
@@ -555,7 +555,7 @@ public partial class ui_tracking_data_view : Form
                                 {
                                     // Seconds since the reference. Example: a marker of 2,500,000
                                     // µs with reference 500,000 µs gives 2.0.
-                                    double timemarker = Common.Convert.FromUStoS(data_set.TimeMarker) - Common.Convert.FromUStoS(m_timemarker_ref);
+                                    double timemarker = Convert.FromUStoS(data_set.TimeMarker) - Convert.FromUStoS(m_timemarker_ref);
                                     if (m_x_axis_time)
                                     {
                                         chart_series_1.Add(new DevExpress.XtraCharts.SeriesPoint(timemarker, new double[] { data_set.Angle }));
@@ -682,9 +682,9 @@ public partial class ui_tracking_data_view : Form
                         Tracking.TrackingObjectDataSet.TrackingMarker data_set = to.GetTrackingDataSet(image_no);
                         Tracking.TrajectoryPoint point = to.GetTrajectoryPoint(image_no);
                         // A negative X or Y coordinate marks an image with no tracked position.
-                        if (point.X > -1 && point.Y > -1)
+                        if (point != null && point.X > -1 && point.Y > -1)
                         {
-                            double timemarker = Common.Convert.FromUStoS(point.TimeMarker) - Common.Convert.FromUStoS(m_timemarker_ref);
+                            double timemarker = Convert.FromUStoS(point.TimeMarker) - Convert.FromUStoS(m_timemarker_ref);
                             if (data_set != null)
                             {
                                 double value = 0.0;

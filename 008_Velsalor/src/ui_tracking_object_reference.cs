@@ -91,7 +91,7 @@ namespace Velsalor
 				// Convert.ToString uses the current culture, so the text may contain a comma as
 				// the decimal separator. UpdateTrackingObject and the key filter therefore accept
 				// both comma and dot.
-				m_tbRefValue.Text = Convert.ToString(m_tracking_reference.ReferenceValue);
+				m_tbRefValue.Text = System.Convert.ToString(m_tracking_reference.ReferenceValue);
 
 				if (m_tracking_reference.IsP1Reference())
 				{
@@ -260,7 +260,7 @@ namespace Velsalor
 				// "3,5" and "3.5" both give 3.5 whatever the system locale. The key filter allows
 				// only one separator, so a value like "1,234.5" cannot be typed.
 				refValue = refValue.Replace(",", ".");
-				m_tracking_reference.ReferenceValue = Convert.ToDouble(refValue, CultureInfo.InvariantCulture);
+				m_tracking_reference.ReferenceValue = System.Convert.ToDouble(refValue, CultureInfo.InvariantCulture);
 
 				// SelectedIndex is -1 when nothing is selected; in that case P1 is left unchanged.
 				if (m_cbPoint1.SelectedIndex >= 0)
@@ -314,16 +314,18 @@ namespace Velsalor
 		private void EnableButtons()
 		{
 			bool EnableButtons = false;
+			double refValue;
 
-			// Only emptiness is checked here. Parsing happens in UpdateTrackingObject, so a value
-			// that passes this check can still fail to convert there.
+			// Only emptiness is checked here, and that the reference value is a length above zero.
+			// Parsing happens in UpdateTrackingObject, so a coordinate that passes this check can
+			// still fail to convert there.
 			if (m_tbName.Text.Length > 0 &&
 				m_tbUnit.Text.Length > 0 &&
 				m_tbPositionX_P1.Text.Length > 0 &&
 				m_tbPositionY_P1.Text.Length > 0 &&
 				m_tbPositionX_P2.Text.Length > 0 &&
 				m_tbPositionY_P2.Text.Length > 0 &&
-                m_tbRefValue.Text.Length > 0)
+                Double.TryParse(m_tbRefValue.Text.Replace(",", "."), NumberStyles.Float, CultureInfo.InvariantCulture, out refValue) && refValue > 0.0)
 			{	
 				EnableButtons = true;
 			}

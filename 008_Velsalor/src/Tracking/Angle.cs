@@ -132,10 +132,13 @@ namespace Velsalor.Tracking {
 
         /// <summary>
         /// Computes the angle in degrees (0 to 180) for each image; an image where a marker leg
-        /// was not tracked, or a leg has no length, gets no data set.
+        /// was not tracked, or a leg has no length, gets no data set. IndexStart and IndexStop
+        /// (exclusive) then bound the images that have an angle; without any both are 0.
         /// </summary>
         public virtual void CalculateDataSet() {
             m_data_sets.Clear();
+            m_index_start = 0;
+            m_index_stop = 0;
             for (int index = 0; index < m_images; index++) {
                 double x1, y1, x2, y2, x3, y3;
                 ulong time = m_time_marker_reference;
@@ -152,6 +155,10 @@ namespace Velsalor.Tracking {
                 TrackingObjectDataSet.TrackingAngle data_set = new TrackingObjectDataSet.TrackingAngle();
                 data_set.Angle = Math.Abs(Math.Atan2(ax * by - ay * bx, ax * bx + ay * by)) * 180.0 / Math.PI;
                 data_set.TimeMarker = time;
+                if (m_index_stop == 0) {
+                    m_index_start = index;
+                }
+                m_index_stop = index + 1;
                 m_data_sets.Add(data_set);
             }
         }

@@ -1,3 +1,8 @@
+using System;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.Runtime.InteropServices;
+
 namespace Velsalor.Tracking
 {
     /// <summary>
@@ -11,8 +16,7 @@ namespace Velsalor.Tracking
         private double _initHeight;
 
         /// <summary>
-        /// The current box is never assigned in this class, so it stays at zero until set
-        /// elsewhere.
+        /// The current box: Init sets it to the initial region and Update moves it.
         /// </summary>
         private double _boxX;
         private double _boxY;
@@ -38,6 +42,212 @@ namespace Velsalor.Tracking
             // Centre is origin plus half the size, e.g. x 10 and width 20 give 20.
             x = _boxWidth * 0.5 + _boxX;
             y = _boxHeight * 0.5 + _boxY;
+        }
+
+        /// <summary>
+        /// The look of the region, taken from the first frame: brightness per pixel, less its mean.
+        /// </summary>
+        private double[] _template;
+        private double _templateNorm;
+
+        /// <summary>
+        /// A match must correlate at least this much with the template; below it the marker is
+        /// lost.
+        /// </summary>
+        private const double MinimumCorrelation = 0.5;
+
+        /// <summary>
+        /// True once Init has taken the template.
+        /// </summary>
+        public bool Initialized
+        {
+            get { return _template != null; }
+        }
+
+        /// <summary>
+        /// Takes the initial region of frame as the template and as the current box. Returns false
+        /// when the region lies outside the frame or shows no contrast to follow.
+        /// </summary>
+        public bool Init(Bitmap frame)
+        {
+            _template = null;
+            int width = frame.Width, height = frame.Height;
+            int x0 = Math.Max(0, (int)_initX), y0 = Math.Max(0, (int)_initY);
+            int x1 = Math.Min(width, (int)(_initX + _initWidth)), y1 = Math.Min(height, (int)(_initY + _initHeight));
+            if (x1 - x0 < 2 || y1 - y0 < 2)
+            {
+                return false;
+            }
+            double[] plane = Brightness(frame);
+            int w = x1 - x0, h = y1 - y0;
+            double[] template = new double[w * h];
+            double mean = 0.0;
+            for (int y = 0; y < h; y++)
+            {
+                for (int x = 0; x < w; x++)
+                {
+                    template[y * w + x] = plane[(y0 + y) * width + x0 + x];
+                    mean += template[y * w + x];
+                }
+            }
+            mean /= template.Length;
+            double norm = 0.0;
+            for (int i = 0; i < template.Length; i++)
+            {
+                template[i] -= mean;
+                norm += template[i] * template[i];
+            }
+            if (norm <= 0.0)
+            {
+                return false;
+            }
+            _template = template;
+            _templateNorm = Math.Sqrt(norm);
+            _boxX = x0;
+            _boxY = y0;
+            _boxWidth = w;
+            _boxHeight = h;
+            return true;
+        }
+
+        /// <summary>
+        /// Finds the template in frame within one box size around the current box, and moves the
+        /// box there. Returns false, leaving the box where it was, when nothing there correlates
+        /// well enough (the marker is lost) or Init has not succeeded.
+        /// </summary>
+        public bool Update(Bitmap frame)
+        {
+            if (_template == null)
+            {
+                return false;
+            }
+            int width = frame.Width, height = frame.Height;
+            int w = (int)_boxWidth, h = (int)_boxHeight;
+            int reach_x = Math.Max(w, 4), reach_y = Math.Max(h, 4);
+            int from_x = Math.Max(0, (int)_boxX - reach_x), to_x = Math.Min(width - w, (int)_boxX + reach_x);
+            int from_y = Math.Max(0, (int)_boxY - reach_y), to_y = Math.Min(height - h, (int)_boxY + reach_y);
+            double[] plane = Brightness(frame);
+            double best = MinimumCorrelation;
+            int best_x = -1, best_y = -1;
+            int n = w * h;
+            for (int cy = from_y; cy <= to_y; cy++)
+            {
+                for (int cx = from_x; cx <= to_x; cx++)
+                {
+                    double sum = 0.0, sum_sq = 0.0, cross = 0.0;
+                    for (int y = 0; y < h; y++)
+                    {
+                        int row = (cy + y) * width + cx;
+                        for (int x = 0; x < w; x++)
+                        {
+                            double value = plane[row + x];
+                            sum += value;
+                            sum_sq += value * value;
+                            cross += value * _template[y * w + x];
+                        }
+                    }
+                    double spread = sum_sq - sum * sum / n;
+                    if (spread <= 0.0)
+                    {
+                        continue;
+                    }
+                    // Normalised cross-correlation: 1 for the same pattern at any brightness.
+                    double correlation = cross / (Math.Sqrt(spread) * _templateNorm);
+                    // Of equal matches the one nearest the old box wins.
+                    if (correlation > best + 1e-9 || (best_x >= 0 && Math.Abs(correlation - best) <= 1e-9 &&
+                        Math.Abs(cx - _boxX) + Math.Abs(cy - _boxY) < Math.Abs(best_x - _boxX) + Math.Abs(best_y - _boxY)))
+                    {
+                        best = correlation;
+                        best_x = cx;
+                        best_y = cy;
+                    }
+                }
+            }
+            if (best_x < 0)
+            {
+                return false;
+            }
+            _boxX = best_x;
+            _boxY = best_y;
+            return true;
+        }
+
+        /// <summary>
+        /// Follows the marker onto image image_no of the footage and records where it is found in
+        /// the marker's trajectory. The first call starts from the marker's position with its
+        /// search region (ROIWidth x ROIHeight) around it. Returns false when the marker is lost
+        /// there; that image then keeps no position.
+        /// </summary>
+        public bool Follow(TrackingMarker marker, int image_no, Bitmap frame, ulong time_marker)
+        {
+            bool found;
+            if (!Initialized)
+            {
+                SetInitialRegion(marker.X - marker.ROIWidth / 2, marker.Y - marker.ROIHeight / 2, marker.ROIWidth, marker.ROIHeight);
+                found = Init(frame);
+            }
+            else
+            {
+                found = Update(frame);
+            }
+            if (!found)
+            {
+                return false;
+            }
+            double x, y;
+            GetCenter(out x, out y);
+            // The trajectory holds one point per image; images not tracked are at (-1, -1).
+            while (marker.NumberOfTrajectoryPoints() <= image_no)
+            {
+                marker.AddTrajectoryPoint(-1, -1, 0);
+            }
+            TrajectoryPoint point = marker.GetTrajectoryPoint(image_no);
+            point.X = x;
+            point.Y = y;
+            point.TimeMarker = time_marker;
+            // The marker does not see a change of its points, so its data sets are computed anew.
+            marker.ReCalculateDataSet();
+            if (marker.IndexStop <= marker.IndexStart)
+            {
+                marker.IndexStart = image_no;
+                marker.IndexStop = image_no + 1;
+            }
+            else
+            {
+                marker.IndexStart = Math.Min(marker.IndexStart, image_no);
+                marker.IndexStop = Math.Max(marker.IndexStop, image_no + 1);
+            }
+            marker.X = (int)Math.Round(x);
+            marker.Y = (int)Math.Round(y);
+            return true;
+        }
+
+        /// <summary>
+        /// The brightness of each pixel of frame, row by row: the mean of red, green and blue.
+        /// </summary>
+        private static double[] Brightness(Bitmap frame)
+        {
+            int width = frame.Width, height = frame.Height;
+            BitmapData data = frame.LockBits(new Rectangle(0, 0, width, height), ImageLockMode.ReadOnly, PixelFormat.Format32bppArgb);
+            try
+            {
+                byte[] bytes = new byte[data.Stride * height];
+                Marshal.Copy(data.Scan0, bytes, 0, bytes.Length);
+                double[] plane = new double[width * height];
+                for (int y = 0; y < height; y++)
+                {
+                    for (int x = 0; x < width; x++)
+                    {
+                        int i = y * data.Stride + 4 * x;
+                        plane[y * width + x] = (bytes[i] + bytes[i + 1] + bytes[i + 2]) / 3.0;
+                    }
+                }
+                return plane;
+            }
+            finally
+            {
+                frame.UnlockBits(data);
+            }
         }
     }
 }

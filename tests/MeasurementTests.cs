@@ -1,0 +1,128 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+using Velsalor.DotNet.WinForm;
+using Xunit;
+using M = Velsalor.Measurement;
+
+namespace Velsalor.Tests
+{
+    public class MeasurementTests
+    {
+        private static Velsalor.Application.Logging NewLogger()
+        {
+            return new Velsalor.Application.Logging(Path.Combine(Path.GetTempPath(), "velsalor-measurement-" + Guid.NewGuid().ToString("N")), "test.log");
+        }
+
+        private static T Find<T>(Control form, string name) where T : Control
+        {
+            return (T)form.Controls.Find(name, true)[0];
+        }
+
+        private static void Click(Control control)
+        {
+            control.GetType().GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic, null, new[] { typeof(EventArgs) }, null).Invoke(control, new object[] { EventArgs.Empty });
+        }
+
+        private static void Type(Control form, string name, string text)
+        {
+            Find<TextBox>(form, name).Text = text;
+        }
+
+        // Chooses the entry of a point or reference list that stands for the given measurement.
+        private static void Choose(Control form, string name, object measurement)
+        {
+            ComboBox box = Find<ComboBox>(form, name);
+            for (int i = 0; i < box.Items.Count; i++)
+                if (((ComboBoxPtrItem)box.Items[i]).Pointer() == measurement)
+                    box.SelectedIndex = i;
+        }
+
+        [Fact]
+        public void DistanceDialogMeasuresInTheUnitOfTheChosenReference()
+        {
+            M.Reference reference = new M.Reference(0, 0, 1) { Name = "R1", Unit = "mm", ReferenceValue = 50.0 };
+            reference.P2.X = 100;
+            M.Distance distance = new M.Distance(0, 0, 1);
+            List<M.Measurement> measurements = new List<M.Measurement> { reference, distance };
+            using (Velsalor.Application.Logging logger = NewLogger())
+            using (ui_measurement_distance dialog = new ui_measurement_distance(distance, measurements, logger))
+            {
+                Type(dialog, "m_tbPositionX_P1", "10");
+                Type(dialog, "m_tbPositionY_P1", "20");
+                Type(dialog, "m_tbPositionX_P2", "130");
+                Type(dialog, "m_tbPositionY_P2", "180");
+                Choose(dialog, "m_cbReference", reference);
+                Click(Find<Button>(dialog, "m_btnOk"));
+                Assert.Equal(DialogResult.OK, dialog.DialogResult);
+            }
+
+            Assert.Same(reference, distance.Reference);
+            Assert.Equal(100.0, distance.Value, 9);
+            Assert.Equal("mm", distance.Unit);
+        }
+
+        [Fact]
+        public void VelocityDialogGivesTheSpeedOverItsImagesAtTheFootageFrameRate()
+        {
+            Project.Footage footage = new Project.Footage();
+            footage.FramerateReal(500.0);
+            M.Velocity velocity = (M.Velocity)Utility.CreateNewMeasurement(M.Type.Velocity, 0, 0, 1920, 1080);
+            footage.AddMeasurement(velocity);
+            velocity.FPS = footage.FramerateReal();
+            using (Velsalor.Application.Logging logger = NewLogger())
+            using (ui_measurement_velocity dialog = new ui_measurement_velocity(velocity, footage.Measurements(), logger))
+            {
+                Type(dialog, "m_tbImageNoP1", "10");
+                Type(dialog, "m_tbPositionX_P1", "0");
+                Type(dialog, "m_tbPositionY_P1", "0");
+                Type(dialog, "m_tbImageNoP2", "35");
+                Type(dialog, "m_tbPositionX_P2", "30");
+                Type(dialog, "m_tbPositionY_P2", "40");
+                Click(Find<Button>(dialog, "m_btnOk"));
+            }
+
+            // 50 pixels over 25 images, which take 0.05 s at 500 images per second.
+            Assert.Equal(1000.0, velocity.Speed, 9);
+        }
+
+        [Fact]
+        public void AngleDialogGivesTheAngleAtTheIntersection()
+        {
+            M.Angle angle = new M.Angle(50, 50, 1);
+            using (Velsalor.Application.Logging logger = NewLogger())
+            using (ui_measurement_angle dialog = new ui_measurement_angle(angle, new List<M.Measurement> { angle }, logger))
+            {
+                Type(dialog, "m_tbPositionX_P1", "110");
+                Type(dialog, "m_tbPositionY_P1", "20");
+                Type(dialog, "m_tbPositionX_P2", "10");
+                Type(dialog, "m_tbPositionY_P2", "20");
+                Type(dialog, "m_tbPositionX_P3", "60");
+                Type(dialog, "m_tbPositionY_P3", "70");
+                Click(Find<Button>(dialog, "m_btnOk"));
+            }
+
+            Assert.Equal(45.0, angle.Value, 9);
+        }
+
+        [Fact]
+        public void ReferenceDialogRefusesAZeroLength()
+        {
+            M.Reference reference = new M.Reference(0, 0, 1);
+            using (Velsalor.Application.Logging logger = NewLogger())
+            using (ui_measurement_reference dialog = new ui_measurement_reference(reference, new List<M.Measurement> { reference }, logger))
+            {
+                Type(dialog, "m_tbRefValue", "2,5");
+                Assert.True(Find<Button>(dialog, "m_btnOk").Enabled);
+
+                Type(dialog, "m_tbRefValue", "0,0");
+
+                Assert.False(Find<Button>(dialog, "m_btnOk").Enabled);
+                Assert.False(Find<Button>(dialog, "m_btnApply").Enabled);
+            }
+        }
+    }
+}

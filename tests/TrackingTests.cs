@@ -1,0 +1,168 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Velsalor.DotNet.WinForm;
+using Xunit;
+using T = Velsalor.Tracking;
+
+namespace Velsalor.Tests
+{
+    public class TrackingTests : IDisposable
+    {
+        private readonly string m_folder = Path.Combine(Path.GetTempPath(), "velsalor-tracking-" + Guid.NewGuid().ToString("N"));
+
+        public void Dispose()
+        {
+            if (Directory.Exists(m_folder))
+                Directory.Delete(m_folder, true);
+        }
+
+        private static TC Find<TC>(Control form, string name) where TC : Control
+        {
+            return (TC)form.Controls.Find(name, true)[0];
+        }
+
+        private static void Click(Control control)
+        {
+            control.GetType().GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic, null, new[] { typeof(EventArgs) }, null).Invoke(control, new object[] { EventArgs.Empty });
+        }
+
+        private static void Choose(ComboBox box, Func<object, bool> match)
+        {
+            for (int i = 0; i < box.Items.Count; i++)
+                if (match(box.Items[i]))
+                    box.SelectedIndex = i;
+        }
+
+        // A dark frame with a bright 6 x 6 square whose top left corner is at (x, y).
+        private static Bitmap Frame(int x, int y)
+        {
+            Bitmap frame = new Bitmap(120, 90);
+            using (Graphics graphics = Graphics.FromImage(frame))
+            {
+                graphics.Clear(Color.FromArgb(20, 20, 20));
+                graphics.FillRectangle(Brushes.White, x, y, 6, 6);
+            }
+            return frame;
+        }
+
+        // A marker tracked on images 0 to 3, 10 ms apart, starting 1 s after the reference time.
+        private static T.TrackingMarker Tracked(string name, params int[] xy)
+        {
+            T.TrackingMarker marker = new T.TrackingMarker(xy[0], xy[1], 1) { Name = name };
+            for (int i = 0; i < xy.Length / 2; i++)
+                marker.AddTrajectoryPoint(xy[2 * i], xy[2 * i + 1], 1000000 + 10000 * i);
+            marker.IndexStart = 0;
+            marker.IndexStop = xy.Length / 2;
+            return marker;
+        }
+
+        private static DevExpress.XtraCharts.Series Series(Control view, string name)
+        {
+            return Find<DevExpress.XtraCharts.ChartControl>(view, "m_chartControl").Series.Cast<DevExpress.XtraCharts.Series>().Single(s => s.Name == name);
+        }
+
+        [Fact]
+        public void MarkerPlacedInItsDialogIsFollowedByTheTrackerInTheReferenceUnit()
+        {
+            T.Reference reference = new T.Reference(0, 0, 1) { Name = "R1", Unit = "mm", ReferenceValue = 100.0 };
+            T.TrackingMarker marker = new T.TrackingMarker(0, 0, 1);
+            List<T.TrackingObject> objects = new List<T.TrackingObject> { reference, marker };
+            using (ui_tracking_object_tracking_marker dialog = new ui_tracking_object_tracking_marker(marker, objects))
+            {
+                Find<TextBox>(dialog, "m_tbPositionX").Text = "23";
+                Find<TextBox>(dialog, "m_tbPositionY").Text = "33";
+                Find<TextBox>(dialog, "m_tbROIWidth").Text = "20";
+                Find<TextBox>(dialog, "m_tbROIHeight").Text = "20";
+                Choose(Find<ComboBox>(dialog, "m_cbReference"), item => ((ComboBoxPtrItem)item).Pointer() == reference);
+                Click(Find<Button>(dialog, "m_btnOk"));
+            }
+
+            T.Tracker tracker = new T.Tracker();
+            for (int i = 0; i < 5; i++)
+                using (Bitmap frame = Frame(20 + 4 * i, 30 + 3 * i))
+                    Assert.True(tracker.Follow(marker, 10 + i, frame, (ulong)(2000 * i)));
+
+            Assert.Equal(10, marker.IndexStart);
+            Assert.Equal(15, marker.IndexStop);
+            Assert.True(marker.GetTrajectoryPoint(9).X < 0);
+            for (int i = 0; i < 5; i++)
+            {
+                Assert.Equal(23.0 + 4 * i, marker.GetTrajectoryPoint(10 + i).X, 9);
+                Assert.Equal(33.0 + 3 * i, marker.GetTrajectoryPoint(10 + i).Y, 9);
+            }
+            // 200 pixels are 100 mm: 4 and 3 pixels each 2 ms are 1000 and 750 mm/s.
+            T.TrackingObjectDataSet.TrackingMarker data = marker.GetTrackingDataSet(13);
+            Assert.Equal(1000.0, data.VX, 6);
+            Assert.Equal(750.0, data.VY, 6);
+            Assert.Equal(1250.0, data.V, 6);
+            Assert.Equal("mm", marker.Unit);
+        }
+
+        [Fact]
+        public void TrackerLosesAMarkerThatLeavesItsSearchRegion()
+        {
+            T.TrackingMarker marker = new T.TrackingMarker(23, 33, 1);
+            T.Tracker tracker = new T.Tracker();
+            using (Bitmap first = Frame(20, 30))
+            using (Bitmap gone = Frame(90, 70))
+            {
+                Assert.True(tracker.Follow(marker, 0, first, 0));
+                Assert.False(tracker.Follow(marker, 1, gone, 1000));
+            }
+
+            Assert.Equal(1, marker.NumberOfTrajectoryPoints());
+            Assert.Equal(1, marker.IndexStop);
+            Assert.Equal(23, marker.X);
+        }
+
+        [Fact]
+        public void DataViewChartsTheVelocityOfAMarkerAndTheAngleBuiltFromTrackedMarkers()
+        {
+            // The legs turn from 90 to 45 degrees while the vertex moves 3 and 4 pixels each image.
+            T.TrackingMarker vertex = Tracked("Vertex", 50, 50, 53, 54, 56, 58, 59, 62);
+            T.TrackingMarker end1 = Tracked("End1", 50, 10, 53, 14, 56, 18, 59, 22);
+            T.TrackingMarker end3 = Tracked("End3", 90, 50, 93, 54, 96, 18, 99, 62);
+            T.Angle angle = new T.Angle(0, 0, 1);
+            List<T.TrackingObject> objects = new List<T.TrackingObject> { vertex, end1, end3, angle };
+            using (ui_tracking_object_angle dialog = new ui_tracking_object_angle(angle, objects))
+            {
+                Find<TextBox>(dialog, "m_tbName").Text = "A1";
+                Choose(Find<ComboBox>(dialog, "m_cbPoint1"), item => ((ComboBoxPtrItem)item).Pointer() == end1);
+                Choose(Find<ComboBox>(dialog, "m_cbPoint2"), item => ((ComboBoxPtrItem)item).Pointer() == vertex);
+                Choose(Find<ComboBox>(dialog, "m_cbPoint3"), item => ((ComboBoxPtrItem)item).Pointer() == end3);
+                Click(Find<Button>(dialog, "m_btnOk"));
+            }
+            angle.Initialize(6);
+            angle.CalculateDataSet();
+            T.TrackingDataView data_view = new T.TrackingDataView();
+            T.TrackingDataOptionsMarker options = new T.TrackingDataOptionsMarker(vertex.Guid);
+            options.V = true;
+            data_view.Add(options);
+            data_view.Add(new T.TrackingDataOptionsMarker(end1.Guid));
+            data_view.Add(new T.TrackingDataOptionsMarker(end3.Guid));
+            data_view.Add(new T.TrackingDataOptionsAngle(angle.Guid));
+            data_view.SelectedType = T.Type.TrackingMarker;
+
+            using (ui_tracking_data_view view = new ui_tracking_data_view(6, objects, data_view, 1000000))
+            {
+                DevExpress.XtraCharts.Series speed = Series(view, "Vertex V [px/s]");
+                Assert.True(speed.Visible);
+                Assert.Equal(new[] { 0.0, 0.01, 0.02, 0.03 }, speed.Points.Select(p => Math.Round(p.NumericalArgument, 9)));
+                Assert.Equal(new[] { 0.0, 500.0, 500.0, 500.0 }, speed.Points.Select(p => Math.Round(p.Values[0], 9)));
+                Assert.False(Series(view, "Vertex AX [px/s²]").Visible);
+
+                Choose(Find<ComboBox>(view, "m_cbTrackingObjectTypes"), item => ((ComboBoxItem)item).Value() == (int)T.Type.Angle);
+
+                DevExpress.XtraCharts.Series angles = Series(view, "A1 [°]");
+                Assert.True(angles.Visible);
+                Assert.Equal(new[] { 0.0, 0.01, 0.02, 0.03 }, angles.Points.Select(p => Math.Round(p.NumericalArgument, 9)));
+                Assert.Equal(new[] { 90.0, 90.0, 45.0, 90.0 }, angles.Points.Select(p => Math.Round(p.Values[0], 9)));
+            }
+        }
+    }
+}
