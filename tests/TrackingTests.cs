@@ -120,13 +120,13 @@ namespace Velsalor.Tests
             Assert.Equal(23, marker.X);
         }
 
-        [Fact]
-        public void DataViewChartsTheVelocityOfAMarkerAndTheAngleBuiltFromTrackedMarkers()
+        // Vertex, End1 and the given third marker, with the angle A1 between them chosen in its
+        // dialog, and a data view that shows the vertex's velocity as well as the angle.
+        private static List<T.TrackingObject> TrackedAngle(T.TrackingMarker end3, out T.TrackingDataView data_view)
         {
-            // The legs turn from 90 to 45 degrees while the vertex moves 3 and 4 pixels each image.
             T.TrackingMarker vertex = Tracked("Vertex", 50, 50, 53, 54, 56, 58, 59, 62);
             T.TrackingMarker end1 = Tracked("End1", 50, 10, 53, 14, 56, 18, 59, 22);
-            T.TrackingMarker end3 = Tracked("End3", 90, 50, 93, 54, 96, 18, 99, 62);
+            vertex.TimeMarkerReference = 1000000;
             T.Angle angle = new T.Angle(0, 0, 1);
             List<T.TrackingObject> objects = new List<T.TrackingObject> { vertex, end1, end3, angle };
             using (ui_tracking_object_angle dialog = new ui_tracking_object_angle(angle, objects))
@@ -139,7 +139,7 @@ namespace Velsalor.Tests
             }
             angle.Initialize(6);
             angle.CalculateDataSet();
-            T.TrackingDataView data_view = new T.TrackingDataView();
+            data_view = new T.TrackingDataView();
             T.TrackingDataOptionsMarker options = new T.TrackingDataOptionsMarker(vertex.Guid);
             options.V = true;
             data_view.Add(options);
@@ -147,6 +147,21 @@ namespace Velsalor.Tests
             data_view.Add(new T.TrackingDataOptionsMarker(end3.Guid));
             data_view.Add(new T.TrackingDataOptionsAngle(angle.Guid));
             data_view.SelectedType = T.Type.TrackingMarker;
+            return objects;
+        }
+
+        private static void ShowAngles(Control view)
+        {
+            Choose(Find<ComboBox>(view, "m_cbTrackingObjectTypes"), item => ((ComboBoxItem)item).Value() == (int)T.Type.Angle);
+        }
+
+        [Fact]
+        public void DataViewChartsTheVelocityOfAMarkerAndTheAngleBuiltFromTrackedMarkers()
+        {
+            // The legs turn from 90 to 45 degrees and back while the vertex moves 3 and 4 pixels
+            // each image.
+            T.TrackingDataView data_view;
+            List<T.TrackingObject> objects = TrackedAngle(Tracked("End3", 90, 50, 93, 54, 96, 18, 99, 62), out data_view);
 
             using (ui_tracking_data_view view = new ui_tracking_data_view(6, objects, data_view, 1000000))
             {
@@ -156,13 +171,36 @@ namespace Velsalor.Tests
                 Assert.Equal(new[] { 0.0, 500.0, 500.0, 500.0 }, speed.Points.Select(p => Math.Round(p.Values[0], 9)));
                 Assert.False(Series(view, "Vertex AX [px/s²]").Visible);
 
-                Choose(Find<ComboBox>(view, "m_cbTrackingObjectTypes"), item => ((ComboBoxItem)item).Value() == (int)T.Type.Angle);
+                ShowAngles(view);
 
                 DevExpress.XtraCharts.Series angles = Series(view, "A1 [°]");
                 Assert.True(angles.Visible);
                 Assert.Equal(new[] { 0.0, 0.01, 0.02, 0.03 }, angles.Points.Select(p => Math.Round(p.NumericalArgument, 9)));
                 Assert.Equal(new[] { 90.0, 90.0, 45.0, 90.0 }, angles.Points.Select(p => Math.Round(p.Values[0], 9)));
             }
+        }
+
+        [Fact]
+        public void DataViewExportsTheAnglesToCsvLeavingOutAnImageWhereAMarkerWasLost()
+        {
+            T.TrackingDataView data_view;
+            List<T.TrackingObject> objects = TrackedAngle(Tracked("End3", 90, 50, 93, 54, -1, -1, 99, 62), out data_view);
+            Directory.CreateDirectory(m_folder);
+            string file = Path.Combine(m_folder, "angles.csv");
+
+            using (ui_tracking_data_view view = new ui_tracking_data_view(6, objects, data_view, 1000000))
+            {
+                ShowAngles(view);
+                typeof(ui_tracking_data_view).GetMethod("ExportTrackingData", BindingFlags.Instance | BindingFlags.NonPublic, null, new[] { typeof(string) }, null).Invoke(view, new object[] { file });
+            }
+
+            Assert.Equal(new[]
+            {
+                "'ID';'Timemarker';'Time [s]';'A1:Angle[°]'",
+                "0;1000000;0;90",
+                "1;1010000;" + 0.01 + ";90",
+                "3;1030000;" + 0.03 + ";90",
+            }, File.ReadAllLines(file));
         }
     }
 }

@@ -114,6 +114,9 @@ namespace Velsalor.Tracking
 				// Stop is exclusive: start 10 with stop 13 writes rows 10, 11 and 12.
 				for (int index = index_start; index < index_stop; ++index)
 				{
+					if (!HasDataSets(index, data_view, tracking_objects, Type.Angle))
+						continue;
+
 					data_line      = "";
 					bool is_header = true;
 
@@ -311,6 +314,9 @@ namespace Velsalor.Tracking
 				}
 				for (int index = index_start; index < index_stop; ++index)
 				{
+					if (!HasDataSets(index, data_view, tracking_objects, Type.TrackingMarker))
+						continue;
+
 					data_line      = "";
 					bool is_header = true;
 
@@ -430,6 +436,26 @@ namespace Velsalor.Tracking
 					"Error during the export."), title,
 					MessageBoxButtons.OK, MessageBoxIcon.Error);
 			}
+		}
+
+		/// <summary>
+		/// True when every selected object of the type has a data set for the image. An image
+		/// where one of them was not tracked (a marker lost there) gets no row, so the columns of
+		/// the rows written stay in line with the header.
+		/// </summary>
+		private static bool HasDataSets(int index, TrackingDataView data_view, List<TrackingObject> tracking_objects, Type type)
+		{
+			for (int i = 0; i < tracking_objects.Count; ++i)
+			{
+				if (tracking_objects[i].Type == type && data_view.Get(tracking_objects[i].Guid).Selected)
+				{
+					object data_set = (type == Type.Angle) ? (object)((Angle)tracking_objects[i]).GetTrackingDataSet(index)
+					                                       : ((TrackingMarker)tracking_objects[i]).GetTrackingDataSet(index);
+					if (data_set == null)
+						return false;
+				}
+			}
+			return true;
 		}
 
     private static string CreateColumn(UInt64 value)
