@@ -124,5 +124,30 @@ namespace Velsalor.Tests
                 Assert.False(Find<Button>(dialog, "m_btnApply").Enabled);
             }
         }
+
+        [Fact]
+        public void DistanceIsDrawnInItsColourAndSizeWithItsLengthBesideIt()
+        {
+            M.Distance distance = new M.Distance(10, 30, 3) { Color = Color.Red };
+            distance.P2.X = 110;
+            using (Bitmap image = new Bitmap(200, 100))
+            {
+                using (Graphics graphics = Graphics.FromImage(image))
+                    graphics.Clear(Color.White);
+
+                Assert.Equal(0, distance.Draw(image, image.Width, image.Height));
+
+                Func<int, int, bool> red = (x, y) => image.GetPixel(x, y).ToArgb() == Color.Red.ToArgb();
+                Assert.True(red(60, 29) && red(60, 30) && red(60, 31));
+                Assert.False(red(60, 27) || red(60, 33));
+                // The crosses at the ends reach 15 pixels, and "100 px" is written below the middle.
+                Assert.True(red(10, 16) && red(110, 44));
+                int label = 0;
+                for (int x = 75; x < 200; x++)
+                    for (int y = 45; y < 100; y++)
+                        label += red(x, y) ? 1 : 0;
+                Assert.True(label > 20);
+            }
+        }
     }
 }

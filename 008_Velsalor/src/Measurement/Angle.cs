@@ -108,6 +108,10 @@ namespace Velsalor.Measurement {
             }
             DrawLine(image, P2, P1);
             DrawLine(image, P2, P3);
+            DrawCross(image, P1);
+            DrawCross(image, P2);
+            DrawCross(image, P3);
+            DrawLabel(image, Format(Value) + "°", P2.X, P2.Y);
             return 0;
         }
     }

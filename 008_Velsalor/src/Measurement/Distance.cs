@@ -33,6 +33,13 @@ namespace Velsalor.Measurement {
             get { return (m_reference != null) ? m_reference.Unit : "px"; }
         }
 
+        /// <summary>
+        /// Draws the line with its length beside it, for example "1.25 m" or "250 px".
+        /// </summary>
+        public override int Draw(System.Drawing.Bitmap image, int image_width, int image_height) {
+            return Draw(image, image_width, image_height, Format(Value) + " " + Unit);
+        }
+
         public override bool IsReferenced(IMeasurement measurement) {
             return base.IsReferenced(measurement) || ((measurement != null) && (measurement == m_reference));
         }

@@ -100,11 +100,27 @@ namespace Velsalor.Measurement {
             }
         }
 
+        /// <summary>
+        /// Draws the line with a cross at each end, its points included, since they are not drawn
+        /// on their own.
+        /// </summary>
         public override int Draw(Bitmap image, int image_width, int image_height) {
+            return Draw(image, image_width, image_height, null);
+        }
+
+        /// <summary>
+        /// Draws the line, and writes the label beside its middle unless it is null.
+        /// </summary>
+        protected int Draw(Bitmap image, int image_width, int image_height, string label) {
             if (image == null) {
                 return -1;
             }
             DrawLine(image, P1, P2);
+            DrawCross(image, P1);
+            DrawCross(image, P2);
+            if (label != null) {
+                DrawLabel(image, label, (P1.X + P2.X) / 2, (P1.Y + P2.Y) / 2);
+            }
             return 0;
         }
     }

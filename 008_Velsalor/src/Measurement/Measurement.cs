@@ -125,6 +125,38 @@ namespace Velsalor.Measurement {
             }
         }
 
+        /// <summary>
+        /// Draws a cross of 5 times the drawing size around the point, in this measurement's colour.
+        /// </summary>
+        protected void DrawCross(Bitmap image, Point point) {
+            int reach = 5 * m_drawing_size;
+            using (Graphics graphics = Graphics.FromImage(image))
+            using (Pen pen = new Pen(m_color, m_drawing_size)) {
+                graphics.DrawLine(pen, point.X - reach, point.Y, point.X + reach, point.Y);
+                graphics.DrawLine(pen, point.X, point.Y - reach, point.X, point.Y + reach);
+            }
+        }
+
+        /// <summary>
+        /// Writes the text with its top left corner a cross's reach right of and below (x, y), in
+        /// this measurement's colour; the letters are 8 pixels high plus 4 per drawing size.
+        /// </summary>
+        protected void DrawLabel(Bitmap image, string text, int x, int y) {
+            int reach = 5 * m_drawing_size;
+            using (Graphics graphics = Graphics.FromImage(image))
+            using (Font font = new Font(FontFamily.GenericSansSerif, 8f + 4f * m_drawing_size, GraphicsUnit.Pixel))
+            using (Brush brush = new SolidBrush(m_color)) {
+                graphics.DrawString(text, font, brush, x + reach, y + reach);
+            }
+        }
+
+        /// <summary>
+        /// A value as a label shows: at most three decimals, in the current culture.
+        /// </summary>
+        protected static string Format(double value) {
+            return value.ToString("0.###");
+        }
+
         protected virtual void Dispose(bool disposing) {
         }
 

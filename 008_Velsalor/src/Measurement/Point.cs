@@ -61,12 +61,7 @@ namespace Velsalor.Measurement {
             if (image == null) {
                 return -1;
             }
-            int reach = 5 * m_drawing_size;
-            using (Graphics graphics = Graphics.FromImage(image))
-            using (Pen pen = new Pen(m_color, m_drawing_size)) {
-                graphics.DrawLine(pen, m_x - reach, m_y, m_x + reach, m_y);
-                graphics.DrawLine(pen, m_x, m_y - reach, m_x, m_y + reach);
-            }
+            DrawCross(image, this);
             return 0;
         }
     }

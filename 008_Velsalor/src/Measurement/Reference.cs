@@ -46,5 +46,12 @@ namespace Velsalor.Measurement {
                 return (length != 0.0) ? m_reference_value / length : 0.0;
             }
         }
+
+        /// <summary>
+        /// Draws the line with its known length and unit beside it, for example "2.5 m".
+        /// </summary>
+        public override int Draw(System.Drawing.Bitmap image, int image_width, int image_height) {
+            return Draw(image, image_width, image_height, Format(m_reference_value) + " " + m_unit);
+        }
     }
 }

@@ -44,5 +44,12 @@ namespace Velsalor.Measurement {
                 return (images != 0 && m_fps > 0.0) ? Value * m_fps / images : 0.0;
             }
         }
+
+        /// <summary>
+        /// Draws the line from P1 to P2 with the speed beside it, for example "12.5 m/s".
+        /// </summary>
+        public override int Draw(System.Drawing.Bitmap image, int image_width, int image_height) {
+            return Draw(image, image_width, image_height, Format(Speed) + " " + Unit + "/s");
+        }
     }
 }

@@ -187,8 +187,24 @@ namespace Velsalor.Tracking {
             if (image == null) {
                 return -1;
             }
-            DrawLine(image, P2, P1);
-            DrawLine(image, P2, P3);
+            // The legs are drawn where their points are on the image shown (ImageNo).
+            double x1, y1, x2, y2, x3, y3;
+            ulong time = 0;
+            if (!Position(P1, m_image_no, out x1, out y1, ref time) || !Position(P2, m_image_no, out x2, out y2, ref time) ||
+                !Position(P3, m_image_no, out x3, out y3, ref time)) {
+                return 0;
+            }
+            using (Graphics graphics = Graphics.FromImage(image))
+            using (Pen pen = new Pen(m_color, m_drawing_size))
+            using (Font font = new Font(FontFamily.GenericSansSerif, 8f + 4f * m_drawing_size, GraphicsUnit.Pixel))
+            using (Brush brush = new SolidBrush(m_color)) {
+                graphics.DrawLine(pen, (float)x2, (float)y2, (float)x1, (float)y1);
+                graphics.DrawLine(pen, (float)x2, (float)y2, (float)x3, (float)y3);
+                TrackingObjectDataSet.TrackingAngle data_set = GetTrackingDataSet(m_image_no);
+                if (data_set != null) {
+                    graphics.DrawString(data_set.Angle.ToString("0.#") + "°", font, brush, (float)x2 + 5 * m_drawing_size, (float)y2 + 5 * m_drawing_size);
+                }
+            }
             return 0;
         }
     }

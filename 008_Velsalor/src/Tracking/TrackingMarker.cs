@@ -1,6 +1,7 @@
 namespace Velsalor.Tracking {
     using System;
     using System.Collections.Generic;
+    using System.Drawing;
 
     /// <summary>
     /// A point followed through the footage. Its trajectory holds one point per image, in image
@@ -149,6 +150,29 @@ namespace Velsalor.Tracking {
                 previous = data_set;
             }
             m_data_sets_valid = true;
+        }
+
+        /// <summary>
+        /// Draws the marker where it is on the image shown (ImageNo): a cross at its tracked
+        /// position there, or at its own position on an image it was not tracked on, inside the
+        /// rectangle of its search region.
+        /// </summary>
+        public override int Draw(Bitmap image, int image_width, int image_height) {
+            if (image == null) {
+                return -1;
+            }
+            TrajectoryPoint point = GetTrajectoryPoint(m_image_no);
+            bool tracked = point != null && point.X >= 0 && point.Y >= 0;
+            float x = tracked ? (float)point.X : X;
+            float y = tracked ? (float)point.Y : Y;
+            int reach = 5 * m_drawing_size;
+            using (Graphics graphics = Graphics.FromImage(image))
+            using (Pen pen = new Pen(m_color, m_drawing_size)) {
+                graphics.DrawLine(pen, x - reach, y, x + reach, y);
+                graphics.DrawLine(pen, x, y - reach, x, y + reach);
+                graphics.DrawRectangle(pen, x - m_roi_width / 2f, y - m_roi_height / 2f, m_roi_width, m_roi_height);
+            }
+            return 0;
         }
 
         protected override void Dispose(bool disposing) {
