@@ -177,6 +177,11 @@ namespace Velsalor.Tests
                 Assert.True(angles.Visible);
                 Assert.Equal(new[] { 0.0, 0.01, 0.02, 0.03 }, angles.Points.Select(p => Math.Round(p.NumericalArgument, 9)));
                 Assert.Equal(new[] { 90.0, 90.0, 45.0, 90.0 }, angles.Points.Select(p => Math.Round(p.Values[0], 9)));
+
+                DataGridView table = Find<DataGridView>(view, "m_gridData");
+                Assert.Equal(new[] { "Time [s]", "A1 [°]" }, table.Columns.Cast<DataGridViewColumn>().Select(c => c.HeaderText));
+                Assert.Equal(new[] { "0.02", "45" }, table.Rows[2].Cells.Cast<DataGridViewCell>().Select(c => System.Convert.ToDouble(c.Value).ToString("0.###", System.Globalization.CultureInfo.InvariantCulture)));
+                Assert.Equal(4, table.RowCount);
             }
         }
 

@@ -494,6 +494,8 @@ public partial class ui_tracking_data_view : Form
             diagram.AxisY.WholeRange.SetMinMaxValues(value_min_axis_y, value_max_axis_y);
             diagram.AxisY.VisualRange.SetMinMaxValues(value_min_axis_y, value_max_axis_y);
         }
+
+        RefreshTable();
     }
 
     /// <summary>
@@ -1283,6 +1285,7 @@ public partial class ui_tracking_data_view : Form
             m_chart_series.Get(x).Clear();
         }
         m_chartControl.RefreshData();
+        RefreshTable();
     }
 
     /// <summary>
