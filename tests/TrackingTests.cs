@@ -31,10 +31,11 @@ namespace Velsalor.Tests
             control.GetType().GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic, null, new[] { typeof(EventArgs) }, null).Invoke(control, new object[] { EventArgs.Empty });
         }
 
-        private static void Choose(ComboBox box, Func<object, bool> match)
+        private static void Choose(ListControl box, Func<object, bool> match)
         {
-            for (int i = 0; i < box.Items.Count; i++)
-                if (match(box.Items[i]))
+            System.Collections.IList items = (box is ComboBox) ? (System.Collections.IList)((ComboBox)box).Items : ((ListBox)box).Items;
+            for (int i = 0; i < items.Count; i++)
+                if (match(items[i]))
                     box.SelectedIndex = i;
         }
 
@@ -170,6 +171,17 @@ namespace Velsalor.Tests
                 Assert.Equal(new[] { 0.0, 0.01, 0.02, 0.03 }, speed.Points.Select(p => Math.Round(p.NumericalArgument, 9)));
                 Assert.Equal(new[] { 0.0, 500.0, 500.0, 500.0 }, speed.Points.Select(p => Math.Round(p.Values[0], 9)));
                 Assert.False(Series(view, "Vertex AX [px/s²]").Visible);
+
+                // Choosing AX in the options of the vertex shows that series too, in the chart
+                // and as a column of the table.
+                CheckedListBox markers = Find<CheckedListBox>(view, "m_chklbTrackingObjects");
+                Choose(markers, item => ((TrackingObjectItem)((DevExpress.XtraEditors.Controls.CheckedListBoxItem)item).Value).Value() == objects[0]);
+                CheckedListBox values = Find<CheckedListBox>(view, "m_chklbOptions");
+                Choose(values, item => ((CheckedListBoxItem)((DevExpress.XtraEditors.Controls.CheckedListBoxItem)item).Value).Text() == "AX");
+                values.SetItemChecked(values.SelectedIndex, true);
+                Assert.True(((T.TrackingDataOptionsMarker)data_view.Get(objects[0].Guid)).AX);
+                Assert.True(Series(view, "Vertex AX [px/s²]").Visible);
+                Assert.Contains("Vertex AX [px/s²]", Find<DataGridView>(view, "m_gridData").Columns.Cast<DataGridViewColumn>().Select(c => c.HeaderText));
 
                 ShowAngles(view);
 
