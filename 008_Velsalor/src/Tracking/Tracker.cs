@@ -78,17 +78,12 @@ namespace Velsalor.Tracking
             {
                 return false;
             }
-            double[] plane = Brightness(frame);
             int w = x1 - x0, h = y1 - y0;
-            double[] template = new double[w * h];
+            double[] template = Brightness(frame, new Rectangle(x0, y0, w, h));
             double mean = 0.0;
-            for (int y = 0; y < h; y++)
+            foreach (double value in template)
             {
-                for (int x = 0; x < w; x++)
-                {
-                    template[y * w + x] = plane[(y0 + y) * width + x0 + x];
-                    mean += template[y * w + x];
-                }
+                mean += value;
             }
             mean /= template.Length;
             double norm = 0.0;
@@ -126,7 +121,13 @@ namespace Velsalor.Tracking
             int reach_x = Math.Max(w, 4), reach_y = Math.Max(h, 4);
             int from_x = Math.Max(0, (int)_boxX - reach_x), to_x = Math.Min(width - w, (int)_boxX + reach_x);
             int from_y = Math.Max(0, (int)_boxY - reach_y), to_y = Math.Min(height - h, (int)_boxY + reach_y);
-            double[] plane = Brightness(frame);
+            if (to_x < from_x || to_y < from_y)
+            {
+                return false;
+            }
+            // Only the search area is read: its top left corner is (from_x, from_y).
+            int area_width = to_x - from_x + w;
+            double[] plane = Brightness(frame, new Rectangle(from_x, from_y, area_width, to_y - from_y + h));
             double best = MinimumCorrelation;
             int best_x = -1, best_y = -1;
             int n = w * h;
@@ -137,7 +138,7 @@ namespace Velsalor.Tracking
                     double sum = 0.0, sum_sq = 0.0, cross = 0.0;
                     for (int y = 0; y < h; y++)
                     {
-                        int row = (cy + y) * width + cx;
+                        int row = (cy - from_y + y) * area_width + cx - from_x;
                         for (int x = 0; x < w; x++)
                         {
                             double value = plane[row + x];
@@ -223,12 +224,13 @@ namespace Velsalor.Tracking
         }
 
         /// <summary>
-        /// The brightness of each pixel of frame, row by row: the mean of red, green and blue.
+        /// The brightness of each pixel of the area of frame, row by row: the mean of red, green and
+        /// blue.
         /// </summary>
-        private static double[] Brightness(Bitmap frame)
+        private static double[] Brightness(Bitmap frame, Rectangle area)
         {
-            int width = frame.Width, height = frame.Height;
-            BitmapData data = frame.LockBits(new Rectangle(0, 0, width, height), ImageLockMode.ReadOnly, PixelFormat.Format32bppArgb);
+            int width = area.Width, height = area.Height;
+            BitmapData data = frame.LockBits(area, ImageLockMode.ReadOnly, PixelFormat.Format32bppArgb);
             try
             {
                 byte[] bytes = new byte[data.Stride * height];
