@@ -81,7 +81,8 @@ namespace Velsalor
                 /// IP is the implicit 0, so a zero-initialised field reads as IP, not NONE.
                 /// </summary>
                 IP,
-                NONE
+                NONE,
+                ETHERNET = IP
             }
 
             // SSD Save types

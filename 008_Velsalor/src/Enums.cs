@@ -190,6 +190,13 @@ namespace Velsalor
                 /// Gain amplifier user defined
                 /// </summary>
                 GAIN_USER = 8,
+                GAIN_1 = GAIN_X1,
+                GAIN_1_5 = GAIN_X1_5,
+                GAIN_2 = GAIN_X2,
+                GAIN_3 = GAIN_X3,
+                GAIN_4 = GAIN_X4,
+                GAIN_8 = GAIN_X8,
+                GAIN_16 = GAIN_X16,
             };
             #endregion
             #region Enums PermanentMemory

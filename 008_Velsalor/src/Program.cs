@@ -1,11 +1,13 @@
 using System;
 using System.IO;
+using System.Windows.Forms;
 using Velsalor.Resource;
 
 namespace Velsalor
 {
     /// <summary>
-    /// The program's start: logger, settings, language, then the splash screen.
+    /// The program's start: logger, settings and language; the splash screen while the devices are
+    /// searched; the start project; the main window; on exit the singletons are released.
     /// </summary>
     public static class Program
     {
@@ -26,11 +28,132 @@ namespace Velsalor
             splash.SetStatusMessage(Localization.GetString("RSTR_STARTING", "Starting ..."));
             System.Windows.Forms.Application.DoEvents();
 
-            System.Windows.Forms.Application.Run(splash);
+            Project.Project project = OpenStartProject((ProjectStartMode)settings.StartModeProject(), splash, logger);
 
+            ui_main main = new ui_main(logger);
+            if (project != null)
+            {
+                main.ShowProject(project);
+            }
+            splash.Close();
+            splash.Dispose();
+
+            System.Windows.Forms.Application.Run(main);
+
+            Release(logger);
+        }
+
+        /// <summary>
+        /// The project the start mode asks for: none, a new one named in ui_project_new, or the one
+        /// opened last. Null when there is none or it cannot be made or read.
+        /// </summary>
+        internal static Project.Project OpenStartProject(ProjectStartMode mode, IWin32Window owner, Application.Logging logger)
+        {
+            switch (mode)
+            {
+                case ProjectStartMode.New:
+                    using (ui_project_new dialog = new ui_project_new())
+                    {
+                        return NewProject(dialog, owner, logger);
+                    }
+
+                case ProjectStartMode.Last:
+                    return OpenProject(Configuration.Application.GetInstance().RecentlySelectedProject(), logger);
+
+                default:
+                    return null;
+            }
+        }
+
+        /// <summary>
+        /// Shows the new-project dialog and creates the project it names; null when it is cancelled.
+        /// </summary>
+        internal static Project.Project NewProject(ui_project_new dialog, IWin32Window owner, Application.Logging logger)
+        {
+            if (dialog.ShowDialog(owner) != DialogResult.OK)
+            {
+                return null;
+            }
+            return CreateProject(dialog.GetLocation(), dialog.GetName(), logger);
+        }
+
+        /// <summary>
+        /// Creates the folder &lt;location&gt;\&lt;name&gt; and the project file in it. Null for an
+        /// empty or invalid name, or when the folder or the file cannot be written.
+        /// </summary>
+        internal static Project.Project CreateProject(string location, string name, Application.Logging logger)
+        {
+            if (string.IsNullOrEmpty(name) || !Projects.IsValidName(name) || string.IsNullOrEmpty(location))
+            {
+                Log(logger, "The project name '" + name + "' is not valid.");
+                return null;
+            }
+            Project.Project project = new Project.Project();
+            project.Name(name);
+            project.Path(Path.Combine(location, name));
+            try
+            {
+                Directory.CreateDirectory(project.Path());
+                if (project.Save())
+                {
+                    Log(logger, "Project '" + project.FullName() + "' created.");
+                    return project;
+                }
+            }
+            catch (Exception exception)
+            {
+                Log(logger, "Project '" + project.FullName() + "' not created: " + exception.Message);
+            }
+            project.Dispose();
+            return null;
+        }
+
+        /// <summary>
+        /// Reads a project file (&lt;folder&gt;\&lt;name&gt;.tvproj). Null when the file is missing or
+        /// cannot be read.
+        /// </summary>
+        internal static Project.Project OpenProject(string file, Application.Logging logger)
+        {
+            if (string.IsNullOrEmpty(file) || !File.Exists(file))
+            {
+                Log(logger, "Project file '" + file + "' not found.");
+                return null;
+            }
+            Project.Project project = new Project.Project();
+            project.Name(Path.GetFileNameWithoutExtension(file));
+            project.Path(Path.GetDirectoryName(Path.GetFullPath(file)));
+            try
+            {
+                if (project.Load() == Velsalor.Project.LoadProjectResult.OK)
+                {
+                    Log(logger, "Project '" + file + "' opened.");
+                    return project;
+                }
+            }
+            catch (Exception exception)
+            {
+                Log(logger, "Project '" + file + "' not read: " + exception.Message);
+            }
+            project.Dispose();
+            return null;
+        }
+
+        /// <summary>
+        /// On exit: the settings, the localization and the logger are released.
+        /// </summary>
+        internal static void Release(Application.Logging logger)
+        {
             Configuration.Application.Delete();
             Localization.Delete();
             logger.Dispose();
+        }
+
+        private static void Log(Application.Logging logger, string message)
+        {
+            if (logger != null)
+            {
+                logger.LogMessageInfo(message);
+            }
         }
     }
 }

@@ -254,9 +254,18 @@ public class ui_project_new : Form {
             error_caption = Localization.GetString ("RSTR_CAPTION_ERROR", "Error");
         }
 
+        // A pasted name escapes the key filter, so the whole name is checked here too.
+        bool name_valid = m_tbName.Text.Length > 0 && Projects.IsValidName(m_tbName.Text);
+        if (!name_valid) {
+
+            directory_exist = false;
+            error_message = Localization.GetString ("RSTR_MSG_INVALID_PROJECT_NAME", "The project name is empty or holds a character not allowed in a folder name.");
+            error_caption = Localization.GetString ("RSTR_CAPTION_ERROR", "Error");
+        }
+
         // The path is joined with a backslash. If the parent folder is missing, this check finds
         // nothing and the missing-folder message is shown.
-        if (Directory.Exists(m_tbLocation.Text + "\\" + m_tbName.Text)) {
+        if (name_valid && Directory.Exists(m_tbLocation.Text + "\\" + m_tbName.Text)) {
 
             error_message = Localization.GetString ("RSTR_MSG_PROJECT_ALLREADY_EXISTS", "A Project with this name allready exists.");
             error_caption = Localization.GetString ("RSTR_CAPTION_ERROR", "Error");

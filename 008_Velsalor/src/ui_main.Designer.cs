@@ -1,0 +1,186 @@
+using System.Windows.Forms;
+using DevExpress.XtraBars;
+using DevExpress.XtraBars.Docking;
+using DevExpress.XtraBars.Docking2010;
+using DevExpress.XtraBars.Docking2010.Views.Tabbed;
+using DevExpress.XtraBars.Ribbon;
+using Velsalor.Resource;
+
+namespace Velsalor
+{
+    partial class ui_main
+    {
+        private System.ComponentModel.IContainer components = null;
+        private RibbonControl m_ribbon;
+        private RibbonPage m_rpProject;
+        private RibbonPage m_rpExtras;
+        private RibbonPageGroup m_rpgProject;
+        private RibbonPageGroup m_rpgExtras;
+        private BarButtonItem m_bbiProjectNew;
+        private BarButtonItem m_bbiProjectOpen;
+        private BarButtonItem m_bbiProjectSave;
+        private BarButtonItem m_bbiProjectClose;
+        private BarSubItem m_bsiProjectRecent;
+        private BarButtonItem m_bbiOptions;
+        private BarButtonItem m_bbiInformation;
+        private DockManager m_dockManager;
+        private DockPanel m_dpDevices;
+        private DockPanel m_dpProject;
+        private TreeView m_tvDevices;
+        private SplitContainer m_splitProject;
+        private TreeView m_tvProject;
+        private Panel m_panelDetail;
+        private ContextMenuStrip m_cmsProject;
+        private ToolStripMenuItem m_tsmiProjectDelete;
+        private DocumentManager m_documentManager;
+        private TabbedView m_tabbedView;
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && components != null)
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        private void InitializeComponent()
+        {
+            this.components = new System.ComponentModel.Container();
+            this.m_ribbon = new RibbonControl();
+            this.m_rpProject = new RibbonPage();
+            this.m_rpExtras = new RibbonPage();
+            this.m_rpgProject = new RibbonPageGroup();
+            this.m_rpgExtras = new RibbonPageGroup();
+            this.m_bbiProjectNew = new BarButtonItem();
+            this.m_bbiProjectOpen = new BarButtonItem();
+            this.m_bbiProjectSave = new BarButtonItem();
+            this.m_bbiProjectClose = new BarButtonItem();
+            this.m_bsiProjectRecent = new BarSubItem();
+            this.m_bbiOptions = new BarButtonItem();
+            this.m_bbiInformation = new BarButtonItem();
+            this.m_dockManager = new DockManager(this.components);
+            this.m_tvDevices = new TreeView();
+            this.m_splitProject = new SplitContainer();
+            this.m_tvProject = new TreeView();
+            this.m_panelDetail = new Panel();
+            this.m_cmsProject = new ContextMenuStrip(this.components);
+            this.m_tsmiProjectDelete = new ToolStripMenuItem();
+            this.m_documentManager = new DocumentManager(this.components);
+            this.m_tabbedView = new TabbedView(this.components);
+            ((System.ComponentModel.ISupportInitialize)(this.m_ribbon)).BeginInit();
+            this.SuspendLayout();
+            //
+            // ribbon: the project page and the extras page
+            //
+            this.m_bbiProjectNew.Name = "m_bbiProjectNew";
+            this.m_bbiProjectNew.ItemClick += new ItemClickEventHandler(this.m_bbiProjectNew_ItemClick);
+            this.m_bbiProjectOpen.Name = "m_bbiProjectOpen";
+            this.m_bbiProjectOpen.ItemClick += new ItemClickEventHandler(this.m_bbiProjectOpen_ItemClick);
+            this.m_bbiProjectSave.Name = "m_bbiProjectSave";
+            this.m_bbiProjectSave.ItemClick += new ItemClickEventHandler(this.m_bbiProjectSave_ItemClick);
+            this.m_bbiProjectClose.Name = "m_bbiProjectClose";
+            this.m_bbiProjectClose.ItemClick += new ItemClickEventHandler(this.m_bbiProjectClose_ItemClick);
+            this.m_bsiProjectRecent.Name = "m_bsiProjectRecent";
+            this.m_bbiOptions.Name = "m_bbiOptions";
+            this.m_bbiOptions.ItemClick += new ItemClickEventHandler(this.m_bbiOptions_ItemClick);
+            this.m_bbiInformation.Name = "m_bbiInformation";
+            this.m_bbiInformation.ItemClick += new ItemClickEventHandler(this.m_bbiInformation_ItemClick);
+            this.m_ribbon.Items.AddRange(new BarItem[] { this.m_bbiProjectNew, this.m_bbiProjectOpen, this.m_bbiProjectSave, this.m_bbiProjectClose, this.m_bsiProjectRecent, this.m_bbiOptions, this.m_bbiInformation });
+            this.m_rpgProject.ItemLinks.Add(this.m_bbiProjectNew);
+            this.m_rpgProject.ItemLinks.Add(this.m_bbiProjectOpen);
+            this.m_rpgProject.ItemLinks.Add(this.m_bbiProjectSave);
+            this.m_rpgProject.ItemLinks.Add(this.m_bbiProjectClose);
+            this.m_rpgProject.ItemLinks.Add(this.m_bsiProjectRecent, true);
+            this.m_rpgExtras.ItemLinks.Add(this.m_bbiOptions);
+            this.m_rpgExtras.ItemLinks.Add(this.m_bbiInformation);
+            this.m_rpProject.Groups.Add(this.m_rpgProject);
+            this.m_rpExtras.Groups.Add(this.m_rpgExtras);
+            this.m_ribbon.Pages.AddRange(new RibbonPage[] { this.m_rpProject, this.m_rpExtras });
+            this.m_ribbon.Height = 40;
+            this.m_ribbon.Name = "m_ribbon";
+            //
+            // device tree
+            //
+            this.m_tvDevices.Dock = DockStyle.Fill;
+            this.m_tvDevices.HideSelection = false;
+            this.m_tvDevices.Name = "m_tvDevices";
+            //
+            // project explorer: the tree above, the detail pane of the selected node below
+            //
+            this.m_tvProject.Dock = DockStyle.Fill;
+            this.m_tvProject.HideSelection = false;
+            this.m_tvProject.Name = "m_tvProject";
+            this.m_tvProject.ContextMenuStrip = this.m_cmsProject;
+            this.m_tvProject.AfterSelect += new TreeViewEventHandler(this.m_tvProject_AfterSelect);
+            this.m_tvProject.NodeMouseClick += new TreeNodeMouseClickEventHandler(this.m_tvProject_NodeMouseClick);
+            this.m_tvProject.KeyDown += new KeyEventHandler(this.m_tvProject_KeyDown);
+            this.m_tsmiProjectDelete.Name = "m_tsmiProjectDelete";
+            this.m_tsmiProjectDelete.Click += new System.EventHandler(this.m_tsmiProjectDelete_Click);
+            this.m_cmsProject.Items.Add(this.m_tsmiProjectDelete);
+            this.m_cmsProject.Opening += new System.ComponentModel.CancelEventHandler(this.m_cmsProject_Opening);
+            this.m_panelDetail.Dock = DockStyle.Fill;
+            this.m_panelDetail.BackColor = System.Drawing.Color.White;
+            this.m_panelDetail.Name = "m_panelDetail";
+            this.m_splitProject.Dock = DockStyle.Fill;
+            this.m_splitProject.Orientation = Orientation.Horizontal;
+            this.m_splitProject.Name = "m_splitProject";
+            this.m_splitProject.Panel1.Controls.Add(this.m_tvProject);
+            this.m_splitProject.Panel2.Controls.Add(this.m_panelDetail);
+            //
+            // form
+            //
+            this.AutoScaleDimensions = new System.Drawing.SizeF(96F, 96F);
+            this.AutoScaleMode = AutoScaleMode.Dpi;
+            this.ClientSize = new System.Drawing.Size(1200, 760);
+            this.Name = "ui_main";
+            this.StartPosition = FormStartPosition.CenterScreen;
+            this.Text = "Velsalor";
+            //
+            // document tabs fill what the panels leave
+            //
+            this.m_documentManager.View = this.m_tabbedView;
+            this.m_documentManager.ContainerControl = this;
+            //
+            // dock panels: the devices on the left, the project explorer on the right
+            //
+            this.m_dockManager.Form = this;
+            this.m_dpDevices = this.m_dockManager.AddPanel(DockingStyle.Left);
+            this.m_dpDevices.Name = "m_dpDevices";
+            this.m_dpDevices.Width = 260;
+            this.m_dpDevices.Options.ShowCloseButton = false;
+            this.m_dpDevices.Controls.Add(this.m_tvDevices);
+            this.m_dpProject = this.m_dockManager.AddPanel(DockingStyle.Right);
+            this.m_dpProject.Name = "m_dpProject";
+            this.m_dpProject.Width = 320;
+            this.m_dpProject.Options.ShowCloseButton = false;
+            this.m_dpProject.Controls.Add(this.m_splitProject);
+            this.Controls.Add(this.m_ribbon);
+            this.m_ribbon.SendToBack();
+            ((System.ComponentModel.ISupportInitialize)(this.m_ribbon)).EndInit();
+            this.ResumeLayout(false);
+            this.PerformLayout();
+        }
+
+        /// <summary>
+        /// The localized texts.
+        /// </summary>
+        private void InitializeControls()
+        {
+            m_rpProject.Text = Localization.GetString("RSTR_PROJECT", "Project");
+            m_rpExtras.Text = Localization.GetString("RSTR_EXTRAS", "Extras");
+            m_rpgProject.Text = Localization.GetString("RSTR_PROJECT", "Project");
+            m_rpgExtras.Text = Localization.GetString("RSTR_EXTRAS", "Extras");
+            m_bbiProjectNew.Caption = Localization.GetString("RSTR_NEW", "New");
+            m_bbiProjectOpen.Caption = Localization.GetString("RSTR_OPEN", "Open");
+            m_bbiProjectSave.Caption = Localization.GetString("RSTR_SAVE", "Save");
+            m_bbiProjectClose.Caption = Localization.GetString("RSTR_CLOSE", "Close");
+            m_bsiProjectRecent.Caption = Localization.GetString("RSTR_RECENT_PROJECTS", "Recent projects");
+            m_bbiOptions.Caption = Localization.GetString("RSTR_OPTIONS", "Options");
+            m_bbiInformation.Caption = Localization.GetString("RSTR_INFORMATION", "Information");
+            m_dpDevices.Text = Localization.GetString("RSTR_DEVICES", "Devices");
+            m_dpProject.Text = Localization.GetString("RSTR_PROJECT_EXPLORER", "Project explorer");
+            m_tsmiProjectDelete.Text = Localization.GetString("RSTR_DELETE", "Delete");
+        }
+    }
+}

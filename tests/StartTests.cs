@@ -1,0 +1,170 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+
+namespace Velsalor.Tests
+{
+    /// <summary>
+    /// The start (Program) and the main window's project commands, on a folder of their own; the
+    /// settings they change are put back.
+    /// </summary>
+    public class StartTests : IDisposable
+    {
+        private readonly string m_folder = Path.Combine(Path.GetTempPath(), "velsalor-start-" + Guid.NewGuid().ToString("N"));
+        private readonly Configuration.Application m_settings = Configuration.Application.GetInstance();
+        private readonly string m_recentlySelected;
+        private readonly string m_directoryLast;
+        private readonly string m_directoryProjects;
+        private readonly List<string> m_recent;
+
+        public StartTests()
+        {
+            Directory.CreateDirectory(m_folder);
+            m_recentlySelected = m_settings.RecentlySelectedProject();
+            m_directoryLast = m_settings.DirectoryLastProject();
+            m_directoryProjects = m_settings.DirectoryProjects();
+            m_recent = ui_main.RecentProjects();
+        }
+
+        public void Dispose()
+        {
+            m_settings.RecentlySelectedProject(m_recentlySelected);
+            m_settings.DirectoryLastProject(m_directoryLast);
+            m_settings.DirectoryProjects(m_directoryProjects);
+            for (int index = 0; index < m_recent.Count; index++)
+                m_settings.RecentProject(index, m_recent[index]);
+            m_settings.RecentProjects(m_recent.Count);
+            Directory.Delete(m_folder, true);
+        }
+
+        private static T Find<T>(Control form, string name) where T : Control
+        {
+            return (T)form.Controls.Find(name, true)[0];
+        }
+
+        private static void Click(Control control)
+        {
+            control.GetType().GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic, null, new[] { typeof(EventArgs) }, null).Invoke(control, new object[] { EventArgs.Empty });
+        }
+
+        /// <summary>
+        /// Fills the shown new-project dialog and presses OK. A message box it opens is closed, and
+        /// the dialog, still open then, is cancelled.
+        /// </summary>
+        private static void AnswerNewProject(ui_project_new dialog, string location, string name)
+        {
+            Timer closer = new Timer { Interval = 50 };
+            closer.Tick += (s, e) =>
+            {
+                List<Form> open = new List<Form>();
+                foreach (Form form in System.Windows.Forms.Application.OpenForms)
+                    open.Add(form);
+                foreach (Form form in open)
+                {
+                    if (form != dialog && form.Modal)
+                    {
+                        closer.Stop();
+                        form.Close();
+                        dialog.DialogResult = DialogResult.Cancel;
+                    }
+                }
+            };
+            dialog.FormClosed += (s, e) => closer.Dispose();
+            dialog.Shown += (s, e) =>
+            {
+                Find<TextBox>(dialog, "m_tbLocation").Text = location;
+                Find<TextBox>(dialog, "m_tbName").Text = name;
+                closer.Start();
+                Click(Find<Button>(dialog, "m_btnOk"));
+            };
+        }
+
+        [Fact]
+        public void StartModeLastOpensTheProjectTheMainWindowHadOpen()
+        {
+            Project.Project created = Program.CreateProject(m_folder, "Last one", null);
+            using (ui_main main = new ui_main(null))
+            {
+                main.ShowProject(created);
+            }
+            using (Project.Project opened = Program.OpenStartProject(ProjectStartMode.Last, null, null))
+            {
+                Assert.Equal("Last one", opened.Name());
+                Assert.Equal(Path.Combine(m_folder, "Last one"), opened.Path());
+            }
+            Assert.Equal(Path.Combine(m_folder, "Last one", "Last one.tvproj"), ui_main.RecentProjects()[0]);
+        }
+
+        [Fact]
+        public void StartModeLastWithTheProjectGoneOpensNone()
+        {
+            m_settings.RecentlySelectedProject(Path.Combine(m_folder, "gone", "gone.tvproj"));
+            Assert.Null(Program.OpenStartProject(ProjectStartMode.Last, null, null));
+        }
+
+        [Fact]
+        public void NewProjectCreatesTheNamedFolderAndProjectFile()
+        {
+            using (ui_project_new dialog = new ui_project_new())
+            {
+                AnswerNewProject(dialog, m_folder, "Bench 1");
+                using (Project.Project project = Program.NewProject(dialog, null, null))
+                {
+                    Assert.Equal("Bench 1", project.Name());
+                }
+            }
+            Assert.True(File.Exists(Path.Combine(m_folder, "Bench 1", "Bench 1.tvproj")));
+            using (Project.Project reread = Program.OpenProject(Path.Combine(m_folder, "Bench 1", "Bench 1.tvproj"), null))
+            {
+                Assert.NotNull(reread);
+            }
+        }
+
+        [Theory]
+        [InlineData("")]
+        [InlineData("a:b")]
+        public void NewProjectRefusesAnEmptyOrInvalidName(string name)
+        {
+            using (ui_project_new dialog = new ui_project_new())
+            {
+                AnswerNewProject(dialog, m_folder, name);
+                Assert.Null(Program.NewProject(dialog, null, null));
+                Assert.NotEqual(DialogResult.OK, dialog.DialogResult);
+            }
+            Assert.Empty(Directory.GetFileSystemEntries(m_folder));
+        }
+
+        [Fact]
+        public void OptionsStoreTheCameraSeriesAndSnapshotFormatAndShowThemAgain()
+        {
+            bool cr = m_settings.SearchCamerasCRSeries();
+            int format = m_settings.SnapshotAutoFormat();
+            try
+            {
+                m_settings.SearchCamerasCRSeries(true);
+                m_settings.SnapshotAutoFormat((int)Imaging.ImageFormat.BMP);
+                using (ui_options options = new ui_options(null))
+                {
+                    Find<CheckedListBox>(options, "m_clbSearchForCameraTypes").SetItemChecked(0, false);
+                    Find<DevExpress.XtraEditors.ListBoxControl>(options, "m_listViewSnapshotAutoImageFormat").SelectedIndex = 2;
+                    Click(Find<Button>(options, "m_btnOk"));
+                }
+                Assert.False(m_settings.SearchCamerasCRSeries());
+                Assert.Equal((int)Imaging.ImageFormat.PNG, m_settings.SnapshotAutoFormat());
+                using (ui_options options = new ui_options(null))
+                {
+                    Assert.False(Find<CheckedListBox>(options, "m_clbSearchForCameraTypes").GetItemChecked(0));
+                    Assert.Equal(2, Find<DevExpress.XtraEditors.ListBoxControl>(options, "m_listViewSnapshotAutoImageFormat").SelectedIndex);
+                }
+            }
+            finally
+            {
+                m_settings.SearchCamerasCRSeries(cr);
+                m_settings.SnapshotAutoFormat(format);
+            }
+        }
+    }
+}
