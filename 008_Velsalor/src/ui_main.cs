@@ -215,6 +215,10 @@ namespace Velsalor
                 footages.Expand();
             }
             m_tvProject.EndUpdate();
+            if (m_tvProject.Nodes.Count > 0)
+            {
+                m_tvProject.SelectedNode = m_tvProject.Nodes[0];
+            }
         }
 
         /// <summary>
