@@ -99,6 +99,45 @@ namespace Velsalor.Tests
         }
 
         [Fact]
+        public void RecentProjectsListTheLatestFirstWithoutRepeats()
+        {
+            using (ui_main main = new ui_main(null))
+            {
+                main.ShowProject(Program.CreateProject(m_folder, "A", null));
+                main.ShowProject(Program.CreateProject(m_folder, "B", null));
+                main.ShowProject(Program.OpenProject(Path.Combine(m_folder, "A", "A.tvproj"), null));
+            }
+            List<string> recent = ui_main.RecentProjects();
+            Assert.Equal(Path.Combine(m_folder, "A", "A.tvproj"), recent[0]);
+            Assert.Equal(Path.Combine(m_folder, "B", "B.tvproj"), recent[1]);
+            Assert.DoesNotContain(Path.Combine(m_folder, "A", "A.tvproj"), recent.GetRange(1, recent.Count - 1));
+            Assert.Equal(Path.Combine(m_folder, "A"), m_settings.DirectoryLastProject());
+        }
+
+        [Fact]
+        public void DeletingAFootageInTheExplorerRemovesItFromTheSavedProject()
+        {
+            Project.Project project = Program.CreateProject(m_folder, "Shots", null);
+            project.CreateFootage("Shot 1");
+            project.CreateFootage("Shot 2");
+            project.Save();
+            using (ui_main main = new ui_main(null))
+            {
+                main.ShowProject(project);
+                TreeView tree = Find<TreeView>(main, "m_tvProject");
+                TreeNode[] found = tree.Nodes.Find("Shot 1", true);
+                main.DeleteElement((ProjectList.Element)found[0]);
+                Assert.Empty(tree.Nodes.Find("Shot 1", true));
+                Assert.Single(tree.Nodes.Find("Shot 2", true));
+            }
+            using (Project.Project reread = Program.OpenProject(Path.Combine(m_folder, "Shots", "Shots.tvproj"), null))
+            {
+                Assert.False(reread.FootageExist("Shot 1"));
+                Assert.True(reread.FootageExist("Shot 2"));
+            }
+        }
+
+        [Fact]
         public void StartModeLastWithTheProjectGoneOpensNone()
         {
             m_settings.RecentlySelectedProject(Path.Combine(m_folder, "gone", "gone.tvproj"));
