@@ -46,24 +46,34 @@ namespace Velsalor
     }
     #endregion
 
+    #region Velsalor.FilenameVerfificationClass
+    /// <summary>
+    /// The export video dialog's name check: VelsalorHelper.CheckDirectoryName under the name it
+    /// calls.
+    /// </summary>
+    public static class FilenameVerfificationClass
+    {
+        public static bool CheckFilenameSyntax(string name)
+        {
+            return VelsalorHelper.CheckDirectoryName(name);
+        }
+    }
+    #endregion
+
     #region Velsalor.PathValidation
     /// <summary>
-    /// Checks a path, or a character typed into one: separators and drive colons pass, the
-    /// characters Windows does not allow anywhere in a path do not.
+    /// Checks a path: each of its folder names between the separators follows
+    /// VelsalorHelper.CheckDirectoryName, and a drive ("C:") may stand first.
     /// </summary>
     public static class PathValidation
     {
-        private static readonly char[] InvalidPathCharacters = { '"', '<', '>', '|', '*', '?' };
-
-        /// <summary>
-        /// False for a character not allowed in a path, or a control character other than
-        /// Backspace.
-        /// </summary>
         public static bool IsValid(string path)
         {
-            foreach (char c in path)
+            string[] parts = path.Split('\\', '/');
+            for (int i = 0; i < parts.Length; i++)
             {
-                if (Array.IndexOf(InvalidPathCharacters, c) >= 0 || (char.IsControl(c) && c != '\b'))
+                bool drive = i == 0 && parts[i].Length == 2 && char.IsLetter(parts[i][0]) && parts[i][1] == ':';
+                if (!drive && !VelsalorHelper.CheckDirectoryName(parts[i]))
                 {
                     return false;
                 }
@@ -72,4 +82,20 @@ namespace Velsalor
         }
     }
     #endregion
+}
+
+/// <summary>
+/// The global Module1's names for the name check and the folder access check.
+/// </summary>
+internal partial class Module1
+{
+    internal static bool IsValidNameCharacter(string name)
+    {
+        return Velsalor.VelsalorHelper.CheckDirectoryName(name);
+    }
+
+    internal static bool CheckDirAccessible(System.IO.DirectoryInfo directory, System.Security.AccessControl.FileSystemRights right)
+    {
+        return Velsalor.IO.DirectoryAccess.HasRight(directory, right);
+    }
 }

@@ -381,9 +381,9 @@ namespace Velsalor
 
         private void m_tbName_KeyPress(object sender, KeyPressEventArgs e)
         {
-            // Each typed character is run through path validation, and rejected characters are
+            // Each typed character is run through the name check, and rejected characters are
             // swallowed before they reach the text box.
-            if (PathValidation.IsValid(e.KeyChar.ToString()) == false)  
+            if (VelsalorHelper.CheckDirectoryName(e.KeyChar.ToString()) == false)  
             { 
                 e.Handled = true; 
             } 

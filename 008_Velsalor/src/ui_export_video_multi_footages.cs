@@ -74,6 +74,8 @@ namespace Velsalor
 
         private bool GetControlVisibleVScrollbar(Control ctl)
         {
+            // Mono has no user32; reading the client width again is harmless without a scrollbar.
+            if (Environment.OSVersion.Platform != PlatformID.Win32NT) return true;
             IntPtr hwnd = ctl.Handle;
             int style = GetWindowLong(hwnd, GwlStyle);
             return ((style & WsVscroll) != 0);
@@ -151,13 +153,13 @@ namespace Velsalor
             // limits output frame rate to 10..100, so the stored value is still bounded by the
             // editor's MinValue and MaxValue.
             int framerate_chk = (framerate <= 0 ? 1 : framerate);
-			decimal val = Convert.ToDecimal(framerate_chk);
+			decimal val = System.Convert.ToDecimal(framerate_chk);
 			m_spFrameRateOutput.Value = val;
 		}
 
 		public int FramerateOutput()
 		{
-			return Convert.ToInt32(m_spFrameRateOutput.Value);
+			return System.Convert.ToInt32(m_spFrameRateOutput.Value);
 		}
 
 		public void SlowMotionFactor(int framerate)
@@ -165,13 +167,13 @@ namespace Velsalor
             // A factor of zero or less becomes 1, which matches the designer's minimum of 1. The
             // maximum is 1000.
             int framerate_chk = (framerate <= 0 ? 1 : framerate);
-			decimal val = Convert.ToDecimal(framerate_chk);
+			decimal val = System.Convert.ToDecimal(framerate_chk);
 			m_spSlowMotionFactor.Value = val;
 		}
 
 		public int SlowMotionFactor()
 		{
-			return Convert.ToInt32(m_spSlowMotionFactor.Value);
+			return System.Convert.ToInt32(m_spSlowMotionFactor.Value);
 		}
 
 		public void Overlay(bool overlay)

@@ -22,6 +22,11 @@ namespace Velsalor.IO
             {
                 return false;
             }
+            // Mono has no access control lists (GetAccessControl throws there): the right is tried.
+            if (Environment.OSVersion.Platform != PlatformID.Win32NT)
+            {
+                return HasRightByTrial(directory, right);
+            }
 
             // Explicit allows win outright; an inherited allow only counts when no inherited deny
             // matches.
@@ -77,6 +82,33 @@ namespace Velsalor.IO
             }
             // With no matching rule at all, the result is false.
             return inheritedAllowed && !inheritedDenied;
+        }
+
+        /// <summary>
+        /// Where there are no access control lists: a right that writes holds when a file can be
+        /// made and removed in the directory, any other right when its entries can be listed.
+        /// </summary>
+        private static bool HasRightByTrial(DirectoryInfo directory, FileSystemRights right)
+        {
+            try
+            {
+                if ((right & (FileSystemRights.Write | FileSystemRights.Modify | FileSystemRights.CreateFiles)) != 0)
+                {
+                    string probe = Path.Combine(directory.FullName, "." + Guid.NewGuid().ToString("N"));
+                    using (new FileStream(probe, FileMode.CreateNew, FileAccess.Write, FileShare.None, 1, FileOptions.DeleteOnClose))
+                    {
+                    }
+                }
+                else
+                {
+                    directory.GetFileSystemInfos();
+                }
+                return true;
+            }
+            catch (Exception)
+            {
+                return false;
+            }
         }
     }
 }

@@ -4,6 +4,7 @@ namespace Velsalor.Imaging
   using System.Drawing;
   using System.Drawing.Imaging;
   using System.Runtime.InteropServices;
+  using Velsalor.Project;
 
 	/// <summary>
 	/// Layout record for one footage in a multi-view export, holding its position, size and
@@ -14,6 +15,17 @@ namespace Velsalor.Imaging
 		private System.Drawing.Size m_size;
 		private System.Drawing.Point m_position;
 		private bool m_selected;
+
+		/// <summary>
+		/// A layout record for the footage at (x, y) in the output, width by height pixels.
+		/// </summary>
+		public VideoExportFootageExt(Footage footage, bool selected, int x, int y, int width, int height)
+		{
+			Footage(footage);
+			m_selected = selected;
+			m_position = new System.Drawing.Point(x, y);
+			m_size = new System.Drawing.Size(width, height);
+		}
 
 		public void X(int value)
 		{

@@ -4,7 +4,7 @@ using System.Runtime.InteropServices;
 namespace Velsalor.Project
 {
     using Convert = System.Convert;
-    public class OverlaySequenceParameterData
+    public class OverlaySequenceParameterData : OverlayDataBase
     {
         public int m_resX;
         public int m_resY;

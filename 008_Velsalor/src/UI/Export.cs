@@ -5,6 +5,7 @@ using Velsalor.Project;
 
 namespace Velsalor.UI
 {
+	using Overlay = Velsalor.Project.Overlay;
 	public partial class Export : IDisposable
 	{
 		#region Members

@@ -4,6 +4,7 @@ using System.Runtime.InteropServices;
 
 namespace Velsalor.Video
 {
+    using Convert = System.Convert;
     public class CodecData
     {
         #region **** members
@@ -84,7 +85,7 @@ namespace Velsalor.Video
         /// <param name="data">Parameter data that must contain the FourCC information</param>
         public void OpenConfigureDialog(CodecData data)
         {
-            if (data != null)
+            if (data != null && HasDialog(data))
             {
                 // The codec is always opened in Compress mode, whatever type was stored when it
                 // was found.
@@ -118,7 +119,7 @@ namespace Velsalor.Video
                     CodecData data = m_codecs[cn];
                     // Only the first codec whose code matches is configured; the break stops later
                     // duplicates from opening a second dialog.
-                    if (data.fourcc == fourcc)
+                    if (data.fourcc == fourcc && HasDialog(data))
                     {
                         IntPtr codec_handle = ICOpen(data.fourcc_type, (uint)data.fourcc, Convert.ToUInt32(CodecType.Compress));
                         if (ICSendMessage(codec_handle, ICCONFIGURE, 0xFFFFFFFF, ICCONFIGURE_QUERY) == 0)
@@ -141,7 +142,7 @@ namespace Velsalor.Video
         public bool Configurable(CodecData data)
         {
             bool result = false;
-            if (data != null)
+            if (data != null && HasDialog(data))
             {
                 IntPtr codec_handle = ICOpen(data.fourcc_type, (UInt32)data.fourcc, Convert.ToUInt32(CodecType.Compress));
                 // The same query as in OpenConfigureDialog; the dialog itself is never shown here.
