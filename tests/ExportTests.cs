@@ -22,19 +22,20 @@ namespace Velsalor.Tests
                 Directory.Delete(m_folder, true);
         }
 
-        // A footage of the project whose .bin file holds frames of one grey value each, 10 * i.
-        private Footage NewFootage(string name, int width, int height, int frames)
+        // A footage whose .bin file holds frames of one grey value each, 10 * i.
+        private Footage NewFootage(string name, int width, int height, int frames, int trigger = 0)
         {
             Directory.CreateDirectory(m_folder);
-            Project.Project project = new Project.Project();
-            project.Name("export");
-            project.Path(m_folder);
-            Footage footage = project.CreateFootage(name);
+            Footage footage = new Footage();
+            footage.Name(name);
             footage.ResolutionX(width);
             footage.ResolutionY(height);
             footage.NumberOfImages((uint)frames);
+            footage.TriggerPosition(trigger);
             footage.Framerate(25);
-            using (BinaryWriter writer = new BinaryWriter(File.Create(Path.Combine(m_folder, "Footages", name, name + ".bin"))))
+            string bin = Path.Combine(m_folder, name + ".bin");
+            footage.SequenceFile(bin);
+            using (BinaryWriter writer = new BinaryWriter(File.Create(bin)))
             {
                 for (int i = 0; i < frames; i++)
                 {
@@ -44,6 +45,23 @@ namespace Velsalor.Tests
                 }
             }
             return footage;
+        }
+
+        private int Frames(string file)
+        {
+            return FFProbe.GetFrames(Path.Combine(m_folder, file)).Frames.Count;
+        }
+
+        // Settings as the export dialogs hand them over.
+        private T Settings<T>(T data, string name) where T : VideoExportData
+        {
+            data.Name(name);
+            data.Path(m_folder);
+            data.CodecFOURCC(Fourcc("MJPG"));
+            data.Color(false);
+            data.Overlays(true);
+            data.FramerateOutput(25);
+            return data;
         }
 
         private static uint Fourcc(string code)
@@ -58,18 +76,33 @@ namespace Velsalor.Tests
         // The single-footage export as the footage tab runs it.
         private bool ExportVideo(Footage footage, string name, int set_in, int set_out)
         {
-            VideoExportDataSingle data = new VideoExportDataSingle();
+            VideoExportDataSingle data = Settings(new VideoExportDataSingle(), name);
             VideoExportFootage wrapper = new VideoExportFootage();
-            data.Name(name);
-            data.Path(m_folder);
-            data.CodecFOURCC(Fourcc("MJPG"));
-            data.Color(false);
-            data.Overlays(true);
-            data.FramerateOutput(25);
             wrapper.Footage(footage);
             data.Footage(wrapper);
             using (UI.Export export = new UI.Export())
                 return export.Video(data, set_in, set_out);
+        }
+
+        // The group export as the group tab runs it, over the whole group.
+        private bool ExportGroup(FootageGroup group, bool multi_view, Size output)
+        {
+            using (ui_export_video_group wizard = new ui_export_video_group(group))
+            {
+                VideoExportDataMulti data = Settings(new VideoExportDataMulti(), "group");
+                data.MultiView(multi_view);
+                data.OutputFormat(output);
+                data.Footages(wizard.Sequences());
+                SequenceGroupParameter parameter = new SequenceGroupParameter();
+                parameter.frames = group.NumberOfImages();
+                parameter.trigger_position = group.TriggerPosition();
+                parameter.set_in = 0;
+                parameter.set_out = group.NumberOfImages() - 1;
+                if (multi_view)
+                    data.Footages()[1].X(group[0].ResolutionX());
+                using (UI.Export export = new UI.Export())
+                    return export.Video(data, parameter);
+            }
         }
 
         [Fact]
@@ -82,6 +115,85 @@ namespace Velsalor.Tests
             FFProbeFrames frames = FFProbe.GetFrames(Path.Combine(m_folder, "clip.avi"));
             Assert.Equal(10, frames.Frames.Count);
             Assert.All(frames.Frames, f => Assert.Equal((64, 48), (f.Width, f.Height)));
+        }
+
+        [Fact]
+        public void GroupIsExportedToOneVideoPerFootageAlignedOnTheTrigger()
+        {
+            FootageGroup group = new FootageGroup("pair", 10, 5);
+            group.Add(NewFootage("a", 32, 24, 10, 5));
+            group.Add(NewFootage("b", 32, 24, 10, 7));
+            Assert.True(ExportGroup(group, false, Size.Empty));
+            group.ForEach(f => f.Close());
+
+            Assert.Equal(10, Frames("group_a.avi"));
+            Assert.Equal(8, Frames("group_b.avi"));
+        }
+
+        [Fact]
+        public void GroupIsExportedToOneVideoOfItsViewsSideBySide()
+        {
+            FootageGroup group = new FootageGroup("pair", 6, 0);
+            group.Add(NewFootage("a", 32, 24, 6));
+            group.Add(NewFootage("b", 32, 24, 4));
+            Assert.True(ExportGroup(group, true, new Size(64, 24)));
+            group.ForEach(f => f.Close());
+
+            FFProbeFrames frames = FFProbe.GetFrames(Path.Combine(m_folder, "group.avi"));
+            Assert.Equal(6, frames.Frames.Count);
+            Assert.Equal((64, 24), (frames.Frames[0].Width, frames.Frames[0].Height));
+        }
+
+        [Fact]
+        public void SeveralFootagesChosenInTheDialogAreExportedOneVideoEach()
+        {
+            Directory.CreateDirectory(m_folder);
+            Project.Project project = new Project.Project();
+            project.Name("export");
+            project.Path(m_folder);
+            project.CreateFootage("one");
+            project.CreateFootage("two");
+            List<Footage> footages = new List<Footage>();
+            using (ui_export_video_multi_footages dialog = new ui_export_video_multi_footages(project, null))
+            {
+                ListView list = (ListView)dialog.Controls.Find("m_listViewFootages", true)[0];
+                dialog.Show();
+                foreach (System.Windows.Forms.ListViewItem item in list.Items)
+                    item.Selected = true;
+                foreach (DotNet.WinForm.ListViewItem item in dialog.FootageList())
+                {
+                    Footage footage = (Footage)item.Object();
+                    footages.Add(NewFootage(footage.Name(), 16, 16, footage.Name().Length));
+                }
+            }
+            Assert.Equal(2, footages.Count);
+            using (UI.Export export = new UI.Export())
+                Assert.True(export.Videos(Settings(new VideoExportData(), "all"), footages));
+            footages.ForEach(f => f.Close());
+
+            Assert.Equal(3, Frames("all_one.avi"));
+            Assert.Equal(3, Frames("all_two.avi"));
+        }
+
+        [Fact]
+        public void EscapeInTheProgressWindowStopsAVideoExport()
+        {
+            Footage footage = NewFootage("long", 64, 48, 400);
+            using (Timer timer = new Timer())
+            {
+                timer.Interval = 1;
+                timer.Tick += (sender, e) =>
+                {
+                    foreach (Form form in System.Windows.Forms.Application.OpenForms)
+                        if (form is ui_status_progress)
+                            typeof(Control).GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { new KeyEventArgs(Keys.Escape) });
+                };
+                timer.Start();
+                Assert.True(ExportVideo(footage, "long", 0, 399));
+            }
+            footage.Close();
+
+            Assert.InRange(Frames("long.avi"), 1, 399);
         }
 
         [Fact]
