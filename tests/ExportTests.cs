@@ -244,6 +244,18 @@ namespace Velsalor.Tests
         }
 
         [Fact]
+        public void ExportImageDialogKeepsAPathOnlyWhenEachFolderNameIsAllowed()
+        {
+            using (ui_export_image dialog = new ui_export_image(10, "", true, true, true, null))
+            {
+                dialog.ExportPath(@"C:\Videos\run 1");
+                Assert.Equal(@"C:\Videos\run 1", dialog.ExportPath());
+                dialog.ExportPath("/tmp/a?b");
+                Assert.Equal("", dialog.ExportPath());
+            }
+        }
+
+        [Fact]
         public void FolderThatDoesNotExistIsNotWritable()
         {
             Directory.CreateDirectory(m_folder);
