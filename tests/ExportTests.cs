@@ -1,0 +1,266 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+using FFMpegCore;
+using Velsalor.Imaging;
+using Velsalor.Project;
+using Velsalor.Video;
+using Xunit;
+
+namespace Velsalor.Tests
+{
+    public class ExportTests : IDisposable
+    {
+        private readonly string m_folder = Path.Combine(Path.GetTempPath(), "velsalor-export-" + Guid.NewGuid().ToString("N"));
+
+        public void Dispose()
+        {
+            if (Directory.Exists(m_folder))
+                Directory.Delete(m_folder, true);
+        }
+
+        // A footage whose .bin file holds frames of one grey value each, 10 * i.
+        private Footage NewFootage(string name, int width, int height, int frames, int trigger = 0)
+        {
+            Directory.CreateDirectory(m_folder);
+            Footage footage = new Footage();
+            footage.Name(name);
+            footage.ResolutionX(width);
+            footage.ResolutionY(height);
+            footage.NumberOfImages((uint)frames);
+            footage.TriggerPosition(trigger);
+            footage.Framerate(25);
+            string bin = Path.Combine(m_folder, name + ".bin");
+            footage.SequenceFile(bin);
+            using (BinaryWriter writer = new BinaryWriter(File.Create(bin)))
+            {
+                for (int i = 0; i < frames; i++)
+                {
+                    writer.Write((ulong)i);
+                    for (int b = 0; b < width * height; b++)
+                        writer.Write((byte)(10 * i));
+                }
+            }
+            return footage;
+        }
+
+        private int Frames(string file)
+        {
+            return FFProbe.GetFrames(Path.Combine(m_folder, file)).Frames.Count;
+        }
+
+        // Settings as the export dialogs hand them over.
+        private T Settings<T>(T data, string name) where T : VideoExportData
+        {
+            data.Name(name);
+            data.Path(m_folder);
+            data.CodecFOURCC(Fourcc("MJPG"));
+            data.Color(false);
+            data.Overlays(true);
+            data.FramerateOutput(25);
+            return data;
+        }
+
+        private static uint Fourcc(string code)
+        {
+            using (Codecs codecs = new Codecs())
+            {
+                codecs.Search();
+                return codecs.GetCodecList().Find(c => c.fourcc_str == code).fourcc;
+            }
+        }
+
+        // The single-footage export as the footage tab runs it.
+        private bool ExportVideo(Footage footage, string name, int set_in, int set_out)
+        {
+            VideoExportDataSingle data = Settings(new VideoExportDataSingle(), name);
+            VideoExportFootage wrapper = new VideoExportFootage();
+            wrapper.Footage(footage);
+            data.Footage(wrapper);
+            using (UI.Export export = new UI.Export())
+                return export.Video(data, set_in, set_out);
+        }
+
+        // The group export as the group tab runs it, over the whole group.
+        private bool ExportGroup(FootageGroup group, bool multi_view, Size output)
+        {
+            using (ui_export_video_group wizard = new ui_export_video_group(group))
+            {
+                VideoExportDataMulti data = Settings(new VideoExportDataMulti(), "group");
+                data.MultiView(multi_view);
+                data.OutputFormat(output);
+                data.Footages(wizard.Sequences());
+                SequenceGroupParameter parameter = new SequenceGroupParameter();
+                parameter.frames = group.NumberOfImages();
+                parameter.trigger_position = group.TriggerPosition();
+                parameter.set_in = 0;
+                parameter.set_out = group.NumberOfImages() - 1;
+                if (multi_view)
+                    data.Footages()[1].X(group[0].ResolutionX());
+                using (UI.Export export = new UI.Export())
+                    return export.Video(data, parameter);
+            }
+        }
+
+        [Fact]
+        public void TenImagesAreExportedToAVideoOfTenFrames()
+        {
+            Footage footage = NewFootage("clip", 64, 48, 12);
+            Assert.True(ExportVideo(footage, "clip", 1, 10));
+            footage.Close();
+
+            FFProbeFrames frames = FFProbe.GetFrames(Path.Combine(m_folder, "clip.avi"));
+            Assert.Equal(10, frames.Frames.Count);
+            Assert.All(frames.Frames, f => Assert.Equal((64, 48), (f.Width, f.Height)));
+        }
+
+        [Fact]
+        public void GroupIsExportedToOneVideoPerFootageAlignedOnTheTrigger()
+        {
+            FootageGroup group = new FootageGroup("pair", 10, 5);
+            group.Add(NewFootage("a", 32, 24, 10, 5));
+            group.Add(NewFootage("b", 32, 24, 10, 7));
+            Assert.True(ExportGroup(group, false, Size.Empty));
+            group.ForEach(f => f.Close());
+
+            Assert.Equal(10, Frames("group_a.avi"));
+            Assert.Equal(8, Frames("group_b.avi"));
+        }
+
+        [Fact]
+        public void GroupIsExportedToOneVideoOfItsViewsSideBySide()
+        {
+            FootageGroup group = new FootageGroup("pair", 6, 0);
+            group.Add(NewFootage("a", 32, 24, 6));
+            group.Add(NewFootage("b", 32, 24, 4));
+            Assert.True(ExportGroup(group, true, new Size(64, 24)));
+            group.ForEach(f => f.Close());
+
+            FFProbeFrames frames = FFProbe.GetFrames(Path.Combine(m_folder, "group.avi"));
+            Assert.Equal(6, frames.Frames.Count);
+            Assert.Equal((64, 24), (frames.Frames[0].Width, frames.Frames[0].Height));
+        }
+
+        [Fact]
+        public void SeveralFootagesChosenInTheDialogAreExportedOneVideoEach()
+        {
+            Directory.CreateDirectory(m_folder);
+            Project.Project project = new Project.Project();
+            project.Name("export");
+            project.Path(m_folder);
+            project.CreateFootage("one");
+            project.CreateFootage("two");
+            List<Footage> footages = new List<Footage>();
+            using (ui_export_video_multi_footages dialog = new ui_export_video_multi_footages(project, null))
+            {
+                ListView list = (ListView)dialog.Controls.Find("m_listViewFootages", true)[0];
+                dialog.Show();
+                foreach (System.Windows.Forms.ListViewItem item in list.Items)
+                    item.Selected = true;
+                foreach (DotNet.WinForm.ListViewItem item in dialog.FootageList())
+                {
+                    Footage footage = (Footage)item.Object();
+                    footages.Add(NewFootage(footage.Name(), 16, 16, footage.Name().Length));
+                }
+            }
+            Assert.Equal(2, footages.Count);
+            using (UI.Export export = new UI.Export())
+                Assert.True(export.Videos(Settings(new VideoExportData(), "all"), footages));
+            footages.ForEach(f => f.Close());
+
+            Assert.Equal(3, Frames("all_one.avi"));
+            Assert.Equal(3, Frames("all_two.avi"));
+        }
+
+        [Fact]
+        public void EscapeInTheProgressWindowStopsAVideoExport()
+        {
+            Footage footage = NewFootage("long", 64, 48, 400);
+            using (Timer timer = new Timer())
+            {
+                timer.Interval = 1;
+                timer.Tick += (sender, e) =>
+                {
+                    foreach (Form form in System.Windows.Forms.Application.OpenForms)
+                        if (form is ui_status_progress)
+                            typeof(Control).GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { new KeyEventArgs(Keys.Escape) });
+                };
+                timer.Start();
+                Assert.True(ExportVideo(footage, "long", 0, 399));
+            }
+            footage.Close();
+
+            Assert.InRange(Frames("long.avi"), 1, 399);
+        }
+
+        [Fact]
+        public void ImagesAreExportedWithTheirCountFormatAndOverlay()
+        {
+            Footage footage = NewFootage("shots", 40, 30, 10);
+            OverlayLogo logo = new OverlayLogo();
+            Bitmap red = new Bitmap(4, 4);
+            using (Graphics g = Graphics.FromImage(red))
+                g.Clear(Color.Red);
+            logo.Image(red);
+            logo.PosX(5);
+            logo.PosY(6);
+            logo.Width(4);
+            logo.Height(4);
+            logo.Show(true);
+            footage.AddOverlay(logo);
+
+            using (UI.Export export = new UI.Export())
+                Assert.True(export.Images(footage, m_folder, "shot", Imaging.ImageFormat.PNG, false, true, ImageRange.EveryX, 3, 0, 0, 9));
+            footage.Close();
+
+            string[] files = Directory.GetFiles(m_folder, "shot_*");
+            Array.Sort(files);
+            Assert.Equal(new[] { "shot_01.png", "shot_04.png", "shot_07.png", "shot_10.png" }, Array.ConvertAll(files, Path.GetFileName));
+            using (Bitmap image = new Bitmap(files[3]))
+            {
+                Assert.Equal(System.Drawing.Imaging.ImageFormat.Png, image.RawFormat);
+                Assert.Equal(Color.FromArgb(255, 0, 0).ToArgb(), image.GetPixel(6, 7).ToArgb());
+                Assert.Equal(Color.FromArgb(90, 90, 90).ToArgb(), image.GetPixel(20, 20).ToArgb());
+            }
+        }
+
+        [Fact]
+        public void ExportVideoDialogRefusesACharacterNotAllowedInAFileName()
+        {
+            using (ui_export_video dialog = new ui_export_video(null))
+            {
+                TextBox name = (TextBox)dialog.Controls.Find("m_tbName", true)[0];
+                MethodInfo press = typeof(Control).GetMethod("OnKeyPress", BindingFlags.Instance | BindingFlags.NonPublic);
+                KeyPressEventArgs colon = new KeyPressEventArgs(':');
+                KeyPressEventArgs letter = new KeyPressEventArgs('a');
+                press.Invoke(name, new object[] { colon });
+                press.Invoke(name, new object[] { letter });
+                Assert.True(colon.Handled);
+                Assert.False(letter.Handled);
+            }
+        }
+
+        [Fact]
+        public void ExportImageDialogKeepsAPathOnlyWhenEachFolderNameIsAllowed()
+        {
+            using (ui_export_image dialog = new ui_export_image(10, "", true, true, true, null))
+            {
+                dialog.ExportPath(@"C:\Videos\run 1");
+                Assert.Equal(@"C:\Videos\run 1", dialog.ExportPath());
+                dialog.ExportPath("/tmp/a?b");
+                Assert.Equal("", dialog.ExportPath());
+            }
+        }
+
+        [Fact]
+        public void FolderThatDoesNotExistIsNotWritable()
+        {
+            Directory.CreateDirectory(m_folder);
+            Assert.True(Module1.CheckDirAccessible(new DirectoryInfo(m_folder), System.Security.AccessControl.FileSystemRights.Write));
+            Assert.False(Module1.CheckDirAccessible(new DirectoryInfo(Path.Combine(m_folder, "missing")), System.Security.AccessControl.FileSystemRights.Write));
+        }
+    }
+}
