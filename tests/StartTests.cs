@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
+using DevExpress.XtraBars;
 using Xunit;
 
 namespace Velsalor.Tests
@@ -134,6 +135,71 @@ namespace Velsalor.Tests
             {
                 Assert.False(reread.FootageExist("Shot 1"));
                 Assert.True(reread.FootageExist("Shot 2"));
+            }
+        }
+
+        [Fact]
+        public void ExportVideosWritesOneVideoPerFootageChosen()
+        {
+            Configuration.Application s = m_settings;
+            string directory = s.ExportVideoDirectory();
+            int codec = s.ExportVideoCodec(), framerate = s.ExportVideoFramerateOutput(), slow = s.ExportVideoSlowMotionFactor();
+            bool color = s.ExportVideoColor(), overlay = s.ExportVideoOverlay();
+            Project.Project project = Program.CreateProject(m_folder, "Films", null);
+            foreach (string name in new[] { "one", "two" })
+            {
+                Project.Footage footage = project.CreateFootage(name);
+                footage.ResolutionX(16);
+                footage.ResolutionY(8);
+                footage.NumberOfImages(3);
+                footage.Framerate(25);
+                footage.SequenceFile(Path.Combine(m_folder, name + ".bin"));
+                using (BinaryWriter writer = new BinaryWriter(File.Create(Path.Combine(m_folder, name + ".bin"))))
+                    for (int i = 0; i < 3; i++)
+                    {
+                        writer.Write((ulong)i);
+                        writer.Write(new byte[16 * 8]);
+                    }
+            }
+            try
+            {
+                using (ui_main main = new ui_main(null))
+                using (Timer answer = new Timer { Interval = 50 })
+                {
+                    main.ShowProject(project);
+                    answer.Tick += (sender, e) =>
+                    {
+                        foreach (Form form in System.Windows.Forms.Application.OpenForms)
+                        {
+                            ui_export_video_multi_footages dialog = form as ui_export_video_multi_footages;
+                            if (dialog == null || !dialog.Visible)
+                                continue;
+                            answer.Stop();
+                            foreach (System.Windows.Forms.ListViewItem item in Find<ListView>(dialog, "m_listViewFootages").Items)
+                                item.Selected = true;
+                            dialog.ExportPath(m_folder);
+                            dialog.Codec(0);
+                            Find<TextBox>(dialog, "m_tbName").Text = "all";
+                            Click(Find<Button>(dialog, "m_btnOK"));
+                            return;
+                        }
+                    };
+                    answer.Start();
+                    BarButtonItem export = (BarButtonItem)typeof(ui_main).GetField("m_bbiExportVideos", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(main);
+                    export.PerformClick();
+                }
+                Assert.True(File.Exists(Path.Combine(m_folder, "all_one.avi")));
+                Assert.True(File.Exists(Path.Combine(m_folder, "all_two.avi")));
+                Assert.Equal(m_folder, s.ExportVideoDirectory());
+            }
+            finally
+            {
+                s.ExportVideoDirectory(directory);
+                s.ExportVideoCodec(codec);
+                s.ExportVideoColor(color);
+                s.ExportVideoOverlay(overlay);
+                s.ExportVideoFramerateOutput(framerate);
+                s.ExportVideoSlowMotionFactor(slow);
             }
         }
 

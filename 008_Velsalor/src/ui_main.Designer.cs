@@ -21,6 +21,7 @@ namespace Velsalor
         private BarButtonItem m_bbiProjectSave;
         private BarButtonItem m_bbiProjectClose;
         private BarSubItem m_bsiProjectRecent;
+        private BarButtonItem m_bbiExportVideos;
         private BarButtonItem m_bbiOptions;
         private BarButtonItem m_bbiInformation;
         private DockManager m_dockManager;
@@ -57,6 +58,7 @@ namespace Velsalor
             this.m_bbiProjectSave = new BarButtonItem();
             this.m_bbiProjectClose = new BarButtonItem();
             this.m_bsiProjectRecent = new BarSubItem();
+            this.m_bbiExportVideos = new BarButtonItem();
             this.m_bbiOptions = new BarButtonItem();
             this.m_bbiInformation = new BarButtonItem();
             this.m_dockManager = new DockManager(this.components);
@@ -82,16 +84,19 @@ namespace Velsalor
             this.m_bbiProjectClose.Name = "m_bbiProjectClose";
             this.m_bbiProjectClose.ItemClick += new ItemClickEventHandler(this.m_bbiProjectClose_ItemClick);
             this.m_bsiProjectRecent.Name = "m_bsiProjectRecent";
+            this.m_bbiExportVideos.Name = "m_bbiExportVideos";
+            this.m_bbiExportVideos.ItemClick += new ItemClickEventHandler(this.m_bbiExportVideos_ItemClick);
             this.m_bbiOptions.Name = "m_bbiOptions";
             this.m_bbiOptions.ItemClick += new ItemClickEventHandler(this.m_bbiOptions_ItemClick);
             this.m_bbiInformation.Name = "m_bbiInformation";
             this.m_bbiInformation.ItemClick += new ItemClickEventHandler(this.m_bbiInformation_ItemClick);
-            this.m_ribbon.Items.AddRange(new BarItem[] { this.m_bbiProjectNew, this.m_bbiProjectOpen, this.m_bbiProjectSave, this.m_bbiProjectClose, this.m_bsiProjectRecent, this.m_bbiOptions, this.m_bbiInformation });
+            this.m_ribbon.Items.AddRange(new BarItem[] { this.m_bbiProjectNew, this.m_bbiProjectOpen, this.m_bbiProjectSave, this.m_bbiProjectClose, this.m_bsiProjectRecent, this.m_bbiExportVideos, this.m_bbiOptions, this.m_bbiInformation });
             this.m_rpgProject.ItemLinks.Add(this.m_bbiProjectNew);
             this.m_rpgProject.ItemLinks.Add(this.m_bbiProjectOpen);
             this.m_rpgProject.ItemLinks.Add(this.m_bbiProjectSave);
             this.m_rpgProject.ItemLinks.Add(this.m_bbiProjectClose);
             this.m_rpgProject.ItemLinks.Add(this.m_bsiProjectRecent, true);
+            this.m_rpgProject.ItemLinks.Add(this.m_bbiExportVideos, true);
             this.m_rpgExtras.ItemLinks.Add(this.m_bbiOptions);
             this.m_rpgExtras.ItemLinks.Add(this.m_bbiInformation);
             this.m_rpProject.Groups.Add(this.m_rpgProject);
@@ -176,6 +181,7 @@ namespace Velsalor
             m_bbiProjectSave.Caption = Localization.GetString("RSTR_SAVE", "Save");
             m_bbiProjectClose.Caption = Localization.GetString("RSTR_CLOSE", "Close");
             m_bsiProjectRecent.Caption = Localization.GetString("RSTR_RECENT_PROJECTS", "Recent projects");
+            m_bbiExportVideos.Caption = Localization.GetString("RSTR_EXPORT_VIDEOS", "Export videos");
             m_bbiOptions.Caption = Localization.GetString("RSTR_OPTIONS", "Options");
             m_bbiInformation.Caption = Localization.GetString("RSTR_INFORMATION", "Information");
             m_dpDevices.Text = Localization.GetString("RSTR_DEVICES", "Devices");

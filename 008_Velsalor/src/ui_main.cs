@@ -107,6 +107,7 @@ namespace Velsalor
             bool open = m_project != null;
             m_bbiProjectSave.Enabled = open;
             m_bbiProjectClose.Enabled = open;
+            m_bbiExportVideos.Enabled = open;
             this.Text = open ? "Velsalor - " + m_project.Name() : "Velsalor";
         }
 
