@@ -81,7 +81,8 @@ namespace Velsalor
                 /// IP is the implicit 0, so a zero-initialised field reads as IP, not NONE.
                 /// </summary>
                 IP,
-                NONE
+                NONE,
+                ETHERNET = IP
             }
 
             // SSD Save types
@@ -93,7 +94,8 @@ namespace Velsalor
                 Error = 0,
                 Finished = 1,
                 Running = 2,
-                Unknown = 3
+                Unknown = 3,
+                Failed = Error
             }
 
             // Camera Modes
@@ -119,7 +121,8 @@ namespace Velsalor
                 Error = 0,
                 Finished = 1,
                 Running = 2,
-                Unknown = 3
+                Unknown = 3,
+                Failed = Error
             }
 
         }

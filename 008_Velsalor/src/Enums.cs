@@ -119,7 +119,8 @@ namespace Velsalor
                 /// Uses the same numbering as Imaging.ColorFormat: mono 0, color 1.
                 /// </summary>
                 SENSOR_MONO = 0,
-                SENSOR_COLOR = 1
+                SENSOR_COLOR = 1,
+                COLOR_FORMAT_MONO = SENSOR_MONO
             };
             #endregion
             #endregion
@@ -190,6 +191,13 @@ namespace Velsalor
                 /// Gain amplifier user defined
                 /// </summary>
                 GAIN_USER = 8,
+                GAIN_1 = GAIN_X1,
+                GAIN_1_5 = GAIN_X1_5,
+                GAIN_2 = GAIN_X2,
+                GAIN_3 = GAIN_X3,
+                GAIN_4 = GAIN_X4,
+                GAIN_8 = GAIN_X8,
+                GAIN_16 = GAIN_X16,
             };
             #endregion
             #region Enums PermanentMemory
@@ -212,7 +220,8 @@ namespace Velsalor
                 /// <summary>
                 /// Takes the implicit value 1.
                 /// </summary>
-                Unknown
+                Unknown,
+                Single = Velsalor_Format_v_1_0
             }
             #endregion
 
@@ -243,6 +252,7 @@ namespace Velsalor
                     GigabitEthernet = 0,
                     CoaXPress,
                     Invalid,
+                    Ethernet = GigabitEthernet,
                 };
             }
 

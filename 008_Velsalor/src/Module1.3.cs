@@ -9,6 +9,10 @@ using System.Text.RegularExpressions;
 using Velsalor;
 using Velsalor.Device.Camera;
 using Velsalor.Imaging;
+using BayerFormat = Velsalor.Device.Camera.BayerFormat;
+using ColorFormat = Velsalor.Device.Camera.ColorFormat;
+using ImageFormat = Velsalor.Device.Camera.ImageFormat;
+using Interface = Velsalor.Device.Camera.Interface;
 
 partial class Module1
 {
@@ -65,7 +69,7 @@ partial class Module1
 					data = (char*)a;
 				}
 				position = data + start;
-				while (*position != *_Ptr || brd(position, _Ptr, _Count) != 0)
+				while (*position != *_Ptr || CompareChars(position, _Ptr, _Count) != 0)
 				{
 					if (8u <= (uint)(*(int*)((nint)a + 20)))
 					{
@@ -666,7 +670,7 @@ uint flags)
 	/// </summary>
 	static unsafe internal int bya(Camera1900* a)
 	{
-		List<Gain> gains = bql((fq*)((nint)a + 204));
+		List<Gain> gains = GetList((fq*)((nint)a + 204));
 		if (gains != null)
 		{
 			gains.Add(Gain.GAIN_X1);
@@ -674,7 +678,7 @@ uint flags)
 			int minor = *(int*)((nint)a + 268);
 			int build = *(int*)((nint)a + 272);
 			bool newFirmware = major > 0 || (major == 0 && (minor > 90 || (minor == 90 && build >= 17)));
-			if (newFirmware || String.Compare(cds((fn*)((nint)a + 128)), "Runner-25") != 0)
+			if (newFirmware || String.Compare(GetRootedString((fn*)((nint)a + 128)), "Runner-25") != 0)
 			{
 				gains.Add(Gain.GAIN_X2);
 				gains.Add(Gain.GAIN_X4);
@@ -684,7 +688,7 @@ uint flags)
 	}
 	static unsafe internal int byb(Camera1900* a)
 	{
-		List<SensorFormat> formats = bqu((ft*)((nint)a + 216));
+		List<SensorFormat> formats = GetList((ft*)((nint)a + 216));
 		if (formats != null)
 		{
 			formats.Add(SensorFormat.SENSOR_8_BIT);
@@ -701,28 +705,28 @@ uint flags)
 	static unsafe internal int byc(Camera1900* a)
 	{
 		Camera1900* startModes = (Camera1900*)((nint)a + 224);
-		if (bra((fv*)startModes) != null)
+		if (GetTriggerModeList((fv*)startModes) != null)
 		{
-			ced((fv*)startModes).Add(TriggerMode.TRIGGER_KEYBOARD);
-			ced((fv*)startModes).Add(TriggerMode.TRIGGER_EXT_TTL);
-			ced((fv*)startModes).Add(TriggerMode.TRIGGER_EXT_SWITCH);
+			GetTriggerModesRoot((fv*)startModes).Add(TriggerMode.TRIGGER_KEYBOARD);
+			GetTriggerModesRoot((fv*)startModes).Add(TriggerMode.TRIGGER_EXT_TTL);
+			GetTriggerModesRoot((fv*)startModes).Add(TriggerMode.TRIGGER_EXT_SWITCH);
 			if (*(byte*)((nint)a + 37) != 0)
 			{
-				ced((fv*)startModes).Add(TriggerMode.TRIGGER_AUTO);
+				GetTriggerModesRoot((fv*)startModes).Add(TriggerMode.TRIGGER_AUTO);
 			}
 		}
 		Camera1900* stopModes = (Camera1900*)((nint)a + 228);
-		if (bra((fv*)stopModes) != null)
+		if (GetTriggerModeList((fv*)stopModes) != null)
 		{
-			ced((fv*)stopModes).Add(TriggerMode.TRIGGER_KEYBOARD);
-			ced((fv*)stopModes).Add(TriggerMode.TRIGGER_EXT_TTL);
-			ced((fv*)stopModes).Add(TriggerMode.TRIGGER_EXT_SWITCH);
+			GetTriggerModesRoot((fv*)stopModes).Add(TriggerMode.TRIGGER_KEYBOARD);
+			GetTriggerModesRoot((fv*)stopModes).Add(TriggerMode.TRIGGER_EXT_TTL);
+			GetTriggerModesRoot((fv*)stopModes).Add(TriggerMode.TRIGGER_EXT_SWITCH);
 		}
 		return 0;
 	}
 	static unsafe internal int byd(Camera1900* a)
 	{
-		List<SyncMode> modes = bqx((fu*)((nint)a + 220));
+		List<SyncMode> modes = GetSyncModeList((fu*)((nint)a + 220));
 		if (modes != null)
 		{
 			modes.Add(SyncMode.SYNC_INT);
@@ -732,7 +736,7 @@ uint flags)
 	}
 	static unsafe internal int bye(Camera1900* a)
 	{
-		List<AcquisitionMode> modes = bqf((fo*)((nint)a + 196));
+		List<AcquisitionMode> modes = GetList((fo*)((nint)a + 196));
 		if (modes != null)
 		{
 			modes.Add(AcquisitionMode.ACQ_MODE_SINGLE_SEQUENCE);
@@ -749,7 +753,7 @@ uint flags)
 	/// </summary>
 	static unsafe internal int byf(Camera1900* a)
 	{
-		List<BackupModeSSD> modes = bqi((fp*)((nint)a + 200));
+		List<BackupModeSSD> modes = GetList((fp*)((nint)a + 200));
 		if (modes != null)
 		{
 			modes.Add(BackupModeSSD.BAK_MODE_SSD_MANUAL);
@@ -894,7 +898,7 @@ int* incY)
 		int build = *(int*)((nint)a + 272);
 		supported = major > 0 || (major == 0 && (minor > 90 || (minor == 90 && build >= 15)));
 		bool result;
-		if (String.Compare(cds((fn*)((nint)a + 128)), 0, "Runner", 0, 6, true) != 0)
+		if (String.Compare(GetRootedString((fn*)((nint)a + 128)), 0, "Runner", 0, 6, true) != 0)
 		{
 			result = supported;
 		}
@@ -914,7 +918,7 @@ int* incY)
 	{
 		bool isRunner = false;
 		bool result;
-		if (!cdt((fn*)((nint)a + 128)).Contains("Runner"))
+		if (!ReadRootedString((fn*)((nint)a + 128)).Contains("Runner"))
 		{
 			result = isRunner;
 		}
@@ -1007,9 +1011,9 @@ int* incY)
 	{
 		int result = -1;
 		Camera1900* connection = (Camera1900*)((nint)a + 436);
-		if (ceg((hl*)connection) != null)
+		if (GetTcpClientRoot((hl*)connection) != null)
 		{
-			IPEndPoint endPoint = (IPEndPoint)(object)ceh((hl*)connection).Client.LocalEndPoint;
+			IPEndPoint endPoint = (IPEndPoint)(object)ReadTcpClientRoot((hl*)connection).Client.LocalEndPoint;
 			ip = endPoint.Address.ToString();
 			result = 0;
 		}
@@ -1125,17 +1129,17 @@ int* incY)
 	static unsafe internal void cbs(Camera1900* a)
 	{
 		Camera1900* mutex = (Camera1900*)((nint)a + 444);
-		if (ceo((hn*)mutex) != null)
+		if (GetMutexRoot((hn*)mutex) != null)
 		{
-			ceo((hn*)mutex).WaitOne();
+			GetMutexRoot((hn*)mutex).WaitOne();
 		}
 	}
 	static unsafe internal void cbt(Camera1900* a)
 	{
 		Camera1900* mutex = (Camera1900*)((nint)a + 444);
-		if (ceo((hn*)mutex) != null)
+		if (GetMutexRoot((hn*)mutex) != null)
 		{
-			ceo((hn*)mutex).ReleaseMutex();
+			GetMutexRoot((hn*)mutex).ReleaseMutex();
 		}
 	}
 	static unsafe internal int cci(Camera1900* a, PermanentMemoryType* type)

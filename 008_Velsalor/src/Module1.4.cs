@@ -792,7 +792,7 @@ internal partial class Module1
                             return uint.MaxValue;
                         }
                     }
-                    if (brd(ptr2, _Ptr, _Count) == 0)
+                    if (CompareChars(ptr2, _Ptr, _Count) == 0)
                     {
                         break;
                     }

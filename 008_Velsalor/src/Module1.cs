@@ -596,12 +596,12 @@ internal unsafe partial class Module1
 
   internal static List<TriggerMode> getIOTriggerModeList(CameraBase* camera)
   {
-    return GetList((TriggerModeListRoot*)((nint)camera + 224));
+    return GetTriggerModeList((TriggerModeListRoot*)((nint)camera + 224));
   }
 
   internal static List<TriggerMode> getTriggerModeList(CameraBase* camera)
   {
-    return GetList((TriggerModeListRoot*)((nint)camera + 228));
+    return GetTriggerModeList((TriggerModeListRoot*)((nint)camera + 228));
   }
 
   internal static List<Gain> getGainList(CameraBase* camera)
@@ -616,7 +616,7 @@ internal unsafe partial class Module1
 
   internal static List<SyncMode> getSyncModeList(CameraBase* camera)
   {
-    return GetList((SyncModeListRoot*)((nint)camera + 220));
+    return GetSyncModeList((SyncModeListRoot*)((nint)camera + 220));
   }
 
   internal static List<SensorResolution> getResolutionList(CameraBase* camera)

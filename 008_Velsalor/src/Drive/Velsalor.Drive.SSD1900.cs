@@ -17,7 +17,7 @@ namespace Velsalor.Drive {
 /// Drive access goes through one process-wide instance, which GetInstance creates and Destroy
 /// releases.
 /// </summary>
-public class SSD1900 : SSDBase {
+public partial class SSD1900 : SSDBase {
 
     //
     // fields

@@ -252,7 +252,7 @@ namespace Velsalor.GenAPI.XmlNode
         {
             IntPtr ptr = Marshal.StringToHGlobalAnsi(s);
             sbyte* tmp = (sbyte*)ptr.ToPointer();
-            Module1.atq(os, tmp);
+            Module1.AssignCString(os, tmp);
             // FreeHGlobal must get the same address StringToHGlobalAnsi returned, so the IntPtr is
             // rebuilt from that pointer.
             IntPtr vptr = new IntPtr((void*)tmp);
