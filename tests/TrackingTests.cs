@@ -26,7 +26,7 @@ namespace Velsalor.Tests
             return (TC)form.Controls.Find(name, true)[0];
         }
 
-        private static void Click(Control control)
+        private static void Click(object control)
         {
             control.GetType().GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic, null, new[] { typeof(EventArgs) }, null).Invoke(control, new object[] { EventArgs.Empty });
         }
@@ -218,6 +218,36 @@ namespace Velsalor.Tests
                 "1;1010000;" + 0.01 + ";90",
                 "3;1030000;" + 0.03 + ";90",
             }, File.ReadAllLines(file));
+        }
+
+        [Fact]
+        public void DataWindowAddsAndDeletesDataViewsOfTheFootage()
+        {
+            Project.Footage footage = new Project.Footage();
+            T.TrackingMarker marker = Tracked("M1", 10, 10, 12, 10);
+            footage.AddTrackingObject(marker);
+            T.TrackingDataView first = new T.TrackingDataView();
+            first.Add(new T.TrackingDataOptionsMarker(marker.Guid));
+            footage.AddTrackingDataView(first);
+
+            using (ui_tracking_data window = new ui_tracking_data(footage))
+            {
+                // The tool bar of the view of the given tab.
+                Func<int, ToolStrip> tools = (view) => (ToolStrip)window.Controls.Find("m_tsTrackingDataView", true)[view];
+                Assert.False(tools(0).Items["m_tsbtnDeleteTrackingDataView"].Enabled);
+
+                Click(tools(0).Items["m_tsbtnAddTrackingDataView"]);
+
+                Assert.Equal(2, footage.GetNumberOfTrackingDataViews());
+                Assert.IsType<T.TrackingDataOptionsMarker>(footage.GetTrackingDataView(1).Get(marker.Guid));
+                Assert.Equal(2, window.Controls.Find("m_chartControl", true).Length);
+
+                Click(tools(1).Items["m_tsbtnDeleteTrackingDataView"]);
+
+                Assert.Equal(1, footage.GetNumberOfTrackingDataViews());
+                Assert.Same(first, footage.GetTrackingDataView(0));
+                Assert.Single(window.Controls.Find("m_chartControl", true));
+            }
         }
     }
 }
