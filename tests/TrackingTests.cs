@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -39,16 +38,28 @@ namespace Velsalor.Tests
                     box.SelectedIndex = i;
         }
 
-        // A dark frame with a bright 6 x 6 square whose top left corner is at (x, y).
-        private static Bitmap Frame(int x, int y)
+        // A footage of 120 x 90 pixel frames, 2 ms apart: each dark, with a bright 6 x 6 square
+        // whose top left corner is at the frame's pair of coordinates.
+        private Project.Footage Frames(params int[] xy)
         {
-            Bitmap frame = new Bitmap(120, 90);
-            using (Graphics graphics = Graphics.FromImage(frame))
+            Directory.CreateDirectory(m_folder);
+            string bin = Path.Combine(m_folder, "frames.bin");
+            using (BinaryWriter writer = new BinaryWriter(File.Create(bin)))
             {
-                graphics.Clear(Color.FromArgb(20, 20, 20));
-                graphics.FillRectangle(Brushes.White, x, y, 6, 6);
+                for (int i = 0; i < xy.Length / 2; i++)
+                {
+                    writer.Write((ulong)(2000 * i));
+                    for (int y = 0; y < 90; y++)
+                        for (int x = 0; x < 120; x++)
+                            writer.Write((byte)((x >= xy[2 * i] && x < xy[2 * i] + 6 && y >= xy[2 * i + 1] && y < xy[2 * i + 1] + 6) ? 255 : 20));
+                }
             }
-            return frame;
+            Project.Footage footage = new Project.Footage();
+            footage.ResolutionX(120);
+            footage.ResolutionY(90);
+            footage.NumberOfImages((uint)(xy.Length / 2));
+            footage.SequenceFile(bin);
+            return footage;
         }
 
         // A marker tracked on images 0 to 3, 10 ms apart, starting 1 s after the reference time.
@@ -83,10 +94,17 @@ namespace Velsalor.Tests
                 Click(Find<Button>(dialog, "m_btnOk"));
             }
 
-            T.Tracker tracker = new T.Tracker();
-            for (int i = 0; i < 5; i++)
-                using (Bitmap frame = Frame(20 + 4 * i, 30 + 3 * i))
-                    Assert.True(tracker.Follow(marker, 10 + i, frame, (ulong)(2000 * i)));
+            // Images 10 to 14 show the square moving 4 pixels right and 3 down each.
+            int[] xy = new int[30];
+            for (int i = 0; i < 15; i++)
+            {
+                xy[2 * i] = 20 + 4 * Math.Max(0, i - 10);
+                xy[2 * i + 1] = 30 + 3 * Math.Max(0, i - 10);
+            }
+            Project.Footage footage = Frames(xy);
+
+            Assert.Equal(5, new T.Tracker().Follow(marker, footage, 10, 14));
+            footage.Close();
 
             Assert.Equal(10, marker.IndexStart);
             Assert.Equal(15, marker.IndexStop);
@@ -105,20 +123,19 @@ namespace Velsalor.Tests
         }
 
         [Fact]
-        public void TrackerLosesAMarkerThatLeavesItsSearchRegion()
+        public void TrackerFollowingBackwardsStopsWhereTheMarkerLeavesItsSearchRegion()
         {
             T.TrackingMarker marker = new T.TrackingMarker(23, 33, 1);
-            T.Tracker tracker = new T.Tracker();
-            using (Bitmap first = Frame(20, 30))
-            using (Bitmap gone = Frame(90, 70))
-            {
-                Assert.True(tracker.Follow(marker, 0, first, 0));
-                Assert.False(tracker.Follow(marker, 1, gone, 1000));
-            }
+            Project.Footage footage = Frames(20, 30, 90, 70, 20, 30);
 
-            Assert.Equal(1, marker.NumberOfTrajectoryPoints());
-            Assert.Equal(1, marker.IndexStop);
-            Assert.Equal(23, marker.X);
+            Assert.Equal(1, new T.Tracker().Follow(marker, footage, 2, 0));
+            footage.Close();
+
+            Assert.Equal(3, marker.NumberOfTrajectoryPoints());
+            Assert.True(marker.GetTrajectoryPoint(1).X < 0 && marker.GetTrajectoryPoint(0).X < 0);
+            Assert.Equal(23.0, marker.GetTrajectoryPoint(2).X, 9);
+            Assert.Equal(2, marker.IndexStart);
+            Assert.Equal(3, marker.IndexStop);
         }
 
         // Vertex, End1 and the given third marker, with the angle A1 between them chosen in its

@@ -1,7 +1,4 @@
 using System;
-using System.Drawing;
-using System.Drawing.Imaging;
-using System.Runtime.InteropServices;
 
 namespace Velsalor.Tracking
 {
@@ -45,7 +42,8 @@ namespace Velsalor.Tracking
         }
 
         /// <summary>
-        /// The look of the region, taken from the first frame: brightness per pixel, less its mean.
+        /// The look of the region, taken from the first frame: grey value per pixel, less its mean.
+        /// Frames are the footage's: one byte per pixel, row by row.
         /// </summary>
         private double[] _template;
         private double _templateNorm;
@@ -68,10 +66,9 @@ namespace Velsalor.Tracking
         /// Takes the initial region of frame as the template and as the current box. Returns false
         /// when the region lies outside the frame or shows no contrast to follow.
         /// </summary>
-        public bool Init(Bitmap frame)
+        public bool Init(byte[] frame, int width, int height)
         {
             _template = null;
-            int width = frame.Width, height = frame.Height;
             int x0 = Math.Max(0, (int)_initX), y0 = Math.Max(0, (int)_initY);
             int x1 = Math.Min(width, (int)(_initX + _initWidth)), y1 = Math.Min(height, (int)(_initY + _initHeight));
             if (x1 - x0 < 2 || y1 - y0 < 2)
@@ -79,7 +76,7 @@ namespace Velsalor.Tracking
                 return false;
             }
             int w = x1 - x0, h = y1 - y0;
-            double[] template = Brightness(frame, new Rectangle(x0, y0, w, h));
+            double[] template = Area(frame, width, x0, y0, w, h);
             double mean = 0.0;
             foreach (double value in template)
             {
@@ -110,13 +107,12 @@ namespace Velsalor.Tracking
         /// box there. Returns false, leaving the box where it was, when nothing there correlates
         /// well enough (the marker is lost) or Init has not succeeded.
         /// </summary>
-        public bool Update(Bitmap frame)
+        public bool Update(byte[] frame, int width, int height)
         {
             if (_template == null)
             {
                 return false;
             }
-            int width = frame.Width, height = frame.Height;
             int w = (int)_boxWidth, h = (int)_boxHeight;
             int reach_x = Math.Max(w, 4), reach_y = Math.Max(h, 4);
             int from_x = Math.Max(0, (int)_boxX - reach_x), to_x = Math.Min(width - w, (int)_boxX + reach_x);
@@ -127,7 +123,7 @@ namespace Velsalor.Tracking
             }
             // Only the search area is read: its top left corner is (from_x, from_y).
             int area_width = to_x - from_x + w;
-            double[] plane = Brightness(frame, new Rectangle(from_x, from_y, area_width, to_y - from_y + h));
+            double[] plane = Area(frame, width, from_x, from_y, area_width, to_y - from_y + h);
             double best = MinimumCorrelation;
             int best_x = -1, best_y = -1;
             int n = w * h;
@@ -179,17 +175,17 @@ namespace Velsalor.Tracking
         /// search region (ROIWidth x ROIHeight) around it. Returns false when the marker is lost
         /// there; that image then keeps no position.
         /// </summary>
-        public bool Follow(TrackingMarker marker, int image_no, Bitmap frame, ulong time_marker)
+        public bool Follow(TrackingMarker marker, int image_no, byte[] frame, int width, int height, ulong time_marker)
         {
             bool found;
             if (!Initialized)
             {
                 SetInitialRegion(marker.X - marker.ROIWidth / 2, marker.Y - marker.ROIHeight / 2, marker.ROIWidth, marker.ROIHeight);
-                found = Init(frame);
+                found = Init(frame, width, height);
             }
             else
             {
-                found = Update(frame);
+                found = Update(frame, width, height);
             }
             if (!found)
             {
@@ -224,32 +220,47 @@ namespace Velsalor.Tracking
         }
 
         /// <summary>
-        /// The brightness of each pixel of the area of frame, row by row: the mean of red, green and
-        /// blue.
+        /// Follows the marker over the images first to last of the footage, one after the other,
+        /// backwards when last comes before first, and records its trajectory. Stops where the
+        /// marker is lost or an image cannot be read; returns the number of images it was found on.
         /// </summary>
-        private static double[] Brightness(Bitmap frame, Rectangle area)
+        public unsafe int Follow(TrackingMarker marker, Project.Footage footage, int first, int last)
         {
-            int width = area.Width, height = area.Height;
-            BitmapData data = frame.LockBits(area, ImageLockMode.ReadOnly, PixelFormat.Format32bppArgb);
-            try
+            int width = (int)footage.ResolutionX(), height = (int)footage.ResolutionY();
+            byte[] frame = new byte[width * height];
+            int step = (last >= first) ? 1 : -1;
+            int found = 0;
+            for (int image_no = first; image_no != last + step; image_no += step)
             {
-                byte[] bytes = new byte[data.Stride * height];
-                Marshal.Copy(data.Scan0, bytes, 0, bytes.Length);
-                double[] plane = new double[width * height];
-                for (int y = 0; y < height; y++)
+                ulong time_marker = 0;
+                bool read;
+                fixed (byte* pixels = frame)
                 {
-                    for (int x = 0; x < width; x++)
-                    {
-                        int i = y * data.Stride + 4 * x;
-                        plane[y * width + x] = (bytes[i] + bytes[i + 1] + bytes[i + 2]) / 3.0;
-                    }
+                    read = footage.GetImage((uint)image_no, (sbyte*)pixels, &time_marker);
                 }
-                return plane;
+                if (!read || !Follow(marker, image_no, frame, width, height, time_marker))
+                {
+                    break;
+                }
+                found++;
             }
-            finally
+            return found;
+        }
+
+        /// <summary>
+        /// The grey values of the w x h area of frame at (x0, y0), row by row.
+        /// </summary>
+        private static double[] Area(byte[] frame, int width, int x0, int y0, int w, int h)
+        {
+            double[] area = new double[w * h];
+            for (int y = 0; y < h; y++)
             {
-                frame.UnlockBits(data);
+                for (int x = 0; x < w; x++)
+                {
+                    area[y * w + x] = frame[(y0 + y) * width + x0 + x];
+                }
             }
+            return area;
         }
     }
 }
