@@ -396,7 +396,8 @@ namespace Velsalor
 
         /// <summary>
         /// True only when name, unit, reference value and all four coordinate texts are non-empty,
-        /// and the reference value is a length above zero. Point selection and color are not checked.
+        /// and the reference value is a length above zero. Point selection and color are not
+        /// checked.
         /// </summary>
         private Boolean EnableButtons()
         {
