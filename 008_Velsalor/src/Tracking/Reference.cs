@@ -102,5 +102,21 @@ namespace Velsalor.Tracking {
                 this.m_reference_value = value;
             }
         }
+
+        /// <summary>
+        /// Draws the line with its known length and unit beside its middle, for example "2.5 m".
+        /// </summary>
+        public override int Draw(Bitmap image, int image_width, int image_height) {
+            int result = base.Draw(image, image_width, image_height);
+            if (result == 0) {
+                int reach = 5 * this.m_drawing_size;
+                using (Graphics graphics = Graphics.FromImage(image))
+                using (Font font = new Font(FontFamily.GenericSansSerif, 8f + 4f * this.m_drawing_size, GraphicsUnit.Pixel))
+                using (Brush brush = new SolidBrush(this.m_color)) {
+                    graphics.DrawString(this.m_reference_value.ToString("0.###") + " " + this.m_unit, font, brush, (P1.X + P2.X) / 2 + reach, (P1.Y + P2.Y) / 2 + reach);
+                }
+            }
+            return result;
+        }
     }
 }
