@@ -119,7 +119,8 @@ namespace Velsalor
                 /// Uses the same numbering as Imaging.ColorFormat: mono 0, color 1.
                 /// </summary>
                 SENSOR_MONO = 0,
-                SENSOR_COLOR = 1
+                SENSOR_COLOR = 1,
+                COLOR_FORMAT_MONO = SENSOR_MONO
             };
             #endregion
             #endregion
@@ -219,7 +220,8 @@ namespace Velsalor
                 /// <summary>
                 /// Takes the implicit value 1.
                 /// </summary>
-                Unknown
+                Unknown,
+                Single = Velsalor_Format_v_1_0
             }
             #endregion
 
@@ -250,6 +252,7 @@ namespace Velsalor
                     GigabitEthernet = 0,
                     CoaXPress,
                     Invalid,
+                    Ethernet = GigabitEthernet,
                 };
             }
 
