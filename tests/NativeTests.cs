@@ -263,5 +263,18 @@ namespace Velsalor.Tests
                 Module1.DestroyCamSystem(system);
             }
         }
+
+        [Fact]
+        public void CrCameraKeepsItsBufferCountInItsNativePartAndNeverBelowTwo()
+        {
+            using (CameraCR camera = new CameraCR())
+            {
+                camera.SetBufferCount(1u);
+                Assert.Equal(2u, camera.GetBufferCount());
+                camera.SetBufferCount(5u);
+                Assert.Equal(5u, Module1.GetBufferCount(camera.Native));
+                Assert.True(camera.IsIdle());
+            }
+        }
     }
 }

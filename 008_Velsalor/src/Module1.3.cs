@@ -130,7 +130,7 @@ std.gf* destCategory,
 CameraBase** destHint,
 std._Scalar_ptr_iterator_tag scalarTag)
 	{
-		uint byteCount = (uint)(int)((long)(_Last - _First) * 4L);
+		uint byteCount = (uint)((nint)_Last - (nint)_First);
 		return (CameraBase**)((nint)memmove((void*)_Dest, (void*)_First, byteCount) + (int)byteCount);
 	}
 	/// <summary>

@@ -8,7 +8,7 @@ namespace Velsalor.Device.Camera
     /// This model has no on-camera SSD, so SSD, register and firmware calls report -1 for
     /// unsupported; -2 means disconnected where checked.
     /// </summary>
-    unsafe class CameraCR
+    unsafe partial class CameraCR
     {
         protected bool _isConnected;
         protected CameraMode _mode;
