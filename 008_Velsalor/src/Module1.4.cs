@@ -92,30 +92,64 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Always returns -1 and writes nothing, so every caller sees a failure.
+    /// Writes the four bytes of value, lowest first, from address on; -1 when the camera does not
+    /// answer.
     /// </summary>
     internal static unsafe int WriteRegister(Velsalor.Device.Camera.Camera1900* camera, int address, int value)
     {
-        return -1;
+        return CameraRegisterWrite(camera, address, BitConverter.GetBytes(value));
     }
 
     /// <summary>
-    /// Always returns -1; the only effect is the call on value, which then belongs to this method.
+    /// Writes the characters of value from address on; value then belongs to this method, which
+    /// frees its buffer.
     /// </summary>
     internal static unsafe int WriteRegister(Velsalor.Device.Camera.Camera1900* camera, int address, std.bm* value)
     {
+        byte[] chars = new byte[*(int*)((byte*)value + 16)];
+        byte* data = 16u <= (uint)(*(int*)((byte*)value + 20)) ? (byte*)(*(int*)value) : (byte*)value;
+        Marshal.Copy((IntPtr)data, chars, 0, chars.Length);
         blg(value, true, 0U);
-        return -1;
+        return CameraRegisterWrite(camera, address, chars);
     }
 
+    /// <summary>
+    /// Reads bytes (1 to 4) from address on into value, lowest first; -1 when the camera does not
+    /// answer.
+    /// </summary>
     internal static unsafe int ReadRegister(Velsalor.Device.Camera.Camera1900* camera, int address, int* value, int bytes)
     {
-        return -1;
+        byte[] data = CameraRegisterRead(camera, address, Math.Min(4, bytes));
+        if (data == null)
+        {
+            return -1;
+        }
+        int result = 0;
+        for (int i = data.Length - 1; i >= 0; i--)
+        {
+            result = (result << 8) | data[i];
+        }
+        *value = result;
+        return 0;
     }
 
+    /// <summary>
+    /// Reads bytes characters from address on into value, up to the first zero; -1 when the camera
+    /// does not answer.
+    /// </summary>
     internal static unsafe int ReadRegister(Velsalor.Device.Camera.Camera1900* camera, int address, std.bm* value, int bytes)
     {
-        return -1;
+        byte[] data = CameraRegisterRead(camera, address, bytes);
+        if (data == null)
+        {
+            return -1;
+        }
+        int length = Array.IndexOf(data, (byte)0);
+        fixed (byte* chars = data)
+        {
+            ble(value, (sbyte*)chars, (uint)(length < 0 ? data.Length : length));
+        }
+        return 0;
     }
 
     /// <summary>
