@@ -187,5 +187,35 @@ namespace Velsalor.Tests
                 SSD1900.Destroy();
             }
         }
+
+        [Fact]
+        public void CommandWindowSendsTheCommandAndShowsTheCamerasAnswer()
+        {
+            Camera1900* camera = Module1.CreateCamera1900("Sprinter-2");
+            try
+            {
+                using (ui_camera_command window = new ui_camera_command((CameraBase*)camera, null))
+                {
+                    System.Windows.Forms.TextBox command = (System.Windows.Forms.TextBox)window.Controls["m_txbCommand"];
+                    System.Windows.Forms.TextBox answer = (System.Windows.Forms.TextBox)window.Controls["m_txbAnswer"];
+                    System.Windows.Forms.Button send = (System.Windows.Forms.Button)window.Controls["m_btnSendCMD"];
+                    window.Show();
+                    command.Text = "EXPOSURE=250";
+                    send.PerformClick();
+                    Assert.Equal("OK", answer.Text);
+                    command.Text = "exposure?";
+                    send.PerformClick();
+                    Assert.Equal("250", answer.Text);
+
+                    Environment.SetEnvironmentVariable(SimulatedDevices.Setting, null);
+                    send.PerformClick();
+                    Assert.Equal("The camera did not answer.", answer.Text);
+                }
+            }
+            finally
+            {
+                Module1.DestroyCamera((CameraBase*)camera);
+            }
+        }
     }
 }

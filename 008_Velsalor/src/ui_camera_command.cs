@@ -19,7 +19,7 @@ namespace Velsalor
         /// The camera pointer may be null and is stored without copying, so the caller keeps
         /// ownership and must keep it valid while this window is open.
         /// </summary>
-        unsafe public ui_camera_command(CameraBase* camera, Logging logger)
+        unsafe public ui_camera_command(CameraBase* camera, Application.Logging logger)
             : base()
         {
             m_camera = camera;

@@ -81,6 +81,19 @@ internal partial class Module1
         return simulated == null ? null : SimulatedDevices.ReadRegister(simulated, address, count);
     }
 
+    /// <summary>
+    /// Sends a text command to the camera and returns its answer; -1 when the camera does not
+    /// answer.
+    /// </summary>
+    internal static unsafe int SendCameraCommand(CameraBase* camera, string command, ref string answer)
+    {
+        SimulatedDevices.Camera simulated = SimulatedDevices.Bound(camera);
+        if (simulated == null)
+            return -1;
+        answer = SimulatedDevices.Command(simulated, command);
+        return 0;
+    }
+
     // frame grabber: no board, so no handle is ever valid
     internal static unsafe void SetParameterValue(int handle, etParam parameter, etParamValue value) => PHX_ParameterSet((uint)handle, parameter, &value);
     internal static unsafe void SetParameterRaw(int handle, etParam parameter, void* value) => PHX_ParameterSet((uint)handle, parameter, value);

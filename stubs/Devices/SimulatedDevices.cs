@@ -25,6 +25,7 @@ internal static class SimulatedDevices
         internal string Subnet;
         internal int[] Firmware;
         internal readonly Dictionary<int, byte> Registers = new Dictionary<int, byte>();
+        internal readonly Dictionary<string, string> Settings = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
     }
 
     internal sealed class Sequence
@@ -49,7 +50,6 @@ internal static class SimulatedDevices
     private static Camera s_cr;
     private static Camera s_sprinter;
     private static Drive s_drive;
-    private static readonly Dictionary<IntPtr, Camera> s_bound = new Dictionary<IntPtr, Camera>();
 
     /// <summary>True when the setting asks for the simulated devices.</summary>
     internal static bool Enabled
@@ -142,8 +142,9 @@ internal static class SimulatedDevices
     }
 
     /// <summary>
-    /// The simulated camera behind a camera object of the program: bound on first use to the
-    /// Sprinter camera, or none without the setting.
+    /// The simulated camera behind a camera object of the program: the CR camera for a CR
+    /// camera's block (Module1.CreateCameraBase tags it with its size at +0), the Sprinter camera
+    /// otherwise; none without the setting.
     /// </summary>
     internal static unsafe Camera Bound(void* camera)
     {
@@ -152,25 +153,7 @@ internal static class SimulatedDevices
         lock (s_lock)
         {
             Create();
-            Camera bound;
-            if (!s_bound.TryGetValue((IntPtr)camera, out bound))
-            {
-                bound = s_sprinter;
-                s_bound[(IntPtr)camera] = bound;
-            }
-            return bound;
-        }
-    }
-
-    /// <summary>Binds a camera object to a simulated camera (null unbinds it).</summary>
-    internal static unsafe void Bind(void* camera, Camera simulated)
-    {
-        lock (s_lock)
-        {
-            if (simulated == null)
-                s_bound.Remove((IntPtr)camera);
-            else
-                s_bound[(IntPtr)camera] = simulated;
+            return *(int*)camera == sizeof(CameraBase) ? s_cr : s_sprinter;
         }
     }
 
@@ -197,6 +180,40 @@ internal static class SimulatedDevices
             }
         }
         return bytes;
+    }
+
+    /// <summary>
+    /// A text command: "NAME=VALUE" stores a setting and answers "OK", "NAME?" answers the
+    /// setting's value or one of MODEL, SERIAL, IP, MAC, FIRMWARE; anything else is an error.
+    /// </summary>
+    internal static string Command(Camera camera, string command)
+    {
+        command = command.Trim();
+        lock (s_lock)
+        {
+            int equals = command.IndexOf('=');
+            if (equals > 0)
+            {
+                camera.Settings[command.Substring(0, equals).Trim()] = command.Substring(equals + 1).Trim();
+                return "OK";
+            }
+            if (command.EndsWith("?") && command.Length > 1)
+            {
+                string name = command.Substring(0, command.Length - 1).Trim().ToUpperInvariant();
+                string value;
+                switch (name)
+                {
+                    case "MODEL": return camera.Model;
+                    case "SERIAL": return camera.Serial;
+                    case "IP": return camera.Ip;
+                    case "MAC": return camera.Mac;
+                    case "FIRMWARE": return string.Join(".", camera.Firmware);
+                }
+                if (camera.Settings.TryGetValue(name, out value))
+                    return value;
+            }
+        }
+        return "ERROR: unknown command '" + command + "'";
     }
 
     /// <summary>The simulated drive, or none without the setting.</summary>
