@@ -217,5 +217,36 @@ namespace Velsalor.Tests
                 Module1.DestroyCamera((CameraBase*)camera);
             }
         }
+
+        [Fact]
+        public void DiscoveryWindowSetsTheLinkModeOnTheBoardAndShowsTheLinksFound()
+        {
+            CPhxCore* core = Module1.CreatePhxCore();
+            try
+            {
+                Assert.True(Module1.OpenCore(core));
+                using (ui_discovery window = new ui_discovery(core))
+                {
+                    System.Windows.Forms.Control status = window.Controls["groupBoxFramegrabberStatus"];
+                    System.Windows.Forms.ComboBox discovery = (System.Windows.Forms.ComboBox)window.Controls["comboBoxDiscoveryControl"];
+                    Assert.Equal("Automatic", status.Controls["textBoxDiscoveryStatus"].Text);
+                    Assert.Equal("Connected", status.Controls["textBoxLink4"].Text);
+
+                    discovery.SelectedItem = "2 Links";
+                    Assert.Equal("2 Links", status.Controls["textBoxDiscoveryStatus"].Text);
+                    Assert.Equal("Connected", status.Controls["textBoxLink2"].Text);
+                    Assert.Equal("Not connected", status.Controls["textBoxLink3"].Text);
+                    Assert.Equal("6.25 Gbps", status.Controls["textBoxBitrateStatus"].Text);
+                    discovery.SelectedItem = "Automatic";
+                }
+                Module1.ReleaseCore(core);
+                using (ui_discovery window = new ui_discovery(core))
+                    Assert.Equal("n/a", window.Controls["groupBoxFramegrabberStatus"].Controls["textBoxLink1"].Text);
+            }
+            finally
+            {
+                Module1.DisposeCore(core, 1u);
+            }
+        }
     }
 }

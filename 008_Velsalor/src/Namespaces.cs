@@ -6,3 +6,5 @@ namespace Velsalor.Device.Camera.ImageProcessing { }
 namespace Velsalor.UI { }
 namespace Velsalor.Properties { }
 namespace CameraDescription { }
+namespace Global { }
+namespace Device { }

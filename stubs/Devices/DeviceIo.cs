@@ -1,7 +1,7 @@
 // Stand-in for the device I/O of the program's own native code, whose bodies talked to the
 // hardware and are lost: the camera searches of both series, the cameras' IP address, MAC address,
 // registers and readiness, the frame grabber's parameter, register and interrupt calls. They work
-// on the simulated devices of SimulatedDevices.cs; there is no frame grabber board.
+// on the simulated devices of SimulatedDevices.cs and the simulated board of Phx.cs.
 using System;
 using System.Collections.Generic;
 using Velsalor.Device.Camera;
@@ -94,7 +94,15 @@ internal partial class Module1
         return 0;
     }
 
-    // frame grabber: no board, so no handle is ever valid
+    /// <summary>Sets a parameter of the board the core has open; -1 without a board.</summary>
+    internal static unsafe int SetParameter(CPhxCore* core, etParam parameter, etParamValue value)
+    {
+        if (core == null || !HasCoreHandle(core))
+            return -1;
+        return PHX_ParameterSet(GetCoreHandle(core), parameter, &value) == (eStat)0 ? 0 : -1;
+    }
+
+    // frame grabber
     internal static unsafe void SetParameterValue(int handle, etParam parameter, etParamValue value) => PHX_ParameterSet((uint)handle, parameter, &value);
     internal static unsafe void SetParameterRaw(int handle, etParam parameter, void* value) => PHX_ParameterSet((uint)handle, parameter, value);
     internal static void WriteRegister(int handle, uint address, uint data) { }
