@@ -276,5 +276,25 @@ namespace Velsalor.Tests
                 Assert.True(camera.IsIdle());
             }
         }
+
+        [Fact]
+        public void CameraPointerRangeIsCopiedOntoAnOverlappingLaterRange()
+        {
+            int* slots = (int*)Module1.@new(24u);
+            try
+            {
+                for (int i = 0; i < 5; i++)
+                    slots[i] = 0x1000 + i;
+                // Moves elements 0..3 up by one, as an insertion at the front does.
+                CameraBase** end = Module1.bug((CameraBase**)slots, (CameraBase**)(slots + 4), (CameraBase**)(slots + 1), null, null, default(std._Scalar_ptr_iterator_tag));
+
+                Assert.True(end == (CameraBase**)(slots + 5));
+                Assert.Equal(new[] { 0x1000, 0x1000, 0x1001, 0x1002, 0x1003 }, new[] { slots[0], slots[1], slots[2], slots[3], slots[4] });
+            }
+            finally
+            {
+                Module1.delete(slots);
+            }
+        }
     }
 }
