@@ -248,5 +248,31 @@ namespace Velsalor.Tests
                 Module1.DisposeCore(core, 1u);
             }
         }
+
+        [Fact]
+        public void FirmwareChecksUseTheVersionReadFromTheCamera()
+        {
+            Camera1900* camera = Module1.CreateCamera1900("");
+            try
+            {
+                Assert.Equal(0, Module1.ReadCameraIdentity(camera));
+                // The simulated Sprinter has firmware 1.2.3; the minimum asked for is 1.2.4.
+                *(int*)((byte*)camera + 460) = 1;
+                *(int*)((byte*)camera + 464) = 2;
+                *(int*)((byte*)camera + 468) = 4;
+                string minimum = null, current = null;
+
+                Assert.True(Module1.SupportsExtendedFirmwareFeatures(camera));
+                Assert.False(Module1.IsExpansionFirmwareCurrent(camera, ref minimum, ref current));
+                Assert.Equal("1.2.4", minimum);
+                Assert.Equal("1.2.3", current);
+                Module1.SetRootedString((fn*)((byte*)camera + 128), "Runner-25");
+                Assert.False(Module1.SupportsExtendedFirmwareFeatures(camera));
+            }
+            finally
+            {
+                Module1.DestroyCamera((CameraBase*)camera);
+            }
+        }
     }
 }
