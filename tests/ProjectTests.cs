@@ -144,28 +144,40 @@ namespace Velsalor.Tests
         }
 
         [Fact]
-        public void ProjectGetsAndLosesSetupsFootagesAndGroups()
+        public unsafe void ProjectGetsAndLosesSetupsFootagesAndGroupsThroughModule1()
         {
-            Project.Project project = NewProject();
-            CameraSetup setup = new CameraSetup();
-            setup.Name("fast");
-            Assert.Equal(0, project.AddCameraSetup(setup));
-            project.CreateFootage("single");
-            project.CreateFootageGroup("pair", 2);
-            Assert.True(File.Exists(Path.Combine(m_folder, "Setups", "fast.setup")));
-            Assert.True(File.Exists(Path.Combine(m_folder, "Footages", "single", "single.footage")));
-            Assert.True(File.Exists(Path.Combine(m_folder, "Footages", "pair", "pair_2", "pair_2.footage")));
-            Assert.Equal(2, project.GetFootageGroup(1).Count);
+            CamSystem* system = Module1.CreateCamSystem(null);
+            try
+            {
+                Project.Project project = NewProject();
+                Assert.Equal(-1, Module1.DeleteFootage(system, "single"));
+                Assert.Equal(0, Module1.OpenProject(system, project));
+                CameraSetup setup = new CameraSetup();
+                setup.Name("fast");
+                Assert.Equal(0, project.AddCameraSetup(setup));
+                project.CreateFootage("single");
+                project.CreateFootageGroup("pair", 2);
+                Assert.True(Module1.FootageExists(system, "single"));
+                Assert.True(File.Exists(Path.Combine(m_folder, "Setups", "fast.setup")));
+                Assert.True(File.Exists(Path.Combine(m_folder, "Footages", "single", "single.footage")));
+                Assert.True(File.Exists(Path.Combine(m_folder, "Footages", "pair", "pair_2", "pair_2.footage")));
+                Assert.Equal(2, project.GetFootageGroup(1).Count);
 
-            Assert.Equal(0, project.DeleteFootage("single"));
-            Assert.Equal(0, project.DeleteFootageGroup("pair"));
-            Assert.Equal(0, project.DeleteCameraSetup("fast"));
-            Assert.Equal(-1, project.DeleteFootage("single"));
-            Assert.Equal(0, project.GetNumberOfFootage());
-            Assert.Equal(0, project.GetNumberOfCameraSetups());
-            Assert.False(Directory.Exists(Path.Combine(m_folder, "Footages", "single")));
-            Assert.False(Directory.Exists(Path.Combine(m_folder, "Footages", "pair")));
-            Assert.False(File.Exists(Path.Combine(m_folder, "Setups", "fast.setup")));
+                Assert.Equal(0, Module1.DeleteFootage(system, "single"));
+                Assert.Equal(0, Module1.DeleteFootageGroup(system, "pair"));
+                Assert.Equal(0, Module1.DeleteCameraSetup(system, "fast"));
+                Assert.Equal(-1, Module1.DeleteFootage(system, "single"));
+                Assert.False(Module1.FootageExists(system, "single"));
+                Assert.Equal(0, project.GetNumberOfFootage());
+                Assert.Equal(0, project.GetNumberOfCameraSetups());
+                Assert.False(Directory.Exists(Path.Combine(m_folder, "Footages", "single")));
+                Assert.False(Directory.Exists(Path.Combine(m_folder, "Footages", "pair")));
+                Assert.False(File.Exists(Path.Combine(m_folder, "Setups", "fast.setup")));
+            }
+            finally
+            {
+                Module1.DestroyCamSystem(system);
+            }
         }
 
         private string WriteFrames(Footage footage, int frames, int size)
