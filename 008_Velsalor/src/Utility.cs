@@ -14,5 +14,10 @@ namespace Velsalor
         {
             return Tracking.Factory.CreateTracking(type, x_pos, y_pos, res_x, res_y);
         }
+
+        internal static void Sleep(int milliseconds)
+        {
+            System.Threading.Thread.Sleep(milliseconds);
+        }
     }
 }

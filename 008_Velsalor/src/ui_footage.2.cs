@@ -12,7 +12,6 @@ using Forms = System.Windows.Forms;
 
 using Velsalor.SI;
 
-using Velsalor.Codecs;
 using Velsalor.DotNet.WinForm;
 using Velsalor.ImageDraw;
 using Velsalor.ImageProcessing;

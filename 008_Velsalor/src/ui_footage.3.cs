@@ -995,7 +995,7 @@ namespace Velsalor
                 m_manual_selected = false;
     	        // The speed is taken from the speed editor each time play starts, and the start
     	        // tick gives the reference time for pacing the frames.
-    	        m_playback_speed = Convert.ToDouble(m_reditFootageSpeed.EditValue);
+    	        m_playback_speed = System.Convert.ToDouble(m_reditFootageSpeed.EditValue);
                 // start time
                 m_start_read_image_tick = Environment.TickCount;
                 // The playback worker is started only if it is not already running. If it is

@@ -19,41 +19,10 @@ using Velsalor.Tracking;
 
 namespace Velsalor
 {
+    using Point = System.Drawing.Point;
     public partial class ui_footage : Form
     {
         #region delegates
-
-        public delegate void SetMarkerSetInChangedEventHandler(object sender, Footage footage, Int32 image_no);
-
-        public delegate void SetMarkerSetOutChangedEventHandler(object sender, Footage footage, Int32 image_no);
-
-        public delegate void PlayBackStartEventHandler(object sender, Footage footage, bool reverse);
-
-        public delegate void PlayBackStopEventHandler(object sender, Footage footage);
-
-        public delegate void PlayBackNextImageEventHandler(object sender, Footage footage);
-
-        public delegate void PlayBackPrevImageEventHandler(object sender, Footage footage);
-
-        public delegate void PlayBackSkipToBeginEventHandler(object sender, Footage footage);
-
-        public delegate void PlayBackSkipToEndEventHandler(object sender, Footage footage);
-
-        public delegate void PlayBackSelectImageEventHandler(object sender, int image_no);
-
-        public delegate void PlayBackSpeedChangedEventHandler(object sender, Footage footage, double speed);
-
-        public delegate void ExportVideoEventHandler(object sender, Footage footage);
-
-        public delegate void ExportVideoStartEventHandler(object sender);
-
-        public delegate void ExportVideoStopEventHandler(object sender);
-
-        public delegate void TrackingStartForwardEventHandler(object sender, Footage footage);
-
-        public delegate void TrackingStartBackwardEventHandler(object sender, Footage footage);
-
-        public delegate void TrackingStopEventHandler(object sender, Footage footage);
 
         public delegate void ExternalCloseDelegate();
 
@@ -209,18 +178,18 @@ namespace Velsalor
             }
         }
         /// <summary>
-        /// m_currentImage is one-based; the marker is zero-based. When m_currentImage is zero the
-        /// uint cast wraps to its maximum value.
+        /// m_currentImage and the markers are both zero-based, so the current image becomes the
+        /// marker as it is.
         /// </summary>
         private void m_rbtnFootageExportVideoSetIn_ItemClick(object sender, ItemClickEventArgs e)
         {
             if (m_is_part_of_group)
             {
-                raise_SetMarkerSetInEvent(this, m_footage, (int)m_currentImage - 1);
+                raise_SetMarkerSetInEvent(this, m_footage, (int)m_currentImage);
             }
             else
             {
-                SetMarkerSetIn((uint)m_currentImage - 1);
+                SetMarkerSetIn((uint)m_currentImage);
             }
         }
 
@@ -228,11 +197,11 @@ namespace Velsalor
         {
             if (m_is_part_of_group)
             {
-                raise_SetMarkerSetOutEvent(this, m_footage, (int)m_currentImage - 1);
+                raise_SetMarkerSetOutEvent(this, m_footage, (int)m_currentImage);
             }
             else
             {
-                SetMarkerSetOut((uint)m_currentImage - 1);
+                SetMarkerSetOut((uint)m_currentImage);
             }
         }
 
@@ -500,7 +469,7 @@ namespace Velsalor
             {
                 do
                 {
-                    m_footage.GetTrackingObject(i_footage_tp).IndexStop = (int)m_currentImage - 1;
+                    m_footage.GetTrackingObject(i_footage_tp).IndexStop = (int)FootageImageNumber(m_currentImage) + 1;
                     ++i_footage_tp;
                 }while(i_footage_tp < m_footage.GetNumberOfTrackingObjects());
             }

@@ -148,7 +148,7 @@ namespace Velsalor {
         private ToolStripStatusLabel m_toolStripStatusInformation;
 
         #region "THUMBNAILS ATTRIBUTES"
-        private List<RawImageData> m_thumbnails_raw;
+        private List<IDisposable> m_thumbnails_raw;
         #endregion
 
         #region "OVERLAY ATTRIBUTES"
@@ -175,9 +175,6 @@ namespace Velsalor {
         ExportVideoEventHandler ExportVideo;
         ExportVideoStartEventHandler ExportVideoStart;
         ExportVideoStopEventHandler ExportVideoStop;
-        TrackingStartForwardEventHandler TrackingStartForward;
-        TrackingStopEventHandler TrackingStop;
-        TrackingStartBackwardEventHandler TrackingStartBackward;
         #endregion
 
         #region "MEASUREMENT ATTRIBUTES"
@@ -312,7 +309,7 @@ namespace Velsalor {
             if (m_thumbnails_raw != null && m_thumbnails_raw.Count > 0) {
                 do {
                     int index = m_thumbnails_raw.Count - 1;
-                    RawImageData raw = m_thumbnails_raw[index];
+                    IDisposable raw = m_thumbnails_raw[index];
                     m_thumbnails_raw.RemoveAt(index);
                     if (raw != null) {
                         raw.Dispose();

@@ -19,14 +19,13 @@ using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Views.Layout;
 using DevExpress.XtraCharts;
-using Velsalor.Controls.ImageNavigator;
 using Velsalor.DotNet.WinForm;
 using Velsalor.Extension.DataWrapper;
 using System.IO;
-using Velsalor.Controls.TrackBar;
 
 namespace Velsalor
 {
+    using CheckedListBoxItem = DevExpress.XtraEditors.Controls.CheckedListBoxItem;
     public partial class ui_footage
     {
         //
@@ -205,7 +204,7 @@ namespace Velsalor
             if (m_playback_speed_changed_external == false)
             {
                 // Convert Value
-                double speed = Convert.ToDouble(m_reditFootageSpeed.EditValue);
+                double speed = System.Convert.ToDouble(m_reditFootageSpeed.EditValue);
 
                 // In a group, the new speed goes to the group so every member plays at the same
                 // rate. The local m_playback_speed is still updated below, so this window's own
@@ -1239,10 +1238,10 @@ namespace Velsalor
 
                 // Save setting
                 config.ExportImageDirectory(folder_path);
-                config.ExportImageFormat(Convert.ToInt32(format));
+                config.ExportImageFormat(System.Convert.ToInt32(format));
                 config.ExportImageColor(color);
                 config.ExportImageOverlay(overlay);
-                config.ExportImageRange(Convert.ToInt32(range));
+                config.ExportImageRange(System.Convert.ToInt32(range));
                 config.ExportImageRangeStep(range_step_width);
 
                 // Check if folder exist

@@ -36,7 +36,7 @@ namespace Velsalor
         private FootageGroup m_footage_group;
         private SequenceGroupParameter m_footage_group_parameter;
         private readonly List<ui_footage> m_listUIFootages;
-        private Logging m_logger;
+        private Application.Logging m_logger;
 
         private bool m_manual_selected;
         private Int64 m_manual_selected_image_no; 
@@ -48,7 +48,7 @@ namespace Velsalor
         private BackgroundWorker m_threadPlayBack;
         private bool m_thread_playback_is_stopped;
 
-        public ui_footage_group(FootageGroup group, Logging logger)
+        public ui_footage_group(FootageGroup group, Application.Logging logger)
         {
             m_footage_group = group;
             m_footage_group_parameter = null;
@@ -378,12 +378,12 @@ namespace Velsalor
                 string log = "Export parameter: ";
                 log += " VideoName = '" + data.Name() + "'";
                 log += "; Path = '" + data.Path() + "'";
-                log += "; Codec index = '" + Convert.ToString(data.CodecFOURCC()) + "'";
+                log += "; Codec index = '" + System.Convert.ToString(data.CodecFOURCC()) + "'";
                 log += "; Overlays = '" + data.Overlays() + "'";
                 log += "; Color = '" + data.Color() + "'";
-                log += "; Framerate = '" + Convert.ToString(data.FramerateOutput()) + "'";
+                log += "; Framerate = '" + System.Convert.ToString(data.FramerateOutput()) + "'";
                 log += "; MultiView = '" + data.MultiView() + "'";
-                log += "; Outputformat = '" + Convert.ToString(data.OutputWidth()) + " x " + Convert.ToString(data.OutputHeight()) + "'";
+                log += "; Outputformat = '" + System.Convert.ToString(data.OutputWidth()) + " x " + System.Convert.ToString(data.OutputHeight()) + "'";
                 if (wizard.MultiView())
                 {
                     for (int ii = 0; ii < data.Footages().Count; ii += 1)

@@ -45,8 +45,8 @@ namespace Velsalor
 			if(m_overlay != null)
 			{
 				m_tbName.Text           = m_overlay.Name();
-				m_tbPositionX.Text      = Convert.ToString(m_overlay.PosX());
-				m_tbPositionY.Text      = Convert.ToString(m_overlay.PosY());
+				m_tbPositionX.Text      = System.Convert.ToString(m_overlay.PosX());
+				m_tbPositionY.Text      = System.Convert.ToString(m_overlay.PosY());
 				m_cbResolution.Checked  = m_overlay.Resolution();
 				m_cbExposureTime.Checked= m_overlay.ExposureTime();
 				m_cbSpeed.Checked          = m_overlay.Speed();

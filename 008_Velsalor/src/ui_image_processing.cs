@@ -812,6 +812,11 @@ namespace Velsalor
 
         private void HandleEdgeDetection()
         {
+            EdgeDetectionEventHandler edgeDetectionChangedEvent = this.EdgeDetectionChanged;
+            if (edgeDetectionChangedEvent != null)
+            {
+                edgeDetectionChangedEvent(this, this.m_chkEdgeDetectionActivate.Checked, this.m_trackBarEdgeDetectionLowerThreshold.Value, this.m_chkEdgeDetectionL2Gradient.Checked);
+            }
         }
 
         /// <summary>

@@ -204,9 +204,15 @@ namespace Velsalor
             Bitmap bmp;
             using (Bitmap over = Module1.bwr(img))
             {
+                // Copied row by row: the bitmap over the Mat's pixels has no resolution to draw by.
+                Rectangle all = new Rectangle(0, 0, over.Width, over.Height);
                 bmp = new Bitmap(over.Width, over.Height, System.Drawing.Imaging.PixelFormat.Format24bppRgb);
-                using (Graphics g = Graphics.FromImage(bmp))
-                    g.DrawImageUnscaled(over, 0, 0);
+                System.Drawing.Imaging.BitmapData from = over.LockBits(all, System.Drawing.Imaging.ImageLockMode.ReadOnly, System.Drawing.Imaging.PixelFormat.Format24bppRgb);
+                System.Drawing.Imaging.BitmapData to = bmp.LockBits(all, System.Drawing.Imaging.ImageLockMode.WriteOnly, System.Drawing.Imaging.PixelFormat.Format24bppRgb);
+                for (int y = 0; y < all.Height; y++)
+                    Buffer.MemoryCopy((byte*)from.Scan0 + (long)y * from.Stride, (byte*)to.Scan0 + (long)y * to.Stride, to.Stride, all.Width * 3);
+                bmp.UnlockBits(to);
+                over.UnlockBits(from);
             }
             if (mirror_horizontal) bmp.RotateFlip(RotateFlipType.RotateNoneFlipX);
             if (mirror_vertical) bmp.RotateFlip(RotateFlipType.RotateNoneFlipY);

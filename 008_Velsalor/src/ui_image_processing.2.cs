@@ -1,0 +1,72 @@
+namespace Velsalor
+{
+    using DevExpress.XtraEditors.Controls;
+    using Velsalor.Project;
+    using Velsalor.Resource;
+
+    public partial class ui_image_processing
+    {
+        /// <summary>A false colour palette in the combo box: its number as Value, its name shown.</summary>
+        private sealed class FalseColorItem : ImageComboBoxItem
+        {
+            private readonly string m_name;
+
+            public FalseColorItem(int value, string name)
+            {
+                Value = value;
+                m_name = name;
+            }
+
+            public override string ToString()
+            {
+                return m_name;
+            }
+        }
+
+        /// <summary>
+        /// Puts the processing parameters into the controls (before the controls raise their change
+        /// events, so nothing is reported back), fills the false colour palettes (none, rainbow,
+        /// hot), keeps each group's expanded and collapsed height and stacks the groups. A mono
+        /// camera has no colour group.
+        /// </summary>
+        private void InitializeControls()
+        {
+            ProcessingParameter param = this.m_processingParameter;
+            this.m_icbFalseColor.Items.Add(new FalseColorItem(0, Localization.GetString("RSTR_IMAGE_PROCESSING_FALSE_COLOR_NONE", "None")));
+            this.m_icbFalseColor.Items.Add(new FalseColorItem(1, Localization.GetString("RSTR_IMAGE_PROCESSING_FALSE_COLOR_RAINBOW", "Rainbow")));
+            this.m_icbFalseColor.Items.Add(new FalseColorItem(2, Localization.GetString("RSTR_IMAGE_PROCESSING_FALSE_COLOR_HOT", "Hot")));
+            if (param != null)
+            {
+                this.m_trackBarBrightness.Value = param.Brightness();
+                this.m_trackBarContrast.Value = param.Contrast();
+                this.m_trackBarGamma.Value = param.Gamma();
+                this.m_trackBarBrightnessRed.Value = param.BrightnessRed();
+                this.m_trackBarBrightnessGreen.Value = param.BrightnessGreen();
+                this.m_trackBarBrightnessBlue.Value = param.BrightnessBlue();
+                this.m_trackBarSaturation.Value = param.Saturation();
+                this.m_trackBarHUE.Value = param.Hue();
+                this.m_trackBarEdgeDetectionLowerThreshold.Value = param.EdgeDetectionLowerThreshold();
+                this.m_chkEdgeDetectionActivate.Checked = param.EdgeDetectionActive();
+                this.m_chkEdgeDetectionL2Gradient.Checked = param.EdgeDetectionL2Gradient();
+                int false_color = param.FalseColor();
+                this.m_icbFalseColor.SelectedIndex = false_color >= 0 && false_color < this.m_icbFalseColor.Items.Count ? false_color : 0;
+            }
+            this.m_trackBarEdgeDetectionLowerThreshold.Enabled = this.m_chkEdgeDetectionActivate.Checked;
+            this.m_chkEdgeDetectionL2Gradient.Enabled = this.m_chkEdgeDetectionActivate.Checked;
+
+            this.m_maximized_height_standard = this.m_gpStandard.Height;
+            this.m_maximized_height_color = this.m_color_camera ? this.m_gpColor.Height : 0;
+            this.m_maximized_height_white_balance = this.m_gpWhiteBalance.Height;
+            this.m_maximized_height_false_color = this.m_color_camera ? 0 : this.m_gpFalseColor.Height;
+            this.m_maximized_height_edge_detection = this.m_gpEdgeDetection.Height;
+            this.m_minimized_height_standard = 25;
+            this.m_minimized_height_color = this.m_color_camera ? 25 : 0;
+            this.m_minimized_height_white_balance = this.m_showWhiteBalance ? 25 : 0;
+            this.m_minimized_height_false_color = this.m_color_camera ? 0 : 25;
+            this.m_minimized_height_edge_detection = 25;
+            this.m_gpColor.Visible = this.m_color_camera;
+            this.m_gpFalseColor.Visible = !this.m_color_camera;
+            this.ReposControls();
+        }
+    }
+}
