@@ -116,5 +116,171 @@ namespace Velsalor.Tests
                 Close(tab);
             }
         }
+
+        [Fact]
+        public void PlayRunsUpToTheLastImageAndNeverPastIt()
+        {
+            ui_footage tab = Open(Greys("play", 6));
+            try
+            {
+                long last = -1;
+                bool past = false;
+                tab.SetPlayBackSpeed(0.5);
+                tab.Play();
+                Assert.True(Until(() => { last = tab.ImageView().ImageNumber(); past |= last > 5; return last == 5; }));
+                tab.Stop();
+                Assert.True(Until(() => Field<bool>(tab, "m_is_playback_thread_stopped")));
+                Assert.False(past);
+            }
+            finally
+            {
+                Close(tab);
+            }
+        }
+
+        // The image processing panel as the tab shows it, and a frame 40 .. 140 grey.
+        private ui_image_processing Processing(ui_footage tab)
+        {
+            tab.GetType().GetField("m_rbtnImageProcessing", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(tab).GetType().GetMethod("PerformClick").Invoke(
+                tab.GetType().GetField("m_rbtnImageProcessing", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(tab), null);
+            return Field<ui_image_processing>(tab, "m_uiImageProcessing");
+        }
+
+        [Fact]
+        public void BrightnessFromTheProcessingPanelLightensTheShownFrameAndIsKept()
+        {
+            Footage footage = NewFootage("bright", 16, 12, 1, (i, x, y) => 40 + 10 * (x % 11));
+            ui_footage tab = Open(footage);
+            try
+            {
+                Field<Velsalor.Controls.TrackBar>(Processing(tab), "m_trackBarBrightness").Value = 20;
+                Assert.Equal(20, footage.ProcessingParameter().Brightness());
+                Bitmap bmp = null;
+                Assert.True(Until(() => (bmp = tab.ImageView().ShownBitmap()) != null && bmp.GetPixel(0, 0).R != 40));
+                // 20 of 100 adds 51 to every value, up to white.
+                Assert.Equal(40 + 51, bmp.GetPixel(0, 0).R);
+                Assert.Equal(140 + 51, bmp.GetPixel(10, 5).G);
+            }
+            finally
+            {
+                Close(tab);
+            }
+        }
+
+        [Fact]
+        public void FalseColourPaintsAMonoFrameWithThePalette()
+        {
+            Footage footage = NewFootage("false", 16, 12, 1, (i, x, y) => x < 4 ? 0 : x < 8 ? 255 : 128);
+            ui_footage tab = Open(footage);
+            try
+            {
+                ComboBox palettes = Field<ComboBox>(Processing(tab), "m_icbFalseColor");
+                palettes.SelectedIndex = 1;
+                Assert.Equal(1, footage.ProcessingParameter().FalseColor());
+                Bitmap bmp = null;
+                Assert.True(Until(() => (bmp = tab.ImageView().ShownBitmap()) != null && bmp.GetPixel(9, 0).G != 128));
+                // The rainbow runs black, blue, cyan, green, yellow, red to white.
+                Assert.Equal(Color.FromArgb(0, 0, 0).ToArgb(), bmp.GetPixel(1, 1).ToArgb());
+                Assert.Equal(Color.FromArgb(255, 255, 255).ToArgb(), bmp.GetPixel(5, 1).ToArgb());
+                Color middle = bmp.GetPixel(10, 1);
+                Assert.True(middle.G > 250 && middle.R < 10 && middle.B < 10, middle.ToString());
+            }
+            finally
+            {
+                Close(tab);
+            }
+        }
+
+        [Fact]
+        public void EdgeDetectionLeavesOnlyTheEdgeBetweenDarkAndBright()
+        {
+            Footage footage = NewFootage("edges", 24, 16, 1, (i, x, y) => x < 12 ? 20 : 200);
+            ui_footage tab = Open(footage);
+            try
+            {
+                ui_image_processing panel = Processing(tab);
+                Field<Velsalor.Controls.TrackBar>(panel, "m_trackBarEdgeDetectionLowerThreshold").Value = 50;
+                Field<CheckBox>(panel, "m_chkEdgeDetectionActivate").Checked = true;
+                Assert.True(footage.ProcessingParameter().EdgeDetectionActive());
+                Bitmap bmp = null;
+                Assert.True(Until(() => (bmp = tab.ImageView().ShownBitmap()) != null && bmp.GetPixel(20, 8).R == 0));
+                for (int x = 0; x < 24; x++)
+                {
+                    bool edge = bmp.GetPixel(x, 8).R == 255;
+                    Assert.True(edge == (x == 11 || x == 12), "x " + x);
+                }
+            }
+            finally
+            {
+                Close(tab);
+            }
+        }
+
+        [Fact]
+        public void TextAndLogoOverlaysAreDrawnAtTheirPositions()
+        {
+            Footage footage = NewFootage("overlays", 120, 80, 1, (i, x, y) => 0);
+            OverlayText text = new OverlayText("title", "MMMM", 60, 40);
+            text.Color(Color.White);
+            text.Font(new Font(FontFamily.GenericSansSerif, 10));
+            footage.AddOverlay(text);
+            OverlayLogo logo = new OverlayLogo();
+            using (Bitmap red = new Bitmap(8, 8))
+            {
+                using (Graphics g = Graphics.FromImage(red))
+                    g.Clear(Color.Red);
+                logo.Image(red);
+            }
+            logo.PosX(10);
+            logo.PosY(20);
+            logo.Width(8);
+            logo.Height(8);
+            footage.AddOverlay(logo);
+            using (Bitmap bmp = new Bitmap(120, 80))
+            {
+                using (Graphics g = Graphics.FromImage(bmp))
+                    g.Clear(Color.Black);
+                ui_image_view.DrawFootage(bmp, footage, 0, 0);
+                Assert.Equal(Color.Red.ToArgb(), bmp.GetPixel(13, 23).ToArgb());
+                Assert.Equal(Color.Black.ToArgb(), bmp.GetPixel(9, 23).ToArgb());
+                Assert.Equal(Color.Black.ToArgb(), bmp.GetPixel(13, 29).ToArgb());
+                // The text lies right of and below its position, nowhere above or left of it.
+                int lit = 0, outside = 0;
+                for (int y = 0; y < 80; y++)
+                    for (int x = 30; x < 120; x++)
+                        if (bmp.GetPixel(x, y).R > 128)
+                        {
+                            if (x >= 60 && y >= 40) lit++; else outside++;
+                        }
+                Assert.True(lit > 20, "lit " + lit);
+                Assert.Equal(0, outside);
+            }
+        }
+
+        [Fact]
+        public void AGroupShowsEachFootageAtTheSameDistanceFromItsTrigger()
+        {
+            // Triggers at image 2 and image 5; the group is aligned on the later one.
+            Footage early = Greys("early", 6, 2);
+            Footage late = Greys("late", 8, 5);
+            FootageGroup group = new FootageGroup("group", 11, 5);
+            group.Add(early);
+            group.Add(late);
+            using (ui_footage_group form = new ui_footage_group(group, null))
+            {
+                form.Show();
+                List<ui_footage> tabs = Field<List<ui_footage>>(form, "m_listUIFootages");
+                Assert.Equal(3, tabs[0].FootageImageNumber(6));
+                Assert.Equal(6, tabs[1].FootageImageNumber(6));
+                Assert.Equal(-1, tabs[0].FootageImageNumber(10));
+                Assert.Equal(-1, tabs[1].FootageImageNumber(-1));
+                form.OnFootagePlayBackSelectImage(form, 6);
+                Assert.Equal(10 * (3 + 1), Shown(tabs[0], 6).GetPixel(3, 3).R);
+                Assert.Equal(10 * (6 + 1), Shown(tabs[1], 6).GetPixel(3, 3).R);
+                // Past the early footage's end its tab is black.
+                form.OnFootagePlayBackSelectImage(form, 10);
+                Assert.Equal(0, Shown(tabs[0], 10).GetPixel(3, 3).R);
+            }
+        }
     }
 }

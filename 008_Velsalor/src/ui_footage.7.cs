@@ -79,6 +79,11 @@ namespace Velsalor
                 InitializeContextMenuMeasurements();
                 InitializeContextMenuOverlays();
                 InitializeContextMenuTrackingObjects();
+                // The processing panel and the histogram are made once and shown by their buttons.
+                LoadUIImageProcessing();
+                LoadUIHistogram();
+                ShowPanelHistogram(false);
+                ShowPanelRight(false);
 
                 SetMinimumZoomFactor(footage.ResolutionX(), footage.ResolutionY(), view);
                 ActualizeRotateControls();
@@ -209,16 +214,19 @@ namespace Velsalor
                     m_new_image = false;
                     ShowImage(image_no);
                     shown = image_no;
-                    int tick = Environment.TickCount;
-                    // At speed 1 a step of 10 ms shows the next image: 100 images a second.
-                    m_image_no_increment = m_playback_speed * Math.Max(1, tick - m_start_read_image_tick) / 10.0;
-                    m_start_read_image_tick = tick;
-                    m_image_is_shown = true;
                 }
-                else
+                else if (m_image_is_shown)
                 {
                     Module1.bus(1);
+                    continue;
                 }
+                // After an image is shown, or when playback asks again for the image shown (a
+                // step of less than one image), the step for the time gone by is set: at speed 1
+                // 10 ms make one image, 100 images a second.
+                int tick = Environment.TickCount;
+                m_image_no_increment = m_playback_speed * Math.Max(1, tick - m_start_read_image_tick) / 10.0;
+                m_start_read_image_tick = tick;
+                m_image_is_shown = true;
             }
             m_stop_read_image_tick = Environment.TickCount;
         }

@@ -201,19 +201,15 @@ namespace Velsalor
         {
             if (img == null || *(int*)((byte*)img + 72) == 0 || (*((byte*)img + 437) == 0 && Module1.MatChannels((cv.Mat*)((byte*)img + 56)) != 3))
                 return null;
-            Bitmap bmp;
-            using (Bitmap over = Module1.bwr(img))
-            {
-                // Copied row by row: the bitmap over the Mat's pixels has no resolution to draw by.
-                Rectangle all = new Rectangle(0, 0, over.Width, over.Height);
-                bmp = new Bitmap(over.Width, over.Height, System.Drawing.Imaging.PixelFormat.Format24bppRgb);
-                System.Drawing.Imaging.BitmapData from = over.LockBits(all, System.Drawing.Imaging.ImageLockMode.ReadOnly, System.Drawing.Imaging.PixelFormat.Format24bppRgb);
-                System.Drawing.Imaging.BitmapData to = bmp.LockBits(all, System.Drawing.Imaging.ImageLockMode.WriteOnly, System.Drawing.Imaging.PixelFormat.Format24bppRgb);
-                for (int y = 0; y < all.Height; y++)
-                    Buffer.MemoryCopy((byte*)from.Scan0 + (long)y * from.Stride, (byte*)to.Scan0 + (long)y * to.Stride, to.Stride, all.Width * 3);
-                bmp.UnlockBits(to);
-                over.UnlockBits(from);
-            }
+            // The pixels are copied from the Mat that bwr would wrap (the processed one once
+            // processed): a bitmap over foreign 24-bit rows is not read right by Mono's GDI+.
+            cv.Mat* mat = *((byte*)img + 437) != 0 ? (cv.Mat*)((byte*)img + 280) : (cv.Mat*)((byte*)img + 56);
+            int rows = *(int*)((byte*)mat + 8), cols = *(int*)((byte*)mat + 12);
+            Bitmap bmp = new Bitmap(cols, rows, System.Drawing.Imaging.PixelFormat.Format24bppRgb);
+            System.Drawing.Imaging.BitmapData to = bmp.LockBits(new Rectangle(0, 0, cols, rows), System.Drawing.Imaging.ImageLockMode.WriteOnly, System.Drawing.Imaging.PixelFormat.Format24bppRgb);
+            for (int y = 0; y < rows; y++)
+                Buffer.MemoryCopy(Module1.cyy(mat, y), (byte*)to.Scan0 + (long)y * to.Stride, to.Stride, cols * 3);
+            bmp.UnlockBits(to);
             if (mirror_horizontal) bmp.RotateFlip(RotateFlipType.RotateNoneFlipX);
             if (mirror_vertical) bmp.RotateFlip(RotateFlipType.RotateNoneFlipY);
             int turn = (((int)Math.Round(rotation) % 360) + 360) % 360;
