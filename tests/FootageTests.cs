@@ -217,10 +217,10 @@ namespace Velsalor.Tests
         }
 
         [Fact]
-        public void TextAndLogoOverlaysAreDrawnAtTheirPositions()
+        public void TextLogoAndSequenceParameterOverlaysAreDrawnAtTheirPositions()
         {
             Footage footage = NewFootage("overlays", 120, 80, 1, (i, x, y) => 0);
-            OverlayText text = new OverlayText("title", "MMMM", 60, 40);
+            OverlayText text = new OverlayText("title", "MMMM", 60, 5);
             text.Color(Color.White);
             text.Font(new Font(FontFamily.GenericSansSerif, 10));
             footage.AddOverlay(text);
@@ -236,6 +236,13 @@ namespace Velsalor.Tests
             logo.Width(8);
             logo.Height(8);
             footage.AddOverlay(logo);
+            OverlaySequenceParameter info = new OverlaySequenceParameter();
+            info.PosX(60);
+            info.PosY(45);
+            info.NumberOfImages(true);
+            info.Color(Color.White);
+            info.Font(new Font(FontFamily.GenericSansSerif, 8));
+            footage.AddOverlay(info);
             using (Bitmap bmp = new Bitmap(120, 80))
             {
                 using (Graphics g = Graphics.FromImage(bmp))
@@ -244,15 +251,20 @@ namespace Velsalor.Tests
                 Assert.Equal(Color.Red.ToArgb(), bmp.GetPixel(13, 23).ToArgb());
                 Assert.Equal(Color.Black.ToArgb(), bmp.GetPixel(9, 23).ToArgb());
                 Assert.Equal(Color.Black.ToArgb(), bmp.GetPixel(13, 29).ToArgb());
-                // The text lies right of and below its position, nowhere above or left of it.
-                int lit = 0, outside = 0;
+                // The text and the image count ("Image: 1/1") lie right of and below their
+                // positions, nowhere left of them.
+                int text_lit = 0, info_lit = 0, outside = 0;
                 for (int y = 0; y < 80; y++)
                     for (int x = 30; x < 120; x++)
                         if (bmp.GetPixel(x, y).R > 128)
                         {
-                            if (x >= 60 && y >= 40) lit++; else outside++;
+                            if (x < 60) outside++;
+                            else if (y >= 5 && y < 45) text_lit++;
+                            else if (y >= 45) info_lit++;
+                            else outside++;
                         }
-                Assert.True(lit > 20, "lit " + lit);
+                Assert.True(text_lit > 20, "text " + text_lit);
+                Assert.True(info_lit > 20, "info " + info_lit);
                 Assert.Equal(0, outside);
             }
         }
@@ -280,6 +292,47 @@ namespace Velsalor.Tests
                 // Past the early footage's end its tab is black.
                 form.OnFootagePlayBackSelectImage(form, 10);
                 Assert.Equal(0, Shown(tabs[0], 10).GetPixel(3, 3).R);
+            }
+        }
+
+        [Fact]
+        public void TrackingForwardFollowsTheMarkerToSetOutAndStopsTheMarkerThere()
+        {
+            // A bright 6 x 6 square on dark images, 4 pixels further right on each.
+            Footage footage = NewFootage("track", 120, 90, 5, (i, x, y) => x >= 20 + 4 * i && x < 26 + 4 * i && y >= 30 && y < 36 ? 255 : 20);
+            Tracking.TrackingMarker marker = new Tracking.TrackingMarker(23, 33, 1);
+            footage.AddTrackingObject(marker);
+            ui_footage tab = Open(footage);
+            try
+            {
+                object activate = tab.GetType().GetField("m_rbtnTrackingActivate", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(tab);
+                activate.GetType().GetMethod("PerformClick").Invoke(activate, null);
+                Assert.NotNull(Field<ui_tracking_data>(tab, "m_uiTrackingData"));
+                tab.TrackingStartForward();
+                Assert.True(Until(() => !Field<bool>(tab, "m_tracking_started")));
+                Assert.Equal(4, tab.CurrentImageNo());
+                for (int i = 0; i < 5; i++)
+                    Assert.Equal(23.0 + 4 * i, marker.GetTrajectoryPoint(i).X, 6);
+                Assert.Equal(0, marker.IndexStart);
+                Assert.Equal(5, marker.IndexStop);
+            }
+            finally
+            {
+                Close(tab);
+            }
+        }
+
+        [Fact]
+        public void TheViewShowsThumbnailsSpreadOverTheFootage()
+        {
+            ui_footage tab = Open(Greys("thumbs", 40));
+            try
+            {
+                Assert.True(Until(() => tab.ImageView().ThumbnailsShown() == ui_image_view.ThumbnailCount));
+            }
+            finally
+            {
+                Close(tab);
             }
         }
     }
