@@ -335,5 +335,57 @@ namespace Velsalor.Tests
                 Close(tab);
             }
         }
+
+        private static void Press(ui_footage tab, string button)
+        {
+            object item = tab.GetType().GetField(button, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(tab);
+            item.GetType().GetMethod("PerformClick").Invoke(item, null);
+        }
+
+        [Fact]
+        public void RotatingAndMirroringTurnTheShownImageAndAreKeptInTheFootage()
+        {
+            // Grey rising to the right, 16 x 12.
+            Footage footage = NewFootage("turn", 16, 12, 1, (i, x, y) => 10 * x);
+            ui_footage tab = Open(footage);
+            try
+            {
+                Press(tab, "m_rbtnImageRotateRight_90");
+                Assert.Equal(90.0, footage.DisplayRotation());
+                Bitmap bmp = null;
+                Assert.True(Until(() => (bmp = tab.ImageView().ShownBitmap()) != null && bmp.Width == 12));
+                // Turned clockwise, the image's left column is now its top row.
+                Assert.Equal(0, bmp.GetPixel(5, 0).R);
+                Assert.Equal(150, bmp.GetPixel(5, 15).R);
+                Press(tab, "m_rbtnImageMirrorHorizontal");
+                Assert.True(footage.DisplayMirrorHorizontal());
+                Assert.True(Until(() => (bmp = tab.ImageView().ShownBitmap()) != null && bmp.GetPixel(5, 0).R != 0));
+                // Mirrored before it is turned: the right column is now the top row.
+                Assert.Equal(150, bmp.GetPixel(5, 0).R);
+            }
+            finally
+            {
+                Close(tab);
+            }
+        }
+
+        [Fact]
+        public void ZoomingInStopsAtTheViewsMaximumAndDisablesZoomIn()
+        {
+            ui_footage tab = Open(Greys("zoom", 1));
+            try
+            {
+                for (int i = 0; i < 6; i++)
+                    Press(tab, "m_rbtnFootageZoomIn");
+                Assert.Equal(tab.ImageView().ZoomFactorMax(), tab.ImageView().ZoomFactor());
+                Assert.False(Field<DevExpress.XtraBars.BarButtonItem>(tab, "m_rbtnFootageZoomIn").Enabled);
+                Assert.True(Field<DevExpress.XtraBars.BarButtonItem>(tab, "m_rbtnFootageZoomOut").Enabled);
+                Assert.Equal("1600%", Field<ToolStripStatusLabel>(tab, "m_toolStripStatusZoom").Text);
+            }
+            finally
+            {
+                Close(tab);
+            }
+        }
     }
 }
