@@ -238,6 +238,10 @@ namespace Velsalor
                 return;
             long own = FootageImageNumber(image_no);
             ulong time_marker = 0;
+            // The image export's "current image" is the one shown.
+            FootageRange range = m_range_footage;
+            if (range != null)
+                range.current_image = (int)image_no;
             view.LockImageCreation();
             try
             {
