@@ -99,7 +99,10 @@ namespace Velsalor
                 SENSOR_10_BIT = 0,  // 10 Bit @ Sensor
                 SENSOR_8_BIT = 1,    // 8 Bit @ Sensor
                 SENSOR_12_BIT = 2,    // 12 Bit @ Sensor
-                SENSOR_16_BIT = 3    // 16 Bit @ Sensor
+                SENSOR_16_BIT = 3,    // 16 Bit @ Sensor
+                // The names the SSD drive tab uses.
+                ePIX_RES_10 = SENSOR_10_BIT,
+                ePIX_RES_8 = SENSOR_8_BIT
             };
             #endregion
             #region Velsalor.Device.Camera.ImageFormat
@@ -109,7 +112,13 @@ namespace Velsalor
                 /// 10 bit is 0 here as well, while Imaging.BitDepth uses 0 for 8 bit.
                 /// </summary>
                 IMAGE_10_BIT = 0,   // Image format 10 Bit
-                IMAGE_8_BIT = 1     // Image format 8 Bit
+                IMAGE_8_BIT = 1,    // Image format 8 Bit
+                // The further formats a frame buffer (Imaging.RawImageData) is sized for.
+                IMAGE_12_BIT = 2,
+                IMAGE_16_BIT = 3,
+                IMAGE_PACKED_10_BIT = 4,
+                IMAGE_NONE = 5,
+                IMAGE_UNKNOWN = 6
             };
             #endregion
             #region Velsalor.Device.Camera.ColorFormat
@@ -120,7 +129,10 @@ namespace Velsalor
                 /// </summary>
                 SENSOR_MONO = 0,
                 SENSOR_COLOR = 1,
-                COLOR_FORMAT_MONO = SENSOR_MONO
+                COLOR_FORMAT_MONO = SENSOR_MONO,
+                // The names the SSD drive tab uses.
+                eBLACK_WHITE = SENSOR_MONO,
+                eCOLOR = SENSOR_COLOR
             };
             #endregion
             #endregion

@@ -45,7 +45,7 @@ namespace Velsalor
         {
             // Formats as width, then " x ", then height, for example 1920 and 1080 give "1920 x
             // 1080".
-            m_lbResolutionData.Text = Convert.ToString(res_x) + " x " + Convert.ToString(res_y);
+            m_lbResolutionData.Text = System.Convert.ToString(res_x) + " x " + System.Convert.ToString(res_y);
         }
 
         /// <summary>
@@ -56,7 +56,7 @@ namespace Velsalor
         {
             // The value is in microseconds, matching the "[µs]" caption, and is shown without any
             // unit conversion.
-            m_lbExposureTimeData.Text = Convert.ToString(exposure_time_in_us);
+            m_lbExposureTimeData.Text = System.Convert.ToString(exposure_time_in_us);
         }
 
         /// <summary>
@@ -65,7 +65,7 @@ namespace Velsalor
         /// <param name="nof_images">Count of images</param>
         public void Images(long nof_images)
         {
-            m_lbNumberOfImagesData.Text = Convert.ToString(nof_images);
+            m_lbNumberOfImagesData.Text = System.Convert.ToString(nof_images);
         }
 
         /// <summary>

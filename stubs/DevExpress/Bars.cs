@@ -278,7 +278,7 @@ namespace DevExpress.XtraBars
             {
                 foreach (object item in edit.Items) combo.Items.Add(item);
             }
-            combo.SelectedIndex = combo.Items.IndexOf(m_editValue);
+            combo.SelectedIndex = (m_editValue != null) ? combo.Items.IndexOf(m_editValue) : -1;
         }
     }
 

@@ -107,5 +107,30 @@ namespace Velsalor.Imaging
 
 			return max_found;
 		}
+
+		/// <summary>
+		/// Fixed pattern noise correction in place: each of the count 8-bit pixels becomes pixel -
+		/// fpn + average, held between min and max. Example: pixel 100, fpn 30 and average 20
+		/// give 90. False, with the image left as it was, when the image or the correction data is
+		/// missing or the data holds fewer than count values.
+		/// </summary>
+		[return: MarshalAs(UnmanagedType.U1)]
+		unsafe public static bool Sub(byte* image, int[] fpn, int average, int min, int max, int count)
+		{
+			if (image == null || fpn == null || count < 0 || fpn.Length < count)
+			{
+				return false;
+			}
+			for (int i = 0; i < count; ++i)
+			{
+				int value = image[i] - fpn[i] + average;
+				if (value < min)
+					value = min;
+				else if (value > max)
+					value = max;
+				image[i] = (byte)value;
+			}
+			return true;
+		}
 	}
 }

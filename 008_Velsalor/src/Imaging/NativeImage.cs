@@ -75,7 +75,7 @@ namespace Velsalor
             new[] { 3, 1, 2, 0 },
         };
 
-        static void Demosaic(Velsalor.Imaging.Image* img)
+        internal static void Demosaic(Velsalor.Imaging.Image* img)
         {
             cv.Mat* raw = (cv.Mat*)((byte*)img + 340);
             cv.Mat* display = (cv.Mat*)((byte*)img + 56);

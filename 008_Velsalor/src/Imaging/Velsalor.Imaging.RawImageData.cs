@@ -20,12 +20,12 @@ namespace Velsalor.Imaging {
         int m_res_x;
         int m_res_y;
 
-        ImageFormat    m_bit_depth;
+        Device.Camera.ImageFormat    m_bit_depth;
         ColorFormat    m_color_format;
         BayerFormat    m_bayer_format;
 
         unsafe public RawImageData (    int res_x, int res_y
-                                        , ImageFormat bit_depth
+                                        , Device.Camera.ImageFormat bit_depth
                                         , ColorFormat   color_format
                                         , BayerFormat   bayer_format
                                         ) {
@@ -47,16 +47,16 @@ namespace Velsalor.Imaging {
 
                     // Packed 10-bit data stores four pixels in five bytes. Example: 1280 x 1024 =
                     // 1310720 pixels needs 1638400 bytes.
-                    case ImageFormat.IMAGE_PACKED_10_BIT:
+                    case Device.Camera.ImageFormat.IMAGE_PACKED_10_BIT:
 
                         factor = 1.25;
                         break;
 
-                    case ImageFormat.IMAGE_8_BIT:
-                    case ImageFormat.IMAGE_12_BIT:
-                    case ImageFormat.IMAGE_16_BIT:
-                    case ImageFormat.IMAGE_NONE:
-                    case ImageFormat.IMAGE_UNKNOWN:
+                    case Device.Camera.ImageFormat.IMAGE_8_BIT:
+                    case Device.Camera.ImageFormat.IMAGE_12_BIT:
+                    case Device.Camera.ImageFormat.IMAGE_16_BIT:
+                    case Device.Camera.ImageFormat.IMAGE_NONE:
+                    case Device.Camera.ImageFormat.IMAGE_UNKNOWN:
 
                         // Every other listed format is sized at one byte per pixel.
                         factor = 1.0;
@@ -88,7 +88,7 @@ namespace Velsalor.Imaging {
             return m_buffer;
         }
 
-        public ImageFormat BitDepth () {
+        public Device.Camera.ImageFormat BitDepth () {
 
             return m_bit_depth;
         }
