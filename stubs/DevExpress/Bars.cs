@@ -278,7 +278,7 @@ namespace DevExpress.XtraBars
             {
                 foreach (object item in edit.Items) combo.Items.Add(item);
             }
-            combo.SelectedIndex = (m_editValue != null) ? combo.Items.IndexOf(m_editValue) : -1;
+            combo.SelectedIndex = m_editValue == null ? -1 : combo.Items.IndexOf(m_editValue);
         }
     }
 
