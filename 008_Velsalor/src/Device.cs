@@ -12,6 +12,7 @@ namespace Velsalor
     public enum SyncGroupCommand
     {
         SnapShot = 0,
+        Snapshot = SnapShot,
         CreateCameraTabs = 1
     }
 

@@ -162,7 +162,8 @@ namespace Velsalor
                 /// SYNC_INT is 0 and therefore the default.
                 /// </summary>
                 SYNC_INT = 0, // Sync INT
-                SYNC_EXT = 1  // Sync EXT
+                SYNC_EXT = 1,  // Sync EXT
+                SYNC_MODE_MASTER = SYNC_INT
             };
             #endregion
             #region Enums Gain

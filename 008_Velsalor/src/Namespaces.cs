@@ -22,3 +22,6 @@ namespace DevExpress.XtraTreeList.Nodes { }
 namespace DevExpress.XtraCharts.Wizard { }
 namespace DevExpress.XtraCharts.Designer { }
 namespace DevExpress.XtraCharts.UserDesigner { }
+namespace Velsalor.ImageCreation { }
+namespace Velsalor.Settings { }
+namespace Velsalor.Utilities { }

@@ -10,7 +10,7 @@ using System.Runtime.InteropServices;
 /// synchronization group.
 /// </summary>
 [StructLayout(LayoutKind.Sequential, Size = 40)] [NativeCppClass] [UnsafeValueType]
-public struct CamSystem { }
+public partial struct CamSystem { }
 
 /// <summary>
 /// The frame grabber library's core object: +0 int, +4 the board handle (freed with PHX_Destroy),

@@ -14,7 +14,7 @@ namespace Velsalor
   /// </summary>
   public class SyncGroupHandling : IDisposable
   {
-    protected Thread m_thread;
+    protected System.Threading.Thread m_thread;
     protected Form m_form;
     protected SyncGroupCommand m_cmd;
     protected List<object> m_params;
@@ -29,7 +29,7 @@ namespace Velsalor
 
     public void Run()
     {
-      m_thread = new Thread(new ThreadStart(DoWork));
+      m_thread = new System.Threading.Thread(new ThreadStart(DoWork));
       // As a background thread it does not keep the process alive at exit.
       m_thread.IsBackground = true;
       m_thread.Start();
@@ -39,14 +39,14 @@ namespace Velsalor
     {
       // The field is copied to a local so that a concurrent change cannot null it between the
       // check and the Join.
-      Thread work_thread = m_thread;
+      System.Threading.Thread work_thread = m_thread;
       if (work_thread != null)
         work_thread.Join();
     }
 
     public void Cancel()
     {
-      Thread work_thread = m_thread;
+      System.Threading.Thread work_thread = m_thread;
       // Thread.Abort raises ThreadAbortException in the worker at an arbitrary point.
       if (work_thread != null && work_thread.IsAlive)
         m_thread.Abort();

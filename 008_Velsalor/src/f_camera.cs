@@ -124,41 +124,6 @@ namespace Velsalor
 
 		#region Methods
 
-		/// <summary>
-		/// Lets corrupted-state exceptions from native camera teardown reach the finally blocks
-		/// here, so the base form and m_fps are still released.
-		/// </summary>
-		[HandleProcessCorruptedStateExceptions]
-		protected override unsafe void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
-		{
-			if (disposing)
-			{
-				// Nested finally blocks keep the release order fixed: camera components first,
-				// then the form's controls, then m_fps, each running even if the step before it
-				// throws.
-				try
-				{
-					deinit_manual_components();
-				}
-				finally
-				{
-					try
-					{
-						base.Dispose(true);
-					}
-					finally
-					{
-						m_fps.Dispose();
-					}
-				}
-			}
-			else
-			{
-				// On the finalizer path only the base is called; m_fps and the camera components
-				// are managed objects and are not touched from there.
-				base.Dispose(false);
-			}
-		}
 		#endregion
 	}
 }

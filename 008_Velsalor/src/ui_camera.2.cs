@@ -1093,7 +1093,7 @@ namespace Velsalor
                     // Show control.
                     this.m_uiCameraSetup.Show();
 
-                    Velsalor.Module1.bus(50);
+                    Module1.bus(50);
                 }
                 else
                 {

@@ -10,7 +10,7 @@ namespace Velsalor
         {
             // Copying the field into a local first means a listener removed on another thread
             // between the null check and the call cannot leave a null delegate to be invoked.
-            SetMarkerSetOutEventHandler handler = this.dkj;
+            SetMarkerSetOutEventHandler handler = this.m_handlerSetMarkerSetOut;
             if (handler != null)
             {
                 handler(value0, value1);
@@ -24,12 +24,12 @@ namespace Velsalor
             [MethodImpl(MethodImplOptions.Synchronized)]
             add
             {
-                this.dkk = (FrameRateChangedEventHandler)Delegate.Combine(this.dkk, value);
+                this.m_handlerFrameRateChanged = (FrameRateChangedEventHandler)Delegate.Combine(this.m_handlerFrameRateChanged, value);
             }
             [MethodImpl(MethodImplOptions.Synchronized)]
             remove
             {
-                this.dkk = (FrameRateChangedEventHandler)Delegate.Remove(this.dkk, value);
+                this.m_handlerFrameRateChanged = (FrameRateChangedEventHandler)Delegate.Remove(this.m_handlerFrameRateChanged, value);
             }
         }
 
@@ -37,7 +37,7 @@ namespace Velsalor
         {
             // Same local copy as above, so a concurrent remove cannot null the field after the
             // check.
-            FrameRateChangedEventHandler handler = this.dkk;
+            FrameRateChangedEventHandler handler = this.m_handlerFrameRateChanged;
             if (handler != null)
             {
                 handler(value0, value1);
@@ -49,12 +49,12 @@ namespace Velsalor
             [MethodImpl(MethodImplOptions.Synchronized)]
             add
             {
-                this.dkl = (SnapshotAutoEventHandler)Delegate.Combine(this.dkl, value);
+                this.m_handlerSnapshotAuto = (SnapshotAutoEventHandler)Delegate.Combine(this.m_handlerSnapshotAuto, value);
             }
             [MethodImpl(MethodImplOptions.Synchronized)]
             remove
             {
-                this.dkl = (SnapshotAutoEventHandler)Delegate.Remove(this.dkl, value);
+                this.m_handlerSnapshotAuto = (SnapshotAutoEventHandler)Delegate.Remove(this.m_handlerSnapshotAuto, value);
             }
         }
 
@@ -62,7 +62,7 @@ namespace Velsalor
         {
             // With no listeners registered the delegate is null and no snapshot notification is
             // sent.
-            SnapshotAutoEventHandler handler = this.dkl;
+            SnapshotAutoEventHandler handler = this.m_handlerSnapshotAuto;
             if (handler != null)
             {
                 handler(value0);

@@ -15,13 +15,14 @@ using Velsalor.Project;
 using Velsalor.Resource;
 using Velsalor.Settings;
 using Velsalor.Utilities;
+using BayerFormat = Velsalor.Device.Camera.BayerFormat;
+using ColorFormat = Velsalor.Device.Camera.ColorFormat;
 
 namespace Velsalor
 {
    public unsafe partial class ui_camera : Form
    {
       #region Fields
-      private IContainer components;
       private DockManager m_dockManagerCamera;
       private DockPanel m_dockPanelLeft;
       private ImageCollection m_imageCollectionMenu;
@@ -107,10 +108,10 @@ namespace Velsalor
       /// Ribbon mode values that m_ribbonMenuMode is compared against; ActualizeThumbnails acts
       /// only on the memory and SSD ones.
       /// </summary>
-      private uint RIBBONMENU_MODE_ACQUISITION;
-      private uint RIBBONMENU_MODE_CAMERA_MEMORY;
-      private uint RIBBONMENU_MODE_CAMERA_SSD;
-      private uint RIBBONMENU_MODE_CAMERA_SSD_NO_SEQUENCE_SELECTED;
+      private const uint RIBBONMENU_MODE_ACQUISITION = 0;
+      private const uint RIBBONMENU_MODE_CAMERA_MEMORY = 1;
+      private const uint RIBBONMENU_MODE_CAMERA_SSD = 2;
+      private const uint RIBBONMENU_MODE_CAMERA_SSD_NO_SEQUENCE_SELECTED = 3;
       private PanelMode m_activePanelModeForAcquisition;
       private PanelMode m_activePanelModeForMemory;
       private PanelMode m_activePanelModeForSSD;
@@ -341,6 +342,10 @@ namespace Velsalor
          }
          // Called outside the disposing branch so the base form is cleaned up on both paths.
          base.Dispose(disposing);
+         if (disposing)
+         {
+            m_fps.Dispose();
+         }
       }
       #endregion
 

@@ -22,7 +22,7 @@ namespace Velsalor
 /// \class   ui_camera_ssd_sequences
 /// \extends System.Windows.Forms.Form
 
-public class ui_camera_ssd_sequences : Form
+public partial class ui_camera_ssd_sequences : Form
 {
     private System.Windows.Forms.ListView m_lvSequencesSSD;
     private DevExpress.XtraEditors.GroupControl m_gpSequences;
@@ -241,7 +241,7 @@ public class ui_camera_ssd_sequences : Form
             // item is the 0-based index i. The double-click handler raises SelectedSequenceChanged
             // with that stored value, cast to int.
             long sequenceNumber = i + 1;
-            Velsalor.DotNet.WinForm.ListViewItem lvItem = new Velsalor.DotNet.WinForm.ListViewItem(Convert.ToString(sequenceNumber), i);
+            Velsalor.DotNet.WinForm.ListViewItem lvItem = new Velsalor.DotNet.WinForm.ListViewItem(System.Convert.ToString(sequenceNumber), i);
             // The long index is narrowed to int to index the List. descriptions must not be null,
             // and an empty list leaves the view empty.
             string sequenceDescription = descriptions[(int)i];

@@ -6,7 +6,7 @@ using System;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
 
-internal static unsafe class NativeHeap
+internal static unsafe partial class NativeHeap
 {
     private const int PROT_READ = 1, PROT_WRITE = 2;
     private const int MAP_PRIVATE = 0x02, MAP_ANONYMOUS = 0x20, MAP_32BIT = 0x40, MAP_NORESERVE = 0x4000;

@@ -1,0 +1,144 @@
+using System;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+using DevExpress.XtraBars;
+using Velsalor.Device.Camera;
+using Velsalor.Project;
+using Xunit;
+
+namespace Velsalor.Tests
+{
+    public unsafe class CameraTests : IDisposable
+    {
+        private readonly string m_folder = Path.Combine(Path.GetTempPath(), "velsalor-camera-" + Guid.NewGuid().ToString("N"));
+        private readonly CamSystem* m_system;
+        private readonly Project.Project m_project;
+
+        public CameraTests()
+        {
+            Directory.CreateDirectory(m_folder);
+            m_system = Module1.CreateCamSystem(null);
+            m_project = new Project.Project();
+            m_project.Name("cam");
+            m_project.Path(m_folder);
+            Module1.bry(m_system, m_project);
+        }
+
+        public void Dispose()
+        {
+            Module1.bry(m_system, null);
+            if (Directory.Exists(m_folder))
+                Directory.Delete(m_folder, true);
+        }
+
+        private static T Field<T>(object form, string name)
+        {
+            return (T)form.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
+        }
+
+        private static void Click(object form, string button)
+        {
+            Field<BarItem>(form, button).PerformClick();
+        }
+
+        /// <summary>Types into a settings panel box and presses its Set button, as the user does.</summary>
+        private static void Set(ui_camera tab, string box, string value, string button)
+        {
+            ui_camera_setup setup = Field<ui_camera_setup>(tab, "m_uiCameraSetup");
+            Field<TextBox>(setup, box).Text = value;
+            Button set = Field<Button>(setup, button);
+            set.Enabled = true;
+            Assert.True(set.CanSelect);
+            set.PerformClick();
+        }
+
+        private static void Pump(Func<bool> done)
+        {
+            int start = Environment.TickCount;
+            while (!done() && Environment.TickCount - start < 10000)
+            {
+                System.Windows.Forms.Application.DoEvents();
+                System.Threading.Thread.Sleep(5);
+            }
+            Assert.True(done());
+        }
+
+        private ui_camera NewTab(Camera1900* camera, bool sync_group)
+        {
+            ui_camera tab = new ui_camera((CameraBase*)camera, m_system, sync_group, null);
+            tab.Show();
+            return tab;
+        }
+
+        [Fact]
+        public void FramesRecordedAndSavedGiveAFootageOfThoseFramesAtTheCameraSize()
+        {
+            Camera1900* camera = Module1.CreateCamera1900("Sprinter-2");
+            using (ui_camera tab = NewTab(camera, false))
+            {
+                Set(tab, "m_tbImageWidth", "320", "m_btnSetSize");
+                Set(tab, "m_tbImageHeight", "240", "m_btnSetSize");
+                Set(tab, "m_tbFramesToAcquire", "12", "m_btnSetFramesToAcquire");
+
+                Click(tab, "m_rbtnRecordStart");
+                Click(tab, "m_rbtnRecordTrigger");
+                Pump(() => tab.RecordingFinished() && tab.CurrentImageNo() == 0);
+
+                Assert.True(tab.SaveFootageToProject("run", "first run"));
+            }
+            Project.Project loaded = new Project.Project();
+            loaded.Name("cam");
+            loaded.Path(m_folder);
+            Assert.Equal(LoadProjectResult.OK, loaded.Load());
+            Assert.Equal(1, loaded.GetNumberOfFootage());
+            Footage footage = loaded.GetFootageGroup(0)[0];
+            Assert.Equal("run", footage.Name());
+            Assert.Equal(12u, footage.NumberOfImages());
+            Assert.Equal(320, footage.ResolutionX());
+            Assert.Equal(240, footage.ResolutionY());
+            Assert.Equal("first run", footage.Description());
+            byte[] first = new byte[320 * 240], last = new byte[320 * 240];
+            ulong t0, t11;
+            fixed (byte* p = first)
+                Assert.True(footage.GetImage(0, (sbyte*)p, &t0));
+            fixed (byte* p = last)
+                Assert.True(footage.GetImage(11, (sbyte*)p, &t11));
+            Assert.NotEqual(first, last);
+            Assert.True(t11 > t0);
+            footage.Close();
+            Module1.DestroyCamera((CameraBase*)camera);
+        }
+
+        [Fact]
+        public void CameraSetupSavedFromTheCameraIsLoadedBackIntoIt()
+        {
+            Camera1900* camera = Module1.CreateCamera1900("Sprinter-2");
+            using (ui_camera tab = NewTab(camera, false))
+            {
+                Set(tab, "m_tbImageWidth", "640", "m_btnSetSize");
+                Set(tab, "m_tbImageHeight", "480", "m_btnSetSize");
+                Set(tab, "m_tbFrameRate", "2000", "m_btnSetFramerate");
+                Set(tab, "m_tbExposureTime", "300", "m_btnSetExposureTime");
+                Assert.True(tab.CameraSetupSave("fast"));
+
+                Set(tab, "m_tbFrameRate", "500", "m_btnSetFramerate");
+                Set(tab, "m_tbExposureTime", "1500", "m_btnSetExposureTime");
+                Assert.Equal(500, CameraControl.GetFrameRate((CameraBase*)camera));
+
+                Project.Project loaded = new Project.Project();
+                loaded.Name("cam");
+                loaded.Path(m_folder);
+                Assert.Equal(LoadProjectResult.OK, loaded.Load());
+                tab.CameraSetupLoad(loaded.GetCameraSetup("fast"));
+
+                Assert.Equal(2000, CameraControl.GetFrameRate((CameraBase*)camera));
+                Assert.Equal(300, CameraControl.GetExposure((CameraBase*)camera));
+                ui_camera_setup setup = Field<ui_camera_setup>(tab, "m_uiCameraSetup");
+                Assert.Equal("2000", Field<TextBox>(setup, "m_tbFrameRate").Text);
+                Assert.Equal("640", Field<TextBox>(setup, "m_tbImageWidth").Text);
+            }
+            Module1.DestroyCamera((CameraBase*)camera);
+        }
+    }
+}
