@@ -71,6 +71,14 @@ namespace Velsalor.Tests
             return tab;
         }
 
+        private static void Record(ui_camera tab, int frames)
+        {
+            Set(tab, "m_tbFramesToAcquire", frames.ToString(), "m_btnSetFramesToAcquire");
+            Click(tab, "m_rbtnRecordStart");
+            Click(tab, "m_rbtnRecordTrigger");
+            Pump(() => tab.RecordingFinished() && tab.CurrentImageNo() == 0);
+        }
+
         [Fact]
         public void FramesRecordedAndSavedGiveAFootageOfThoseFramesAtTheCameraSize()
         {
@@ -137,6 +145,99 @@ namespace Velsalor.Tests
                 ui_camera_setup setup = Field<ui_camera_setup>(tab, "m_uiCameraSetup");
                 Assert.Equal("2000", Field<TextBox>(setup, "m_tbFrameRate").Text);
                 Assert.Equal("640", Field<TextBox>(setup, "m_tbImageWidth").Text);
+            }
+            Module1.DestroyCamera((CameraBase*)camera);
+        }
+        [Fact]
+        public void LiveViewShowsTheCamerasFramesAtItsSize()
+        {
+            Camera1900* camera = Module1.CreateCamera1900("Sprinter-2");
+            using (ui_camera tab = NewTab(camera, false))
+            {
+                Set(tab, "m_tbImageWidth", "128", "m_btnSetSize");
+                Set(tab, "m_tbImageHeight", "64", "m_btnSetSize");
+                Click(tab, "m_rbtnLivePlay");
+                Pump(() => tab.LiveFramesShown() >= 3 && Field<ui_image_view>(tab, "m_uiImageViewLive").ShownBitmap() != null);
+                Click(tab, "m_rbtnLiveStop");
+                Assert.False(tab.IsLive());
+                System.Drawing.Bitmap shown = Field<ui_image_view>(tab, "m_uiImageViewLive").ShownBitmap();
+                Assert.Equal(128, shown.Width);
+                Assert.Equal(64, shown.Height);
+            }
+            Module1.DestroyCamera((CameraBase*)camera);
+        }
+
+        [Fact]
+        public void OnlyTheRangeBetweenSetInAndSetOutIsSavedAndStepsWrapInsideIt()
+        {
+            Camera1900* camera = Module1.CreateCamera1900("Sprinter-2");
+            using (ui_camera tab = NewTab(camera, false))
+            {
+                Set(tab, "m_tbImageWidth", "64", "m_btnSetSize");
+                Set(tab, "m_tbImageHeight", "48", "m_btnSetSize");
+                Record(tab, 20);
+                tab.SelectImage(3, false);
+                Click(tab, "m_rbtnFootageSetIn");
+                tab.SelectImage(7, false);
+                Click(tab, "m_rbtnFootageSetOut");
+                Click(tab, "m_rbtnPlaybackNextImage");
+                Assert.Equal(3, tab.CurrentImageNo());
+                Click(tab, "m_rbtnPlaybackPrevImage");
+                Assert.Equal(7, tab.CurrentImageNo());
+                // A set-in past the set-out is put one before it.
+                tab.SetMarkerSetIn(15);
+                Assert.Equal(6, tab.GetCurrentFootageRange().set_in);
+                tab.SetMarkerSetIn(3);
+
+                Assert.True(tab.SaveFootageToProject("part", ""));
+            }
+            Footage footage = m_project.GetFootageGroup(0)[0];
+            Assert.Equal(5u, footage.NumberOfImages());
+            Assert.Equal(64, footage.ResolutionX());
+            Module1.DestroyCamera((CameraBase*)camera);
+        }
+
+        [Fact]
+        public void WithoutAnOpenProjectNoFootageIsSaved()
+        {
+            Camera1900* camera = Module1.CreateCamera1900("Sprinter-2");
+            using (ui_camera tab = NewTab(camera, false))
+            {
+                Set(tab, "m_tbImageWidth", "64", "m_btnSetSize");
+                Set(tab, "m_tbImageHeight", "48", "m_btnSetSize");
+                Record(tab, 4);
+                Module1.bry(m_system, null);
+                Assert.False(tab.SaveFootageToProject("lost", ""));
+                Assert.False(tab.CameraSetupSave("lost"));
+            }
+            Assert.Equal(0, m_project.GetNumberOfFootage());
+            Assert.False(Directory.Exists(Path.Combine(m_folder, "Footages", "lost")));
+            Module1.DestroyCamera((CameraBase*)camera);
+        }
+
+        [Fact]
+        public void SettingsAreKeptInsideWhatTheCameraAllowsAndThePanelShowsThem()
+        {
+            Camera1900* camera = Module1.CreateCamera1900("Sprinter-2");
+            using (ui_camera tab = NewTab(camera, false))
+            {
+                ui_camera_setup setup = Field<ui_camera_setup>(tab, "m_uiCameraSetup");
+                Set(tab, "m_tbFrameRate", "100000", "m_btnSetFramerate");
+                Set(tab, "m_tbImageWidth", "1280", "m_btnSetSize");
+                Set(tab, "m_tbImageHeight", "1024", "m_btnSetSize");
+                // 10^9 pixels a second at 1280 x 1024 is 762 frames a second; the exposure follows.
+                Assert.Equal("762", Field<TextBox>(setup, "m_tbFrameRate").Text);
+                Set(tab, "m_tbExposureTime", "5000", "m_btnSetExposureTime");
+                Assert.Equal("1312", Field<TextBox>(setup, "m_tbExposureTime").Text);
+
+                Set(tab, "m_tbFramesToAcquire", "100", "m_btnSetFramesToAcquire");
+                Field<TextBox>(setup, "m_tbTriggerPosition").Text = "90";
+                Field<TextBox>(setup, "m_tbTriggerPosition").Focus();
+                Field<TextBox>(setup, "m_tbFramesToAcquire").Focus();
+                Assert.Equal(90, CameraControl.GetTriggerPosition((CameraBase*)camera));
+                Set(tab, "m_tbFramesToAcquire", "50", "m_btnSetFramesToAcquire");
+                Assert.Equal(49, CameraControl.GetTriggerPosition((CameraBase*)camera));
+                Assert.Equal("49", Field<TextBox>(setup, "m_tbTriggerPosition").Text);
             }
             Module1.DestroyCamera((CameraBase*)camera);
         }
