@@ -71,6 +71,16 @@ namespace Velsalor.Tests
             return tab;
         }
 
+        private static byte[] Frame(Footage footage, int size)
+        {
+            byte[] frame = new byte[size];
+            ulong time;
+            fixed (byte* p = frame)
+                Assert.True(footage.GetImage(0, (sbyte*)p, &time));
+            footage.Close();
+            return frame;
+        }
+
         private static void Record(ui_camera tab, int frames)
         {
             Set(tab, "m_tbFramesToAcquire", frames.ToString(), "m_btnSetFramesToAcquire");
@@ -240,6 +250,86 @@ namespace Velsalor.Tests
                 Assert.Equal("49", Field<TextBox>(setup, "m_tbTriggerPosition").Text);
             }
             Module1.DestroyCamera((CameraBase*)camera);
+        }
+        [Fact]
+        public void CameraSSDSequenceIsListedDescribedSavedToTheProjectAndDeleted()
+        {
+            Camera1900* camera = Module1.CreateCamera1900("Sprinter-2");
+            using (ui_camera tab = NewTab(camera, false))
+            {
+                Set(tab, "m_tbImageWidth", "64", "m_btnSetSize");
+                Set(tab, "m_tbImageHeight", "48", "m_btnSetSize");
+                Record(tab, 10);
+                tab.SetMarkerSetIn(2);
+                tab.SetMarkerSetOut(5);
+                Assert.True(tab.SaveRangeToSSD());
+
+                Click(tab, "m_rbmbtnCameraSSD");
+                ui_camera_ssd_sequences list = Field<ui_camera_ssd_sequences>(tab, "m_uiCameraSequencesSSD");
+                ListView view = Field<ListView>(list, "m_lvSequencesSSD");
+                Assert.Equal(1, view.Items.Count);
+                view.Items[0].Selected = true;
+                list.GetType().GetMethod("m_lvSequencesSSD_DoubleClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(list, new object[] { view, EventArgs.Empty });
+                Assert.Equal(0, tab.CurrentImageNo());
+                Assert.Equal("4", Field<Label>(list.SequenceDetails(), "m_lbNumberOfImagesData").Text);
+
+                Assert.True(tab.SetSSDSequenceDescription(0, "crash test"));
+                Assert.Equal("crash test", Field<ListView>(list, "m_lvSequencesSSD").Items[0].SubItems[1].Text);
+                Assert.Equal("crash test", Field<TextBox>(list.SequenceDetails(), "m_tbDescriptionData").Text);
+
+                Assert.Equal(1, tab.SaveSSDSequencesToProject(new System.Collections.Generic.List<int> { 0 }, false));
+                Assert.False(tab.DeleteSSDSequences(1));
+                Assert.True(tab.DeleteSSDSequences(0));
+                Assert.Empty(tab.SSDSequenceDescriptions());
+                Assert.Equal(0, Field<ListView>(list, "m_lvSequencesSSD").Items.Count);
+            }
+            Footage footage = m_project.GetFootageGroup(0)[0];
+            Assert.Equal(4u, footage.NumberOfImages());
+            Assert.Equal("crash test", footage.Description());
+            Module1.DestroyCamera((CameraBase*)camera);
+        }
+        [Fact]
+        public void FPNCorrectionIsRecordedThenSwitchedOnAndOff()
+        {
+            Camera1900* camera = Module1.CreateCamera1900("FPN-Test");
+            string file = Module1.GetFpnFilePath(m_system, "FPN-Test").Replace('\\', Path.DirectorySeparatorChar);
+            try
+            {
+                using (ui_camera tab = NewTab(camera, false))
+                {
+                    Set(tab, "m_tbImageWidth", "64", "m_btnSetSize");
+                    Set(tab, "m_tbImageHeight", "16", "m_btnSetSize");
+                    // Without its file the correction stays off.
+                    Click(tab, "m_rbtnCorrectionFPNEnable");
+                    Assert.False(tab.IsFPNCorrectionEnabled());
+
+                    Assert.True(tab.RecordFPN(4));
+                    Assert.Equal(8 + 64 * 16 * 4, new FileInfo(file).Length);
+                    Record(tab, 2);
+                    Assert.True(tab.SaveFootageToProject("raw", ""));
+                    Click(tab, "m_rbtnCorrectionFPNEnable");
+                    Assert.True(tab.IsFPNCorrectionEnabled());
+                    Assert.True(tab.SaveFootageToProject("fpn", ""));
+
+                    // Each pixel loses its noise above the average: raw - fpn + average, within 0..255.
+                    int[] data = null;
+                    int rx = 0, ry = 0, average = 0;
+                    Assert.True(Module1.LoadFpnData(m_system, "FPN-Test", ref data, ref rx, ref ry));
+                    Velsalor.Imaging.Manipulation.Average(data, ref average);
+                    byte[] raw = Frame(m_project.GetFootageGroup(0)[0], 64 * 16);
+                    byte[] fixed_ = Frame(m_project.GetFootageGroup(1)[0], 64 * 16);
+                    for (int i = 0; i < raw.Length; i++)
+                        Assert.Equal(Math.Max(0, Math.Min(255, raw[i] - data[i] + average)), fixed_[i]);
+                    Assert.NotEqual(raw, fixed_);
+                    Click(tab, "m_rbtnCorrectionFPNEnable");
+                    Assert.False(tab.IsFPNCorrectionEnabled());
+                }
+            }
+            finally
+            {
+                File.Delete(file);
+                Module1.DestroyCamera((CameraBase*)camera);
+            }
         }
     }
 }
