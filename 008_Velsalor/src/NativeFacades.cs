@@ -76,6 +76,12 @@ namespace Velsalor
         {
             Module1.delete(buffer);
         }
+
+        /// <summary>Deletes an image with its pixel data.</summary>
+        public static void Free(Velsalor.Imaging.Image* image)
+        {
+            Module1.cof(image);
+        }
     }
 }
 
