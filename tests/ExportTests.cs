@@ -244,6 +244,18 @@ namespace Velsalor.Tests
         }
 
         [Fact]
+        public void ExportVideoDialogIgnoresAStoredCodecPastItsList()
+        {
+            using (ui_export_video dialog = new ui_export_video(null))
+            {
+                dialog.Codec(VideoWriter.Formats.Length);
+                Assert.Equal(0u, dialog.Fourcc());
+                dialog.Codec(0);
+                Assert.Equal(Fourcc("MJPG"), dialog.Fourcc());
+            }
+        }
+
+        [Fact]
         public void ExportImageDialogKeepsAPathOnlyWhenEachFolderNameIsAllowed()
         {
             using (ui_export_image dialog = new ui_export_image(10, "", true, true, true, null))

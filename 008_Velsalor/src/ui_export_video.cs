@@ -217,8 +217,9 @@ namespace Velsalor
         public void Codec(int codec)
         {
             // The index refers to the list order that FillListViewCodecs produced from
-            // GetCodecList. It has to be read against that same order.
-            this.m_listViewCodecs.SelectedIndex = codec;
+            // GetCodecList. It has to be read against that same order; an index past the list
+            // (a stored codec this ffmpeg cannot write) is ignored.
+            if (codec < this.m_listViewCodecs.Items.Count) this.m_listViewCodecs.SelectedIndex = codec;
         }
         /// <summary>
         /// Returns 0 when nothing is selected, which is the same value as selecting the first

@@ -90,12 +90,12 @@ namespace Velsalor
 		}
 
 		/// <summary>
-		/// The value is passed straight to SelectedIndex. It must be -1 or a valid index into the
-		/// codec list filled by FillListViewCodecs.
+		/// The value is passed straight to SelectedIndex. It must be -1 or an index into the codec
+		/// list filled by FillListViewCodecs; one past the list is ignored.
 		/// </summary>
 		public void Codec(int codec)
 		{
-			m_listViewCodecs.SelectedIndex = codec;
+			if (codec < m_listViewCodecs.Items.Count) m_listViewCodecs.SelectedIndex = codec;
 		}
 
 		/// <summary>

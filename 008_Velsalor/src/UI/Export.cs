@@ -58,12 +58,12 @@ namespace Velsalor.UI
 				// MultiView decides whether one video file or several are written.
 				if (data.MultiView() == false)
 				{
-                    // a single video file will be created
+                    // one video file for each footage, a single view in each
 					result = this.VideoGroupSingle(data, group_parameter);
 				}
 				else
 				{
-                    // multiple video files will be created
+                    // one video file holding multiple views
 					result = this.VideoGroupMulti(data, group_parameter);
 				}
 			}
