@@ -228,6 +228,26 @@ namespace Velsalor.Tests
         }
 
         [Fact]
+        public void ColourFootageIsExportedInColoursOfItsBayerMosaic()
+        {
+            // BGGR: blue 50 at (0, 0), green 100 at (1, 0) and (0, 1), red 200 at (1, 1).
+            Footage footage = NewFootage("bayer", 4, 2, 1);
+            footage.ColorMode(1);
+            footage.BayerFormat((int)Velsalor.Device.Camera.BayerFormat.BAYER_BGGR);
+            using (BinaryWriter writer = new BinaryWriter(File.Create(Path.Combine(m_folder, "bayer.bin"))))
+            {
+                writer.Write(0UL);
+                writer.Write(new byte[] { 50, 100, 50, 100, 100, 200, 100, 200 });
+            }
+            using (UI.Export export = new UI.Export())
+                Assert.True(export.Images(footage, m_folder, "bayer", Imaging.ImageFormat.BMP, true, false, ImageRange.Current, 1, 0, 0, 0));
+            footage.Close();
+
+            using (Bitmap image = new Bitmap(Path.Combine(m_folder, "bayer_1.bmp")))
+                Assert.Equal(Color.FromArgb(200, 100, 50).ToArgb(), image.GetPixel(3, 1).ToArgb());
+        }
+
+        [Fact]
         public void ExportVideoDialogRefusesACharacterNotAllowedInAFileName()
         {
             using (ui_export_video dialog = new ui_export_video(null))
