@@ -248,6 +248,19 @@ namespace Velsalor.Tests
         }
 
         [Fact]
+        public void ImageIsExportedWithTheFootagesImageProcessing()
+        {
+            Footage footage = NewFootage("bright", 8, 8, 3);
+            footage.ProcessingParameter().Brightness(20);
+            using (UI.Export export = new UI.Export())
+                Assert.True(export.Images(footage, m_folder, "bright", Imaging.ImageFormat.PNG, false, false, ImageRange.Current, 1, 2, 0, 2));
+            footage.Close();
+
+            using (Bitmap image = new Bitmap(Path.Combine(m_folder, "bright_3.png")))
+                Assert.Equal(Color.FromArgb(40, 40, 40).ToArgb(), image.GetPixel(4, 4).ToArgb());
+        }
+
+        [Fact]
         public void ExportVideoDialogRefusesACharacterNotAllowedInAFileName()
         {
             using (ui_export_video dialog = new ui_export_video(null))

@@ -14,8 +14,8 @@ namespace Velsalor.UI
 	using ImageFormat = Velsalor.Imaging.ImageFormat;
 
 	/// <summary>
-	/// The frame writers: frames are read from the footage files, their image processing,
-	/// rotation and mirroring applied, the overlays, measurements and tracking objects drawn in,
+	/// The frame writers: frames are read from the footage files through the native image, their
+	/// image processing, rotation and mirroring applied, the overlays, measurements and tracking objects drawn in,
 	/// and written as a video (through Video.VideoWriter) or as image files. A progress window
 	/// shows the export; Escape there cancels it.
 	/// </summary>
@@ -289,21 +289,34 @@ namespace Velsalor.UI
 
 		/// <summary>
 		/// Image image_no of the footage as it is shown: its 8-bit pixels (a Bayer mosaic for a
-		/// colour footage) made into colour or grey, processed, turned and mirrored, and with the
+		/// colour footage) read into a native image, made into colour or grey, processed with the
+		/// footage's processing parameters (Module1.bwp), turned and mirrored, and with the
 		/// overlays, measurements and tracking objects drawn in when overlays is set.
 		/// </summary>
 		unsafe Bitmap Frame(Footage footage, uint image_no, bool color, bool overlays)
 		{
 			int width = footage.ResolutionX();
 			int height = footage.ResolutionY();
-			byte[] raw = new byte[width * height];
-			ulong time_marker = 0;
-			fixed (byte* p = raw)
-			{
-				footage.GetImage(image_no, (sbyte*)p, &time_marker);
-			}
 			int bayer = footage.ColorMode() != 0 ? footage.BayerFormat() : (int)Velsalor.Device.Camera.BayerFormat.BAYER_NO;
-			Bitmap bmp = ToBitmap(raw, width, height, bayer, color, footage.ProcessingParameter());
+			bool mono = !color || footage.ColorMode() == 0;
+			ulong time_marker = 0;
+			Bitmap bmp;
+			Velsalor.Imaging.Image* img = global::Module1.CreateImage();
+			try
+			{
+				global::Module1.bux(img, width, height, mono ? Velsalor.Device.Camera.ColorFormat.SENSOR_MONO : Velsalor.Device.Camera.ColorFormat.SENSOR_COLOR,
+					Velsalor.Device.Camera.ImageFormat.IMAGE_8_BIT, (Velsalor.Device.Camera.BayerFormat)bayer);
+				byte* raw = global::Module1.cyy((cv.Mat*)((byte*)img + RawMat), 0);
+				footage.GetImage(image_no, (sbyte*)raw, &time_marker);
+				Display(raw, global::Module1.cyy((cv.Mat*)((byte*)img + DisplayMat), 0), width, height, bayer, mono);
+				ImageProcessing(img, footage.ProcessingParameter());
+				global::Module1.bwp(img);
+				bmp = Processed(img, width, height);
+			}
+			finally
+			{
+				global::Module1.cof(img);
+			}
 
 			if (footage.DisplayMirrorHorizontal()) bmp.RotateFlip(RotateFlipType.RotateNoneFlipX);
 			if (footage.DisplayMirrorVertical()) bmp.RotateFlip(RotateFlipType.RotateNoneFlipY);
@@ -321,6 +334,32 @@ namespace Velsalor.UI
 		}
 
 		/// <summary>
+		/// A copy of the native image's processed pixels (blue, green and red). Module1.bwr's
+		/// bitmap over the same pixels is not used: Mono's GDI+ reads a 24-bit bitmap over
+		/// foreign memory as 32-bit.
+		/// </summary>
+		static unsafe Bitmap Processed(Velsalor.Imaging.Image* img, int width, int height)
+		{
+			cv.Mat* processed = (cv.Mat*)((byte*)img + ProcessedMat);
+			Bitmap bmp = new Bitmap(width, height, PixelFormat.Format24bppRgb);
+			BitmapData bits = bmp.LockBits(new Rectangle(0, 0, width, height), ImageLockMode.WriteOnly, PixelFormat.Format24bppRgb);
+			for (int y = 0; y < height; y++)
+			{
+				Buffer.MemoryCopy(global::Module1.cyy(processed, y), (byte*)bits.Scan0 + y * bits.Stride, bits.Stride, 3 * width);
+			}
+			bmp.UnlockBits(bits);
+			return bmp;
+		}
+
+		/// <summary>
+		/// Offsets in the native image of its raw Mat (the pixels as read), its display Mat (8-bit
+		/// grey, or blue, green and red) and its processed Mat (blue, green and red).
+		/// </summary>
+		const int RawMat = 340;
+		const int DisplayMat = 56;
+		const int ProcessedMat = 280;
+
+		/// <summary>
 		/// Offsets of the red, the two green and the blue pixel in a 2 x 2 cell, per
 		/// Device.Camera.BayerFormat (GRBG, GBRG, RGGB, BGGR), as x + 2 * y.
 		/// </summary>
@@ -333,77 +372,44 @@ namespace Velsalor.UI
 		};
 
 		/// <summary>
-		/// A 24-bit bitmap of the 8-bit pixels. A mosaic takes each pixel's colours from its
-		/// 2 x 2 cell; grey is the mosaic's luminance, or the pixel itself without a mosaic.
+		/// Fills the display pixels from the raw ones. A mosaic gives each pixel the colours of its
+		/// 2 x 2 cell, and grey is their luminance; without a mosaic the pixels are grey already.
 		/// </summary>
-		static Bitmap ToBitmap(byte[] raw, int width, int height, int bayer, bool color, ProcessingParameter param)
+		static unsafe void Display(byte* raw, byte* display, int width, int height, int bayer, bool mono)
 		{
-			byte[][] lut = Tables(param, color);
-			Bitmap bmp = new Bitmap(width, height, PixelFormat.Format24bppRgb);
-			BitmapData bits = bmp.LockBits(new Rectangle(0, 0, width, height), ImageLockMode.WriteOnly, PixelFormat.Format24bppRgb);
-			byte[] row = new byte[bits.Stride];
 			int[] cell = bayer >= 0 && bayer < BayerCells.Length ? BayerCells[bayer] : null;
 			for (int y = 0; y < height; y++)
 			{
 				for (int x = 0; x < width; x++)
 				{
-					int r, g, b;
 					if (cell == null)
 					{
-						r = g = b = raw[y * width + x];
+						display[y * width + x] = raw[y * width + x];
+						continue;
+					}
+					int x0 = Math.Min(x & ~1, width - 2), y0 = Math.Min(y & ~1, height - 2);
+					int r = At(raw, width, height, x0, y0, cell[0]);
+					int g = (At(raw, width, height, x0, y0, cell[1]) + At(raw, width, height, x0, y0, cell[2])) / 2;
+					int b = At(raw, width, height, x0, y0, cell[3]);
+					if (mono)
+					{
+						display[y * width + x] = (byte)((299 * r + 587 * g + 114 * b) / 1000);
 					}
 					else
 					{
-						int x0 = Math.Min(x & ~1, width - 2), y0 = Math.Min(y & ~1, height - 2);
-						r = At(raw, width, height, x0, y0, cell[0]);
-						g = (At(raw, width, height, x0, y0, cell[1]) + At(raw, width, height, x0, y0, cell[2])) / 2;
-						b = At(raw, width, height, x0, y0, cell[3]);
-						if (!color)
-						{
-							r = g = b = (299 * r + 587 * g + 114 * b) / 1000;
-						}
+						byte* pixel = display + 3 * (y * width + x);
+						pixel[0] = (byte)b;
+						pixel[1] = (byte)g;
+						pixel[2] = (byte)r;
 					}
-					row[3 * x] = lut[2][b];
-					row[3 * x + 1] = lut[1][g];
-					row[3 * x + 2] = lut[0][r];
 				}
-				System.Runtime.InteropServices.Marshal.Copy(row, 0, bits.Scan0 + y * bits.Stride, bits.Stride);
 			}
-			bmp.UnlockBits(bits);
-			return bmp;
 		}
 
-		static int At(byte[] raw, int width, int height, int x0, int y0, int offset)
+		static unsafe int At(byte* raw, int width, int height, int x0, int y0, int offset)
 		{
 			int x = Math.Max(0, x0) + offset % 2, y = Math.Max(0, y0) + offset / 2;
 			return raw[Math.Min(y, height - 1) * width + Math.Min(x, width - 1)];
-		}
-
-		/// <summary>
-		/// Look-up tables for red, green and blue of the footage's processing: contrast (0..100)
-		/// stretches around the middle grey up to twice, brightness (0..100) adds up to full white,
-		/// gamma (0..100) lightens the dark tones, and a colour image's red, green and blue
-		/// brightness (0..100) add to their channel. With all of them 0 the tables change nothing.
-		/// </summary>
-		static byte[][] Tables(ProcessingParameter param, bool color)
-		{
-			double[] channel = color ? new[] { param.BrightnessRed(), param.BrightnessGreen(), param.BrightnessBlue() } : new double[3];
-			byte[][] lut = new byte[3][];
-			for (int c = 0; c < 3; c++)
-			{
-				lut[c] = new byte[256];
-				for (int v = 0; v < 256; v++)
-				{
-					double value = (v - 128) * (1 + param.Contrast() / 100.0) + 128 + 2.55 * (param.Brightness() + channel[c]);
-					value = Math.Max(0, Math.Min(255, value));
-					if (param.Gamma() > 0)
-					{
-						value = 255 * Math.Pow(value / 255, 1 / (1 + param.Gamma() / 25));
-					}
-					lut[c][v] = (byte)Math.Round(value);
-				}
-			}
-			return lut;
 		}
 
 		/// <summary>
