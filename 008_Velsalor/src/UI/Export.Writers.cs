@@ -15,9 +15,9 @@ namespace Velsalor.UI
 
 	/// <summary>
 	/// The frame writers: frames are read from the footage files through the native image, their
-	/// image processing, rotation and mirroring applied, the overlays, measurements and tracking objects drawn in,
-	/// and written as a video (through Video.VideoWriter) or as image files. A progress window
-	/// shows the export; Escape there cancels it.
+	/// image processing, rotation and mirroring applied, the overlays, measurements and tracking
+	/// objects drawn in, and written as a video (through Video.VideoWriter) or as image files. A
+	/// progress window shows the export; Escape there cancels it.
 	/// </summary>
 	public partial class Export
 	{
