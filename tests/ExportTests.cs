@@ -228,6 +228,40 @@ namespace Velsalor.Tests
         }
 
         [Fact]
+        public void ColourFootageIsExportedInColoursOfItsBayerMosaic()
+        {
+            // BGGR: blue 50 at (0, 0), green 100 at (1, 0) and (0, 1), red 200 at (1, 1).
+            Footage footage = NewFootage("bayer", 4, 2, 1);
+            footage.ColorMode(1);
+            footage.BayerFormat((int)Velsalor.Device.Camera.BayerFormat.BAYER_BGGR);
+            using (BinaryWriter writer = new BinaryWriter(File.Create(Path.Combine(m_folder, "bayer.bin"))))
+            {
+                writer.Write(0UL);
+                writer.Write(new byte[] { 50, 100, 50, 100, 100, 200, 100, 200 });
+            }
+            using (UI.Export export = new UI.Export())
+                Assert.True(export.Images(footage, m_folder, "bayer", Imaging.ImageFormat.BMP, true, false, ImageRange.Current, 1, 0, 0, 0));
+            footage.Close();
+
+            using (Bitmap image = new Bitmap(Path.Combine(m_folder, "bayer_1.bmp")))
+                Assert.Equal(Color.FromArgb(200, 100, 50).ToArgb(), image.GetPixel(3, 1).ToArgb());
+        }
+
+        [Fact]
+        public void ImageIsExportedWithTheFootagesImageProcessing()
+        {
+            Footage footage = NewFootage("bright", 8, 8, 3);
+            footage.ProcessingParameter().Brightness(20);
+            using (UI.Export export = new UI.Export())
+                Assert.True(export.Images(footage, m_folder, "bright", Imaging.ImageFormat.PNG, false, false, ImageRange.Current, 1, 2, 0, 2));
+            footage.Close();
+
+            // brightness 20 of 0..100 adds 2.55 x 20 = 51 to the frame's 20, as the viewer shows it
+            using (Bitmap image = new Bitmap(Path.Combine(m_folder, "bright_3.png")))
+                Assert.Equal(Color.FromArgb(71, 71, 71).ToArgb(), image.GetPixel(4, 4).ToArgb());
+        }
+
+        [Fact]
         public void ExportVideoDialogRefusesACharacterNotAllowedInAFileName()
         {
             using (ui_export_video dialog = new ui_export_video(null))
@@ -240,6 +274,18 @@ namespace Velsalor.Tests
                 press.Invoke(name, new object[] { letter });
                 Assert.True(colon.Handled);
                 Assert.False(letter.Handled);
+            }
+        }
+
+        [Fact]
+        public void ExportVideoDialogIgnoresAStoredCodecPastItsList()
+        {
+            using (ui_export_video dialog = new ui_export_video(null))
+            {
+                dialog.Codec(VideoWriter.Formats.Length);
+                Assert.Equal(0u, dialog.Fourcc());
+                dialog.Codec(0);
+                Assert.Equal(Fourcc("MJPG"), dialog.Fourcc());
             }
         }
 
