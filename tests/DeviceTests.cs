@@ -272,5 +272,40 @@ namespace Velsalor.Tests
                 Module1.DestroyCamera((CameraBase*)camera);
             }
         }
+
+        [Fact]
+        public void RecordedSequenceReadBackFromTheCameraMemoryHasTheCamerasSizeAndDiffersFrameToFrame()
+        {
+            using (CameraCR camera = new CameraCR())
+            {
+                CameraBase* native = (CameraBase*)camera.Native;
+                Assert.Equal(0, Module1.CameraSetResolution(native, 64, 48));
+                Assert.Equal(0, Module1.CameraSetSensorFormat(native, SensorFormat.SENSOR_10_BIT));
+                Assert.Equal(0, Module1.CameraSetFramesToAcquire(native, 6, 3));
+                Assert.Equal(0, Module1.CameraRecord(native));
+                Assert.Equal(0, Module1.CameraTrigger(native));
+
+                // The frame fills width x height pixels and no more: the guard bytes behind it stay.
+                byte[][] frames = new byte[6][];
+                ulong[] times = new ulong[6];
+                for (int i = 0; i < frames.Length; i++)
+                {
+                    frames[i] = new byte[64 * 48 * 2 + 8];
+                    for (int j = 64 * 48 * 2; j < frames[i].Length; j++)
+                        frames[i][j] = 0xAA;
+                    fixed (byte* buffer = frames[i])
+                    fixed (ulong* time = &times[i])
+                        Assert.Equal(0, camera.RequestFrameFromCameraMemory(buffer, time, i, ImageFormat.IMAGE_10_BIT));
+                    Assert.All(new ArraySegment<byte>(frames[i], 64 * 48 * 2, 8), b => Assert.Equal(0xAA, b));
+                    if (i > 0)
+                    {
+                        Assert.NotEqual(frames[i - 1], frames[i]);
+                        Assert.True(times[i] > times[i - 1]);
+                    }
+                }
+                fixed (byte* buffer = frames[0])
+                    Assert.Equal(-1, camera.RequestFrameFromCameraMemory(buffer, 6, ImageFormat.IMAGE_10_BIT));
+            }
+        }
     }
 }

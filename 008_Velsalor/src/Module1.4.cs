@@ -1148,7 +1148,7 @@ internal partial class Module1
 
     internal static unsafe int GetImage(Velsalor.Device.Camera.CameraCR* camera, byte* buffer, ulong* time_marker, int frameNumber, Velsalor.Device.Camera.ImageFormat format)
     {
-        return -1;
+        return CameraReadMemoryFrame((CameraBase*)camera, frameNumber, buffer, time_marker, format);
     }
 
     [return: MarshalAs(UnmanagedType.U1)]

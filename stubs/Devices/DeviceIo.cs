@@ -1,7 +1,9 @@
 // Stand-in for the device I/O of the program's own native code, whose bodies talked to the
 // hardware and are lost: the camera searches of both series, the cameras' IP address, MAC address,
-// registers and readiness, the frame grabber's parameter, register and interrupt calls. They work
-// on the simulated devices of SimulatedDevices.cs and the simulated board of Phx.cs.
+// registers and readiness, the cameras' image size, bit depth, frame rate and recording (record,
+// trigger, stop), their live frames and the frames of their memory, the frame grabber's parameter
+// and register calls. They work on the simulated devices of SimulatedDevices.cs and the simulated
+// board of Phx.cs (which also holds the grabber's streaming and interrupt calls).
 using System;
 using System.Collections.Generic;
 using Velsalor.Device.Camera;
@@ -94,6 +96,124 @@ internal partial class Module1
         return 0;
     }
 
+    /// <summary>Sets the camera's image size; -1 without a camera or for a size outside its sensor.</summary>
+    internal static unsafe int CameraSetResolution(CameraBase* camera, int x, int y)
+    {
+        SimulatedDevices.Camera simulated = SimulatedDevices.Bound(camera);
+        return simulated != null && SimulatedDevices.SetResolution(simulated, x, y) ? 0 : -1;
+    }
+
+    /// <summary>Reads the camera's image size; -1 without a camera.</summary>
+    internal static unsafe int CameraGetResolution(CameraBase* camera, int* x, int* y)
+    {
+        SimulatedDevices.Camera simulated = SimulatedDevices.Bound(camera);
+        if (simulated == null || x == null || y == null)
+            return -1;
+        *x = simulated.Width;
+        *y = simulated.Height;
+        return 0;
+    }
+
+    /// <summary>Sets the sensor's bit depth (8 or 10 bits); -1 without a camera or for another format.</summary>
+    internal static unsafe int CameraSetSensorFormat(CameraBase* camera, SensorFormat format)
+    {
+        SimulatedDevices.Camera simulated = SimulatedDevices.Bound(camera);
+        int bits = format == SensorFormat.SENSOR_8_BIT ? 8 : format == SensorFormat.SENSOR_10_BIT ? 10 : 0;
+        return simulated != null && SimulatedDevices.SetBitDepth(simulated, bits) ? 0 : -1;
+    }
+
+    /// <summary>Sets the frame rate; -1 without a camera or for a rate below 1.</summary>
+    internal static unsafe int CameraSetFrameRate(CameraBase* camera, int fps)
+    {
+        SimulatedDevices.Camera simulated = SimulatedDevices.Bound(camera);
+        return simulated != null && SimulatedDevices.SetFrameRate(simulated, fps) ? 0 : -1;
+    }
+
+    /// <summary>
+    /// Sets the frames a recording keeps and the frames before the trigger; -1 without a camera or
+    /// for a trigger position outside the frames.
+    /// </summary>
+    internal static unsafe int CameraSetFramesToAcquire(CameraBase* camera, int frames, int triggerPosition)
+    {
+        SimulatedDevices.Camera simulated = SimulatedDevices.Bound(camera);
+        return simulated != null && SimulatedDevices.SetRecording(simulated, frames, triggerPosition) ? 0 : -1;
+    }
+
+    /// <summary>Starts a recording that waits for the trigger; -1 without a camera or while one waits.</summary>
+    internal static unsafe int CameraRecord(CameraBase* camera)
+    {
+        SimulatedDevices.Camera simulated = SimulatedDevices.Bound(camera);
+        return simulated != null && SimulatedDevices.Record(simulated) ? 0 : -1;
+    }
+
+    /// <summary>Triggers the waiting recording into the camera memory; -1 unless one waits.</summary>
+    internal static unsafe int CameraTrigger(CameraBase* camera)
+    {
+        SimulatedDevices.Camera simulated = SimulatedDevices.Bound(camera);
+        return simulated != null && SimulatedDevices.Trigger(simulated) ? 0 : -1;
+    }
+
+    /// <summary>Stops the waiting recording without trigger, keeping its frames; -1 unless one waits.</summary>
+    internal static unsafe int CameraStopRecord(CameraBase* camera)
+    {
+        SimulatedDevices.Camera simulated = SimulatedDevices.Bound(camera);
+        return simulated != null && SimulatedDevices.Stop(simulated) ? 0 : -1;
+    }
+
+    /// <summary>The recording's state; -1 without a camera.</summary>
+    internal static unsafe int CameraGetRecordingState(CameraBase* camera, Velsalor.RecordingState* state)
+    {
+        SimulatedDevices.Camera simulated = SimulatedDevices.Bound(camera);
+        if (simulated == null || state == null)
+            return -1;
+        *state = simulated.Recording;
+        return 0;
+    }
+
+    /// <summary>The number of frames in the camera memory; -1 without a camera.</summary>
+    internal static unsafe int CameraMemoryFrameCount(CameraBase* camera)
+    {
+        SimulatedDevices.Camera simulated = SimulatedDevices.Bound(camera);
+        if (simulated == null)
+            return -1;
+        SimulatedDevices.Sequence memory = SimulatedDevices.MemoryOf(simulated);
+        return memory != null ? memory.Frames : 0;
+    }
+
+    /// <summary>
+    /// Reads frame frameNumber of the camera memory, width x height pixels of the recording, one
+    /// byte a pixel for IMAGE_8_BIT and two (lowest first) for IMAGE_10_BIT, with its time marker
+    /// in microseconds from the first frame; -1 without a camera, recording or such frame.
+    /// </summary>
+    internal static unsafe int CameraReadMemoryFrame(CameraBase* camera, int frameNumber, byte* buffer, ulong* time_marker, ImageFormat format)
+    {
+        SimulatedDevices.Camera simulated = SimulatedDevices.Bound(camera);
+        SimulatedDevices.Sequence memory = simulated != null ? SimulatedDevices.MemoryOf(simulated) : null;
+        if (memory == null || buffer == null || frameNumber < 0 || frameNumber >= memory.Frames)
+            return -1;
+        SimulatedDevices.Frame(memory, frameNumber, buffer, format == ImageFormat.IMAGE_8_BIT ? 8 : 10);
+        if (time_marker != null)
+            *time_marker = SimulatedDevices.TimeMarker(memory, frameNumber);
+        return 0;
+    }
+
+    /// <summary>
+    /// Reads the camera's next live frame in its current size, as CameraReadMemoryFrame writes
+    /// one, with its time marker since the camera started; -1 without a camera.
+    /// </summary>
+    internal static unsafe int CameraReadLiveFrame(CameraBase* camera, byte* buffer, ulong* time_marker, ImageFormat format)
+    {
+        SimulatedDevices.Camera simulated = SimulatedDevices.Bound(camera);
+        if (simulated == null || buffer == null)
+            return -1;
+        int frame;
+        SimulatedDevices.Sequence live = SimulatedDevices.NextLiveFrame(simulated, out frame);
+        SimulatedDevices.Frame(live, frame, buffer, format == ImageFormat.IMAGE_8_BIT ? 8 : 10);
+        if (time_marker != null)
+            *time_marker = SimulatedDevices.TimeMarker(live, frame);
+        return 0;
+    }
+
     /// <summary>Sets a parameter of the board the core has open; -1 without a board.</summary>
     internal static unsafe int SetParameter(CPhxCore* core, etParam parameter, etParamValue value)
     {
@@ -106,7 +226,4 @@ internal partial class Module1
     internal static unsafe void SetParameterValue(int handle, etParam parameter, etParamValue value) => PHX_ParameterSet((uint)handle, parameter, &value);
     internal static unsafe void SetParameterRaw(int handle, etParam parameter, void* value) => PHX_ParameterSet((uint)handle, parameter, value);
     internal static void WriteRegister(int handle, uint address, uint data) { }
-    internal static void AcknowledgeInterrupt(int handle) { }
-    internal static void RearmInterrupt(int handle) { }
-    internal static unsafe void InvokeCallback(uint mask, void* context) { }
 }

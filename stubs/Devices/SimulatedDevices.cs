@@ -26,6 +26,22 @@ internal static class SimulatedDevices
         internal int[] Firmware;
         internal readonly Dictionary<int, byte> Registers = new Dictionary<int, byte>();
         internal readonly Dictionary<string, string> Settings = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
+        internal int SensorWidth;
+        internal int SensorHeight;
+        internal int Width;
+        internal int Height;
+        /// <summary>8 or 10 bits per pixel.</summary>
+        internal int BitDepth = 8;
+        internal int FrameRate = 1000;
+        internal int FramesToAcquire = 100;
+        internal int TriggerPosition = 50;
+        /// <summary>The number of the sensor's next frame; live frames and recordings count it up.</summary>
+        internal int Clock;
+        internal Velsalor.RecordingState Recording = Velsalor.RecordingState.STATE_REC_FINISHED;
+        /// <summary>The recordings made so far; each gives its sequence a number of its own.</summary>
+        internal int Recordings;
+        /// <summary>The camera memory: the last recorded sequence, or none.</summary>
+        internal Sequence Memory;
     }
 
     internal sealed class Sequence
@@ -37,6 +53,10 @@ internal static class SimulatedDevices
         internal int TriggerPosition;
         internal string Description;
         internal int Number;
+        /// <summary>8 or 10 bits per pixel; a 10-bit frame has two bytes per pixel, lowest first.</summary>
+        internal int BitDepth = 8;
+        /// <summary>The sensor's frame number of the sequence's first frame.</summary>
+        internal int First;
     }
 
     internal sealed class Drive
@@ -70,12 +90,14 @@ internal static class SimulatedDevices
         s_cr = new Camera
         {
             Series = CameraSeries.CS_18XX, Model = "CR3000", Serial = "CR-0001",
-            Ip = "192.168.100.21", Mac = "00-50-C2-00-00-21", Subnet = "255.255.255.0", Firmware = new[] { 2, 1, 0 }
+            Ip = "192.168.100.21", Mac = "00-50-C2-00-00-21", Subnet = "255.255.255.0", Firmware = new[] { 2, 1, 0 },
+            SensorWidth = 1280, SensorHeight = 1024, Width = 320, Height = 240
         };
         s_sprinter = new Camera
         {
             Series = CameraSeries.CS_19XX, Model = "Sprinter-2", Serial = "S1900-0001",
-            Ip = "192.168.100.22", Mac = "00-50-C2-00-00-22", Subnet = "255.255.255.0", Firmware = new[] { 1, 2, 3 }
+            Ip = "192.168.100.22", Mac = "00-50-C2-00-00-22", Subnet = "255.255.255.0", Firmware = new[] { 1, 2, 3 },
+            SensorWidth = 1920, SensorHeight = 1080, Width = 256, Height = 192, BitDepth = 10
         };
         s_drive = new Drive { Serial = "S1900-0001" };
         for (int i = 0; i < 3; i++)
@@ -235,14 +257,154 @@ internal static class SimulatedDevices
     }
 
     /// <summary>
-    /// A frame of a sequence, 8 bits per pixel, row by row: each pixel depends on its position,
-    /// the frame number and the sequence, so two frames differ.
+    /// A frame of a sequence in the sequence's own bit depth, row by row: each pixel depends on its
+    /// position, the frame number and the sequence, so two frames differ.
     /// </summary>
     internal static unsafe void Frame(Sequence sequence, int frame, byte* buffer)
     {
+        Frame(sequence, frame, buffer, sequence.BitDepth);
+    }
+
+    /// <summary>
+    /// A frame of a sequence written with bits per pixel: 8 gives one byte a pixel, more gives two,
+    /// lowest first. A 10-bit frame written with 8 bits keeps its upper eight bits; an 8-bit frame
+    /// written with 10 bits is shifted up by two.
+    /// </summary>
+    internal static unsafe void Frame(Sequence sequence, int frame, byte* buffer, int bits)
+    {
+        int number = sequence.First + frame;
         for (int y = 0; y < sequence.Height; y++)
+        {
             for (int x = 0; x < sequence.Width; x++)
-                buffer[y * sequence.Width + x] = (byte)(x + 2 * y + 3 * frame + 17 * sequence.Number);
+            {
+                int value = x + 2 * y + 3 * number + 17 * sequence.Number;
+                value = sequence.BitDepth > 8 ? ((value << 2) | (x & 3)) & 0x3FF : value & 0xFF;
+                int i = y * sequence.Width + x;
+                if (bits > 8)
+                {
+                    int wide = sequence.BitDepth > 8 ? value : value << 2;
+                    buffer[2 * i] = (byte)wide;
+                    buffer[2 * i + 1] = (byte)(wide >> 8);
+                }
+                else
+                    buffer[i] = (byte)(sequence.BitDepth > 8 ? value >> 2 : value);
+            }
+        }
+    }
+
+    /// <summary>Sets the camera's image size; false for a size outside its sensor.</summary>
+    internal static bool SetResolution(Camera camera, int width, int height)
+    {
+        if (width <= 0 || height <= 0 || width > camera.SensorWidth || height > camera.SensorHeight)
+            return false;
+        lock (s_lock)
+        {
+            camera.Width = width;
+            camera.Height = height;
+        }
+        return true;
+    }
+
+    /// <summary>Sets the sensor's bits per pixel; false for other than 8 or 10.</summary>
+    internal static bool SetBitDepth(Camera camera, int bits)
+    {
+        if (bits != 8 && bits != 10)
+            return false;
+        lock (s_lock)
+            camera.BitDepth = bits;
+        return true;
+    }
+
+    /// <summary>Sets the frame rate; false for a rate below 1.</summary>
+    internal static bool SetFrameRate(Camera camera, int fps)
+    {
+        if (fps < 1)
+            return false;
+        lock (s_lock)
+            camera.FrameRate = fps;
+        return true;
+    }
+
+    /// <summary>
+    /// Sets the frames a recording keeps and how many of them come before the trigger; false for
+    /// no frames or a trigger position outside them.
+    /// </summary>
+    internal static bool SetRecording(Camera camera, int frames, int triggerPosition)
+    {
+        if (frames < 1 || triggerPosition < 0 || triggerPosition > frames)
+            return false;
+        lock (s_lock)
+        {
+            camera.FramesToAcquire = frames;
+            camera.TriggerPosition = triggerPosition;
+        }
+        return true;
+    }
+
+    /// <summary>The camera's next live frame, in the camera's settings; counts the sensor's clock up.</summary>
+    internal static Sequence NextLiveFrame(Camera camera, out int frame)
+    {
+        lock (s_lock)
+        {
+            frame = camera.Clock++;
+            return new Sequence { Width = camera.Width, Height = camera.Height, BitDepth = camera.BitDepth, Fps = camera.FrameRate, Frames = frame + 1 };
+        }
+    }
+
+    /// <summary>Starts a recording, which waits for the trigger; false while one waits.</summary>
+    internal static bool Record(Camera camera)
+    {
+        lock (s_lock)
+        {
+            if (camera.Recording == Velsalor.RecordingState.STATE_REC_WAIT_FOR_TRIGGER)
+                return false;
+            camera.Recording = Velsalor.RecordingState.STATE_REC_WAIT_FOR_TRIGGER;
+            camera.Recordings++;
+        }
+        return true;
+    }
+
+    /// <summary>
+    /// Triggers the waiting recording: the camera memory then holds frames-to-acquire frames in
+    /// the camera's settings, the trigger at the trigger position; false unless a recording waits.
+    /// </summary>
+    internal static bool Trigger(Camera camera)
+    {
+        return EndRecording(camera, false);
+    }
+
+    /// <summary>
+    /// Stops the waiting recording without a trigger: the memory keeps the frames recorded, the
+    /// trigger after the last; false unless a recording waits.
+    /// </summary>
+    internal static bool Stop(Camera camera)
+    {
+        return EndRecording(camera, true);
+    }
+
+    private static bool EndRecording(Camera camera, bool stopped)
+    {
+        lock (s_lock)
+        {
+            if (camera.Recording != Velsalor.RecordingState.STATE_REC_WAIT_FOR_TRIGGER)
+                return false;
+            camera.Memory = new Sequence
+            {
+                Number = camera.Recordings, Frames = camera.FramesToAcquire, Width = camera.Width, Height = camera.Height,
+                BitDepth = camera.BitDepth, Fps = camera.FrameRate, First = camera.Clock, Description = "",
+                TriggerPosition = stopped ? camera.FramesToAcquire : camera.TriggerPosition
+            };
+            camera.Clock += camera.FramesToAcquire;
+            camera.Recording = stopped ? Velsalor.RecordingState.STATE_REC_ABORTED : Velsalor.RecordingState.STATE_REC_FINISHED;
+        }
+        return true;
+    }
+
+    /// <summary>The sequence in the camera memory, or none before the first recording ends.</summary>
+    internal static Sequence MemoryOf(Camera camera)
+    {
+        lock (s_lock)
+            return camera.Memory;
     }
 
     /// <summary>The time marker of a frame in microseconds.</summary>

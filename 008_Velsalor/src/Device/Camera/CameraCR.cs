@@ -223,12 +223,12 @@ namespace Velsalor.Device.Camera
 
         public int RequestFrameFromCameraMemory(byte* buffer, int frameNumber, ImageFormat format)
         {
-            return IsDisconnected ? -2 : -1;
+            return IsDisconnected ? -2 : GetImage(buffer, null, frameNumber, format);
         }
 
         public int RequestFrameFromCameraMemory(byte* buffer, ulong* time_marker, int frameNumber, ImageFormat format)
         {
-            return IsDisconnected ? -2 : -1;
+            return IsDisconnected ? -2 : GetImage(buffer, time_marker, frameNumber, format);
         }
 
         public int RequestBackupModeSequencesCameraSSD(BackupModeSSD* mode, int* numberOfSequences)
