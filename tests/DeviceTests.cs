@@ -345,5 +345,91 @@ namespace Velsalor.Tests
                 Module1.PHX_StreamRead(handle, etAcq.PHX_STOP, null);
             }
         }
+
+        [Fact]
+        public void RegisterWindowWritesAndReadsTheSameBytesAsDecimalHexAndAscii()
+        {
+            Camera1900* camera = Module1.CreateCamera1900("Sprinter-2");
+            try
+            {
+                using (ui_camera_register window = new ui_camera_register((CameraBase*)camera, null))
+                {
+                    System.Windows.Forms.Control write = window.Controls["m_gpWrite"];
+                    System.Windows.Forms.Control read = window.Controls["m_gpRead"];
+                    System.Windows.Forms.ComboBox writeType = (System.Windows.Forms.ComboBox)write.Controls["m_cbWriteDataType"];
+                    System.Windows.Forms.ComboBox readType = (System.Windows.Forms.ComboBox)read.Controls["m_cbReadDataType"];
+                    System.Windows.Forms.Button writeButton = (System.Windows.Forms.Button)write.Controls["m_btnWrite"];
+                    System.Windows.Forms.Button readButton = (System.Windows.Forms.Button)read.Controls["m_btnRead"];
+                    window.Show();
+                    Action<int, string> Write = (type, data) =>
+                    {
+                        writeType.SelectedIndex = type;
+                        write.Controls["m_tbWriteData"].Text = data;
+                        writeButton.PerformClick();
+                    };
+                    Func<int, string, string> Read = (type, bytes) =>
+                    {
+                        readType.SelectedIndex = type;
+                        read.Controls["m_tbReadBytes"].Text = bytes;
+                        readButton.PerformClick();
+                        return read.Controls["m_tbReadData"].Text;
+                    };
+                    write.Controls["m_tbWriteAddress"].Text = "3A00";
+                    read.Controls["m_tbReadAddress"].Text = "3a00";
+
+                    Write(2, "ABCD");
+                    Assert.Equal("44434241", Read(1, "4"));
+                    Assert.Equal("1145258561", Read(0, "4"));
+                    Write(1, "4142");
+                    Assert.Equal("BA", Read(2, "2"));
+                    Write(0, "16961");
+                    Assert.Equal("4241", Read(1, "2"));
+                    // A decimal beyond 32 bits is not written.
+                    Write(0, "4294967296");
+                    Assert.Equal("16961", Read(0, "4"));
+                }
+            }
+            finally
+            {
+                Module1.DestroyCamera((CameraBase*)camera);
+            }
+        }
+
+        [Fact]
+        public void IpWindowSuggestsAnAddressOnTheAdaptersNetworkAndRefusesAnInvalidOne()
+        {
+            CamSystem* system = Module1.CreateCamSystem(null);
+            try
+            {
+                List<ConnectionData> found = new List<ConnectionData>();
+                Module1.SearchCrCameras(system, found);
+                string before = GigE(found[0]).Ip();
+                string newIp;
+                using (ui_camera_ip_configuration window = new ui_camera_ip_configuration(found[0]))
+                {
+                    System.Windows.Forms.Control camera = window.Controls["m_gpCamera"];
+                    System.Windows.Forms.Control address = camera.Controls["m_ipv4New"];
+                    window.Show();
+                    Assert.Equal(before, camera.Controls["m_ipv4Current"].Text);
+                    Assert.Equal("192.168.100." + before.Split('.')[3], address.Text);
+
+                    address.Text = "192.168.100.256";
+                    Assert.Equal("192.168.100." + before.Split('.')[3], address.Text);
+                    address.Text = "192.168.100.45";
+                    ((System.Windows.Forms.Button)window.Controls["m_btnApply"]).PerformClick();
+                    Assert.Equal(System.Windows.Forms.DialogResult.OK, window.DialogResult);
+                    newIp = window.GetNewIP();
+                }
+                Assert.Equal(0, Module1.SetCameraIpAddress(system, found[0], newIp));
+                List<ConnectionData> again = new List<ConnectionData>();
+                Module1.SearchCrCameras(system, again);
+                Assert.Equal("192.168.100.45", GigE(again[0]).Ip());
+                Module1.SetCameraIpAddress(system, again[0], before);
+            }
+            finally
+            {
+                Module1.DestroyCamSystem(system);
+            }
+        }
     }
 }

@@ -3,6 +3,7 @@ namespace Velsalor.Analysis { }
 namespace Velsalor.Devices { }
 namespace Velsalor.Ressource { }
 namespace Velsalor.Device.Camera.ImageProcessing { }
+namespace Velsalor.Device.Camera.Param { }
 namespace Velsalor.UI { }
 namespace Velsalor.Properties { }
 namespace CameraDescription { }

@@ -72,7 +72,7 @@ namespace Velsalor
             m_btnApply.Text = Localization.GetString("RSTR_UI_CONFIGURATE_CAMERA_IP_APPLY", "Apply");
             // For every other interface type the fields keep their designer placeholder texts and
             // the suggested address stays empty.
-            if(ConnectionData.DeviceInterfaceType.GigE == m_connection_data.InterfaceType())
+            if(Velsalor.Device.Camera.Interface.Type.GigabitEthernet == m_connection_data.InterfaceType())
             {
                 GigE interface_gev = (GigE)m_connection_data.Interface();
                 m_ipv4NICIP.Text = interface_gev.IpNic();

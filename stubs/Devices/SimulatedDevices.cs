@@ -66,6 +66,10 @@ internal static class SimulatedDevices
         internal int Current;
     }
 
+    /// <summary>The network adapter the simulated cameras are found on.</summary>
+    internal const string NicIp = "192.168.100.1";
+    internal const string NicMac = "00-1B-21-00-00-01";
+
     private static readonly object s_lock = new object();
     private static Camera s_cr;
     private static Camera s_sprinter;
@@ -137,6 +141,10 @@ internal static class SimulatedDevices
         gige.Ip(camera.Ip);
         gige.Mac(camera.Mac);
         gige.Subnet(camera.Subnet);
+        // The network adapter of this computer that the camera answered on.
+        gige.IpNic(NicIp);
+        gige.SubnetNic(camera.Subnet);
+        gige.MacNic(NicMac);
         return data;
     }
 
