@@ -431,5 +431,40 @@ namespace Velsalor.Tests
                 Module1.DestroyCamSystem(system);
             }
         }
+
+        [Fact]
+        public void ConnectingACameraFillsItsCapabilitiesAndMinimumFirmwareFromTheDevice()
+        {
+            CameraBase* sprinter = (CameraBase*)Module1.CreateCamera1900("");
+            CameraBase* cr = Module1.CreateCameraBase("");
+            try
+            {
+                Assert.Equal(0, Module1.ConnectCamera(sprinter));
+                Assert.Equal(0, Module1.ConnectCamera(sprinter));
+                Assert.Equal(new[] { Gain.GAIN_X1, Gain.GAIN_X2, Gain.GAIN_X4 }, Module1.getGainList(sprinter).ToArray());
+                Assert.Equal(new[] { SensorFormat.SENSOR_8_BIT, SensorFormat.SENSOR_10_BIT }, Module1.getSensorFormatList(sprinter).ToArray());
+                Assert.Contains(TriggerMode.TRIGGER_AUTO, Module1.getIOTriggerModeList(sprinter));
+                Assert.Contains(AcquisitionMode.ACQ_MODE_MULTI_SEQUENCE, Module1.getAcquisitionModeList(sprinter));
+                Assert.Equal(1920, Module1.getResolutionList(sprinter)[0].x);
+                Assert.True(Module1.isPageable(sprinter));
+                string minimum = null, current = null;
+                Assert.True(Module1.IsExpansionFirmwareCurrent((Camera1900*)sprinter, ref minimum, ref current));
+
+                // The CR camera streams but has no SSD, no auto trigger and one sequence only.
+                Assert.Equal(0, Module1.ConnectCamera(cr));
+                Assert.True(Module1.isStreamable(cr));
+                Assert.False(Module1.isPageable(cr));
+                Assert.DoesNotContain(TriggerMode.TRIGGER_AUTO, Module1.getIOTriggerModeList(cr));
+                Assert.Equal(new[] { AcquisitionMode.ACQ_MODE_SINGLE_SEQUENCE }, Module1.getAcquisitionModeList(cr).ToArray());
+
+                SimulatedDevices.Selected = false;
+                Assert.Equal(-1, Module1.ConnectCamera(sprinter));
+            }
+            finally
+            {
+                Module1.DestroyCamera(sprinter);
+                Module1.DestroyCamera(cr);
+            }
+        }
     }
 }

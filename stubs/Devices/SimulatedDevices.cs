@@ -26,6 +26,10 @@ internal static class SimulatedDevices
         internal int[] Firmware;
         internal readonly Dictionary<int, byte> Registers = new Dictionary<int, byte>();
         internal readonly Dictionary<string, string> Settings = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
+        /// <summary>The expansion firmware the camera's model needs at least.</summary>
+        internal int[] MinimumFirmware;
+        /// <summary>What the camera offers beyond the basics, as its FEATURES? answer names it.</summary>
+        internal string Features;
         internal int SensorWidth;
         internal int SensorHeight;
         internal int Width;
@@ -95,12 +99,14 @@ internal static class SimulatedDevices
         {
             Series = CameraSeries.CS_18XX, Model = "CR3000", Serial = "CR-0001",
             Ip = "192.168.100.21", Mac = "00-50-C2-00-00-21", Subnet = "255.255.255.0", Firmware = new[] { 2, 1, 0 },
+            MinimumFirmware = new[] { 2, 0, 0 }, Features = "STREAMING",
             SensorWidth = 1280, SensorHeight = 1024, Width = 320, Height = 240
         };
         s_sprinter = new Camera
         {
             Series = CameraSeries.CS_19XX, Model = "Sprinter-2", Serial = "S1900-0001",
             Ip = "192.168.100.22", Mac = "00-50-C2-00-00-22", Subnet = "255.255.255.0", Firmware = new[] { 1, 2, 3 },
+            MinimumFirmware = new[] { 1, 2, 0 }, Features = "SSD MULTISEQUENCE AUTOTRIGGER",
             SensorWidth = 1920, SensorHeight = 1080, Width = 256, Height = 192, BitDepth = 10
         };
         s_drive = new Drive { Serial = "S1900-0001" };
@@ -220,7 +226,10 @@ internal static class SimulatedDevices
 
     /// <summary>
     /// A text command: "NAME=VALUE" stores a setting and answers "OK", "NAME?" answers the
-    /// setting's value or one of MODEL, SERIAL, IP, MAC, FIRMWARE; anything else is an error.
+    /// setting's value or one of MODEL, SERIAL, IP, MAC, FIRMWARE, MINFIRMWARE (the expansion
+    /// firmware the model needs), FEATURES (SSD, MULTISEQUENCE, STREAMING, AUTOTRIGGER, space
+    /// separated), SENSOR (width x height), BITDEPTHS ("8,10"), RESOLUTION and BITDEPTH; anything
+    /// else is an error.
     /// </summary>
     internal static string Command(Camera camera, string command)
     {
@@ -244,6 +253,12 @@ internal static class SimulatedDevices
                     case "IP": return camera.Ip;
                     case "MAC": return camera.Mac;
                     case "FIRMWARE": return string.Join(".", camera.Firmware);
+                    case "MINFIRMWARE": return string.Join(".", camera.MinimumFirmware);
+                    case "FEATURES": return camera.Features;
+                    case "SENSOR": return camera.SensorWidth + "x" + camera.SensorHeight;
+                    case "BITDEPTHS": return "8,10";
+                    case "RESOLUTION": return camera.Width + "x" + camera.Height;
+                    case "BITDEPTH": return camera.BitDepth.ToString();
                 }
                 if (camera.Settings.TryGetValue(name, out value))
                     return value;
