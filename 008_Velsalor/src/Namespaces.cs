@@ -1,9 +1,9 @@
 // Namespaces that the files name only in using lines; no type of theirs is used.
+namespace Velsalor.Device.Camera.Param { }
 namespace Velsalor.Analysis { }
 namespace Velsalor.Devices { }
 namespace Velsalor.Ressource { }
 namespace Velsalor.Device.Camera.ImageProcessing { }
-namespace Velsalor.Device.Camera.Param { }
 namespace Velsalor.UI { }
 namespace Velsalor.Properties { }
 namespace CameraDescription { }
