@@ -225,11 +225,12 @@ internal static class SimulatedDevices
     }
 
     /// <summary>
-    /// A text command: "NAME=VALUE" stores a setting and answers "OK", "NAME?" answers the
-    /// setting's value or one of MODEL, SERIAL, IP, MAC, FIRMWARE, MINFIRMWARE (the expansion
-    /// firmware the model needs), FEATURES (SSD, MULTISEQUENCE, STREAMING, AUTOTRIGGER, space
-    /// separated), SENSOR (width x height), BITDEPTHS ("8,10"), RESOLUTION and BITDEPTH; anything
-    /// else is an error.
+    /// A text command: RESOLUTION=WxH, BITDEPTH=8|10 and FPS=N set the camera, REC, TRIG and STOP
+    /// record, trigger and stop, any other "NAME=VALUE" stores a setting; they answer "OK" or an
+    /// error. "NAME?" answers the stored setting or one of MODEL, SERIAL, IP, MAC, FIRMWARE,
+    /// MINFIRMWARE (the expansion firmware the model needs), FEATURES (SSD, MULTISEQUENCE,
+    /// STREAMING, AUTOTRIGGER, space separated), SENSOR (width x height), BITDEPTHS ("8,10"),
+    /// RESOLUTION, BITDEPTH and FPS; anything else is an error.
     /// </summary>
     internal static string Command(Camera camera, string command)
     {
@@ -239,8 +240,28 @@ internal static class SimulatedDevices
             int equals = command.IndexOf('=');
             if (equals > 0)
             {
-                camera.Settings[command.Substring(0, equals).Trim()] = command.Substring(equals + 1).Trim();
+                string setting = command.Substring(0, equals).Trim().ToUpperInvariant();
+                string text = command.Substring(equals + 1).Trim();
+                string[] size = text.Split('x');
+                int number;
+                bool valid = int.TryParse(text, out number);
+                switch (setting)
+                {
+                    case "RESOLUTION":
+                        int width, height;
+                        valid = size.Length == 2 && int.TryParse(size[0], out width) && int.TryParse(size[1], out height) && SetResolution(camera, width, height);
+                        return valid ? "OK" : "ERROR: invalid resolution '" + text + "'";
+                    case "BITDEPTH": return valid && SetBitDepth(camera, number) ? "OK" : "ERROR: invalid bit depth '" + text + "'";
+                    case "FPS": return valid && SetFrameRate(camera, number) ? "OK" : "ERROR: invalid frame rate '" + text + "'";
+                }
+                camera.Settings[command.Substring(0, equals).Trim()] = text;
                 return "OK";
+            }
+            switch (command.ToUpperInvariant())
+            {
+                case "REC": return Record(camera) ? "OK" : "ERROR: already recording";
+                case "TRIG": return Trigger(camera) ? "OK" : "ERROR: not recording";
+                case "STOP": return Stop(camera) ? "OK" : "ERROR: not recording";
             }
             if (command.EndsWith("?") && command.Length > 1)
             {
@@ -259,6 +280,7 @@ internal static class SimulatedDevices
                     case "BITDEPTHS": return "8,10";
                     case "RESOLUTION": return camera.Width + "x" + camera.Height;
                     case "BITDEPTH": return camera.BitDepth.ToString();
+                    case "FPS": return camera.FrameRate.ToString();
                 }
                 if (camera.Settings.TryGetValue(name, out value))
                     return value;
