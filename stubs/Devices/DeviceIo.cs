@@ -225,5 +225,14 @@ internal partial class Module1
     // frame grabber
     internal static unsafe void SetParameterValue(int handle, etParam parameter, etParamValue value) => PHX_ParameterSet((uint)handle, parameter, &value);
     internal static unsafe void SetParameterRaw(int handle, etParam parameter, void* value) => PHX_ParameterSet((uint)handle, parameter, value);
-    internal static void WriteRegister(int handle, uint address, uint data) { }
+
+    /// <summary>
+    /// Writes a register of the camera on the board's links (the simulated Sprinter camera), four
+    /// bytes lowest first; nothing without the board.
+    /// </summary>
+    internal static void WriteRegister(int handle, uint address, uint data)
+    {
+        if (IsSimulatedBoard((uint)handle))
+            SimulatedDevices.WriteRegister(SimulatedDevices.Cameras(CameraSeries.CS_19XX)[0], (int)address, BitConverter.GetBytes(data));
+    }
 }
