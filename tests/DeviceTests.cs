@@ -272,5 +272,199 @@ namespace Velsalor.Tests
                 Module1.DestroyCamera((CameraBase*)camera);
             }
         }
+
+        [Fact]
+        public void RecordedSequenceReadBackFromTheCameraMemoryHasTheCamerasSizeAndDiffersFrameToFrame()
+        {
+            using (CameraCR camera = new CameraCR())
+            {
+                CameraBase* native = (CameraBase*)camera.Native;
+                Assert.Equal(0, Module1.CameraSetResolution(native, 64, 48));
+                Assert.Equal(0, Module1.CameraSetSensorFormat(native, SensorFormat.SENSOR_10_BIT));
+                Assert.Equal(0, Module1.CameraSetFramesToAcquire(native, 6, 3));
+                Assert.Equal(0, Module1.CameraRecord(native));
+                Assert.Equal(0, Module1.CameraTrigger(native));
+
+                // The frame fills width x height pixels and no more: the guard bytes behind it stay.
+                byte[][] frames = new byte[6][];
+                ulong[] times = new ulong[6];
+                for (int i = 0; i < frames.Length; i++)
+                {
+                    frames[i] = new byte[64 * 48 * 2 + 8];
+                    for (int j = 64 * 48 * 2; j < frames[i].Length; j++)
+                        frames[i][j] = 0xAA;
+                    fixed (byte* buffer = frames[i])
+                    fixed (ulong* time = &times[i])
+                        Assert.Equal(0, camera.RequestFrameFromCameraMemory(buffer, time, i, ImageFormat.IMAGE_10_BIT));
+                    Assert.All(new ArraySegment<byte>(frames[i], 64 * 48 * 2, 8), b => Assert.Equal(0xAA, b));
+                    if (i > 0)
+                    {
+                        Assert.NotEqual(frames[i - 1], frames[i]);
+                        Assert.True(times[i] > times[i - 1]);
+                    }
+                }
+                fixed (byte* buffer = frames[0])
+                    Assert.Equal(-1, camera.RequestFrameFromCameraMemory(buffer, 6, ImageFormat.IMAGE_10_BIT));
+            }
+        }
+
+        [Fact]
+        public void GrabberInterruptPathRearmsTheBoardSoLiveFramesFollowOneAnother()
+        {
+            Velsalor.Device.FrameGrabberAS* grabber = (Velsalor.Device.FrameGrabberAS*)Module1.CreateFG();
+            uint handle = 0;
+            Assert.Equal(eStat.PHX_OK, Module1.PHX_Create(&handle));
+            *(int*)((byte*)grabber + 152) = (int)handle;
+            *(int*)((byte*)grabber + 4) = 1;
+            int width = 0, height = 0, depth = 0;
+            Module1.PHX_ParameterGet(handle, etParam.CAM_ACTIVE_XLENGTH, &width);
+            Module1.PHX_ParameterGet(handle, etParam.CAM_ACTIVE_YLENGTH, &height);
+            Module1.PHX_ParameterGet(handle, etParam.CAM_SRC_DEPTH, &depth);
+            byte[] first = new byte[width * height * (depth > 8 ? 2 : 1)];
+            byte[] later = new byte[first.Length];
+            stImageBuff buffer;
+            Assert.Equal(eStat.PHX_OK, Module1.PHX_StreamRead(handle, etAcq.PHX_START, grabber));
+            try
+            {
+                while (Module1.PHX_StreamRead(handle, etAcq.PHX_BUFFER_GET, &buffer) != eStat.PHX_OK)
+                    System.Threading.Thread.Sleep(1);
+                System.Runtime.InteropServices.Marshal.Copy((IntPtr)buffer.pvAddress, first, 0, first.Length);
+                // Only OnInterruptEvent's acknowledge and re-arm let the board fill its buffer again.
+                for (int i = 0; i < 500; i++)
+                {
+                    System.Threading.Thread.Sleep(10);
+                    Module1.PHX_StreamRead(handle, etAcq.PHX_BUFFER_GET, &buffer);
+                    System.Runtime.InteropServices.Marshal.Copy((IntPtr)buffer.pvAddress, later, 0, later.Length);
+                    if (!first.AsSpan().SequenceEqual(later))
+                        break;
+                }
+                Assert.NotEqual(first, later);
+            }
+            finally
+            {
+                Module1.PHX_StreamRead(handle, etAcq.PHX_STOP, null);
+            }
+        }
+
+        [Fact]
+        public void RegisterWindowWritesAndReadsTheSameBytesAsDecimalHexAndAscii()
+        {
+            Camera1900* camera = Module1.CreateCamera1900("Sprinter-2");
+            try
+            {
+                using (ui_camera_register window = new ui_camera_register((CameraBase*)camera, null))
+                {
+                    System.Windows.Forms.Control write = window.Controls["m_gpWrite"];
+                    System.Windows.Forms.Control read = window.Controls["m_gpRead"];
+                    System.Windows.Forms.ComboBox writeType = (System.Windows.Forms.ComboBox)write.Controls["m_cbWriteDataType"];
+                    System.Windows.Forms.ComboBox readType = (System.Windows.Forms.ComboBox)read.Controls["m_cbReadDataType"];
+                    System.Windows.Forms.Button writeButton = (System.Windows.Forms.Button)write.Controls["m_btnWrite"];
+                    System.Windows.Forms.Button readButton = (System.Windows.Forms.Button)read.Controls["m_btnRead"];
+                    window.Show();
+                    Action<int, string> Write = (type, data) =>
+                    {
+                        writeType.SelectedIndex = type;
+                        write.Controls["m_tbWriteData"].Text = data;
+                        writeButton.PerformClick();
+                    };
+                    Func<int, string, string> Read = (type, bytes) =>
+                    {
+                        readType.SelectedIndex = type;
+                        read.Controls["m_tbReadBytes"].Text = bytes;
+                        readButton.PerformClick();
+                        return read.Controls["m_tbReadData"].Text;
+                    };
+                    write.Controls["m_tbWriteAddress"].Text = "3A00";
+                    read.Controls["m_tbReadAddress"].Text = "3a00";
+
+                    Write(2, "ABCD");
+                    Assert.Equal("44434241", Read(1, "4"));
+                    Assert.Equal("1145258561", Read(0, "4"));
+                    Write(1, "4142");
+                    Assert.Equal("BA", Read(2, "2"));
+                    Write(0, "16961");
+                    Assert.Equal("4241", Read(1, "2"));
+                    // A decimal beyond 32 bits is not written.
+                    Write(0, "4294967296");
+                    Assert.Equal("16961", Read(0, "4"));
+                }
+            }
+            finally
+            {
+                Module1.DestroyCamera((CameraBase*)camera);
+            }
+        }
+
+        [Fact]
+        public void IpWindowSuggestsAnAddressOnTheAdaptersNetworkAndRefusesAnInvalidOne()
+        {
+            CamSystem* system = Module1.CreateCamSystem(null);
+            try
+            {
+                List<ConnectionData> found = new List<ConnectionData>();
+                Module1.SearchCrCameras(system, found);
+                string before = GigE(found[0]).Ip();
+                string newIp;
+                using (ui_camera_ip_configuration window = new ui_camera_ip_configuration(found[0]))
+                {
+                    System.Windows.Forms.Control camera = window.Controls["m_gpCamera"];
+                    System.Windows.Forms.Control address = camera.Controls["m_ipv4New"];
+                    window.Show();
+                    Assert.Equal(before, camera.Controls["m_ipv4Current"].Text);
+                    Assert.Equal("192.168.100." + before.Split('.')[3], address.Text);
+
+                    address.Text = "192.168.100.256";
+                    Assert.Equal("192.168.100." + before.Split('.')[3], address.Text);
+                    address.Text = "192.168.100.45";
+                    ((System.Windows.Forms.Button)window.Controls["m_btnApply"]).PerformClick();
+                    Assert.Equal(System.Windows.Forms.DialogResult.OK, window.DialogResult);
+                    newIp = window.GetNewIP();
+                }
+                Assert.Equal(0, Module1.SetCameraIpAddress(system, found[0], newIp));
+                List<ConnectionData> again = new List<ConnectionData>();
+                Module1.SearchCrCameras(system, again);
+                Assert.Equal("192.168.100.45", GigE(again[0]).Ip());
+                Module1.SetCameraIpAddress(system, again[0], before);
+            }
+            finally
+            {
+                Module1.DestroyCamSystem(system);
+            }
+        }
+
+        [Fact]
+        public void ConnectingACameraFillsItsCapabilitiesAndMinimumFirmwareFromTheDevice()
+        {
+            CameraBase* sprinter = (CameraBase*)Module1.CreateCamera1900("");
+            CameraBase* cr = Module1.CreateCameraBase("");
+            try
+            {
+                Assert.Equal(0, Module1.ConnectCamera(sprinter));
+                Assert.Equal(0, Module1.ConnectCamera(sprinter));
+                Assert.Equal(new[] { Gain.GAIN_X1, Gain.GAIN_X2, Gain.GAIN_X4 }, Module1.getGainList(sprinter).ToArray());
+                Assert.Equal(new[] { SensorFormat.SENSOR_8_BIT, SensorFormat.SENSOR_10_BIT }, Module1.getSensorFormatList(sprinter).ToArray());
+                Assert.Contains(TriggerMode.TRIGGER_AUTO, Module1.getIOTriggerModeList(sprinter));
+                Assert.Contains(AcquisitionMode.ACQ_MODE_MULTI_SEQUENCE, Module1.getAcquisitionModeList(sprinter));
+                Assert.Equal(1920, Module1.getResolutionList(sprinter)[0].x);
+                Assert.True(Module1.isPageable(sprinter));
+                string minimum = null, current = null;
+                Assert.True(Module1.IsExpansionFirmwareCurrent((Camera1900*)sprinter, ref minimum, ref current));
+
+                // The CR camera streams but has no SSD, no auto trigger and one sequence only.
+                Assert.Equal(0, Module1.ConnectCamera(cr));
+                Assert.True(Module1.isStreamable(cr));
+                Assert.False(Module1.isPageable(cr));
+                Assert.DoesNotContain(TriggerMode.TRIGGER_AUTO, Module1.getIOTriggerModeList(cr));
+                Assert.Equal(new[] { AcquisitionMode.ACQ_MODE_SINGLE_SEQUENCE }, Module1.getAcquisitionModeList(cr).ToArray());
+
+                SimulatedDevices.Selected = false;
+                Assert.Equal(-1, Module1.ConnectCamera(sprinter));
+            }
+            finally
+            {
+                Module1.DestroyCamera(sprinter);
+                Module1.DestroyCamera(cr);
+            }
+        }
     }
 }

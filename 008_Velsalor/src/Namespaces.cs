@@ -1,4 +1,5 @@
 // Namespaces that the files name only in using lines; no type of theirs is used.
+namespace Velsalor.Device.Camera.Param { }
 namespace Velsalor.Analysis { }
 namespace Velsalor.Devices { }
 namespace Velsalor.Ressource { }
