@@ -928,7 +928,7 @@ namespace Velsalor
                 m_uiSequenceDetails.WBCoefficient3((int)sequence_header.whitebalance_coef_3);
                 m_uiSequenceDetails.WBCoefficient4((int)sequence_header.whitebalance_coef_4);
                 
-                m_uiSequenceDetails.BayerFormat(global::Convert.ToBayerFormat(sequence_header.bayer_format));
+                m_uiSequenceDetails.BayerFormat(Velsalor.Convert.ToBayerFormat(sequence_header.bayer_format));
                 m_uiSequenceDetails.AcquisitionMode((Velsalor.Device.Camera.AcquisitionMode)sequence_header.mode);
                 m_uiSequenceDetails.SerialNoCamera(sequence_header.serial_number_camera);
                 m_uiSequenceDetails.Description(sequence_header.user_information);
@@ -1600,7 +1600,7 @@ namespace Velsalor
             // Reads into the buffer of m_image; any nonzero result from GetFrame counts as a
             // failure. The FPN correction is subtracted in place, so the view and histogram see
             // corrected data.
-            if (m_drive.GetFrame(m_sequence_current_image, ref m_time_marker, m_image->Data.Start) != 0)
+            if (m_drive.GetFrame(m_sequence_current_image, ref m_time_marker, global::Module1.bvu(m_image)) != 0)
             {
                 return_value = false;
             }
@@ -1608,12 +1608,13 @@ namespace Velsalor
             {
                 if (m_correct_fpn_possible && m_correct_fpn)
                 {
-                    if (m_fpn_correction_data_cropped != null && Imaging.Manipulation.Sub(m_image->Data.Start, m_fpn_correction_data_cropped, (int)m_fpn_correction_data_average, 0, 255, m_fpn_correction_data_cropped_size) == false)
+                    if (m_fpn_correction_data_cropped != null && Imaging.Manipulation.Sub(global::Module1.bvu(m_image), m_fpn_correction_data_cropped, (int)m_fpn_correction_data_average, 0, 255, m_fpn_correction_data_cropped_size) == false)
                     {
                         LogMessageError("FPN correction failed.");
                     }
                 }
             }
+            NativeImage.Demosaic(m_image);
 
             return return_value;
         }
@@ -1992,7 +1993,8 @@ namespace Velsalor
                 m_uiImageView.LockImageCreation();
                 m_sequence_current_image = image_no - 1;
                
-                m_drive.GetFrame(m_sequence_current_image, ref time, m_image->Data.Start);
+                m_drive.GetFrame(m_sequence_current_image, ref time, global::Module1.bvu(m_image));
+                NativeImage.Demosaic(m_image);
                 using (TimeMarker time_marker = new TimeMarker(m_timestamp_reference))
                 {
                     m_uiImageView.Image(m_image, (long)m_sequence_current_image, time_marker.TimeToString(time));
