@@ -349,5 +349,51 @@ namespace Velsalor.Tests
                 SimulatedDevices.TheDrive().Sequences.AddRange(sequences);
             }
         }
+        [Fact]
+        public void PlaybackRunsUntilStoppedAndStopWaitsForIt()
+        {
+            using (ui_external_ssd tab = new ui_external_ssd(m_system, m_drive, null))
+            {
+                tab.Play();
+                Module1.bus(200);
+                Assert.True(tab.PlayBackIsRunning());
+                tab.Stop(true);
+                Assert.False(tab.PlayBackIsRunning());
+            }
+        }
+        [Fact]
+        public void SelectedSequencesAreExportedToOneVideoEach()
+        {
+            Timer timer = new Timer { Interval = 10 };
+            timer.Tick += delegate
+            {
+                foreach (Form form in System.Windows.Forms.Application.OpenForms)
+                {
+                    ui_export_video dialog = form as ui_export_video;
+                    if (dialog != null && dialog.Visible)
+                    {
+                        dialog.ExportPath(m_folder);
+                        dialog.ExportName("seq");
+                        dialog.FramerateOutput(25);
+                        Call(Find<Button>(dialog, "m_btnOK"), "OnClick", EventArgs.Empty);
+                        return;
+                    }
+                }
+            };
+            using (ui_external_ssd tab = new ui_external_ssd(m_system, m_drive, null))
+            {
+                ListBox list = Find<ListBox>(tab, "m_lbSequences");
+                list.ClearSelected();
+                list.SetSelected(0, true);
+                list.SetSelected(2, true);
+                timer.Start();
+                using (timer)
+                    Call(tab, "m_tsbtnSSDSequencesExportAVI_Click", null, EventArgs.Empty);
+            }
+            SequenceHeader header = new SequenceHeader();
+            m_drive.GetSequenceHeader(2, header);
+            Assert.Equal((int)header.frames, FFMpegCore.FFProbe.GetFrames(Path.Combine(m_folder, "seq_1.avi")).Frames.Count);
+            Assert.True(File.Exists(Path.Combine(m_folder, "seq_0.avi")));
+        }
     }
 }
