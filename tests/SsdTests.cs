@@ -395,5 +395,18 @@ namespace Velsalor.Tests
             Assert.Equal((int)header.frames, FFMpegCore.FFProbe.GetFrames(Path.Combine(m_folder, "seq_1.avi")).Frames.Count);
             Assert.True(File.Exists(Path.Combine(m_folder, "seq_0.avi")));
         }
+        [Fact]
+        public void BrightnessSetInTheProcessingPanelBrightensThePreview()
+        {
+            using (ui_external_ssd tab = new ui_external_ssd(m_system, m_drive, null))
+            {
+                ui_image_view view = Find<ui_image_view>(tab, "");
+                int before = view.ShownBitmap().GetPixel(0, 0).R;
+                Control brightness = Find<Control>(tab, "m_trackBarBrightness");
+                Control slider = Find<Control>(brightness, "m_trackBarValue");
+                slider.GetType().GetProperty("Value").SetValue(slider, 60);
+                Assert.True(view.ShownBitmap().GetPixel(0, 0).R > before);
+            }
+        }
     }
 }

@@ -13,6 +13,8 @@ namespace Velsalor
     /// </summary>
     public partial class ui_external_ssd
     {
+        private bool m_image_processing_hooked;
+
         #region Constructor
         /// <summary>
         /// The tab of an SSD drive: the drive's sequences listed, the first one loaded for
@@ -140,7 +142,56 @@ namespace Velsalor
 
             SequenceDetails(m_current_sequence_header, sequence_no);
             LoadUIImageProcessing();
+            HookImageProcessing();
             ShowImage(0);
+        }
+
+        /// <summary>
+        /// Makes the display pixels of the raw pixels just read and gives the image the
+        /// processing values: the view processes an image that belongs to no footage by the
+        /// values the image holds.
+        /// </summary>
+        unsafe private void PrepareImage()
+        {
+            NativeImage.Demosaic(m_image);
+            NativeImage.Process(m_image, m_processing_parameter);
+        }
+
+        /// <summary>
+        /// After each change in the processing panel (whose handlers store the value and redraw)
+        /// the image takes the new values and is drawn again with them.
+        /// </summary>
+        private void HookImageProcessing()
+        {
+            if (m_uiImageProcessing == null || m_image_processing_hooked)
+            {
+                return;
+            }
+            m_image_processing_hooked = true;
+            m_uiImageProcessing.BrightnessChanged += delegate { OnImageProcessingChanged(); };
+            m_uiImageProcessing.BrightnessRedChanged += delegate { OnImageProcessingChanged(); };
+            m_uiImageProcessing.BrightnessGreenChanged += delegate { OnImageProcessingChanged(); };
+            m_uiImageProcessing.BrightnessBlueChanged += delegate { OnImageProcessingChanged(); };
+            m_uiImageProcessing.HUEChanged += delegate { OnImageProcessingChanged(); };
+            m_uiImageProcessing.SaturationChanged += delegate { OnImageProcessingChanged(); };
+            m_uiImageProcessing.GammaChanged += delegate { OnImageProcessingChanged(); };
+            m_uiImageProcessing.ContrastChanged += delegate { OnImageProcessingChanged(); };
+            m_uiImageProcessing.FalseColorChanged += delegate { OnImageProcessingChanged(); };
+            m_uiImageProcessing.EdgeDetectionChanged += delegate { OnImageProcessingChanged(); };
+        }
+
+        /// <summary>
+        /// While playback runs, the next frame read takes the new values.
+        /// </summary>
+        unsafe private void OnImageProcessingChanged()
+        {
+            if (m_uiImageView != null && m_image != null && m_playback_is_stopped)
+            {
+                m_uiImageView.LockImageCreation();
+                NativeImage.Process(m_image, m_processing_parameter);
+                m_uiImageView.UnlockImageCreation();
+                m_uiImageView.Actualize();
+            }
         }
 
         /// <summary>

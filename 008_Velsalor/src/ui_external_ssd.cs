@@ -1614,7 +1614,7 @@ namespace Velsalor
                     }
                 }
             }
-            NativeImage.Demosaic(m_image);
+            PrepareImage();
 
             return return_value;
         }
@@ -1994,7 +1994,7 @@ namespace Velsalor
                 m_sequence_current_image = image_no - 1;
                
                 m_drive.GetFrame(m_sequence_current_image, ref time, global::Module1.bvu(m_image));
-                NativeImage.Demosaic(m_image);
+                PrepareImage();
                 using (TimeMarker time_marker = new TimeMarker(m_timestamp_reference))
                 {
                     m_uiImageView.Image(m_image, (long)m_sequence_current_image, time_marker.TimeToString(time));
