@@ -94,7 +94,8 @@ namespace Velsalor
                 Error = 0,
                 Finished = 1,
                 Running = 2,
-                Unknown = 3
+                Unknown = 3,
+                Failed = Error
             }
 
             // Camera Modes
@@ -120,7 +121,8 @@ namespace Velsalor
                 Error = 0,
                 Finished = 1,
                 Running = 2,
-                Unknown = 3
+                Unknown = 3,
+                Failed = Error
             }
 
         }
