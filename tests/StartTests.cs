@@ -12,7 +12,7 @@ namespace Velsalor.Tests
     /// The start (Program) and the main window's project commands, on a folder of their own; the
     /// settings they change are put back.
     /// </summary>
-    public class StartTests : IDisposable
+    public unsafe class StartTests : IDisposable
     {
         private readonly string m_folder = Path.Combine(Path.GetTempPath(), "velsalor-start-" + Guid.NewGuid().ToString("N"));
         private readonly Configuration.Application m_settings = Configuration.Application.GetInstance();
@@ -20,6 +20,7 @@ namespace Velsalor.Tests
         private readonly string m_directoryLast;
         private readonly string m_directoryProjects;
         private readonly List<string> m_recent;
+        private readonly CamSystem* m_system = Module1.CreateCamSystem(null);
 
         public StartTests()
         {
@@ -38,6 +39,7 @@ namespace Velsalor.Tests
             for (int index = 0; index < m_recent.Count; index++)
                 m_settings.RecentProject(index, m_recent[index]);
             m_settings.RecentProjects(m_recent.Count);
+            Module1.DestroyCamSystem(m_system);
             Directory.Delete(m_folder, true);
         }
 
@@ -87,7 +89,7 @@ namespace Velsalor.Tests
         public void StartModeLastOpensTheProjectTheMainWindowHadOpen()
         {
             Project.Project created = Program.CreateProject(m_folder, "Last one", null);
-            using (ui_main main = new ui_main(null))
+            using (ui_main main = new ui_main(m_system, null))
             {
                 main.ShowProject(created);
             }
@@ -102,7 +104,7 @@ namespace Velsalor.Tests
         [Fact]
         public void RecentProjectsListTheLatestFirstWithoutRepeats()
         {
-            using (ui_main main = new ui_main(null))
+            using (ui_main main = new ui_main(m_system, null))
             {
                 main.ShowProject(Program.CreateProject(m_folder, "A", null));
                 main.ShowProject(Program.CreateProject(m_folder, "B", null));
@@ -122,7 +124,7 @@ namespace Velsalor.Tests
             project.CreateFootage("Shot 1");
             project.CreateFootage("Shot 2");
             project.Save();
-            using (ui_main main = new ui_main(null))
+            using (ui_main main = new ui_main(m_system, null))
             {
                 main.ShowProject(project);
                 TreeView tree = Find<TreeView>(main, "m_tvProject");
@@ -163,7 +165,7 @@ namespace Velsalor.Tests
             }
             try
             {
-                using (ui_main main = new ui_main(null))
+                using (ui_main main = new ui_main(m_system, null))
                 using (Timer answer = new Timer { Interval = 50 })
                 {
                     main.ShowProject(project);
@@ -200,6 +202,57 @@ namespace Velsalor.Tests
                 s.ExportVideoOverlay(overlay);
                 s.ExportVideoFramerateOutput(framerate);
                 s.ExportVideoSlowMotionFactor(slow);
+            }
+        }
+
+        [Fact]
+        public void DeviceTreeListsTheSimulatedCamerasAndDrive()
+        {
+            string setting = Environment.GetEnvironmentVariable(SimulatedDevices.Setting);
+            Environment.SetEnvironmentVariable(SimulatedDevices.Setting, "1");
+            try
+            {
+                using (ui_main main = new ui_main(m_system, null))
+                {
+                    main.ShowDevices(Program.SearchDevices(m_system, null));
+                    TreeView tree = Find<TreeView>(main, "m_tvDevices");
+                    Assert.Single(tree.Nodes.Find("CR3000 CR-0001", true));
+                    Assert.Single(tree.Nodes.Find("Sprinter-2 S1900-0001", true));
+                    Assert.Single(tree.Nodes.Find("SSD 1", true));
+                }
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable(SimulatedDevices.Setting, setting);
+                Drive.SSD1900.Destroy();
+            }
+        }
+
+        [Fact]
+        public void FirstCameraInTheSyncGroupIsShownAsItsMaster()
+        {
+            string setting = Environment.GetEnvironmentVariable(SimulatedDevices.Setting);
+            Environment.SetEnvironmentVariable(SimulatedDevices.Setting, "1");
+            try
+            {
+                using (ui_main main = new ui_main(m_system, null))
+                {
+                    List<Device.Camera.ConnectionData> cameras = Program.SearchDevices(m_system, null);
+                    main.ShowDevices(cameras);
+                    main.ShowProject(Program.CreateProject(m_folder, "Synced", null));
+                    main.CreateSyncGroup("Pair");
+                    main.AddToSyncGroup(cameras[0]);
+                    main.AddToSyncGroup(cameras[1]);
+                    TreeNode group = Find<TreeView>(main, "m_tvDevices").Nodes.Find("Pair", false)[0];
+                    Assert.Equal(2, group.Nodes.Count);
+                    Assert.Equal(DeviceList.ElementType.SYNC_GROUP_NODE_MASTER, ((DeviceList.Element)group.Nodes[0]).GetType());
+                    Assert.Equal(DeviceList.ElementType.SYNC_GROUP_NODE_SLAVES, ((DeviceList.Element)group.Nodes[1]).GetType());
+                }
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable(SimulatedDevices.Setting, setting);
+                Drive.SSD1900.Destroy();
             }
         }
 

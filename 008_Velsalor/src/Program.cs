@@ -1,6 +1,8 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Windows.Forms;
+using Velsalor.Device.Camera;
 using Velsalor.Resource;
 
 namespace Velsalor
@@ -12,7 +14,7 @@ namespace Velsalor
     public static class Program
     {
         [STAThread]
-        public static void Main(string[] args)
+        public static unsafe void Main(string[] args)
         {
             System.Windows.Forms.Application.EnableVisualStyles();
 
@@ -28,9 +30,13 @@ namespace Velsalor
             splash.SetStatusMessage(Localization.GetString("RSTR_STARTING", "Starting ..."));
             System.Windows.Forms.Application.DoEvents();
 
+            CamSystem* system = Module1.CreateCamSystem(logger);
+            List<ConnectionData> cameras = SearchDevices(system, splash.SetStatusMessage);
+
             Project.Project project = OpenStartProject((ProjectStartMode)settings.StartModeProject(), splash, logger);
 
-            ui_main main = new ui_main(logger);
+            ui_main main = new ui_main(system, logger);
+            main.ShowDevices(cameras);
             if (project != null)
             {
                 main.ShowProject(project);
@@ -40,7 +46,21 @@ namespace Velsalor
 
             System.Windows.Forms.Application.Run(main);
 
+            main.Dispose();
+            Module1.DestroyCamSystem(system);
             Release(logger);
+        }
+
+        /// <summary>
+        /// Searches the cameras of the series the settings name and the SSD drives; the status
+        /// callback shows each step. Returns the cameras found; the drives go into the CamSystem.
+        /// </summary>
+        internal static unsafe List<ConnectionData> SearchDevices(CamSystem* system, DelegateStatusMessage status)
+        {
+            List<ConnectionData> cameras = new List<ConnectionData>();
+            Module1.SearchCameras(system, status, cameras);
+            Module1.SearchDrives(system, status);
+            return cameras;
         }
 
         /// <summary>
@@ -139,12 +159,13 @@ namespace Velsalor
         }
 
         /// <summary>
-        /// On exit: the settings, the localization and the logger are released.
+        /// On exit: the settings, the localization, the SSD drive and the logger are released.
         /// </summary>
         internal static void Release(Application.Logging logger)
         {
             Configuration.Application.Delete();
             Localization.Delete();
+            Drive.SSD1900.Destroy();
             logger.Dispose();
         }
 

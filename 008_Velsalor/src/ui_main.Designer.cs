@@ -33,6 +33,16 @@ namespace Velsalor
         private Panel m_panelDetail;
         private ContextMenuStrip m_cmsProject;
         private ToolStripMenuItem m_tsmiProjectDelete;
+        private ContextMenuStrip m_cmsDevices;
+        private ToolStripMenuItem m_tsmiSearchDevices;
+        private ToolStripMenuItem m_tsmiCameraCommand;
+        private ToolStripMenuItem m_tsmiDiscovery;
+        private ToolStripMenuItem m_tsmiSyncGroupCreate;
+        private ToolStripMenuItem m_tsmiSyncGroupRename;
+        private ToolStripMenuItem m_tsmiSyncGroupDelete;
+        private ToolStripMenuItem m_tsmiSyncGroupAdd;
+        private ToolStripMenuItem m_tsmiSyncGroupRemove;
+        private ToolStripMenuItem m_tsmiSyncGroupMaster;
         private DocumentManager m_documentManager;
         private TabbedView m_tabbedView;
 
@@ -68,6 +78,16 @@ namespace Velsalor
             this.m_panelDetail = new Panel();
             this.m_cmsProject = new ContextMenuStrip(this.components);
             this.m_tsmiProjectDelete = new ToolStripMenuItem();
+            this.m_cmsDevices = new ContextMenuStrip(this.components);
+            this.m_tsmiSearchDevices = new ToolStripMenuItem();
+            this.m_tsmiCameraCommand = new ToolStripMenuItem();
+            this.m_tsmiDiscovery = new ToolStripMenuItem();
+            this.m_tsmiSyncGroupCreate = new ToolStripMenuItem();
+            this.m_tsmiSyncGroupRename = new ToolStripMenuItem();
+            this.m_tsmiSyncGroupDelete = new ToolStripMenuItem();
+            this.m_tsmiSyncGroupAdd = new ToolStripMenuItem();
+            this.m_tsmiSyncGroupRemove = new ToolStripMenuItem();
+            this.m_tsmiSyncGroupMaster = new ToolStripMenuItem();
             this.m_documentManager = new DocumentManager(this.components);
             this.m_tabbedView = new TabbedView(this.components);
             ((System.ComponentModel.ISupportInitialize)(this.m_ribbon)).BeginInit();
@@ -110,6 +130,28 @@ namespace Velsalor
             this.m_tvDevices.Dock = DockStyle.Fill;
             this.m_tvDevices.HideSelection = false;
             this.m_tvDevices.Name = "m_tvDevices";
+            this.m_tvDevices.ContextMenuStrip = this.m_cmsDevices;
+            this.m_tvDevices.NodeMouseClick += new TreeNodeMouseClickEventHandler(this.m_tvDevices_NodeMouseClick);
+            this.m_tsmiSearchDevices.Name = "m_tsmiSearchDevices";
+            this.m_tsmiSearchDevices.Click += new System.EventHandler(this.m_tsmiSearchDevices_Click);
+            this.m_tsmiCameraCommand.Name = "m_tsmiCameraCommand";
+            this.m_tsmiCameraCommand.Click += new System.EventHandler(this.m_tsmiCameraCommand_Click);
+            this.m_tsmiDiscovery.Name = "m_tsmiDiscovery";
+            this.m_tsmiDiscovery.Click += new System.EventHandler(this.m_tsmiDiscovery_Click);
+            this.m_tsmiSyncGroupCreate.Name = "m_tsmiSyncGroupCreate";
+            this.m_tsmiSyncGroupCreate.Click += new System.EventHandler(this.m_tsmiSyncGroupCreate_Click);
+            this.m_tsmiSyncGroupRename.Name = "m_tsmiSyncGroupRename";
+            this.m_tsmiSyncGroupRename.Click += new System.EventHandler(this.m_tsmiSyncGroupRename_Click);
+            this.m_tsmiSyncGroupDelete.Name = "m_tsmiSyncGroupDelete";
+            this.m_tsmiSyncGroupDelete.Click += new System.EventHandler(this.m_tsmiSyncGroupDelete_Click);
+            this.m_tsmiSyncGroupAdd.Name = "m_tsmiSyncGroupAdd";
+            this.m_tsmiSyncGroupAdd.Click += new System.EventHandler(this.m_tsmiSyncGroupAdd_Click);
+            this.m_tsmiSyncGroupRemove.Name = "m_tsmiSyncGroupRemove";
+            this.m_tsmiSyncGroupRemove.Click += new System.EventHandler(this.m_tsmiSyncGroupRemove_Click);
+            this.m_tsmiSyncGroupMaster.Name = "m_tsmiSyncGroupMaster";
+            this.m_tsmiSyncGroupMaster.Click += new System.EventHandler(this.m_tsmiSyncGroupMaster_Click);
+            this.m_cmsDevices.Items.AddRange(new ToolStripItem[] { this.m_tsmiSearchDevices, new ToolStripSeparator(), this.m_tsmiCameraCommand, this.m_tsmiDiscovery, new ToolStripSeparator(), this.m_tsmiSyncGroupCreate, this.m_tsmiSyncGroupRename, this.m_tsmiSyncGroupDelete, this.m_tsmiSyncGroupAdd, this.m_tsmiSyncGroupRemove, this.m_tsmiSyncGroupMaster });
+            this.m_cmsDevices.Opening += new System.ComponentModel.CancelEventHandler(this.m_cmsDevices_Opening);
             //
             // project explorer: the tree above, the detail pane of the selected node below
             //
@@ -186,6 +228,15 @@ namespace Velsalor
             m_bbiInformation.Caption = Localization.GetString("RSTR_INFORMATION", "Information");
             m_dpDevices.Text = Localization.GetString("RSTR_DEVICES", "Devices");
             m_dpProject.Text = Localization.GetString("RSTR_PROJECT_EXPLORER", "Project explorer");
+            m_tsmiSearchDevices.Text = Localization.GetString("RSTR_SEARCH_DEVICES", "Search again");
+            m_tsmiCameraCommand.Text = Localization.GetString("RSTR_CAMERA_COMMAND", "Camera command ...");
+            m_tsmiDiscovery.Text = Localization.GetString("RSTR_DISCOVERY", "CoaXPress discovery ...");
+            m_tsmiSyncGroupCreate.Text = Localization.GetString("RSTR_SYNC_GROUP_CREATE", "Create synchronization group ...");
+            m_tsmiSyncGroupRename.Text = Localization.GetString("RSTR_SYNC_GROUP_RENAME", "Rename synchronization group ...");
+            m_tsmiSyncGroupDelete.Text = Localization.GetString("RSTR_SYNC_GROUP_DELETE", "Delete synchronization group");
+            m_tsmiSyncGroupAdd.Text = Localization.GetString("RSTR_SYNC_GROUP_ADD", "Add to synchronization group");
+            m_tsmiSyncGroupRemove.Text = Localization.GetString("RSTR_SYNC_GROUP_REMOVE", "Remove from synchronization group");
+            m_tsmiSyncGroupMaster.Text = Localization.GetString("RSTR_SYNC_GROUP_MASTER", "Master of the synchronization group");
             m_tsmiProjectDelete.Text = Localization.GetString("RSTR_DELETE", "Delete");
         }
     }

@@ -23,8 +23,12 @@ namespace Velsalor
         private Project.Project m_project;
         private Form m_detail;
 
-        public ui_main(Application.Logging logger)
+        /// <summary>
+        /// The window over the program's CamSystem, which the caller creates and destroys.
+        /// </summary>
+        public unsafe ui_main(CamSystem* system, Application.Logging logger)
         {
+            m_camSystem = system;
             m_logger = logger;
             m_project = null;
             m_detail = null;
@@ -32,6 +36,7 @@ namespace Velsalor
             InitializeControls();
             UpdateProjectState();
             UpdateRecentProjects();
+            FillDeviceTree();
         }
 
         #region project
@@ -48,10 +53,11 @@ namespace Velsalor
         /// Makes the project the open one (the one open before is closed), lists it in the project
         /// explorer and stores it as the recent project.
         /// </summary>
-        public void ShowProject(Project.Project project)
+        public unsafe void ShowProject(Project.Project project)
         {
             CloseProject();
             m_project = project;
+            Module1.OpenProject(m_camSystem, project);
             string file = ProjectFile(project);
             Configuration.Application settings = Configuration.Application.GetInstance();
             settings.RecentlySelectedProject(file);
@@ -65,7 +71,7 @@ namespace Velsalor
         /// <summary>
         /// Closes the open project; nothing happens when none is open.
         /// </summary>
-        public void CloseProject()
+        public unsafe void CloseProject()
         {
             if (m_project == null)
             {
@@ -74,7 +80,7 @@ namespace Velsalor
             LogMessageInfo("Close project '" + m_project.Name() + "'.");
             ShowDetail(null);
             m_tvProject.Nodes.Clear();
-            m_project.Dispose();
+            Module1.RemoveProject(m_camSystem, m_project);
             m_project = null;
             UpdateProjectState();
         }
@@ -351,20 +357,20 @@ namespace Velsalor
         /// Deletes the element's footage, group or camera setup from the open project, saves the
         /// project and lists it again.
         /// </summary>
-        internal void DeleteElement(Element element)
+        internal unsafe void DeleteElement(Element element)
         {
             ShowDetail(null);
             CloseDocumentOf(element.GetData());
             switch (element.GetType())
             {
                 case ElementType.FOOTAGE:
-                    m_project.DeleteFootage(element.Name);
+                    Module1.DeleteFootage(m_camSystem, element.Name);
                     break;
                 case ElementType.FOOTAGE_GROUP:
-                    m_project.DeleteFootageGroup(element.Name);
+                    Module1.DeleteFootageGroup(m_camSystem, element.Name);
                     break;
                 case ElementType.CAMERA_SETUP:
-                    m_project.DeleteCameraSetup(element.Name);
+                    Module1.DeleteCameraSetup(m_camSystem, element.Name);
                     break;
             }
             LogMessageInfo("'" + element.Name + "' deleted from project '" + m_project.Name() + "'.");
