@@ -132,10 +132,13 @@ namespace Velsalor.Tracking {
 
         /// <summary>
         /// Computes the angle in degrees (0 to 180) for each image; an image where a marker leg
-        /// was not tracked, or a leg has no length, gets no data set.
+        /// was not tracked, or a leg has no length, gets no data set. IndexStart and IndexStop
+        /// (exclusive) then bound the images that have an angle; without any both are 0.
         /// </summary>
         public virtual void CalculateDataSet() {
             m_data_sets.Clear();
+            m_index_start = 0;
+            m_index_stop = 0;
             for (int index = 0; index < m_images; index++) {
                 double x1, y1, x2, y2, x3, y3;
                 ulong time = m_time_marker_reference;
@@ -152,6 +155,10 @@ namespace Velsalor.Tracking {
                 TrackingObjectDataSet.TrackingAngle data_set = new TrackingObjectDataSet.TrackingAngle();
                 data_set.Angle = Math.Abs(Math.Atan2(ax * by - ay * bx, ax * bx + ay * by)) * 180.0 / Math.PI;
                 data_set.TimeMarker = time;
+                if (m_index_stop == 0) {
+                    m_index_start = index;
+                }
+                m_index_stop = index + 1;
                 m_data_sets.Add(data_set);
             }
         }
@@ -180,8 +187,24 @@ namespace Velsalor.Tracking {
             if (image == null) {
                 return -1;
             }
-            DrawLine(image, P2, P1);
-            DrawLine(image, P2, P3);
+            // The legs are drawn where their points are on the image shown (ImageNo).
+            double x1, y1, x2, y2, x3, y3;
+            ulong time = 0;
+            if (!Position(P1, m_image_no, out x1, out y1, ref time) || !Position(P2, m_image_no, out x2, out y2, ref time) ||
+                !Position(P3, m_image_no, out x3, out y3, ref time)) {
+                return 0;
+            }
+            using (Graphics graphics = Graphics.FromImage(image))
+            using (Pen pen = new Pen(m_color, m_drawing_size))
+            using (Font font = new Font(FontFamily.GenericSansSerif, 8f + 4f * m_drawing_size, GraphicsUnit.Pixel))
+            using (Brush brush = new SolidBrush(m_color)) {
+                graphics.DrawLine(pen, (float)x2, (float)y2, (float)x1, (float)y1);
+                graphics.DrawLine(pen, (float)x2, (float)y2, (float)x3, (float)y3);
+                TrackingObjectDataSet.TrackingAngle data_set = GetTrackingDataSet(m_image_no);
+                if (data_set != null) {
+                    graphics.DrawString(data_set.Angle.ToString("0.#") + "°", font, brush, (float)x2 + 5 * m_drawing_size, (float)y2 + 5 * m_drawing_size);
+                }
+            }
             return 0;
         }
     }
