@@ -45,7 +45,12 @@ namespace Velsalor.Tests
 
         private static T Find<T>(Control form, string name) where T : Control
         {
-            return (T)form.Controls.Find(name, true)[0];
+            if (name.Length > 0)
+                return (T)form.Controls.Find(name, true)[0];
+            foreach (Control control in form.Controls)
+                if (control is T)
+                    return (T)control;
+            return null;
         }
 
         private static void Click(Control control)
@@ -253,6 +258,29 @@ namespace Velsalor.Tests
             {
                 Environment.SetEnvironmentVariable(SimulatedDevices.Setting, setting);
                 Drive.SSD1900.Destroy();
+            }
+        }
+
+        [Fact]
+        public void AFootageOpensOneTabWhichDeletingTheFootageClosesFirst()
+        {
+            Project.Project project = Program.CreateProject(m_folder, "Tabs", null);
+            Project.Footage footage = project.CreateFootage("Shot");
+            project.Save();
+            using (ui_main main = new ui_main(m_system, null))
+            {
+                main.ShowProject(project);
+                main.Show();
+                TabControl tabs = Find<TabControl>(main, "");
+                main.OpenFootageTab(footage);
+                main.OpenFootageTab(footage);
+                Assert.Equal(1, tabs.TabPages.Count);
+                Assert.Equal("Shot", tabs.TabPages[0].Text);
+
+                main.DeleteElement((ProjectList.Element)Find<TreeView>(main, "m_tvProject").Nodes.Find("Shot", true)[0]);
+                Assert.Equal(0, tabs.TabPages.Count);
+                Assert.False(project.FootageExist("Shot"));
+                main.Close();
             }
         }
 

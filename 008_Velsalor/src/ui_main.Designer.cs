@@ -160,6 +160,7 @@ namespace Velsalor
             this.m_tvProject.Name = "m_tvProject";
             this.m_tvProject.ContextMenuStrip = this.m_cmsProject;
             this.m_tvProject.AfterSelect += new TreeViewEventHandler(this.m_tvProject_AfterSelect);
+            this.m_tvProject.NodeMouseDoubleClick += new TreeNodeMouseClickEventHandler(this.m_tvProject_NodeMouseDoubleClick);
             this.m_tvProject.NodeMouseClick += new TreeNodeMouseClickEventHandler(this.m_tvProject_NodeMouseClick);
             this.m_tvProject.KeyDown += new KeyEventHandler(this.m_tvProject_KeyDown);
             this.m_tsmiProjectDelete.Name = "m_tsmiProjectDelete";

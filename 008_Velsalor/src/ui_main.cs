@@ -78,6 +78,7 @@ namespace Velsalor
                 return;
             }
             LogMessageInfo("Close project '" + m_project.Name() + "'.");
+            CloseDocuments();
             ShowDetail(null);
             m_tvProject.Nodes.Clear();
             Module1.RemoveProject(m_camSystem, m_project);
@@ -376,17 +377,6 @@ namespace Velsalor
             LogMessageInfo("'" + element.Name + "' deleted from project '" + m_project.Name() + "'.");
             m_project.Save();
             FillProjectTree();
-        }
-
-        #endregion
-
-        #region document tabs
-
-        /// <summary>
-        /// Closes the tab that shows the data, if one does.
-        /// </summary>
-        private void CloseDocumentOf(object data)
-        {
         }
 
         #endregion
