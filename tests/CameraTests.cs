@@ -1,0 +1,335 @@
+using System;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+using DevExpress.XtraBars;
+using Velsalor.Device.Camera;
+using Velsalor.Project;
+using Xunit;
+
+namespace Velsalor.Tests
+{
+    public unsafe class CameraTests : IDisposable
+    {
+        private readonly string m_folder = Path.Combine(Path.GetTempPath(), "velsalor-camera-" + Guid.NewGuid().ToString("N"));
+        private readonly CamSystem* m_system;
+        private readonly Project.Project m_project;
+
+        public CameraTests()
+        {
+            Directory.CreateDirectory(m_folder);
+            m_system = Module1.CreateCamSystem(null);
+            m_project = new Project.Project();
+            m_project.Name("cam");
+            m_project.Path(m_folder);
+            Module1.bry(m_system, m_project);
+        }
+
+        public void Dispose()
+        {
+            Module1.bry(m_system, null);
+            if (Directory.Exists(m_folder))
+                Directory.Delete(m_folder, true);
+        }
+
+        private static T Field<T>(object form, string name)
+        {
+            return (T)form.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
+        }
+
+        private static void Click(object form, string button)
+        {
+            Field<BarItem>(form, button).PerformClick();
+        }
+
+        /// <summary>Types into a settings panel box and presses its Set button, as the user does.</summary>
+        private static void Set(ui_camera tab, string box, string value, string button)
+        {
+            ui_camera_setup setup = Field<ui_camera_setup>(tab, "m_uiCameraSetup");
+            Field<TextBox>(setup, box).Text = value;
+            Button set = Field<Button>(setup, button);
+            set.Enabled = true;
+            Assert.True(set.CanSelect);
+            set.PerformClick();
+        }
+
+        private static void Pump(Func<bool> done)
+        {
+            int start = Environment.TickCount;
+            while (!done() && Environment.TickCount - start < 10000)
+            {
+                System.Windows.Forms.Application.DoEvents();
+                System.Threading.Thread.Sleep(5);
+            }
+            Assert.True(done());
+        }
+
+        private ui_camera NewTab(Camera1900* camera, bool sync_group)
+        {
+            ui_camera tab = new ui_camera((CameraBase*)camera, m_system, sync_group, null);
+            tab.Show();
+            return tab;
+        }
+
+        private static byte[] Frame(Footage footage, int size)
+        {
+            byte[] frame = new byte[size];
+            ulong time;
+            fixed (byte* p = frame)
+                Assert.True(footage.GetImage(0, (sbyte*)p, &time));
+            footage.Close();
+            return frame;
+        }
+
+        private static void Record(ui_camera tab, int frames)
+        {
+            Set(tab, "m_tbFramesToAcquire", frames.ToString(), "m_btnSetFramesToAcquire");
+            Click(tab, "m_rbtnRecordStart");
+            Click(tab, "m_rbtnRecordTrigger");
+            Pump(() => tab.RecordingFinished() && tab.CurrentImageNo() == 0);
+        }
+
+        [Fact]
+        public void FramesRecordedAndSavedGiveAFootageOfThoseFramesAtTheCameraSize()
+        {
+            Camera1900* camera = Module1.CreateCamera1900("Sprinter-2");
+            using (ui_camera tab = NewTab(camera, false))
+            {
+                Set(tab, "m_tbImageWidth", "320", "m_btnSetSize");
+                Set(tab, "m_tbImageHeight", "240", "m_btnSetSize");
+                Set(tab, "m_tbFramesToAcquire", "12", "m_btnSetFramesToAcquire");
+
+                Click(tab, "m_rbtnRecordStart");
+                Click(tab, "m_rbtnRecordTrigger");
+                Pump(() => tab.RecordingFinished() && tab.CurrentImageNo() == 0);
+
+                Assert.True(tab.SaveFootageToProject("run", "first run"));
+            }
+            Project.Project loaded = new Project.Project();
+            loaded.Name("cam");
+            loaded.Path(m_folder);
+            Assert.Equal(LoadProjectResult.OK, loaded.Load());
+            Assert.Equal(1, loaded.GetNumberOfFootage());
+            Footage footage = loaded.GetFootageGroup(0)[0];
+            Assert.Equal("run", footage.Name());
+            Assert.Equal(12u, footage.NumberOfImages());
+            Assert.Equal(320, footage.ResolutionX());
+            Assert.Equal(240, footage.ResolutionY());
+            Assert.Equal("first run", footage.Description());
+            byte[] first = new byte[320 * 240], last = new byte[320 * 240];
+            ulong t0, t11;
+            fixed (byte* p = first)
+                Assert.True(footage.GetImage(0, (sbyte*)p, &t0));
+            fixed (byte* p = last)
+                Assert.True(footage.GetImage(11, (sbyte*)p, &t11));
+            Assert.NotEqual(first, last);
+            Assert.True(t11 > t0);
+            footage.Close();
+            Module1.DestroyCamera((CameraBase*)camera);
+        }
+
+        [Fact]
+        public void CameraSetupSavedFromTheCameraIsLoadedBackIntoIt()
+        {
+            Camera1900* camera = Module1.CreateCamera1900("Sprinter-2");
+            using (ui_camera tab = NewTab(camera, false))
+            {
+                Set(tab, "m_tbImageWidth", "640", "m_btnSetSize");
+                Set(tab, "m_tbImageHeight", "480", "m_btnSetSize");
+                Set(tab, "m_tbFrameRate", "2000", "m_btnSetFramerate");
+                Set(tab, "m_tbExposureTime", "300", "m_btnSetExposureTime");
+                Assert.True(tab.CameraSetupSave("fast"));
+
+                Set(tab, "m_tbFrameRate", "500", "m_btnSetFramerate");
+                Set(tab, "m_tbExposureTime", "1500", "m_btnSetExposureTime");
+                Assert.Equal(500, CameraControl.GetFrameRate((CameraBase*)camera));
+
+                Project.Project loaded = new Project.Project();
+                loaded.Name("cam");
+                loaded.Path(m_folder);
+                Assert.Equal(LoadProjectResult.OK, loaded.Load());
+                tab.CameraSetupLoad(loaded.GetCameraSetup("fast"));
+
+                Assert.Equal(2000, CameraControl.GetFrameRate((CameraBase*)camera));
+                Assert.Equal(300, CameraControl.GetExposure((CameraBase*)camera));
+                ui_camera_setup setup = Field<ui_camera_setup>(tab, "m_uiCameraSetup");
+                Assert.Equal("2000", Field<TextBox>(setup, "m_tbFrameRate").Text);
+                Assert.Equal("640", Field<TextBox>(setup, "m_tbImageWidth").Text);
+            }
+            Module1.DestroyCamera((CameraBase*)camera);
+        }
+        [Fact]
+        public void LiveViewShowsTheCamerasFramesAtItsSize()
+        {
+            Camera1900* camera = Module1.CreateCamera1900("Sprinter-2");
+            using (ui_camera tab = NewTab(camera, false))
+            {
+                Set(tab, "m_tbImageWidth", "128", "m_btnSetSize");
+                Set(tab, "m_tbImageHeight", "64", "m_btnSetSize");
+                Click(tab, "m_rbtnLivePlay");
+                Pump(() => tab.LiveFramesShown() >= 3 && Field<ui_image_view>(tab, "m_uiImageViewLive").ShownBitmap() != null);
+                Click(tab, "m_rbtnLiveStop");
+                Assert.False(tab.IsLive());
+                System.Drawing.Bitmap shown = Field<ui_image_view>(tab, "m_uiImageViewLive").ShownBitmap();
+                Assert.Equal(128, shown.Width);
+                Assert.Equal(64, shown.Height);
+            }
+            Module1.DestroyCamera((CameraBase*)camera);
+        }
+
+        [Fact]
+        public void OnlyTheRangeBetweenSetInAndSetOutIsSavedAndStepsWrapInsideIt()
+        {
+            Camera1900* camera = Module1.CreateCamera1900("Sprinter-2");
+            using (ui_camera tab = NewTab(camera, false))
+            {
+                Set(tab, "m_tbImageWidth", "64", "m_btnSetSize");
+                Set(tab, "m_tbImageHeight", "48", "m_btnSetSize");
+                Record(tab, 20);
+                tab.SelectImage(3, false);
+                Click(tab, "m_rbtnFootageSetIn");
+                tab.SelectImage(7, false);
+                Click(tab, "m_rbtnFootageSetOut");
+                Click(tab, "m_rbtnPlaybackNextImage");
+                Assert.Equal(3, tab.CurrentImageNo());
+                Click(tab, "m_rbtnPlaybackPrevImage");
+                Assert.Equal(7, tab.CurrentImageNo());
+                // A set-in past the set-out is put one before it.
+                tab.SetMarkerSetIn(15);
+                Assert.Equal(6, tab.GetCurrentFootageRange().set_in);
+                tab.SetMarkerSetIn(3);
+
+                Assert.True(tab.SaveFootageToProject("part", ""));
+            }
+            Footage footage = m_project.GetFootageGroup(0)[0];
+            Assert.Equal(5u, footage.NumberOfImages());
+            Assert.Equal(64, footage.ResolutionX());
+            Module1.DestroyCamera((CameraBase*)camera);
+        }
+
+        [Fact]
+        public void WithoutAnOpenProjectNoFootageIsSaved()
+        {
+            Camera1900* camera = Module1.CreateCamera1900("Sprinter-2");
+            using (ui_camera tab = NewTab(camera, false))
+            {
+                Set(tab, "m_tbImageWidth", "64", "m_btnSetSize");
+                Set(tab, "m_tbImageHeight", "48", "m_btnSetSize");
+                Record(tab, 4);
+                Module1.bry(m_system, null);
+                Assert.False(tab.SaveFootageToProject("lost", ""));
+                Assert.False(tab.CameraSetupSave("lost"));
+            }
+            Assert.Equal(0, m_project.GetNumberOfFootage());
+            Assert.False(Directory.Exists(Path.Combine(m_folder, "Footages", "lost")));
+            Module1.DestroyCamera((CameraBase*)camera);
+        }
+
+        [Fact]
+        public void SettingsAreKeptInsideWhatTheCameraAllowsAndThePanelShowsThem()
+        {
+            Camera1900* camera = Module1.CreateCamera1900("Sprinter-2");
+            using (ui_camera tab = NewTab(camera, false))
+            {
+                ui_camera_setup setup = Field<ui_camera_setup>(tab, "m_uiCameraSetup");
+                Set(tab, "m_tbFrameRate", "100000", "m_btnSetFramerate");
+                Set(tab, "m_tbImageWidth", "1280", "m_btnSetSize");
+                Set(tab, "m_tbImageHeight", "1024", "m_btnSetSize");
+                // 10^9 pixels a second at 1280 x 1024 is 762 frames a second; the exposure follows.
+                Assert.Equal("762", Field<TextBox>(setup, "m_tbFrameRate").Text);
+                Set(tab, "m_tbExposureTime", "5000", "m_btnSetExposureTime");
+                Assert.Equal("1312", Field<TextBox>(setup, "m_tbExposureTime").Text);
+
+                Set(tab, "m_tbFramesToAcquire", "100", "m_btnSetFramesToAcquire");
+                Field<TextBox>(setup, "m_tbTriggerPosition").Text = "90";
+                Field<TextBox>(setup, "m_tbTriggerPosition").Focus();
+                Field<TextBox>(setup, "m_tbFramesToAcquire").Focus();
+                Assert.Equal(90, CameraControl.GetTriggerPosition((CameraBase*)camera));
+                Set(tab, "m_tbFramesToAcquire", "50", "m_btnSetFramesToAcquire");
+                Assert.Equal(49, CameraControl.GetTriggerPosition((CameraBase*)camera));
+                Assert.Equal("49", Field<TextBox>(setup, "m_tbTriggerPosition").Text);
+            }
+            Module1.DestroyCamera((CameraBase*)camera);
+        }
+        [Fact]
+        public void CameraSSDSequenceIsListedDescribedSavedToTheProjectAndDeleted()
+        {
+            Camera1900* camera = Module1.CreateCamera1900("Sprinter-2");
+            using (ui_camera tab = NewTab(camera, false))
+            {
+                Set(tab, "m_tbImageWidth", "64", "m_btnSetSize");
+                Set(tab, "m_tbImageHeight", "48", "m_btnSetSize");
+                Record(tab, 10);
+                tab.SetMarkerSetIn(2);
+                tab.SetMarkerSetOut(5);
+                Assert.True(tab.SaveRangeToSSD());
+
+                Click(tab, "m_rbmbtnCameraSSD");
+                ui_camera_ssd_sequences list = Field<ui_camera_ssd_sequences>(tab, "m_uiCameraSequencesSSD");
+                ListView view = Field<ListView>(list, "m_lvSequencesSSD");
+                Assert.Equal(1, view.Items.Count);
+                view.Items[0].Selected = true;
+                list.GetType().GetMethod("m_lvSequencesSSD_DoubleClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(list, new object[] { view, EventArgs.Empty });
+                Assert.Equal(0, tab.CurrentImageNo());
+                Assert.Equal("4", Field<Label>(list.SequenceDetails(), "m_lbNumberOfImagesData").Text);
+
+                Assert.True(tab.SetSSDSequenceDescription(0, "crash test"));
+                Assert.Equal("crash test", Field<ListView>(list, "m_lvSequencesSSD").Items[0].SubItems[1].Text);
+                Assert.Equal("crash test", Field<TextBox>(list.SequenceDetails(), "m_tbDescriptionData").Text);
+
+                Assert.Equal(1, tab.SaveSSDSequencesToProject(new System.Collections.Generic.List<int> { 0 }, false));
+                Assert.False(tab.DeleteSSDSequences(1));
+                Assert.True(tab.DeleteSSDSequences(0));
+                Assert.Empty(tab.SSDSequenceDescriptions());
+                Assert.Equal(0, Field<ListView>(list, "m_lvSequencesSSD").Items.Count);
+            }
+            Footage footage = m_project.GetFootageGroup(0)[0];
+            Assert.Equal(4u, footage.NumberOfImages());
+            Assert.Equal("crash test", footage.Description());
+            Module1.DestroyCamera((CameraBase*)camera);
+        }
+        [Fact]
+        public void FPNCorrectionIsRecordedThenSwitchedOnAndOff()
+        {
+            Camera1900* camera = Module1.CreateCamera1900("FPN-Test");
+            string file = Module1.GetFpnFilePath(m_system, "FPN-Test").Replace('\\', Path.DirectorySeparatorChar);
+            try
+            {
+                using (ui_camera tab = NewTab(camera, false))
+                {
+                    Set(tab, "m_tbImageWidth", "64", "m_btnSetSize");
+                    Set(tab, "m_tbImageHeight", "16", "m_btnSetSize");
+                    // Without its file the correction stays off.
+                    Click(tab, "m_rbtnCorrectionFPNEnable");
+                    Assert.False(tab.IsFPNCorrectionEnabled());
+
+                    Assert.True(tab.RecordFPN(4));
+                    Assert.Equal(8 + 64 * 16 * 4, new FileInfo(file).Length);
+                    Record(tab, 2);
+                    Assert.True(tab.SaveFootageToProject("raw", ""));
+                    Click(tab, "m_rbtnCorrectionFPNEnable");
+                    Assert.True(tab.IsFPNCorrectionEnabled());
+                    Assert.True(tab.SaveFootageToProject("fpn", ""));
+
+                    // Each pixel loses its noise above the average: raw - fpn + average, within 0..255.
+                    int[] data = null;
+                    int rx = 0, ry = 0, average = 0;
+                    Assert.True(Module1.LoadFpnData(m_system, "FPN-Test", ref data, ref rx, ref ry));
+                    Velsalor.Imaging.Manipulation.Average(data, ref average);
+                    byte[] raw = Frame(m_project.GetFootageGroup(0)[0], 64 * 16);
+                    byte[] fixed_ = Frame(m_project.GetFootageGroup(1)[0], 64 * 16);
+                    for (int i = 0; i < raw.Length; i++)
+                        Assert.Equal(Math.Max(0, Math.Min(255, raw[i] - data[i] + average)), fixed_[i]);
+                    Assert.NotEqual(raw, fixed_);
+                    Click(tab, "m_rbtnCorrectionFPNEnable");
+                    Assert.False(tab.IsFPNCorrectionEnabled());
+                }
+            }
+            finally
+            {
+                File.Delete(file);
+                Module1.DestroyCamera((CameraBase*)camera);
+            }
+        }
+    }
+}
