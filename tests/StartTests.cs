@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using DevExpress.XtraBars;
@@ -48,8 +49,11 @@ namespace Velsalor.Tests
             if (name.Length > 0)
                 return (T)form.Controls.Find(name, true)[0];
             foreach (Control control in form.Controls)
-                if (control is T)
-                    return (T)control;
+            {
+                T found = control as T ?? Find<T>(control, name);
+                if (found != null)
+                    return found;
+            }
             return null;
         }
 
@@ -274,13 +278,47 @@ namespace Velsalor.Tests
                 TabControl tabs = Find<TabControl>(main, "");
                 main.OpenFootageTab(footage);
                 main.OpenFootageTab(footage);
-                Assert.Equal(1, tabs.TabPages.Count);
-                Assert.Equal("Shot", tabs.TabPages[0].Text);
+                Assert.Equal("Shot", Assert.Single(tabs.TabPages.Cast<TabPage>()).Text);
 
                 main.DeleteElement((ProjectList.Element)Find<TreeView>(main, "m_tvProject").Nodes.Find("Shot", true)[0]);
-                Assert.Equal(0, tabs.TabPages.Count);
+                Assert.Empty(tabs.TabPages);
                 Assert.False(project.FootageExist("Shot"));
                 main.Close();
+            }
+        }
+
+        [Fact]
+        public void ACameraOfTheSyncGroupOpensTheTabsOfTheWholeGroupFromTheWorkers()
+        {
+            string setting = Environment.GetEnvironmentVariable(SimulatedDevices.Setting);
+            Environment.SetEnvironmentVariable(SimulatedDevices.Setting, "1");
+            try
+            {
+                using (ui_main main = new ui_main(m_system, null))
+                {
+                    main.Show();
+                    List<Device.Camera.ConnectionData> cameras = Program.SearchDevices(m_system, null);
+                    main.ShowDevices(cameras);
+                    main.CreateSyncGroup("Pair");
+                    main.AddToSyncGroup(cameras[0]);
+                    main.AddToSyncGroup(cameras[1]);
+                    TabControl tabs = Find<TabControl>(main, "");
+                    main.OpenCameraTabs(main.ConnectedCamera(cameras[1]));
+                    for (int i = 0; i < 500 && tabs.TabPages.Count < 2; i++)
+                    {
+                        System.Windows.Forms.Application.DoEvents();
+                        System.Threading.Thread.Sleep(10);
+                    }
+                    Assert.Equal(2, tabs.TabPages.Count);
+                    foreach (TabPage page in tabs.TabPages)
+                        Assert.True(Find<ui_camera>(page, "").IsPartOfSyncGroup());
+                    main.Close();
+                }
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable(SimulatedDevices.Setting, setting);
+                Drive.SSD1900.Destroy();
             }
         }
 

@@ -132,6 +132,7 @@ namespace Velsalor
             this.m_tvDevices.Name = "m_tvDevices";
             this.m_tvDevices.ContextMenuStrip = this.m_cmsDevices;
             this.m_tvDevices.NodeMouseClick += new TreeNodeMouseClickEventHandler(this.m_tvDevices_NodeMouseClick);
+            this.m_tvDevices.NodeMouseDoubleClick += new TreeNodeMouseClickEventHandler(this.m_tvDevices_NodeMouseDoubleClick);
             this.m_tsmiSearchDevices.Name = "m_tsmiSearchDevices";
             this.m_tsmiSearchDevices.Click += new System.EventHandler(this.m_tsmiSearchDevices_Click);
             this.m_tsmiCameraCommand.Name = "m_tsmiCameraCommand";
