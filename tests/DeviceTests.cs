@@ -9,22 +9,20 @@ namespace Velsalor.Tests
 {
     /// <summary>
     /// The device jobs over the simulated devices, which the setting VELSALOR_SIMULATED_DEVICES
-    /// switches on. The tests that change the setting run one after the other.
+    /// switches on; the tests select them through SimulatedDevices.Selected instead of changing
+    /// the process environment. The tests of this class run one after the other.
     /// </summary>
     [Collection("SimulatedDevices")]
     public unsafe class DeviceTests : IDisposable
     {
-        private readonly string m_setting;
-
         public DeviceTests()
         {
-            m_setting = Environment.GetEnvironmentVariable(SimulatedDevices.Setting);
-            Environment.SetEnvironmentVariable(SimulatedDevices.Setting, "1");
+            SimulatedDevices.Selected = true;
         }
 
         public void Dispose()
         {
-            Environment.SetEnvironmentVariable(SimulatedDevices.Setting, m_setting);
+            SimulatedDevices.Selected = null;
         }
 
         private static Interface.GigE GigE(ConnectionData data)
@@ -49,7 +47,7 @@ namespace Velsalor.Tests
                 Assert.Contains(cameras, c => c.CameraSeries() == CameraSeries.CS_19XX);
                 Assert.Equal(1u, drives);
 
-                Environment.SetEnvironmentVariable(SimulatedDevices.Setting, null);
+                SimulatedDevices.Selected = false;
                 cameras.Clear();
                 Module1.SearchCameras(system, null, cameras);
                 Module1.SearchDrives(system, null);
@@ -141,7 +139,7 @@ namespace Velsalor.Tests
                 Assert.Equal(8, *(int*)((byte*)read + 16));
                 Assert.Equal("SPRINTER", new string((sbyte*)read, 0, 8));
 
-                Environment.SetEnvironmentVariable(SimulatedDevices.Setting, null);
+                SimulatedDevices.Selected = false;
                 Assert.Equal(-1, Module1.ReadRegister(camera, 0x1000, &value, 4));
             }
             finally
@@ -207,7 +205,7 @@ namespace Velsalor.Tests
                     send.PerformClick();
                     Assert.Equal("250", answer.Text);
 
-                    Environment.SetEnvironmentVariable(SimulatedDevices.Setting, null);
+                    SimulatedDevices.Selected = false;
                     send.PerformClick();
                     Assert.Equal("The camera did not answer.", answer.Text);
                 }

@@ -51,10 +51,16 @@ internal static class SimulatedDevices
     private static Camera s_sprinter;
     private static Drive s_drive;
 
+    /// <summary>
+    /// When set, decides in place of the environment variable; tests use it, since changing the
+    /// process environment while other threads read it (X11's DISPLAY) is not safe.
+    /// </summary>
+    internal static bool? Selected;
+
     /// <summary>True when the setting asks for the simulated devices.</summary>
     internal static bool Enabled
     {
-        get { return Environment.GetEnvironmentVariable(Setting) == "1"; }
+        get { return Selected ?? Environment.GetEnvironmentVariable(Setting) == "1"; }
     }
 
     private static void Create()
