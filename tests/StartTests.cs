@@ -217,8 +217,8 @@ namespace Velsalor.Tests
         [Fact]
         public void DeviceTreeListsTheSimulatedCamerasAndDrive()
         {
-            string setting = Environment.GetEnvironmentVariable(SimulatedDevices.Setting);
-            Environment.SetEnvironmentVariable(SimulatedDevices.Setting, "1");
+            bool? selected = SimulatedDevices.Selected;
+            SimulatedDevices.Selected = true;
             try
             {
                 using (ui_main main = new ui_main(m_system, null))
@@ -232,7 +232,7 @@ namespace Velsalor.Tests
             }
             finally
             {
-                Environment.SetEnvironmentVariable(SimulatedDevices.Setting, setting);
+                SimulatedDevices.Selected = selected;
                 Drive.SSD1900.Destroy();
             }
         }
@@ -240,8 +240,8 @@ namespace Velsalor.Tests
         [Fact]
         public void FirstCameraInTheSyncGroupIsShownAsItsMaster()
         {
-            string setting = Environment.GetEnvironmentVariable(SimulatedDevices.Setting);
-            Environment.SetEnvironmentVariable(SimulatedDevices.Setting, "1");
+            bool? selected = SimulatedDevices.Selected;
+            SimulatedDevices.Selected = true;
             try
             {
                 using (ui_main main = new ui_main(m_system, null))
@@ -260,7 +260,7 @@ namespace Velsalor.Tests
             }
             finally
             {
-                Environment.SetEnvironmentVariable(SimulatedDevices.Setting, setting);
+                SimulatedDevices.Selected = selected;
                 Drive.SSD1900.Destroy();
             }
         }
@@ -290,8 +290,8 @@ namespace Velsalor.Tests
         [Fact]
         public void ACameraOfTheSyncGroupOpensTheTabsOfTheWholeGroupFromTheWorkers()
         {
-            string setting = Environment.GetEnvironmentVariable(SimulatedDevices.Setting);
-            Environment.SetEnvironmentVariable(SimulatedDevices.Setting, "1");
+            bool? selected = SimulatedDevices.Selected;
+            SimulatedDevices.Selected = true;
             try
             {
                 using (ui_main main = new ui_main(m_system, null))
@@ -317,7 +317,7 @@ namespace Velsalor.Tests
             }
             finally
             {
-                Environment.SetEnvironmentVariable(SimulatedDevices.Setting, setting);
+                SimulatedDevices.Selected = selected;
                 Drive.SSD1900.Destroy();
             }
         }
