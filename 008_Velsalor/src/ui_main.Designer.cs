@@ -13,7 +13,9 @@ namespace Velsalor
         private System.ComponentModel.IContainer components = null;
         private RibbonControl m_ribbon;
         private RibbonPage m_rpProject;
-        private RibbonPage m_rpExtras;
+        private RibbonPageGroup m_rpgDevices;
+        private BarButtonItem m_bbiSearchDevices;
+        private BarButtonItem m_bbiDiscovery;
         private RibbonPageGroup m_rpgProject;
         private RibbonPageGroup m_rpgExtras;
         private BarButtonItem m_bbiProjectNew;
@@ -60,7 +62,9 @@ namespace Velsalor
             this.components = new System.ComponentModel.Container();
             this.m_ribbon = new RibbonControl();
             this.m_rpProject = new RibbonPage();
-            this.m_rpExtras = new RibbonPage();
+            this.m_rpgDevices = new RibbonPageGroup();
+            this.m_bbiSearchDevices = new BarButtonItem();
+            this.m_bbiDiscovery = new BarButtonItem();
             this.m_rpgProject = new RibbonPageGroup();
             this.m_rpgExtras = new RibbonPageGroup();
             this.m_bbiProjectNew = new BarButtonItem();
@@ -110,6 +114,13 @@ namespace Velsalor
             this.m_bbiOptions.ItemClick += new ItemClickEventHandler(this.m_bbiOptions_ItemClick);
             this.m_bbiInformation.Name = "m_bbiInformation";
             this.m_bbiInformation.ItemClick += new ItemClickEventHandler(this.m_bbiInformation_ItemClick);
+            this.m_bbiSearchDevices.Name = "m_bbiSearchDevices";
+            this.m_bbiSearchDevices.ItemClick += new ItemClickEventHandler(this.m_bbiSearchDevices_ItemClick);
+            this.m_bbiDiscovery.Name = "m_bbiDiscovery";
+            this.m_bbiDiscovery.ItemClick += new ItemClickEventHandler(this.m_bbiDiscovery_ItemClick);
+            this.m_rpgDevices.ItemLinks.Add(this.m_bbiSearchDevices);
+            this.m_rpgDevices.ItemLinks.Add(this.m_bbiDiscovery);
+            this.m_ribbon.Items.AddRange(new BarItem[] { this.m_bbiSearchDevices, this.m_bbiDiscovery });
             this.m_ribbon.Items.AddRange(new BarItem[] { this.m_bbiProjectNew, this.m_bbiProjectOpen, this.m_bbiProjectSave, this.m_bbiProjectClose, this.m_bsiProjectRecent, this.m_bbiExportVideos, this.m_bbiOptions, this.m_bbiInformation });
             this.m_rpgProject.ItemLinks.Add(this.m_bbiProjectNew);
             this.m_rpgProject.ItemLinks.Add(this.m_bbiProjectOpen);
@@ -119,9 +130,11 @@ namespace Velsalor
             this.m_rpgProject.ItemLinks.Add(this.m_bbiExportVideos, true);
             this.m_rpgExtras.ItemLinks.Add(this.m_bbiOptions);
             this.m_rpgExtras.ItemLinks.Add(this.m_bbiInformation);
+            // One page: the stand-in then shows no page headers, and every group fits.
             this.m_rpProject.Groups.Add(this.m_rpgProject);
-            this.m_rpExtras.Groups.Add(this.m_rpgExtras);
-            this.m_ribbon.Pages.AddRange(new RibbonPage[] { this.m_rpProject, this.m_rpExtras });
+            this.m_rpProject.Groups.Add(this.m_rpgDevices);
+            this.m_rpProject.Groups.Add(this.m_rpgExtras);
+            this.m_ribbon.Pages.AddRange(new RibbonPage[] { this.m_rpProject });
             this.m_ribbon.Height = 40;
             this.m_ribbon.Name = "m_ribbon";
             //
@@ -217,9 +230,11 @@ namespace Velsalor
         private void InitializeControls()
         {
             m_rpProject.Text = Localization.GetString("RSTR_PROJECT", "Project");
-            m_rpExtras.Text = Localization.GetString("RSTR_EXTRAS", "Extras");
             m_rpgProject.Text = Localization.GetString("RSTR_PROJECT", "Project");
             m_rpgExtras.Text = Localization.GetString("RSTR_EXTRAS", "Extras");
+            m_rpgDevices.Text = Localization.GetString("RSTR_DEVICES", "Devices");
+            m_bbiSearchDevices.Caption = Localization.GetString("RSTR_SEARCH_DEVICES", "Search again");
+            m_bbiDiscovery.Caption = Localization.GetString("RSTR_DISCOVERY", "CoaXPress discovery ...");
             m_bbiProjectNew.Caption = Localization.GetString("RSTR_NEW", "New");
             m_bbiProjectOpen.Caption = Localization.GetString("RSTR_OPEN", "Open");
             m_bbiProjectSave.Caption = Localization.GetString("RSTR_SAVE", "Save");

@@ -196,6 +196,16 @@ namespace Velsalor
             SearchDevices();
         }
 
+        private void m_bbiSearchDevices_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
+        {
+            SearchDevices();
+        }
+
+        private void m_bbiDiscovery_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
+        {
+            m_tsmiDiscovery_Click(sender, EventArgs.Empty);
+        }
+
         private void m_tsmiCameraCommand_Click(object sender, EventArgs e)
         {
             ConnectionData camera = SelectedCamera();
