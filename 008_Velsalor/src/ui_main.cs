@@ -42,14 +42,6 @@ namespace Velsalor
         #region project
 
         /// <summary>
-        /// The open project; null when none is open.
-        /// </summary>
-        public Project.Project CurrentProject()
-        {
-            return m_project;
-        }
-
-        /// <summary>
         /// Makes the project the open one (the one open before is closed), lists it in the project
         /// explorer and stores it as the recent project.
         /// </summary>
