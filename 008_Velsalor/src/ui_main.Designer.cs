@@ -13,7 +13,9 @@ namespace Velsalor
         private System.ComponentModel.IContainer components = null;
         private RibbonControl m_ribbon;
         private RibbonPage m_rpProject;
-        private RibbonPage m_rpExtras;
+        private RibbonPageGroup m_rpgDevices;
+        private BarButtonItem m_bbiSearchDevices;
+        private BarButtonItem m_bbiDiscovery;
         private RibbonPageGroup m_rpgProject;
         private RibbonPageGroup m_rpgExtras;
         private BarButtonItem m_bbiProjectNew;
@@ -33,6 +35,16 @@ namespace Velsalor
         private Panel m_panelDetail;
         private ContextMenuStrip m_cmsProject;
         private ToolStripMenuItem m_tsmiProjectDelete;
+        private ContextMenuStrip m_cmsDevices;
+        private ToolStripMenuItem m_tsmiSearchDevices;
+        private ToolStripMenuItem m_tsmiCameraCommand;
+        private ToolStripMenuItem m_tsmiDiscovery;
+        private ToolStripMenuItem m_tsmiSyncGroupCreate;
+        private ToolStripMenuItem m_tsmiSyncGroupRename;
+        private ToolStripMenuItem m_tsmiSyncGroupDelete;
+        private ToolStripMenuItem m_tsmiSyncGroupAdd;
+        private ToolStripMenuItem m_tsmiSyncGroupRemove;
+        private ToolStripMenuItem m_tsmiSyncGroupMaster;
         private DocumentManager m_documentManager;
         private TabbedView m_tabbedView;
 
@@ -50,7 +62,9 @@ namespace Velsalor
             this.components = new System.ComponentModel.Container();
             this.m_ribbon = new RibbonControl();
             this.m_rpProject = new RibbonPage();
-            this.m_rpExtras = new RibbonPage();
+            this.m_rpgDevices = new RibbonPageGroup();
+            this.m_bbiSearchDevices = new BarButtonItem();
+            this.m_bbiDiscovery = new BarButtonItem();
             this.m_rpgProject = new RibbonPageGroup();
             this.m_rpgExtras = new RibbonPageGroup();
             this.m_bbiProjectNew = new BarButtonItem();
@@ -68,6 +82,16 @@ namespace Velsalor
             this.m_panelDetail = new Panel();
             this.m_cmsProject = new ContextMenuStrip(this.components);
             this.m_tsmiProjectDelete = new ToolStripMenuItem();
+            this.m_cmsDevices = new ContextMenuStrip(this.components);
+            this.m_tsmiSearchDevices = new ToolStripMenuItem();
+            this.m_tsmiCameraCommand = new ToolStripMenuItem();
+            this.m_tsmiDiscovery = new ToolStripMenuItem();
+            this.m_tsmiSyncGroupCreate = new ToolStripMenuItem();
+            this.m_tsmiSyncGroupRename = new ToolStripMenuItem();
+            this.m_tsmiSyncGroupDelete = new ToolStripMenuItem();
+            this.m_tsmiSyncGroupAdd = new ToolStripMenuItem();
+            this.m_tsmiSyncGroupRemove = new ToolStripMenuItem();
+            this.m_tsmiSyncGroupMaster = new ToolStripMenuItem();
             this.m_documentManager = new DocumentManager(this.components);
             this.m_tabbedView = new TabbedView(this.components);
             ((System.ComponentModel.ISupportInitialize)(this.m_ribbon)).BeginInit();
@@ -90,6 +114,13 @@ namespace Velsalor
             this.m_bbiOptions.ItemClick += new ItemClickEventHandler(this.m_bbiOptions_ItemClick);
             this.m_bbiInformation.Name = "m_bbiInformation";
             this.m_bbiInformation.ItemClick += new ItemClickEventHandler(this.m_bbiInformation_ItemClick);
+            this.m_bbiSearchDevices.Name = "m_bbiSearchDevices";
+            this.m_bbiSearchDevices.ItemClick += new ItemClickEventHandler(this.m_bbiSearchDevices_ItemClick);
+            this.m_bbiDiscovery.Name = "m_bbiDiscovery";
+            this.m_bbiDiscovery.ItemClick += new ItemClickEventHandler(this.m_bbiDiscovery_ItemClick);
+            this.m_rpgDevices.ItemLinks.Add(this.m_bbiSearchDevices);
+            this.m_rpgDevices.ItemLinks.Add(this.m_bbiDiscovery);
+            this.m_ribbon.Items.AddRange(new BarItem[] { this.m_bbiSearchDevices, this.m_bbiDiscovery });
             this.m_ribbon.Items.AddRange(new BarItem[] { this.m_bbiProjectNew, this.m_bbiProjectOpen, this.m_bbiProjectSave, this.m_bbiProjectClose, this.m_bsiProjectRecent, this.m_bbiExportVideos, this.m_bbiOptions, this.m_bbiInformation });
             this.m_rpgProject.ItemLinks.Add(this.m_bbiProjectNew);
             this.m_rpgProject.ItemLinks.Add(this.m_bbiProjectOpen);
@@ -99,9 +130,11 @@ namespace Velsalor
             this.m_rpgProject.ItemLinks.Add(this.m_bbiExportVideos, true);
             this.m_rpgExtras.ItemLinks.Add(this.m_bbiOptions);
             this.m_rpgExtras.ItemLinks.Add(this.m_bbiInformation);
+            // One page: the stand-in then shows no page headers, and every group fits.
             this.m_rpProject.Groups.Add(this.m_rpgProject);
-            this.m_rpExtras.Groups.Add(this.m_rpgExtras);
-            this.m_ribbon.Pages.AddRange(new RibbonPage[] { this.m_rpProject, this.m_rpExtras });
+            this.m_rpProject.Groups.Add(this.m_rpgDevices);
+            this.m_rpProject.Groups.Add(this.m_rpgExtras);
+            this.m_ribbon.Pages.AddRange(new RibbonPage[] { this.m_rpProject });
             this.m_ribbon.Height = 40;
             this.m_ribbon.Name = "m_ribbon";
             //
@@ -110,6 +143,29 @@ namespace Velsalor
             this.m_tvDevices.Dock = DockStyle.Fill;
             this.m_tvDevices.HideSelection = false;
             this.m_tvDevices.Name = "m_tvDevices";
+            this.m_tvDevices.ContextMenuStrip = this.m_cmsDevices;
+            this.m_tvDevices.NodeMouseClick += new TreeNodeMouseClickEventHandler(this.m_tvDevices_NodeMouseClick);
+            this.m_tvDevices.NodeMouseDoubleClick += new TreeNodeMouseClickEventHandler(this.m_tvDevices_NodeMouseDoubleClick);
+            this.m_tsmiSearchDevices.Name = "m_tsmiSearchDevices";
+            this.m_tsmiSearchDevices.Click += new System.EventHandler(this.m_tsmiSearchDevices_Click);
+            this.m_tsmiCameraCommand.Name = "m_tsmiCameraCommand";
+            this.m_tsmiCameraCommand.Click += new System.EventHandler(this.m_tsmiCameraCommand_Click);
+            this.m_tsmiDiscovery.Name = "m_tsmiDiscovery";
+            this.m_tsmiDiscovery.Click += new System.EventHandler(this.m_tsmiDiscovery_Click);
+            this.m_tsmiSyncGroupCreate.Name = "m_tsmiSyncGroupCreate";
+            this.m_tsmiSyncGroupCreate.Click += new System.EventHandler(this.m_tsmiSyncGroupCreate_Click);
+            this.m_tsmiSyncGroupRename.Name = "m_tsmiSyncGroupRename";
+            this.m_tsmiSyncGroupRename.Click += new System.EventHandler(this.m_tsmiSyncGroupRename_Click);
+            this.m_tsmiSyncGroupDelete.Name = "m_tsmiSyncGroupDelete";
+            this.m_tsmiSyncGroupDelete.Click += new System.EventHandler(this.m_tsmiSyncGroupDelete_Click);
+            this.m_tsmiSyncGroupAdd.Name = "m_tsmiSyncGroupAdd";
+            this.m_tsmiSyncGroupAdd.Click += new System.EventHandler(this.m_tsmiSyncGroupAdd_Click);
+            this.m_tsmiSyncGroupRemove.Name = "m_tsmiSyncGroupRemove";
+            this.m_tsmiSyncGroupRemove.Click += new System.EventHandler(this.m_tsmiSyncGroupRemove_Click);
+            this.m_tsmiSyncGroupMaster.Name = "m_tsmiSyncGroupMaster";
+            this.m_tsmiSyncGroupMaster.Click += new System.EventHandler(this.m_tsmiSyncGroupMaster_Click);
+            this.m_cmsDevices.Items.AddRange(new ToolStripItem[] { this.m_tsmiSearchDevices, new ToolStripSeparator(), this.m_tsmiCameraCommand, this.m_tsmiDiscovery, new ToolStripSeparator(), this.m_tsmiSyncGroupCreate, this.m_tsmiSyncGroupRename, this.m_tsmiSyncGroupDelete, this.m_tsmiSyncGroupAdd, this.m_tsmiSyncGroupRemove, this.m_tsmiSyncGroupMaster });
+            this.m_cmsDevices.Opening += new System.ComponentModel.CancelEventHandler(this.m_cmsDevices_Opening);
             //
             // project explorer: the tree above, the detail pane of the selected node below
             //
@@ -118,6 +174,7 @@ namespace Velsalor
             this.m_tvProject.Name = "m_tvProject";
             this.m_tvProject.ContextMenuStrip = this.m_cmsProject;
             this.m_tvProject.AfterSelect += new TreeViewEventHandler(this.m_tvProject_AfterSelect);
+            this.m_tvProject.NodeMouseDoubleClick += new TreeNodeMouseClickEventHandler(this.m_tvProject_NodeMouseDoubleClick);
             this.m_tvProject.NodeMouseClick += new TreeNodeMouseClickEventHandler(this.m_tvProject_NodeMouseClick);
             this.m_tvProject.KeyDown += new KeyEventHandler(this.m_tvProject_KeyDown);
             this.m_tsmiProjectDelete.Name = "m_tsmiProjectDelete";
@@ -173,9 +230,11 @@ namespace Velsalor
         private void InitializeControls()
         {
             m_rpProject.Text = Localization.GetString("RSTR_PROJECT", "Project");
-            m_rpExtras.Text = Localization.GetString("RSTR_EXTRAS", "Extras");
             m_rpgProject.Text = Localization.GetString("RSTR_PROJECT", "Project");
             m_rpgExtras.Text = Localization.GetString("RSTR_EXTRAS", "Extras");
+            m_rpgDevices.Text = Localization.GetString("RSTR_DEVICES", "Devices");
+            m_bbiSearchDevices.Caption = Localization.GetString("RSTR_SEARCH_DEVICES", "Search again");
+            m_bbiDiscovery.Caption = Localization.GetString("RSTR_DISCOVERY", "CoaXPress discovery ...");
             m_bbiProjectNew.Caption = Localization.GetString("RSTR_NEW", "New");
             m_bbiProjectOpen.Caption = Localization.GetString("RSTR_OPEN", "Open");
             m_bbiProjectSave.Caption = Localization.GetString("RSTR_SAVE", "Save");
@@ -186,6 +245,15 @@ namespace Velsalor
             m_bbiInformation.Caption = Localization.GetString("RSTR_INFORMATION", "Information");
             m_dpDevices.Text = Localization.GetString("RSTR_DEVICES", "Devices");
             m_dpProject.Text = Localization.GetString("RSTR_PROJECT_EXPLORER", "Project explorer");
+            m_tsmiSearchDevices.Text = Localization.GetString("RSTR_SEARCH_DEVICES", "Search again");
+            m_tsmiCameraCommand.Text = Localization.GetString("RSTR_CAMERA_COMMAND", "Camera command ...");
+            m_tsmiDiscovery.Text = Localization.GetString("RSTR_DISCOVERY", "CoaXPress discovery ...");
+            m_tsmiSyncGroupCreate.Text = Localization.GetString("RSTR_SYNC_GROUP_CREATE", "Create synchronization group ...");
+            m_tsmiSyncGroupRename.Text = Localization.GetString("RSTR_SYNC_GROUP_RENAME", "Rename synchronization group ...");
+            m_tsmiSyncGroupDelete.Text = Localization.GetString("RSTR_SYNC_GROUP_DELETE", "Delete synchronization group");
+            m_tsmiSyncGroupAdd.Text = Localization.GetString("RSTR_SYNC_GROUP_ADD", "Add to synchronization group");
+            m_tsmiSyncGroupRemove.Text = Localization.GetString("RSTR_SYNC_GROUP_REMOVE", "Remove from synchronization group");
+            m_tsmiSyncGroupMaster.Text = Localization.GetString("RSTR_SYNC_GROUP_MASTER", "Master of the synchronization group");
             m_tsmiProjectDelete.Text = Localization.GetString("RSTR_DELETE", "Delete");
         }
     }
