@@ -322,6 +322,102 @@ namespace Velsalor.Tests
             }
         }
 
+        /// <summary>
+        /// The start's firmware check over the simulated cameras, the Sprinter's firmware set to
+        /// the version given and the setting to show the conflict on: the rows of the conflict
+        /// dialog when it is shown (it is then closed), null when it is not.
+        /// </summary>
+        private List<string[]> CheckFirmware(int[] firmware)
+        {
+            SimulatedDevices.Camera sprinter = SimulatedDevices.Cameras(Device.Camera.CameraSeries.CS_19XX)[0];
+            int[] before = sprinter.Firmware;
+            bool show = m_settings.ShowVersionConflictForm();
+            List<string[]> rows = null;
+            sprinter.Firmware = firmware;
+            m_settings.ShowVersionConflictForm(true);
+            try
+            {
+                using (ui_main main = new ui_main(m_system, null))
+                using (ui_version_conflict_camera dialog = new ui_version_conflict_camera())
+                {
+                    dialog.Shown += (sender, e) =>
+                    {
+                        rows = Find<ListView>(dialog, "m_listCameras").Items.Cast<ListViewItem>().Select(item => item.SubItems.Cast<ListViewItem.ListViewSubItem>().Select(sub => sub.Text).ToArray()).ToList();
+                        Click(Find<Button>(dialog, "m_btnOK"));
+                    };
+                    bool shown = Program.CheckFirmware(main, Program.SearchDevices(m_system, null), dialog, null, null);
+                    Assert.Equal(shown, rows != null);
+                }
+            }
+            finally
+            {
+                sprinter.Firmware = before;
+                m_settings.ShowVersionConflictForm(show);
+                Drive.SSD1900.Destroy();
+            }
+            return rows;
+        }
+
+        [Fact]
+        public void FirmwareCheckAtStartShowsTheConflictForAnOutdatedCameraOnly()
+        {
+            bool? selected = SimulatedDevices.Selected;
+            SimulatedDevices.Selected = true;
+            try
+            {
+                // The simulated Sprinter needs expansion firmware 1.2.0 at least.
+                string[] row = Assert.Single(CheckFirmware(new[] { 1, 1, 9 }));
+                Assert.Equal(new[] { Device.Camera.Convert.ToString(Device.Camera.CameraSeries.CS_19XX), "Sprinter-2 S1900-0001", "1.1.9", "1.2.0" }, row);
+                Assert.Null(CheckFirmware(new[] { 1, 2, 0 }));
+            }
+            finally
+            {
+                SimulatedDevices.Selected = selected;
+            }
+        }
+
+        [Fact]
+        public void IpAddressChangedFromTheDeviceTreeIsTheOneTheTreeShowsAfterTheSearch()
+        {
+            bool? selected = SimulatedDevices.Selected;
+            SimulatedDevices.Selected = true;
+            Func<TreeView, Device.Camera.ConnectionData> cr = tree => (Device.Camera.ConnectionData)((DeviceList.ElementManaged)tree.Nodes.Find("CR3000 CR-0001", true)[0]).GetDevice();
+            Func<Device.Camera.ConnectionData, string> ip = camera => ((Device.Camera.Interface.GigE)camera.Interface()).Ip();
+            try
+            {
+                using (ui_main main = new ui_main(m_system, null))
+                using (Timer answer = new Timer { Interval = 50 })
+                {
+                    main.ShowDevices(Program.SearchDevices(m_system, null));
+                    TreeView tree = Find<TreeView>(main, "m_tvDevices");
+                    string before = ip(cr(tree));
+                    answer.Tick += (sender, e) =>
+                    {
+                        foreach (Form form in System.Windows.Forms.Application.OpenForms)
+                        {
+                            ui_camera_ip_configuration dialog = form as ui_camera_ip_configuration;
+                            if (dialog == null || !dialog.Visible)
+                                continue;
+                            answer.Stop();
+                            Find<Control>(dialog, "m_ipv4New").Text = "192.168.100.46";
+                            Click(Find<Button>(dialog, "m_btnApply"));
+                            return;
+                        }
+                    };
+                    answer.Start();
+                    tree.SelectedNode = tree.Nodes.Find("CR3000 CR-0001", true)[0];
+                    ((ToolStripMenuItem)typeof(ui_main).GetField("m_tsmiCameraIpConfiguration", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(main)).PerformClick();
+                    Assert.Equal("192.168.100.46", ip(cr(tree)));
+                    Module1.SetCameraIpAddress(m_system, cr(tree), before);
+                }
+            }
+            finally
+            {
+                SimulatedDevices.Selected = selected;
+                Drive.SSD1900.Destroy();
+            }
+        }
+
         [Fact]
         public void StartModeLastWithTheProjectGoneOpensNone()
         {

@@ -32,11 +32,15 @@ namespace Velsalor
 
             CamSystem* system = Module1.CreateCamSystem(logger);
             List<ConnectionData> cameras = SearchDevices(system, splash.SetStatusMessage);
+            ui_main main = new ui_main(system, logger);
+            main.ShowDevices(cameras);
+            using (ui_version_conflict_camera conflict = new ui_version_conflict_camera())
+            {
+                CheckFirmware(main, cameras, conflict, splash, logger);
+            }
 
             Project.Project project = OpenStartProject((ProjectStartMode)settings.StartModeProject(), splash, logger);
 
-            ui_main main = new ui_main(system, logger);
-            main.ShowDevices(cameras);
             if (project != null)
             {
                 main.ShowProject(project);
@@ -61,6 +65,37 @@ namespace Velsalor
             Module1.SearchCameras(system, status, cameras);
             Module1.SearchDrives(system, status);
             return cameras;
+        }
+
+        /// <summary>
+        /// The firmware check: the main window connects each Sprinter/Runner camera found, and
+        /// Module1.IsExpansionFirmwareCurrent compares its expansion firmware with the minimum its
+        /// model needs. The cameras with outdated firmware are listed in the dialog, which is
+        /// shown when the setting ShowVersionConflictForm is on. True when it was shown.
+        /// </summary>
+        internal static unsafe bool CheckFirmware(ui_main main, List<ConnectionData> cameras, ui_version_conflict_camera dialog, IWin32Window owner, Application.Logging logger)
+        {
+            int outdated = 0;
+            foreach (ConnectionData camera in cameras)
+            {
+                if (camera.CameraSeries() == CameraSeries.CS_18XX)
+                {
+                    continue;
+                }
+                string minimum = "", current = "";
+                if (!Module1.IsExpansionFirmwareCurrent((Camera1900*)main.ConnectedCamera(camera), ref minimum, ref current))
+                {
+                    Log(logger, "Camera '" + camera.Name() + "' has firmware " + current + "; " + minimum + " is available.");
+                    dialog.Add(Velsalor.Device.Camera.Convert.ToString(camera.CameraSeries()), camera.Name(), current, minimum);
+                    outdated++;
+                }
+            }
+            if (outdated == 0 || !Configuration.Application.GetInstance().ShowVersionConflictForm())
+            {
+                return false;
+            }
+            dialog.ShowDialog(owner);
+            return true;
         }
 
         /// <summary>

@@ -37,6 +37,8 @@ namespace Velsalor
         private ToolStripMenuItem m_tsmiProjectDelete;
         private ContextMenuStrip m_cmsDevices;
         private ToolStripMenuItem m_tsmiSearchDevices;
+        private ToolStripMenuItem m_tsmiCameraIpConfiguration;
+        private ToolStripMenuItem m_tsmiCameraRegister;
         private ToolStripMenuItem m_tsmiCameraCommand;
         private ToolStripMenuItem m_tsmiDiscovery;
         private ToolStripMenuItem m_tsmiSyncGroupCreate;
@@ -84,6 +86,8 @@ namespace Velsalor
             this.m_tsmiProjectDelete = new ToolStripMenuItem();
             this.m_cmsDevices = new ContextMenuStrip(this.components);
             this.m_tsmiSearchDevices = new ToolStripMenuItem();
+            this.m_tsmiCameraIpConfiguration = new ToolStripMenuItem();
+            this.m_tsmiCameraRegister = new ToolStripMenuItem();
             this.m_tsmiCameraCommand = new ToolStripMenuItem();
             this.m_tsmiDiscovery = new ToolStripMenuItem();
             this.m_tsmiSyncGroupCreate = new ToolStripMenuItem();
@@ -148,6 +152,10 @@ namespace Velsalor
             this.m_tvDevices.NodeMouseDoubleClick += new TreeNodeMouseClickEventHandler(this.m_tvDevices_NodeMouseDoubleClick);
             this.m_tsmiSearchDevices.Name = "m_tsmiSearchDevices";
             this.m_tsmiSearchDevices.Click += new System.EventHandler(this.m_tsmiSearchDevices_Click);
+            this.m_tsmiCameraIpConfiguration.Name = "m_tsmiCameraIpConfiguration";
+            this.m_tsmiCameraIpConfiguration.Click += new System.EventHandler(this.m_tsmiCameraIpConfiguration_Click);
+            this.m_tsmiCameraRegister.Name = "m_tsmiCameraRegister";
+            this.m_tsmiCameraRegister.Click += new System.EventHandler(this.m_tsmiCameraRegister_Click);
             this.m_tsmiCameraCommand.Name = "m_tsmiCameraCommand";
             this.m_tsmiCameraCommand.Click += new System.EventHandler(this.m_tsmiCameraCommand_Click);
             this.m_tsmiDiscovery.Name = "m_tsmiDiscovery";
@@ -164,7 +172,7 @@ namespace Velsalor
             this.m_tsmiSyncGroupRemove.Click += new System.EventHandler(this.m_tsmiSyncGroupRemove_Click);
             this.m_tsmiSyncGroupMaster.Name = "m_tsmiSyncGroupMaster";
             this.m_tsmiSyncGroupMaster.Click += new System.EventHandler(this.m_tsmiSyncGroupMaster_Click);
-            this.m_cmsDevices.Items.AddRange(new ToolStripItem[] { this.m_tsmiSearchDevices, new ToolStripSeparator(), this.m_tsmiCameraCommand, this.m_tsmiDiscovery, new ToolStripSeparator(), this.m_tsmiSyncGroupCreate, this.m_tsmiSyncGroupRename, this.m_tsmiSyncGroupDelete, this.m_tsmiSyncGroupAdd, this.m_tsmiSyncGroupRemove, this.m_tsmiSyncGroupMaster });
+            this.m_cmsDevices.Items.AddRange(new ToolStripItem[] { this.m_tsmiSearchDevices, new ToolStripSeparator(), this.m_tsmiCameraIpConfiguration, this.m_tsmiCameraRegister, this.m_tsmiCameraCommand, this.m_tsmiDiscovery, new ToolStripSeparator(), this.m_tsmiSyncGroupCreate, this.m_tsmiSyncGroupRename, this.m_tsmiSyncGroupDelete, this.m_tsmiSyncGroupAdd, this.m_tsmiSyncGroupRemove, this.m_tsmiSyncGroupMaster });
             this.m_cmsDevices.Opening += new System.ComponentModel.CancelEventHandler(this.m_cmsDevices_Opening);
             //
             // project explorer: the tree above, the detail pane of the selected node below
@@ -246,6 +254,8 @@ namespace Velsalor
             m_dpDevices.Text = Localization.GetString("RSTR_DEVICES", "Devices");
             m_dpProject.Text = Localization.GetString("RSTR_PROJECT_EXPLORER", "Project explorer");
             m_tsmiSearchDevices.Text = Localization.GetString("RSTR_SEARCH_DEVICES", "Search again");
+            m_tsmiCameraIpConfiguration.Text = Localization.GetString("RSTR_CAMERA_IP_CONFIGURATION", "IP address ...");
+            m_tsmiCameraRegister.Text = Localization.GetString("RSTR_CAMERA_REGISTER", "Registers ...");
             m_tsmiCameraCommand.Text = Localization.GetString("RSTR_CAMERA_COMMAND", "Camera command ...");
             m_tsmiDiscovery.Text = Localization.GetString("RSTR_DISCOVERY", "CoaXPress discovery ...");
             m_tsmiSyncGroupCreate.Text = Localization.GetString("RSTR_SYNC_GROUP_CREATE", "Create synchronization group ...");

@@ -108,7 +108,8 @@ namespace Velsalor
 
         /// <summary>
         /// The camera object of a found camera, made on first use: the base kind for the CR
-        /// series, a Camera1900 for the Sprinter/Runner series.
+        /// series, a Camera1900 for the Sprinter/Runner series; it is then connected to its
+        /// device (Module1.ConnectCamera), which fills its firmware and capability lists.
         /// </summary>
         internal CameraBase* ConnectedCamera(ConnectionData camera)
         {
@@ -122,7 +123,14 @@ namespace Velsalor
             Module1.GetCameras(m_camSystem, &cameras);
             Module1.PushBackCamera(cameras, &created);
             m_connectedCameras[camera.Name()] = (IntPtr)created;
-            LogMessageInfo("Camera '" + camera.Name() + "' connected.");
+            if (Module1.ConnectCamera(created) == 0)
+            {
+                LogMessageInfo("Camera '" + camera.Name() + "' connected.");
+            }
+            else
+            {
+                LogMessageInfo("Camera '" + camera.Name() + "' does not answer.");
+            }
             return created;
         }
 
@@ -182,6 +190,8 @@ namespace Velsalor
             ConnectionData camera = SelectedCamera();
             SynchronizationGroup group = Module1.GetDeviceSyncGroup(m_camSystem);
             bool member = camera != null && m_connectedCameras.ContainsKey(camera.Name()) && Module1.IsInSyncGroup(m_camSystem, ConnectedCamera(camera));
+            m_tsmiCameraIpConfiguration.Enabled = camera != null && camera.CameraSeries() == CameraSeries.CS_18XX;
+            m_tsmiCameraRegister.Enabled = camera != null;
             m_tsmiCameraCommand.Enabled = camera != null;
             m_tsmiSyncGroupCreate.Enabled = group == null;
             m_tsmiSyncGroupRename.Enabled = group != null;
@@ -204,6 +214,45 @@ namespace Velsalor
         private void m_bbiDiscovery_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
             m_tsmiDiscovery_Click(sender, EventArgs.Empty);
+        }
+
+        /// <summary>
+        /// Changes the selected camera's IP address in ui_camera_ip_configuration; the devices are
+        /// then searched again, so the tree shows the camera at its new address.
+        /// </summary>
+        private void m_tsmiCameraIpConfiguration_Click(object sender, EventArgs e)
+        {
+            ConnectionData camera = SelectedCamera();
+            if (camera == null)
+            {
+                return;
+            }
+            using (ui_camera_ip_configuration dialog = new ui_camera_ip_configuration(camera))
+            {
+                if (dialog.ShowDialog(this) != DialogResult.OK)
+                {
+                    return;
+                }
+                if (Module1.SetCameraIpAddress(m_camSystem, camera, dialog.GetNewIP()) != 0)
+                {
+                    MessageBox.Show(this, Localization.GetString("RSTR_MSG_CAMERA_IP_NOT_SET", "The camera's IP address could not be changed."), Localization.GetString("RSTR_CAPTION_ERROR", "Error"), MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    return;
+                }
+                LogMessageInfo("Camera '" + camera.Name() + "' has the IP address " + dialog.GetNewIP() + ".");
+            }
+            SearchDevices();
+        }
+
+        private void m_tsmiCameraRegister_Click(object sender, EventArgs e)
+        {
+            ConnectionData camera = SelectedCamera();
+            if (camera != null)
+            {
+                using (ui_camera_register dialog = new ui_camera_register(ConnectedCamera(camera), m_logger))
+                {
+                    dialog.ShowDialog(this);
+                }
+            }
         }
 
         private void m_tsmiCameraCommand_Click(object sender, EventArgs e)
