@@ -331,5 +331,38 @@ namespace Velsalor.Tests
                 Module1.DestroyCamera((CameraBase*)camera);
             }
         }
+        [Fact]
+        public void PlaybackStepsByTheSpeedAndStopsWhereItIs()
+        {
+            Camera1900* camera = Module1.CreateCamera1900("Sprinter-2");
+            using (ui_camera tab = NewTab(camera, false))
+            {
+                Set(tab, "m_tbImageWidth", "64", "m_btnSetSize");
+                Set(tab, "m_tbImageHeight", "48", "m_btnSetSize");
+                Set(tab, "m_tbFrameRate", "1000", "m_btnSetFramerate");
+                Record(tab, 100);
+                BarEditItem speed = Field<BarEditItem>(tab, "m_reditPlaybackSpeed");
+
+                // 1000 frames a second at speed 1 are shown as 25 images a second, 40 frames apart.
+                speed.EditValue = 1.0;
+                Click(tab, "m_rbtnPlaybackPlay");
+                Pump(() => tab.CurrentImageNo() != 0);
+                Click(tab, "m_rbtnPlaybackStop");
+                Assert.False(tab.IsPlaying());
+                Assert.Equal(0, tab.CurrentImageNo() % 40);
+
+                // At 0.02 (20 a second) every frame is shown; reverse goes back one at a time.
+                tab.SelectImage(50, false);
+                speed.EditValue = 0.02;
+                Click(tab, "m_rbtnPlaybackReverse");
+                Pump(() => tab.CurrentImageNo() != 50);
+                Click(tab, "m_rbtnPlaybackStop");
+                int stopped = tab.CurrentImageNo();
+                Assert.InRange(stopped, 45, 49);
+                System.Threading.Thread.Sleep(120);
+                Assert.Equal(stopped, tab.CurrentImageNo());
+            }
+            Module1.DestroyCamera((CameraBase*)camera);
+        }
     }
 }

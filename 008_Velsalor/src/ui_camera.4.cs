@@ -443,6 +443,8 @@ namespace Velsalor
                 raise_LiveStartEvent(this, m_camera, low_resolution);
                 return;
             }
+            // A worker that has ended is busy until its completion has been handled.
+            WaitFor(() => !m_threadReadImageViewLive.IsBusy || m_threadViewLiveIsRunning, 1000);
             if (m_camera == null || m_threadViewLiveIsRunning || m_threadReadImageViewLive.IsBusy)
             {
                 return;
@@ -666,6 +668,7 @@ namespace Velsalor
                 raise_RecordStartEvent(this, m_camera, m_recording_index);
                 return;
             }
+            WaitFor(() => !m_threadRecord.IsBusy, 1000);
             if (m_camera == null || m_threadRecord.IsBusy)
             {
                 return;
@@ -779,6 +782,7 @@ namespace Velsalor
                 raise_PlayBackStartEvent(this, m_camera, reverse);
                 return;
             }
+            WaitFor(() => !m_threadPlayBack.IsBusy || m_threadPlayBackIsRunning, 1000);
             if (GetCurrentFootageRange() == null || m_threadPlayBack.IsBusy || m_threadPlayBackIsRunning)
             {
                 return;

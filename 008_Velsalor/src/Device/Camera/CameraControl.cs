@@ -75,7 +75,10 @@ namespace Velsalor.Device.Camera
             lock (s_lock)
             {
                 State state;
-                if (!s_state.TryGetValue((IntPtr)camera, out state))
+                // A camera object's block starts zero-filled and its ROI right edge (+60) is set
+                // here at once, so a zero there means a new object at the address of a freed one:
+                // it starts with fresh settings, not the freed camera's.
+                if (!s_state.TryGetValue((IntPtr)camera, out state) || *(int*)((byte*)camera + 60) == 0)
                 {
                     state = new State();
                     s_state[(IntPtr)camera] = state;
@@ -87,13 +90,6 @@ namespace Velsalor.Device.Camera
                 }
                 return state;
             }
-        }
-
-        /// <summary>Forgets a camera object's settings and memory (the object is freed).</summary>
-        internal static void Forget(CameraBase* camera)
-        {
-            lock (s_lock)
-                s_state.Remove((IntPtr)camera);
         }
 
         private static void WriteRoi(CameraBase* camera, State state)
