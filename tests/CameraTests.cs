@@ -364,5 +364,42 @@ namespace Velsalor.Tests
             }
             Module1.DestroyCamera((CameraBase*)camera);
         }
+        private static void Choose(ui_camera_setup setup, string box, int value)
+        {
+            ComboBox combo = Field<ComboBox>(setup, box);
+            for (int i = 0; i < combo.Items.Count; i++)
+            {
+                if (((Velsalor.DotNet.WinForm.ComboBoxItem)combo.Items[i]).Value() == value)
+                    combo.SelectedIndex = i;
+            }
+        }
+
+        [Fact]
+        public void TriggerSyncAndGainChosenInThePanelReachTheCamera()
+        {
+            Camera1900* camera = Module1.CreateCamera1900("Sprinter-2");
+            using (ui_camera tab = NewTab(camera, false))
+            {
+                ui_camera_setup setup = Field<ui_camera_setup>(tab, "m_uiCameraSetup");
+                Choose(setup, "m_cbSynchronization", (int)SyncMode.SYNC_EXT);
+                Choose(setup, "m_cbGain", (int)Gain.GAIN_X2);
+                Choose(setup, "m_cbTriggerSource", (int)TriggerMode.TRIGGER_AUTO);
+
+                SyncMode sync;
+                TriggerMode trigger;
+                Module1.cbh(camera, &sync);
+                Module1.cav(camera, &trigger);
+                Assert.Equal(SyncMode.SYNC_EXT, sync);
+                Assert.Equal(TriggerMode.TRIGGER_AUTO, trigger);
+                Assert.Equal(Gain.GAIN_X2, CameraControl.GetGain((CameraBase*)camera));
+                Assert.True(Field<NumericUpDown>(setup, "m_ctrlImageROISensitivity").Enabled);
+
+                // The image trigger triggers the recording by itself.
+                Set(tab, "m_tbFramesToAcquire", "5", "m_btnSetFramesToAcquire");
+                Click(tab, "m_rbtnRecordStart");
+                Pump(() => tab.RecordingFinished());
+            }
+            Module1.DestroyCamera((CameraBase*)camera);
+        }
     }
 }
