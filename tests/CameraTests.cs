@@ -200,7 +200,9 @@ namespace Velsalor.Tests
                 tab.SetMarkerSetIn(3);
 
                 Assert.True(tab.SaveFootageToProject("part", ""));
+                Assert.False(tab.SaveFootageToProject("part", "again"));
             }
+            Assert.Equal(1, m_project.GetNumberOfFootage());
             Footage footage = m_project.GetFootageGroup(0)[0];
             Assert.Equal(5u, footage.NumberOfImages());
             Assert.Equal(64, footage.ResolutionX());

@@ -827,7 +827,8 @@ namespace Velsalor
         /// </summary>
         public bool SaveFootageToProject(string name, string description)
         {
-            if (m_camSystem == null || GetCurrentFootageRange() == null)
+            // A footage of that name in the project is not overwritten.
+            if (m_camSystem == null || GetCurrentFootageRange() == null || Camsystem.IsFootageExist(m_camSystem, name))
             {
                 return false;
             }
