@@ -580,6 +580,10 @@ namespace Velsalor
                         m_lockImageLive.ReleaseMutex();
                     }
                     m_fps.Trigger();
+                    if (m_live_frame_no % 10 == 0)
+                    {
+                        SetStatusBarFps(m_fps.CurrentFps());
+                    }
                     m_stop_read_image_tick = Environment.TickCount;
                     int period = Math.Max(20, 1000 / Math.Max(1, CameraControl.GetFrameRate(m_camera)));
                     int rest = period - (m_stop_read_image_tick - m_start_read_image_tick);
