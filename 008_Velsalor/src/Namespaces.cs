@@ -6,6 +6,8 @@ namespace Velsalor.Device.Camera.ImageProcessing { }
 namespace Velsalor.UI { }
 namespace Velsalor.Properties { }
 namespace CameraDescription { }
+namespace Global { }
+namespace Device { }
 namespace DevExpress.XtraGrid.Columns { }
 namespace DevExpress.XtraGrid.Views.Grid { }
 namespace DevExpress.XtraGrid.Views.Layout { }
