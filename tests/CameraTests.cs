@@ -403,5 +403,66 @@ namespace Velsalor.Tests
             }
             Module1.DestroyCamera((CameraBase*)camera);
         }
+        [Fact]
+        public void SyncGroupSnapshotReachesEveryCameraOfTheGroup()
+        {
+            Configuration.Application config = Configuration.Application.GetInstance();
+            string directory = config.SnapshotAutoDirectory(), name = config.SnapshotAutoName();
+            int format = config.SnapshotAutoFormat(), next = config.SnapshotAutoNextIncrement();
+            CameraBase* first = (CameraBase*)Module1.CreateCamera1900("Cam-A");
+            CameraBase* second = (CameraBase*)Module1.CreateCamera1900("Cam-B");
+            string folder = Path.Combine(m_folder, "snapshots");
+            try
+            {
+                config.SnapshotAutoDirectory(folder);
+                config.SnapshotAutoName("sync");
+                config.SnapshotAutoFormat((int)Velsalor.Imaging.ImageFormat.PNG);
+                config.SnapshotAutoNextIncrement(7);
+                Module1.CreateSyncGroup(m_system, "Pair");
+                Module1.GetDeviceSyncGroup(m_system).Add(first);
+                Module1.GetDeviceSyncGroup(m_system).Add(second);
+                using (ui_main main = new ui_main(m_system, null))
+                {
+                    main.Show();
+                    // The group's tabs open together, each through a SyncGroupHandling worker.
+                    main.OpenCameraTabs(first);
+                    Pump(() => FindTabs(main) == 2);
+                    ui_camera a = (ui_camera)main.OpenCameraTab(first);
+                    ui_camera b = (ui_camera)main.OpenCameraTab(second);
+                    Assert.True(a.IsPartOfSyncGroup() && b.IsPartOfSyncGroup());
+                    Set(b, "m_tbImageWidth", "128", "m_btnSetSize");
+                    Set(b, "m_tbImageHeight", "64", "m_btnSetSize");
+
+                    Click(a, "m_rbtnImageSnapshotAuto");
+                    Pump(() => File.Exists(Path.Combine(folder, "sync_Cam-A_0007.png")) && File.Exists(Path.Combine(folder, "sync_Cam-B_0007.png")));
+                    main.Close();
+                }
+                System.Threading.Thread.Sleep(100);
+                using (System.Drawing.Image shot = System.Drawing.Image.FromFile(Path.Combine(folder, "sync_Cam-B_0007.png")))
+                {
+                    Assert.Equal(128, shot.Width);
+                    Assert.Equal(64, shot.Height);
+                }
+                Assert.Equal(8, config.SnapshotAutoNextIncrement());
+            }
+            finally
+            {
+                config.SnapshotAutoDirectory(directory);
+                config.SnapshotAutoName(name);
+                config.SnapshotAutoFormat(format);
+                config.SnapshotAutoNextIncrement(next);
+                Module1.DeleteSyncGroup(m_system);
+                Module1.DestroyCamera(first);
+                Module1.DestroyCamera(second);
+            }
+        }
+
+        private static int FindTabs(Control control)
+        {
+            int count = control is TabControl ? ((TabControl)control).TabPages.Count : 0;
+            foreach (Control child in control.Controls)
+                count += FindTabs(child);
+            return count;
+        }
     }
 }
