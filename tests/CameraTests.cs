@@ -457,6 +457,54 @@ namespace Velsalor.Tests
             }
         }
 
+        [Fact]
+        public void HistogramFollowsTheFrameShown()
+        {
+            Camera1900* camera = Module1.CreateCamera1900("Sprinter-2");
+            using (ui_camera tab = NewTab(camera, false))
+            {
+                Set(tab, "m_tbImageWidth", "64", "m_btnSetSize");
+                Set(tab, "m_tbImageHeight", "16", "m_btnSetSize");
+                Record(tab, 4);
+                Click(tab, "m_rbtnHistogram");
+                tab.SelectImage(2, false);
+                Assert.True(tab.SaveFootageToProject("shown", ""));
+                tab.SelectImage(2, false);
+
+                int[] expected = new int[256];
+                Footage footage = m_project.GetFootageGroup(0)[0];
+                byte[] frame = new byte[64 * 16];
+                ulong time;
+                fixed (byte* p = frame)
+                    Assert.True(footage.GetImage(2, (sbyte*)p, &time));
+                footage.Close();
+                foreach (byte value in frame)
+                    expected[value]++;
+                // The mono frame is shown on three equal channels.
+                foreach (int[] channel in tab.HistogramCounts())
+                    Assert.Equal(expected, channel);
+
+                Click(tab, "m_rbtnHistogram");
+                tab.SelectImage(3, false);
+                Assert.Equal(expected, tab.HistogramCounts()[0]);
+            }
+            Module1.DestroyCamera((CameraBase*)camera);
+        }
+
+        [Fact]
+        public void ClosingTheTabStopsTheLiveView()
+        {
+            Camera1900* camera = Module1.CreateCamera1900("Sprinter-2");
+            ui_camera tab = NewTab(camera, false);
+            Click(tab, "m_rbtnLivePlay");
+            Pump(() => tab.LiveFramesShown() > 0);
+            tab.Close();
+            Assert.True(tab.IsDisposed);
+            Assert.False(tab.IsLive());
+            Assert.Equal(CameraMode.Stop, CameraControl.GetMode((CameraBase*)camera));
+            Module1.DestroyCamera((CameraBase*)camera);
+        }
+
         private static int FindTabs(Control control)
         {
             int count = control is TabControl ? ((TabControl)control).TabPages.Count : 0;
