@@ -505,6 +505,32 @@ namespace Velsalor.Tests
             Module1.DestroyCamera((CameraBase*)camera);
         }
 
+        [Fact]
+        public void MultiSequenceRecordingsAreKeptApartAndChosenInTheSequenceBox()
+        {
+            Camera1900* camera = Module1.CreateCamera1900("Sprinter-2");
+            using (ui_camera tab = NewTab(camera, false))
+            {
+                ui_camera_setup setup = Field<ui_camera_setup>(tab, "m_uiCameraSetup");
+                Set(tab, "m_tbImageWidth", "64", "m_btnSetSize");
+                Set(tab, "m_tbImageHeight", "16", "m_btnSetSize");
+                Choose(setup, "m_cbRecordingMode", (int)AcquisitionMode.ACQ_MODE_MULTI_SEQUENCE);
+                Choose(setup, "m_cbNumberOfSequences", 2);
+                Record(tab, 6);
+                Click(tab, "m_rbmbtnAcquisition");
+                Record(tab, 9);
+
+                BarEditItem sequence = Field<BarEditItem>(tab, "m_reditSequenceSelected");
+                Assert.Equal(2, sequence.EditValue);
+                tab.PlayBackSkipToEnd(false);
+                Assert.Equal(8, tab.CurrentImageNo());
+                sequence.EditValue = 1;
+                tab.PlayBackSkipToEnd(false);
+                Assert.Equal(5, tab.CurrentImageNo());
+            }
+            Module1.DestroyCamera((CameraBase*)camera);
+        }
+
         private static int FindTabs(Control control)
         {
             int count = control is TabControl ? ((TabControl)control).TabPages.Count : 0;
