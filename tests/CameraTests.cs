@@ -531,6 +531,28 @@ namespace Velsalor.Tests
             Module1.DestroyCamera((CameraBase*)camera);
         }
 
+        [Fact]
+        public void ImageProcessingPanelBrightensTheFrameShown()
+        {
+            Camera1900* camera = Module1.CreateCamera1900("Sprinter-2");
+            using (ui_camera tab = NewTab(camera, false))
+            {
+                Set(tab, "m_tbImageWidth", "64", "m_btnSetSize");
+                Set(tab, "m_tbImageHeight", "16", "m_btnSetSize");
+                Record(tab, 2);
+                ui_image_view view = Field<ui_image_view>(tab, "m_uiImageViewMemory");
+                Pump(() => view.ShownBitmap() != null);
+                int before = view.ShownBitmap().GetPixel(1, 0).R;
+
+                Click(tab, "m_rbtnImageProcessing");
+                ui_image_processing panel = Field<ui_image_processing>(tab, "m_uiImageProcessing");
+                // As the user moves the slider.
+                Field<DevExpress.XtraEditors.TrackBarControl>(Field<Velsalor.Controls.TrackBar>(panel, "m_trackBarBrightness"), "m_trackBarValue").Value = 50;
+                Pump(() => view.ShownBitmap().GetPixel(1, 0).R > before);
+            }
+            Module1.DestroyCamera((CameraBase*)camera);
+        }
+
         private static int FindTabs(Control control)
         {
             int count = control is TabControl ? ((TabControl)control).TabPages.Count : 0;

@@ -29,6 +29,8 @@ namespace Velsalor
         private bool m_grid;
         private bool m_thread_cross;
         private readonly object m_lock_playback = new object();
+        /// <summary>The image processing panel's values, given to every image the views show.</summary>
+        private readonly Velsalor.Project.ProcessingParameter m_processing = new Velsalor.Project.ProcessingParameter();
 
         /// <summary>
         /// The tab of one camera: its settings panel on the left, the live view, the recording and
@@ -301,7 +303,7 @@ namespace Velsalor
             m_sync_group_offset = 0;
             m_timestamp_reference_view_memory = (ulong)m_memorySequence.TriggerPosition * 1000000UL / (ulong)Math.Max(1, m_memorySequence.Fps);
             NativeHeap.DeleteImage(m_image_view_memory);
-            m_image_view_memory = NativeImage.Create(m_memorySequence.Width, m_memorySequence.Height, false, 0);
+            m_image_view_memory = CreateImage(m_memorySequence.Width, m_memorySequence.Height);
             m_pixels_memory = new byte[m_memorySequence.Width * m_memorySequence.Height];
             m_uiImageViewMemory = ReplaceView(m_uiImageViewMemory, m_memorySequence.Frames, m_memorySequence.TriggerPosition);
             m_uiImageViewMemory.Show();
@@ -323,7 +325,7 @@ namespace Velsalor
             SetRange(m_range_view_ssd, m_ssdSequence.Frames);
             m_ssd_sequence_description = m_ssdSequence.Description;
             NativeHeap.DeleteImage(m_image_view_ssd);
-            m_image_view_ssd = NativeImage.Create(m_ssdSequence.Width, m_ssdSequence.Height, false, 0);
+            m_image_view_ssd = CreateImage(m_ssdSequence.Width, m_ssdSequence.Height);
             m_pixels_ssd = new byte[m_ssdSequence.Width * m_ssdSequence.Height];
             ShowSSDSequenceDetails(m_ssdSequence);
             return true;
@@ -365,6 +367,55 @@ namespace Velsalor
         #endregion
 
         #region images
+
+        /// <summary>An 8-bit mono image of x by y pixels with the processing panel's values.</summary>
+        private Velsalor.Imaging.Image* CreateImage(int x, int y)
+        {
+            Velsalor.Imaging.Image* image = NativeImage.Create(x, y, false, 0);
+            SetProcessing(image);
+            return image;
+        }
+
+        /// <summary>Gives an image the processing values; the view processes it with them when it draws it.</summary>
+        private void SetProcessing(Velsalor.Imaging.Image* image)
+        {
+            if (image == null)
+            {
+                return;
+            }
+            NativeImage.SetBrightness(image, m_processing.Brightness());
+            NativeImage.SetGamma(image, m_processing.Gamma());
+            NativeImage.SetContrast(image, m_processing.Contrast());
+            NativeImage.SetFalseColor(image, m_processing.FalseColor());
+            NativeImage.SetEdgeDetection(image, m_processing.EdgeDetectionActive(), m_processing.EdgeDetectionLowerThreshold(), m_processing.EdgeDetectionL2Gradient());
+        }
+
+        /// <summary>A processing value changed: every view's image takes it and the view shown is drawn again.</summary>
+        private void ApplyProcessing()
+        {
+            ui_image_view[] views = { m_uiImageViewLive, m_uiImageViewMemory, m_uiImageViewSSD };
+            Velsalor.Imaging.Image*[] images = { m_image_view_live, m_image_view_memory, m_image_view_ssd };
+            for (int i = 0; i < views.Length; i++)
+            {
+                views[i].LockImageCreation();
+                try
+                {
+                    SetProcessing(images[i]);
+                }
+                finally
+                {
+                    views[i].UnlockImageCreation();
+                }
+            }
+            // The view's Actualize takes the image lock itself, so it is not called under
+            // ActualizeView's lock (which would make it skip the redraw).
+            ui_image_view view = GetCurrentView();
+            if (view != null)
+            {
+                view.Actualize();
+            }
+            ShowHistogramOf(GetCurrentImage());
+        }
 
         /// <summary>Shows image image_no (0-based) of the memory or SSD sequence shown.</summary>
         private void ShowImage(int image_no)
@@ -553,7 +604,7 @@ namespace Velsalor
                         if (m_pixels_live == null || m_pixels_live.Length != x * y)
                         {
                             NativeHeap.DeleteImage(m_image_view_live);
-                            m_image_view_live = NativeImage.Create(x, y, false, 0);
+                            m_image_view_live = CreateImage(x, y);
                             m_pixels_live = new byte[x * y];
                         }
                         long frame;
@@ -1026,7 +1077,18 @@ namespace Velsalor
         {
             if (m_uiImageProcessing == null)
             {
-                m_uiImageProcessing = new ui_image_processing(false, new Velsalor.Project.ProcessingParameter());
+                m_uiImageProcessing = new ui_image_processing(false, m_processing);
+                m_uiImageProcessing.BrightnessChanged += delegate (object sender, int value) { m_processing.Brightness(value); ApplyProcessing(); };
+                m_uiImageProcessing.ContrastChanged += delegate (object sender, int value) { m_processing.Contrast(value); ApplyProcessing(); };
+                m_uiImageProcessing.GammaChanged += delegate (object sender, double value) { m_processing.Gamma(value); ApplyProcessing(); };
+                m_uiImageProcessing.FalseColorChanged += delegate (object sender, int value) { m_processing.FalseColor(value); ApplyProcessing(); };
+                m_uiImageProcessing.EdgeDetectionChanged += delegate (object sender, bool activate, double threshold_min, bool l2_gradient)
+                {
+                    m_processing.EdgeDetectionActive(activate);
+                    m_processing.EdgeDetectionLowerThreshold((int)threshold_min);
+                    m_processing.EdgeDetectionL2Gradient(l2_gradient);
+                    ApplyProcessing();
+                };
                 m_uiImageProcessing.TopLevel = false;
                 m_uiImageProcessing.Dock = DockStyle.Fill;
                 m_dockPanelLeft.Controls.Add(m_uiImageProcessing);

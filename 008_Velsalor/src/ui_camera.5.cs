@@ -395,7 +395,7 @@ namespace Velsalor
                 if (m_pixels_live == null || m_pixels_live.Length != x * y)
                 {
                     NativeHeap.DeleteImage(m_image_view_live);
-                    m_image_view_live = NativeImage.Create(x, y, false, 0);
+                    m_image_view_live = CreateImage(x, y);
                     m_pixels_live = new byte[x * y];
                 }
                 long frame;
