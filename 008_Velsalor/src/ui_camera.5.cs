@@ -682,14 +682,55 @@ namespace Velsalor
 
         #region camera setups
 
+        /// <summary>
+        /// Load: the main window is told when it listens; else the project's camera setups are
+        /// offered in a menu and the one chosen is loaded into the camera.
+        /// </summary>
         private void m_rbtnSettingsLoad_ItemClick(object sender, ItemClickEventArgs e)
         {
-            raise_CameraSetupLoadClick(this);
+            if (m_handlerCameraSetupLoadClick != null)
+            {
+                raise_CameraSetupLoadClick(this);
+                return;
+            }
+            Velsalor.Project.Project project = null;
+            if (m_camSystem != null)
+            {
+                m_camSystem->GetProject(out project);
+            }
+            ContextMenuStrip menu = new ContextMenuStrip();
+            for (int i = 0; project != null && i < project.GetNumberOfCameraSetups(); i++)
+            {
+                CameraSetup setup = project.GetCameraSetup(i);
+                menu.Items.Add(setup.Name(), null, delegate { CameraSetupLoad(setup); });
+            }
+            if (menu.Items.Count == 0)
+            {
+                menu.Items.Add(Velsalor.Resource.Localization.GetString("RSTR_MSG_NO_CAMERA_SETUP", "No camera setup in the project")).Enabled = false;
+            }
+            menu.Show(Cursor.Position);
         }
 
+        /// <summary>
+        /// Save: the main window is told when it listens; else the user names the setup and the
+        /// camera's settings are saved into the project under that name.
+        /// </summary>
         private void m_rbtnSettingsSave_ItemClick(object sender, ItemClickEventArgs e)
         {
-            raise_CameraSetupSaveClick(this);
+            if (m_handlerCameraSetupSaveClick != null)
+            {
+                raise_CameraSetupSaveClick(this);
+                return;
+            }
+            using (ui_camera_footage_save dialog = new ui_camera_footage_save(false))
+            {
+                dialog.Text = Velsalor.Resource.Localization.GetString("RSTR_CAMERA_SETUP_SAVE", "Save camera setup");
+                dialog.SetTitle(m_serial);
+                if (dialog.ShowDialog(this) == DialogResult.OK && !CameraSetupSave(dialog.GetTitle()))
+                {
+                    MessageBox.Show(this, Velsalor.Resource.Localization.GetString("RSTR_MSG_SAVE_CAMERA_SETUP_FAILED", "The camera setup could not be saved. Is a project open?"));
+                }
+            }
         }
 
         /// <summary>The camera's settings as a camera setup named name, with the camera's serial.</summary>
