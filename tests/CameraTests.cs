@@ -200,7 +200,9 @@ namespace Velsalor.Tests
                 tab.SetMarkerSetIn(3);
 
                 Assert.True(tab.SaveFootageToProject("part", ""));
+                Assert.False(tab.SaveFootageToProject("part", "again"));
             }
+            Assert.Equal(1, m_project.GetNumberOfFootage());
             Footage footage = m_project.GetFootageGroup(0)[0];
             Assert.Equal(5u, footage.NumberOfImages());
             Assert.Equal(64, footage.ResolutionX());
@@ -330,6 +332,233 @@ namespace Velsalor.Tests
                 File.Delete(file);
                 Module1.DestroyCamera((CameraBase*)camera);
             }
+        }
+        [Fact]
+        public void PlaybackStepsByTheSpeedAndStopsWhereItIs()
+        {
+            Camera1900* camera = Module1.CreateCamera1900("Sprinter-2");
+            using (ui_camera tab = NewTab(camera, false))
+            {
+                Set(tab, "m_tbImageWidth", "64", "m_btnSetSize");
+                Set(tab, "m_tbImageHeight", "48", "m_btnSetSize");
+                Set(tab, "m_tbFrameRate", "1000", "m_btnSetFramerate");
+                Record(tab, 100);
+                BarEditItem speed = Field<BarEditItem>(tab, "m_reditPlaybackSpeed");
+
+                // 1000 frames a second at speed 1 are shown as 25 images a second, 40 frames apart.
+                speed.EditValue = 1.0;
+                Click(tab, "m_rbtnPlaybackPlay");
+                Pump(() => tab.CurrentImageNo() != 0);
+                Click(tab, "m_rbtnPlaybackStop");
+                Assert.False(tab.IsPlaying());
+                Assert.Equal(0, tab.CurrentImageNo() % 40);
+
+                // At 0.02 (20 a second) every frame is shown; reverse goes back one at a time.
+                tab.SelectImage(50, false);
+                speed.EditValue = 0.02;
+                Click(tab, "m_rbtnPlaybackReverse");
+                Pump(() => tab.CurrentImageNo() != 50);
+                Click(tab, "m_rbtnPlaybackStop");
+                int stopped = tab.CurrentImageNo();
+                Assert.InRange(stopped, 45, 49);
+                System.Threading.Thread.Sleep(120);
+                Assert.Equal(stopped, tab.CurrentImageNo());
+            }
+            Module1.DestroyCamera((CameraBase*)camera);
+        }
+        private static void Choose(ui_camera_setup setup, string box, int value)
+        {
+            ComboBox combo = Field<ComboBox>(setup, box);
+            for (int i = 0; i < combo.Items.Count; i++)
+            {
+                if (((Velsalor.DotNet.WinForm.ComboBoxItem)combo.Items[i]).Value() == value)
+                    combo.SelectedIndex = i;
+            }
+        }
+
+        [Fact]
+        public void TriggerSyncAndGainChosenInThePanelReachTheCamera()
+        {
+            Camera1900* camera = Module1.CreateCamera1900("Sprinter-2");
+            using (ui_camera tab = NewTab(camera, false))
+            {
+                ui_camera_setup setup = Field<ui_camera_setup>(tab, "m_uiCameraSetup");
+                Choose(setup, "m_cbSynchronization", (int)SyncMode.SYNC_EXT);
+                Choose(setup, "m_cbGain", (int)Gain.GAIN_X2);
+                Choose(setup, "m_cbTriggerSource", (int)TriggerMode.TRIGGER_AUTO);
+
+                SyncMode sync;
+                TriggerMode trigger;
+                Module1.cbh(camera, &sync);
+                Module1.cav(camera, &trigger);
+                Assert.Equal(SyncMode.SYNC_EXT, sync);
+                Assert.Equal(TriggerMode.TRIGGER_AUTO, trigger);
+                Assert.Equal(Gain.GAIN_X2, CameraControl.GetGain((CameraBase*)camera));
+                Assert.True(Field<NumericUpDown>(setup, "m_ctrlImageROISensitivity").Enabled);
+
+                // The image trigger triggers the recording by itself.
+                Set(tab, "m_tbFramesToAcquire", "5", "m_btnSetFramesToAcquire");
+                Click(tab, "m_rbtnRecordStart");
+                Pump(() => tab.RecordingFinished());
+            }
+            Module1.DestroyCamera((CameraBase*)camera);
+        }
+        [Fact]
+        public void SyncGroupSnapshotReachesEveryCameraOfTheGroup()
+        {
+            Configuration.Application config = Configuration.Application.GetInstance();
+            string directory = config.SnapshotAutoDirectory(), name = config.SnapshotAutoName();
+            int format = config.SnapshotAutoFormat(), next = config.SnapshotAutoNextIncrement();
+            CameraBase* first = (CameraBase*)Module1.CreateCamera1900("Cam-A");
+            CameraBase* second = (CameraBase*)Module1.CreateCamera1900("Cam-B");
+            string folder = Path.Combine(m_folder, "snapshots");
+            try
+            {
+                config.SnapshotAutoDirectory(folder);
+                config.SnapshotAutoName("sync");
+                config.SnapshotAutoFormat((int)Velsalor.Imaging.ImageFormat.PNG);
+                config.SnapshotAutoNextIncrement(7);
+                Module1.CreateSyncGroup(m_system, "Pair");
+                Module1.GetDeviceSyncGroup(m_system).Add(first);
+                Module1.GetDeviceSyncGroup(m_system).Add(second);
+                using (ui_main main = new ui_main(m_system, null))
+                {
+                    main.Show();
+                    // The group's tabs open together, each through a SyncGroupHandling worker.
+                    main.OpenCameraTabs(first);
+                    Pump(() => FindTabs(main) == 2);
+                    ui_camera a = (ui_camera)main.OpenCameraTab(first);
+                    ui_camera b = (ui_camera)main.OpenCameraTab(second);
+                    Assert.True(a.IsPartOfSyncGroup() && b.IsPartOfSyncGroup());
+                    Set(b, "m_tbImageWidth", "128", "m_btnSetSize");
+                    Set(b, "m_tbImageHeight", "64", "m_btnSetSize");
+
+                    Click(a, "m_rbtnImageSnapshotAuto");
+                    Pump(() => File.Exists(Path.Combine(folder, "sync_Cam-A_0007.png")) && File.Exists(Path.Combine(folder, "sync_Cam-B_0007.png")));
+                    main.Close();
+                }
+                System.Threading.Thread.Sleep(100);
+                using (System.Drawing.Image shot = System.Drawing.Image.FromFile(Path.Combine(folder, "sync_Cam-B_0007.png")))
+                {
+                    Assert.Equal(128, shot.Width);
+                    Assert.Equal(64, shot.Height);
+                }
+                Assert.Equal(8, config.SnapshotAutoNextIncrement());
+            }
+            finally
+            {
+                config.SnapshotAutoDirectory(directory);
+                config.SnapshotAutoName(name);
+                config.SnapshotAutoFormat(format);
+                config.SnapshotAutoNextIncrement(next);
+                Module1.DeleteSyncGroup(m_system);
+                Module1.DestroyCamera(first);
+                Module1.DestroyCamera(second);
+            }
+        }
+
+        [Fact]
+        public void HistogramFollowsTheFrameShown()
+        {
+            Camera1900* camera = Module1.CreateCamera1900("Sprinter-2");
+            using (ui_camera tab = NewTab(camera, false))
+            {
+                Set(tab, "m_tbImageWidth", "64", "m_btnSetSize");
+                Set(tab, "m_tbImageHeight", "16", "m_btnSetSize");
+                Record(tab, 4);
+                Click(tab, "m_rbtnHistogram");
+                tab.SelectImage(2, false);
+                Assert.True(tab.SaveFootageToProject("shown", ""));
+                tab.SelectImage(2, false);
+
+                int[] expected = new int[256];
+                Footage footage = m_project.GetFootageGroup(0)[0];
+                byte[] frame = new byte[64 * 16];
+                ulong time;
+                fixed (byte* p = frame)
+                    Assert.True(footage.GetImage(2, (sbyte*)p, &time));
+                footage.Close();
+                foreach (byte value in frame)
+                    expected[value]++;
+                // The mono frame is shown on three equal channels.
+                foreach (int[] channel in tab.HistogramCounts())
+                    Assert.Equal(expected, channel);
+
+                Click(tab, "m_rbtnHistogram");
+                tab.SelectImage(3, false);
+                Assert.Equal(expected, tab.HistogramCounts()[0]);
+            }
+            Module1.DestroyCamera((CameraBase*)camera);
+        }
+
+        [Fact]
+        public void ClosingTheTabStopsTheLiveView()
+        {
+            Camera1900* camera = Module1.CreateCamera1900("Sprinter-2");
+            ui_camera tab = NewTab(camera, false);
+            Click(tab, "m_rbtnLivePlay");
+            Pump(() => tab.LiveFramesShown() > 0);
+            tab.Close();
+            Assert.True(tab.IsDisposed);
+            Assert.False(tab.IsLive());
+            Assert.Equal(CameraMode.Stop, CameraControl.GetMode((CameraBase*)camera));
+            Module1.DestroyCamera((CameraBase*)camera);
+        }
+
+        [Fact]
+        public void MultiSequenceRecordingsAreKeptApartAndChosenInTheSequenceBox()
+        {
+            Camera1900* camera = Module1.CreateCamera1900("Sprinter-2");
+            using (ui_camera tab = NewTab(camera, false))
+            {
+                ui_camera_setup setup = Field<ui_camera_setup>(tab, "m_uiCameraSetup");
+                Set(tab, "m_tbImageWidth", "64", "m_btnSetSize");
+                Set(tab, "m_tbImageHeight", "16", "m_btnSetSize");
+                Choose(setup, "m_cbRecordingMode", (int)AcquisitionMode.ACQ_MODE_MULTI_SEQUENCE);
+                Choose(setup, "m_cbNumberOfSequences", 2);
+                Record(tab, 6);
+                Click(tab, "m_rbmbtnAcquisition");
+                Record(tab, 9);
+
+                BarEditItem sequence = Field<BarEditItem>(tab, "m_reditSequenceSelected");
+                Assert.Equal(2, sequence.EditValue);
+                tab.PlayBackSkipToEnd(false);
+                Assert.Equal(8, tab.CurrentImageNo());
+                sequence.EditValue = 1;
+                tab.PlayBackSkipToEnd(false);
+                Assert.Equal(5, tab.CurrentImageNo());
+            }
+            Module1.DestroyCamera((CameraBase*)camera);
+        }
+
+        [Fact]
+        public void ImageProcessingPanelBrightensTheFrameShown()
+        {
+            Camera1900* camera = Module1.CreateCamera1900("Sprinter-2");
+            using (ui_camera tab = NewTab(camera, false))
+            {
+                Set(tab, "m_tbImageWidth", "64", "m_btnSetSize");
+                Set(tab, "m_tbImageHeight", "16", "m_btnSetSize");
+                Record(tab, 2);
+                ui_image_view view = Field<ui_image_view>(tab, "m_uiImageViewMemory");
+                Pump(() => view.ShownBitmap() != null);
+                int before = view.ShownBitmap().GetPixel(1, 0).R;
+
+                Click(tab, "m_rbtnImageProcessing");
+                ui_image_processing panel = Field<ui_image_processing>(tab, "m_uiImageProcessing");
+                // As the user moves the slider.
+                Field<DevExpress.XtraEditors.TrackBarControl>(Field<Velsalor.Controls.TrackBar>(panel, "m_trackBarBrightness"), "m_trackBarValue").Value = 50;
+                Pump(() => view.ShownBitmap().GetPixel(1, 0).R > before);
+            }
+            Module1.DestroyCamera((CameraBase*)camera);
+        }
+
+        private static int FindTabs(Control control)
+        {
+            int count = control is TabControl ? ((TabControl)control).TabPages.Count : 0;
+            foreach (Control child in control.Controls)
+                count += FindTabs(child);
+            return count;
         }
     }
 }
