@@ -4,7 +4,6 @@ namespace Velsalor.Analysis { }
 namespace Velsalor.Devices { }
 namespace Velsalor.Ressource { }
 namespace Velsalor.Device.Camera.ImageProcessing { }
-namespace Velsalor.UI { }
 namespace Velsalor.Properties { }
 namespace CameraDescription { }
 namespace Global { }
