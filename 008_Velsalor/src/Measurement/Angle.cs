@@ -106,8 +106,8 @@ namespace Velsalor.Measurement {
             if (image == null) {
                 return -1;
             }
-            DrawLine(image, P2, P1);
-            DrawLine(image, P2, P3);
+            DrawLine(image, P2.X, P2.Y, P1.X, P1.Y);
+            DrawLine(image, P2.X, P2.Y, P3.X, P3.Y);
             DrawCross(image, P1);
             DrawCross(image, P2);
             DrawCross(image, P3);

@@ -115,7 +115,7 @@ namespace Velsalor.Measurement {
             if (image == null) {
                 return -1;
             }
-            DrawLine(image, P1, P2);
+            DrawLine(image, P1.X, P1.Y, P2.X, P2.Y);
             DrawCross(image, P1);
             DrawCross(image, P2);
             if (label != null) {

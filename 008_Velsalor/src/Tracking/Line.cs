@@ -100,7 +100,7 @@ namespace Velsalor.Tracking {
             if (image == null) {
                 return -1;
             }
-            DrawLine(image, P1, P2);
+            DrawLine(image, P1.X, P1.Y, P2.X, P2.Y);
             return 0;
         }
     }

@@ -54,12 +54,7 @@ namespace Velsalor.Tracking {
             if (image == null) {
                 return -1;
             }
-            int reach = 5 * m_drawing_size;
-            using (Graphics graphics = Graphics.FromImage(image))
-            using (Pen pen = new Pen(m_color, m_drawing_size)) {
-                graphics.DrawLine(pen, X - reach, Y, X + reach, Y);
-                graphics.DrawLine(pen, X, Y - reach, X, Y + reach);
-            }
+            DrawCross(image, X, Y);
             return 0;
         }
     }
