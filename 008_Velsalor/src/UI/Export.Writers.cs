@@ -308,7 +308,10 @@ namespace Velsalor.UI
 					Velsalor.Device.Camera.ImageFormat.IMAGE_8_BIT, (Velsalor.Device.Camera.BayerFormat)bayer);
 				byte* raw = global::Module1.cyy((cv.Mat*)((byte*)img + RawMat), 0);
 				footage.GetImage(image_no, (sbyte*)raw, &time_marker);
-				Display(raw, global::Module1.cyy((cv.Mat*)((byte*)img + DisplayMat), 0), width, height, bayer, mono);
+				if (mono)
+					NativeImage.DemosaicGrey(img);
+				else
+					NativeImage.Demosaic(img);
 				ImageProcessing(img, footage.ProcessingParameter());
 				global::Module1.bwp(img);
 				bmp = Processed(img, width, height);
@@ -352,65 +355,11 @@ namespace Velsalor.UI
 		}
 
 		/// <summary>
-		/// Offsets in the native image of its raw Mat (the pixels as read), its display Mat (8-bit
-		/// grey, or blue, green and red) and its processed Mat (blue, green and red).
+		/// Offsets in the native image of its raw Mat (the pixels as read) and its processed Mat
+		/// (blue, green and red).
 		/// </summary>
 		const int RawMat = 340;
-		const int DisplayMat = 56;
 		const int ProcessedMat = 280;
-
-		/// <summary>
-		/// Offsets of the red, the two green and the blue pixel in a 2 x 2 cell, per
-		/// Device.Camera.BayerFormat (GRBG, GBRG, RGGB, BGGR), as x + 2 * y.
-		/// </summary>
-		static readonly int[][] BayerCells =
-		{
-			new[] { 1, 0, 3, 2 },
-			new[] { 2, 0, 3, 1 },
-			new[] { 0, 1, 2, 3 },
-			new[] { 3, 1, 2, 0 },
-		};
-
-		/// <summary>
-		/// Fills the display pixels from the raw ones. A mosaic gives each pixel the colours of its
-		/// 2 x 2 cell, and grey is their luminance; without a mosaic the pixels are grey already.
-		/// </summary>
-		static unsafe void Display(byte* raw, byte* display, int width, int height, int bayer, bool mono)
-		{
-			int[] cell = bayer >= 0 && bayer < BayerCells.Length ? BayerCells[bayer] : null;
-			for (int y = 0; y < height; y++)
-			{
-				for (int x = 0; x < width; x++)
-				{
-					if (cell == null)
-					{
-						display[y * width + x] = raw[y * width + x];
-						continue;
-					}
-					int x0 = Math.Min(x & ~1, width - 2), y0 = Math.Min(y & ~1, height - 2);
-					int r = At(raw, width, height, x0, y0, cell[0]);
-					int g = (At(raw, width, height, x0, y0, cell[1]) + At(raw, width, height, x0, y0, cell[2])) / 2;
-					int b = At(raw, width, height, x0, y0, cell[3]);
-					if (mono)
-					{
-						display[y * width + x] = (byte)((299 * r + 587 * g + 114 * b) / 1000);
-					}
-					else
-					{
-						byte* pixel = display + 3 * (y * width + x);
-						pixel[0] = (byte)b;
-						pixel[1] = (byte)g;
-						pixel[2] = (byte)r;
-					}
-				}
-			}
-		}
-
-		static unsafe int At(byte* raw, int width, int height, int x0, int y0, int offset)
-		{
-			int x = Math.Max(0, x0) + offset % 2, y = Math.Max(0, y0) + offset / 2;
-			return raw[Math.Min(y, height - 1) * width + Math.Min(x, width - 1)];
-		}
 
 		/// <summary>
 		/// An 8-bit image of the frame's luminance with a grey palette.
