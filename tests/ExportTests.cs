@@ -12,14 +12,10 @@ using Xunit;
 
 namespace Velsalor.Tests
 {
-    public class ExportTests : IDisposable
+    public class ExportTests : FolderTests
     {
-        private readonly string m_folder = Path.Combine(Path.GetTempPath(), "velsalor-export-" + Guid.NewGuid().ToString("N"));
-
-        public void Dispose()
+        public ExportTests() : base("export")
         {
-            if (Directory.Exists(m_folder))
-                Directory.Delete(m_folder, true);
         }
 
         // A footage whose .bin file holds frames of one grey value each, 10 * i.

@@ -6,17 +6,14 @@ using System.Reflection;
 using System.Windows.Forms;
 using Velsalor.Project;
 using Xunit;
+using static Velsalor.Tests.Ui;
 
 namespace Velsalor.Tests
 {
-    public class FootageTests : IDisposable
+    public class FootageTests : FolderTests
     {
-        private readonly string m_folder = Path.Combine(Path.GetTempPath(), "velsalor-footage-" + Guid.NewGuid().ToString("N"));
-
-        public void Dispose()
+        public FootageTests() : base("footage")
         {
-            if (Directory.Exists(m_folder))
-                Directory.Delete(m_folder, true);
         }
 
         // A mono footage of width x height frames; pixel(i, x, y) gives the grey value of pixel
@@ -49,11 +46,6 @@ namespace Velsalor.Tests
         private Footage Greys(string name, int frames, int trigger = 0)
         {
             return NewFootage(name, 16, 12, frames, (i, x, y) => 10 * (i + 1), trigger);
-        }
-
-        private static T Field<T>(object form, string name)
-        {
-            return (T)form.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
         }
 
         // Pumps messages until done holds, for at most 10 s.

@@ -3,6 +3,7 @@ using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
+using static Velsalor.Tests.Ui;
 
 // The forms read and write the one settings store that other tests change too.
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -11,22 +12,6 @@ namespace Velsalor.Tests
 {
     public class FormsTests
     {
-        private static Velsalor.Application.Logging NewLogger()
-        {
-            return new Velsalor.Application.Logging(Path.Combine(Path.GetTempPath(), "velsalor-forms-" + Guid.NewGuid().ToString("N")), "test.log");
-        }
-
-        private static T Find<T>(Control form, string name) where T : Control
-        {
-            return (T)form.Controls.Find(name, true)[0];
-        }
-
-        // A click as WinForms raises it; PerformClick does nothing on a form that is not shown.
-        private static void Click(Control control)
-        {
-            control.GetType().GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic, null, new[] { typeof(EventArgs) }, null).Invoke(control, new object[] { EventArgs.Empty });
-        }
-
         [Fact]
         public void OptionsStoreTheChosenProjectStartModeOnOk()
         {
@@ -35,7 +20,7 @@ namespace Velsalor.Tests
             try
             {
                 settings.StartModeProject((int)ProjectStartMode.Implicit);
-                using (Velsalor.Application.Logging logger = NewLogger())
+                using (Velsalor.Application.Logging logger = NewLogger("forms"))
                 using (ui_options options = new ui_options(logger))
                 {
                     Assert.True(Find<RadioButton>(options, "m_rbProjectAtStartNo").Checked);
@@ -58,7 +43,7 @@ namespace Velsalor.Tests
             try
             {
                 settings.DirectoryProjects("/srv/velsalor/projects");
-                using (Velsalor.Application.Logging logger = NewLogger())
+                using (Velsalor.Application.Logging logger = NewLogger("forms"))
                 using (ui_information information = new ui_information(logger))
                 {
                     ListView directories = Find<ListView>(information, "m_lvDirectories");
@@ -123,7 +108,7 @@ namespace Velsalor.Tests
         [Fact]
         public void StatusProgressShowsThePercentClampedTo100()
         {
-            using (Velsalor.Application.Logging logger = NewLogger())
+            using (Velsalor.Application.Logging logger = NewLogger("forms"))
             using (ui_status_progress progress = new ui_status_progress(ui_status_progress.ProgressType.Percent, 10, 0, 1000, false, logger))
             {
                 var bar = Find<DevExpress.XtraEditors.ProgressBarControl>(progress, "m_progressBar");
@@ -139,7 +124,7 @@ namespace Velsalor.Tests
         [Fact]
         public void ExportImageStepWidthStaysWithinAQuarterOfTheImages()
         {
-            using (Velsalor.Application.Logging logger = NewLogger())
+            using (Velsalor.Application.Logging logger = NewLogger("forms"))
             using (ui_export_image export = new ui_export_image(100, "Export", true, true, true, logger))
             {
                 export.RangeStepWidth(40);

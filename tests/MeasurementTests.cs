@@ -6,27 +6,13 @@ using System.Reflection;
 using System.Windows.Forms;
 using Velsalor.DotNet.WinForm;
 using Xunit;
+using static Velsalor.Tests.Ui;
 using M = Velsalor.Measurement;
 
 namespace Velsalor.Tests
 {
     public class MeasurementTests
     {
-        private static Velsalor.Application.Logging NewLogger()
-        {
-            return new Velsalor.Application.Logging(Path.Combine(Path.GetTempPath(), "velsalor-measurement-" + Guid.NewGuid().ToString("N")), "test.log");
-        }
-
-        private static T Find<T>(Control form, string name) where T : Control
-        {
-            return (T)form.Controls.Find(name, true)[0];
-        }
-
-        private static void Click(Control control)
-        {
-            control.GetType().GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic, null, new[] { typeof(EventArgs) }, null).Invoke(control, new object[] { EventArgs.Empty });
-        }
-
         private static void Type(Control form, string name, string text)
         {
             Find<TextBox>(form, name).Text = text;
@@ -48,7 +34,7 @@ namespace Velsalor.Tests
             reference.P2.X = 100;
             M.Distance distance = new M.Distance(0, 0, 1);
             List<M.Measurement> measurements = new List<M.Measurement> { reference, distance };
-            using (Velsalor.Application.Logging logger = NewLogger())
+            using (Velsalor.Application.Logging logger = NewLogger("measurement"))
             using (ui_measurement_distance dialog = new ui_measurement_distance(distance, measurements, logger))
             {
                 Type(dialog, "m_tbPositionX_P1", "10");
@@ -73,7 +59,7 @@ namespace Velsalor.Tests
             M.Velocity velocity = (M.Velocity)Utility.CreateNewMeasurement(M.Type.Velocity, 0, 0, 1920, 1080);
             footage.AddMeasurement(velocity);
             velocity.FPS = footage.FramerateReal();
-            using (Velsalor.Application.Logging logger = NewLogger())
+            using (Velsalor.Application.Logging logger = NewLogger("measurement"))
             using (ui_measurement_velocity dialog = new ui_measurement_velocity(velocity, footage.Measurements(), logger))
             {
                 Type(dialog, "m_tbImageNoP1", "10");
@@ -93,7 +79,7 @@ namespace Velsalor.Tests
         public void AngleDialogGivesTheAngleAtTheIntersection()
         {
             M.Angle angle = new M.Angle(50, 50, 1);
-            using (Velsalor.Application.Logging logger = NewLogger())
+            using (Velsalor.Application.Logging logger = NewLogger("measurement"))
             using (ui_measurement_angle dialog = new ui_measurement_angle(angle, new List<M.Measurement> { angle }, logger))
             {
                 Type(dialog, "m_tbPositionX_P1", "110");
@@ -112,7 +98,7 @@ namespace Velsalor.Tests
         public void ReferenceDialogRefusesAZeroLength()
         {
             M.Reference reference = new M.Reference(0, 0, 1);
-            using (Velsalor.Application.Logging logger = NewLogger())
+            using (Velsalor.Application.Logging logger = NewLogger("measurement"))
             using (ui_measurement_reference dialog = new ui_measurement_reference(reference, new List<M.Measurement> { reference }, logger))
             {
                 Type(dialog, "m_tbRefValue", "2,5");

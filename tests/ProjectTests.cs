@@ -9,14 +9,10 @@ using T = Velsalor.Tracking;
 
 namespace Velsalor.Tests
 {
-    public class ProjectTests : IDisposable
+    public class ProjectTests : FolderTests
     {
-        private readonly string m_folder = Path.Combine(Path.GetTempPath(), "velsalor-project-" + Guid.NewGuid().ToString("N"));
-
-        public void Dispose()
+        public ProjectTests() : base("project")
         {
-            if (Directory.Exists(m_folder))
-                Directory.Delete(m_folder, true);
         }
 
         private Project.Project NewProject()

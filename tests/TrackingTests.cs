@@ -6,28 +6,15 @@ using System.Reflection;
 using System.Windows.Forms;
 using Velsalor.DotNet.WinForm;
 using Xunit;
+using static Velsalor.Tests.Ui;
 using T = Velsalor.Tracking;
 
 namespace Velsalor.Tests
 {
-    public class TrackingTests : IDisposable
+    public class TrackingTests : FolderTests
     {
-        private readonly string m_folder = Path.Combine(Path.GetTempPath(), "velsalor-tracking-" + Guid.NewGuid().ToString("N"));
-
-        public void Dispose()
+        public TrackingTests() : base("tracking")
         {
-            if (Directory.Exists(m_folder))
-                Directory.Delete(m_folder, true);
-        }
-
-        private static TC Find<TC>(Control form, string name) where TC : Control
-        {
-            return (TC)form.Controls.Find(name, true)[0];
-        }
-
-        private static void Click(object control)
-        {
-            control.GetType().GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic, null, new[] { typeof(EventArgs) }, null).Invoke(control, new object[] { EventArgs.Empty });
         }
 
         private static void Choose(ListControl box, Func<object, bool> match)
