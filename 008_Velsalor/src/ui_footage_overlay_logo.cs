@@ -59,23 +59,9 @@ namespace Velsalor
             m_btnCancel = new Button();
             SuspendLayout();
 
-            m_table.ColumnCount = 2;
-            m_table.ColumnStyles.Add(new ColumnStyle());
-            m_table.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 100F));
-            m_table.Location = new Point(12, 12);
-            m_table.Size = new Size(328, 124);
-            m_table.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
-            Label[] labels = { m_lbName, m_lbPositionX, m_lbPositionY, m_lbImage };
-            Control[] fields = { m_tbName, m_tbPositionX, m_tbPositionY, m_btnImage };
-            m_table.RowCount = labels.Length;
-            for (int row = 0; row < labels.Length; row++)
-            {
-                labels[row].AutoSize = true;
-                labels[row].Anchor = AnchorStyles.Left;
-                fields[row].Anchor = AnchorStyles.Left | AnchorStyles.Right;
-                m_table.Controls.Add(labels[row], 0, row);
-                m_table.Controls.Add(fields[row], 1, row);
-            }
+            ui_footage_overlay_layout.Table(m_table, 124, AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right,
+                new Label[] { m_lbName, m_lbPositionX, m_lbPositionY, m_lbImage },
+                new Control[] { m_tbName, m_tbPositionX, m_tbPositionY, m_btnImage });
             m_tbName.Name = "m_tbName";
             m_tbName.TextChanged += new EventHandler(m_tbName_TextChanged);
             m_tbPositionX.Name = "m_tbPositionX";
@@ -88,58 +74,19 @@ namespace Velsalor
             m_pbPreview.SizeMode = PictureBoxSizeMode.Zoom;
             m_pbPreview.BorderStyle = BorderStyle.FixedSingle;
 
-            m_btnOk.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
-            m_btnOk.Enabled = false;
-            m_btnOk.Location = new Point(184, 254);
-            m_btnOk.Name = "m_btnOk";
-            m_btnOk.Size = new Size(75, 23);
-            m_btnOk.Click += new EventHandler(m_btnOk_Click);
-            m_btnCancel.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
-            m_btnCancel.DialogResult = DialogResult.Cancel;
-            m_btnCancel.Location = new Point(265, 254);
-            m_btnCancel.Name = "m_btnCancel";
-            m_btnCancel.Size = new Size(75, 23);
-
-            AcceptButton = m_btnOk;
-            CancelButton = m_btnCancel;
-            ClientSize = new Size(352, 289);
-            Controls.Add(m_table);
-            Controls.Add(m_pbPreview);
-            Controls.Add(m_btnOk);
-            Controls.Add(m_btnCancel);
-            FormBorderStyle = FormBorderStyle.FixedDialog;
-            MaximizeBox = false;
-            MinimizeBox = false;
-            Name = "ui_footage_overlay_logo";
-            ShowInTaskbar = false;
-            StartPosition = FormStartPosition.CenterParent;
+            ui_footage_overlay_layout.Dialog(this, "ui_footage_overlay_logo", 289, m_btnOk, new EventHandler(m_btnOk_Click), m_btnCancel, m_table, m_pbPreview);
             ResumeLayout(false);
         }
 
         private void InitializeControls()
         {
             Text = Localization.GetString("RSTR_UI_OVERLAY_LOGO_TITLE", "Overlay Logo");
-            m_lbName.Text = Localization.GetString("RSTR_NAME", "Name") + ":";
-            m_lbPositionX.Text = Localization.GetString("RSTR_POSITION_X", "Position X") + ":";
-            m_lbPositionY.Text = Localization.GetString("RSTR_POSITION_Y", "Position Y") + ":";
             m_lbImage.Text = Localization.GetString("RSTR_OVERLAY_LOGO_IMAGE", "Image") + ":";
             m_btnImage.Text = Localization.GetString("RSTR_OVERLAY_LOGO_OPEN", "Open...");
-            m_btnOk.Text = Localization.GetString("RSTR_OK", "Ok");
-            m_btnCancel.Text = Localization.GetString("RSTR_CANCEL", "Cancel");
-            if (m_overlay != null)
-            {
-                m_tbName.Text = m_overlay.Name();
-                m_tbPositionX.Text = System.Convert.ToString(m_overlay.PosX());
-                m_tbPositionY.Text = System.Convert.ToString(m_overlay.PosY());
-                if (m_overlay.Image() != null)
-                    SetImage(new Bitmap(m_overlay.Image()));
-            }
-            else
-            {
-                m_tbName.Text = "";
-                m_tbPositionX.Text = "50";
-                m_tbPositionY.Text = "50";
-            }
+            ui_footage_overlay_layout.NameAndPosition(m_lbName, m_lbPositionX, m_lbPositionY, m_btnOk, m_btnCancel,
+                m_tbName, m_tbPositionX, m_tbPositionY, m_overlay);
+            if (m_overlay != null && m_overlay.Image() != null)
+                SetImage(new Bitmap(m_overlay.Image()));
             EnableOk();
         }
 
@@ -178,8 +125,8 @@ namespace Velsalor
         #region Get Dialog Data
 
         public string GetName() { return m_tbName.Text; }
-        public int GetPositionX() { return ui_footage_overlay_text.ToPosition(m_tbPositionX.Text); }
-        public int GetPositionY() { return ui_footage_overlay_text.ToPosition(m_tbPositionY.Text); }
+        public int GetPositionX() { return ui_footage_overlay_layout.ToPosition(m_tbPositionX.Text); }
+        public int GetPositionY() { return ui_footage_overlay_layout.ToPosition(m_tbPositionY.Text); }
         public Bitmap GetImage() { return m_image; }
 
         #endregion

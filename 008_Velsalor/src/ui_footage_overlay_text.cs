@@ -69,23 +69,9 @@ namespace Velsalor
             m_fontDialog = new FontDialog();
             SuspendLayout();
 
-            m_table.ColumnCount = 2;
-            m_table.ColumnStyles.Add(new ColumnStyle());
-            m_table.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 100F));
-            m_table.Location = new Point(12, 12);
-            m_table.Size = new Size(328, 200);
-            m_table.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
-            Label[] labels = { m_lbName, m_lbText, m_lbPositionX, m_lbPositionY, m_lbFont, m_lbColor };
-            Control[] fields = { m_tbName, m_tbText, m_tbPositionX, m_tbPositionY, m_btnFont, m_colorPicker };
-            m_table.RowCount = labels.Length;
-            for (int row = 0; row < labels.Length; row++)
-            {
-                labels[row].AutoSize = true;
-                labels[row].Anchor = AnchorStyles.Left;
-                fields[row].Anchor = AnchorStyles.Left | AnchorStyles.Right;
-                m_table.Controls.Add(labels[row], 0, row);
-                m_table.Controls.Add(fields[row], 1, row);
-            }
+            ui_footage_overlay_layout.Table(m_table, 200, AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right,
+                new Label[] { m_lbName, m_lbText, m_lbPositionX, m_lbPositionY, m_lbFont, m_lbColor },
+                new Control[] { m_tbName, m_tbText, m_tbPositionX, m_tbPositionY, m_btnFont, m_colorPicker });
             m_tbName.Name = "m_tbName";
             m_tbName.TextChanged += new EventHandler(m_tbName_TextChanged);
             m_tbText.Name = "m_tbText";
@@ -94,60 +80,28 @@ namespace Velsalor
             m_btnFont.Name = "m_btnFont";
             m_btnFont.Click += new EventHandler(m_btnFont_Click);
 
-            m_btnOk.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
-            m_btnOk.Enabled = false;
-            m_btnOk.Location = new Point(184, 224);
-            m_btnOk.Name = "m_btnOk";
-            m_btnOk.Size = new Size(75, 23);
-            m_btnOk.Click += new EventHandler(m_btnOk_Click);
-            m_btnCancel.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
-            m_btnCancel.DialogResult = DialogResult.Cancel;
-            m_btnCancel.Location = new Point(265, 224);
-            m_btnCancel.Name = "m_btnCancel";
-            m_btnCancel.Size = new Size(75, 23);
-
-            AcceptButton = m_btnOk;
-            CancelButton = m_btnCancel;
-            ClientSize = new Size(352, 259);
-            Controls.Add(m_table);
-            Controls.Add(m_btnOk);
-            Controls.Add(m_btnCancel);
-            FormBorderStyle = FormBorderStyle.FixedDialog;
-            MaximizeBox = false;
-            MinimizeBox = false;
-            Name = "ui_footage_overlay_text";
-            ShowInTaskbar = false;
-            StartPosition = FormStartPosition.CenterParent;
+            ui_footage_overlay_layout.Dialog(this, "ui_footage_overlay_text", 259, m_btnOk, new EventHandler(m_btnOk_Click), m_btnCancel, m_table);
             ResumeLayout(false);
         }
 
         private void InitializeControls()
         {
             Text = Localization.GetString("RSTR_UI_OVERLAY_TEXT_TITLE", "Overlay Text");
-            m_lbName.Text = Localization.GetString("RSTR_NAME", "Name") + ":";
             m_lbText.Text = Localization.GetString("RSTR_OVERLAY_TEXT", "Text") + ":";
-            m_lbPositionX.Text = Localization.GetString("RSTR_POSITION_X", "Position X") + ":";
-            m_lbPositionY.Text = Localization.GetString("RSTR_POSITION_Y", "Position Y") + ":";
             m_lbFont.Text = Localization.GetString("RSTR_OVERLAY_SINFO_FONT", "Font") + ":";
             m_lbColor.Text = Localization.GetString("RSTR_OVERLAY_SINFO_COLOR", "Color") + ":";
-            m_btnOk.Text = Localization.GetString("RSTR_OK", "Ok");
-            m_btnCancel.Text = Localization.GetString("RSTR_CANCEL", "Cancel");
+            ui_footage_overlay_layout.NameAndPosition(m_lbName, m_lbPositionX, m_lbPositionY, m_btnOk, m_btnCancel,
+                m_tbName, m_tbPositionX, m_tbPositionY, m_overlay);
             if (m_overlay != null)
             {
-                m_tbName.Text = m_overlay.Name();
                 m_tbText.Text = m_overlay.Text();
-                m_tbPositionX.Text = System.Convert.ToString(m_overlay.PosX());
-                m_tbPositionY.Text = System.Convert.ToString(m_overlay.PosY());
                 // A clone, so that replacing the font here leaves the overlay's own font alone.
                 m_font = (Font)m_overlay.Font().Clone();
                 m_color = m_overlay.Color();
             }
             else
             {
-                m_tbName.Text = "";
                 m_tbText.Text = "";
-                m_tbPositionX.Text = "50";
-                m_tbPositionY.Text = "50";
                 m_font = new Font("Arial", 32);
                 m_color = Color.Black;
             }
@@ -162,16 +116,10 @@ namespace Velsalor
         public string GetName() { return m_tbName.Text; }
         public string GetText() { return m_tbText.Text; }
         /// <summary>A position that is not a whole number gives 0.</summary>
-        public int GetPositionX() { return ToPosition(m_tbPositionX.Text); }
-        public int GetPositionY() { return ToPosition(m_tbPositionY.Text); }
+        public int GetPositionX() { return ui_footage_overlay_layout.ToPosition(m_tbPositionX.Text); }
+        public int GetPositionY() { return ui_footage_overlay_layout.ToPosition(m_tbPositionY.Text); }
         public Color GetColor() { return m_color; }
         public Font GetFont() { return m_font; }
-
-        internal static int ToPosition(string text)
-        {
-            int value;
-            return int.TryParse(text, out value) ? value : 0;
-        }
 
         #endregion
 
