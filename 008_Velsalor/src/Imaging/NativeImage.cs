@@ -77,11 +77,32 @@ namespace Velsalor
 
         internal static void Demosaic(Velsalor.Imaging.Image* img)
         {
+            Demosaic(img, false);
+        }
+
+        /// <summary>
+        /// Makes the grey display pixels of a mono image whose raw pixels are a mosaic (its Bayer
+        /// format one of Device.Camera.BayerFormat's four): each pixel the luminance
+        /// (0.299 R + 0.587 G + 0.114 B) of its 2 x 2 cell's colours. Without a mosaic, or with
+        /// less than two rows or columns, as Demosaic.
+        /// </summary>
+        internal static void DemosaicGrey(Velsalor.Imaging.Image* img)
+        {
+            Demosaic(img, true);
+        }
+
+        /// <summary>
+        /// The display pixels from the raw ones: copied into each channel for a mono image (unless
+        /// grey), without a mosaic or with less than two rows or columns; else each pixel the
+        /// colours of its 2 x 2 cell, or their luminance when grey.
+        /// </summary>
+        static void Demosaic(Velsalor.Imaging.Image* img, bool grey)
+        {
             cv.Mat* raw = (cv.Mat*)((byte*)img + 340);
             cv.Mat* display = (cv.Mat*)((byte*)img + 56);
             int rows = *(int*)((byte*)raw + 8), cols = *(int*)((byte*)raw + 12);
             int bayer = *(int*)((byte*)img + 440);
-            if (Module1.bwi(img) || bayer < 0 || bayer >= BayerCells.Length || rows < 2 || cols < 2)
+            if ((!grey && Module1.bwi(img)) || bayer < 0 || bayer >= BayerCells.Length || rows < 2 || cols < 2)
             {
                 int channels = Module1.MatChannels(display);
                 for (int y = 0; y < rows; y++)
@@ -97,57 +118,23 @@ namespace Velsalor
             for (int y = 0; y < rows; y++)
             {
                 byte* to = Module1.cyy(display, y);
+                int y0 = Math.Min(y & ~1, rows - 2);
                 for (int x = 0; x < cols; x++)
                 {
-                    int r, g, b;
-                    CellColours(raw, cell, rows, cols, x, y, out r, out g, out b);
-                    to[x * 3] = (byte)b;
+                    int x0 = Math.Min(x & ~1, cols - 2);
+                    byte r = At(raw, x0, y0, cell[0]);
+                    int g = (At(raw, x0, y0, cell[1]) + At(raw, x0, y0, cell[2])) / 2;
+                    byte b = At(raw, x0, y0, cell[3]);
+                    if (grey)
+                    {
+                        to[x] = (byte)((299 * r + 587 * g + 114 * b) / 1000);
+                        continue;
+                    }
+                    to[x * 3] = b;
                     to[x * 3 + 1] = (byte)g;
-                    to[x * 3 + 2] = (byte)r;
+                    to[x * 3 + 2] = r;
                 }
             }
-        }
-
-        /// <summary>
-        /// Makes the grey display pixels of a mono image whose raw pixels are a mosaic (its Bayer
-        /// format one of Device.Camera.BayerFormat's four): each pixel the luminance
-        /// (0.299 R + 0.587 G + 0.114 B) of its 2 x 2 cell's colours. Without a mosaic, or with
-        /// less than two rows or columns, as Demosaic.
-        /// </summary>
-        internal static void DemosaicGrey(Velsalor.Imaging.Image* img)
-        {
-            cv.Mat* raw = (cv.Mat*)((byte*)img + 340);
-            cv.Mat* display = (cv.Mat*)((byte*)img + 56);
-            int rows = *(int*)((byte*)raw + 8), cols = *(int*)((byte*)raw + 12);
-            int bayer = *(int*)((byte*)img + 440);
-            if (bayer < 0 || bayer >= BayerCells.Length || rows < 2 || cols < 2)
-            {
-                Demosaic(img);
-                return;
-            }
-            int[] cell = BayerCells[bayer];
-            for (int y = 0; y < rows; y++)
-            {
-                byte* to = Module1.cyy(display, y);
-                for (int x = 0; x < cols; x++)
-                {
-                    int r, g, b;
-                    CellColours(raw, cell, rows, cols, x, y, out r, out g, out b);
-                    to[x] = (byte)((299 * r + 587 * g + 114 * b) / 1000);
-                }
-            }
-        }
-
-        /// <summary>
-        /// The red, green (the mean of the cell's two) and blue of the 2 x 2 cell of the mosaic
-        /// that (x, y) is in; a last odd row or column takes the cell before it.
-        /// </summary>
-        static void CellColours(cv.Mat* raw, int[] cell, int rows, int cols, int x, int y, out int r, out int g, out int b)
-        {
-            int x0 = Math.Min(x & ~1, cols - 2), y0 = Math.Min(y & ~1, rows - 2);
-            r = At(raw, x0, y0, cell[0]);
-            g = (At(raw, x0, y0, cell[1]) + At(raw, x0, y0, cell[2])) / 2;
-            b = At(raw, x0, y0, cell[3]);
         }
 
         static byte At(cv.Mat* raw, int x0, int y0, int offset)
