@@ -314,7 +314,7 @@ namespace Velsalor.UI
 					NativeImage.Demosaic(img);
 				ImageProcessing(img, footage.ProcessingParameter());
 				global::Module1.bwp(img);
-				bmp = Processed(img, width, height);
+				bmp = NativeImage.ToBitmap(img, false, false, 0);
 			}
 			finally
 			{
@@ -337,29 +337,9 @@ namespace Velsalor.UI
 		}
 
 		/// <summary>
-		/// A copy of the native image's processed pixels (blue, green and red). Module1.bwr's
-		/// bitmap over the same pixels is not used: Mono's GDI+ reads a 24-bit bitmap over
-		/// foreign memory as 32-bit.
-		/// </summary>
-		static unsafe Bitmap Processed(Velsalor.Imaging.Image* img, int width, int height)
-		{
-			cv.Mat* processed = (cv.Mat*)((byte*)img + ProcessedMat);
-			Bitmap bmp = new Bitmap(width, height, PixelFormat.Format24bppRgb);
-			BitmapData bits = bmp.LockBits(new Rectangle(0, 0, width, height), ImageLockMode.WriteOnly, PixelFormat.Format24bppRgb);
-			for (int y = 0; y < height; y++)
-			{
-				Buffer.MemoryCopy(global::Module1.cyy(processed, y), (byte*)bits.Scan0 + y * bits.Stride, bits.Stride, 3 * width);
-			}
-			bmp.UnlockBits(bits);
-			return bmp;
-		}
-
-		/// <summary>
-		/// Offsets in the native image of its raw Mat (the pixels as read) and its processed Mat
-		/// (blue, green and red).
+		/// Offset in the native image of its raw Mat (the pixels as read).
 		/// </summary>
 		const int RawMat = 340;
-		const int ProcessedMat = 280;
 
 		/// <summary>
 		/// An 8-bit image of the frame's luminance with a grey palette.
