@@ -193,28 +193,13 @@ namespace Velsalor
             Module1.bwt(img, active, lower_threshold, l2_gradient);
         }
 
-        /// <summary>All processing parameters, as UI.Export.ImageProcessing sets them, then the processing pass.</summary>
+        /// <summary>All processing parameters, set by UI.Export.ImageProcessing, then the processing pass.</summary>
         internal static void Process(Velsalor.Imaging.Image* img, ProcessingParameter param)
         {
             if (img == null)
                 return;
             if (param != null)
-            {
-                SetBrightness(img, param.Brightness());
-                SetGamma(img, param.Gamma());
-                SetContrast(img, param.Contrast());
-                if (IsMonochrome(img))
-                {
-                    SetFalseColor(img, param.FalseColor());
-                }
-                else
-                {
-                    SetColorBalance(img, param.BrightnessRed(), param.BrightnessGreen(), param.BrightnessBlue());
-                    SetSaturation(img, param.Saturation());
-                    SetHue(img, param.Hue());
-                }
-                SetEdgeDetection(img, param.EdgeDetectionActive(), param.EdgeDetectionLowerThreshold(), param.EdgeDetectionL2Gradient());
-            }
+                Velsalor.UI.Export.ImageProcessing(img, param);
             Module1.bwv(img);
         }
 

@@ -72,7 +72,7 @@ namespace Velsalor.UI
 		}
 		
         // controls image processing for every image
-		unsafe void ImageProcessing(Velsalor.Imaging.Image* img, ProcessingParameter param)
+		internal static unsafe void ImageProcessing(Velsalor.Imaging.Image* img, ProcessingParameter param)
 		{
 			if (img != null)
 			{
