@@ -18,28 +18,11 @@ namespace Velsalor.Tests
         {
         }
 
-        // A footage whose .bin file holds frames of one grey value each, 10 * i.
+        // A footage whose .bin file holds frames of one grey value each, 10 * i, time marker i.
         private Footage NewFootage(string name, int width, int height, int frames, int trigger = 0)
         {
-            Directory.CreateDirectory(m_folder);
-            Footage footage = new Footage();
-            footage.Name(name);
-            footage.ResolutionX(width);
-            footage.ResolutionY(height);
-            footage.NumberOfImages((uint)frames);
-            footage.TriggerPosition(trigger);
+            Footage footage = NewFootage(name, width, height, frames, 1, (i, x, y) => 10 * i, trigger);
             footage.Framerate(25);
-            string bin = Path.Combine(m_folder, name + ".bin");
-            footage.SequenceFile(bin);
-            using (BinaryWriter writer = new BinaryWriter(File.Create(bin)))
-            {
-                for (int i = 0; i < frames; i++)
-                {
-                    writer.Write((ulong)i);
-                    for (int b = 0; b < width * height; b++)
-                        writer.Write((byte)(10 * i));
-                }
-            }
             return footage;
         }
 

@@ -16,36 +16,10 @@ namespace Velsalor.Tests
         {
         }
 
-        // A mono footage of width x height frames; pixel(i, x, y) gives the grey value of pixel
-        // (x, y) of image i.
-        private Footage NewFootage(string name, int width, int height, int frames, Func<int, int, int, int> pixel, int trigger = 0)
-        {
-            Directory.CreateDirectory(m_folder);
-            Footage footage = new Footage();
-            footage.Name(name);
-            footage.ResolutionX(width);
-            footage.ResolutionY(height);
-            footage.NumberOfImages((uint)frames);
-            footage.TriggerPosition(trigger);
-            string bin = Path.Combine(m_folder, name + ".bin");
-            footage.SequenceFile(bin);
-            using (BinaryWriter writer = new BinaryWriter(File.Create(bin)))
-            {
-                for (int i = 0; i < frames; i++)
-                {
-                    writer.Write((ulong)(1000 * i));
-                    for (int y = 0; y < height; y++)
-                        for (int x = 0; x < width; x++)
-                            writer.Write((byte)pixel(i, x, y));
-                }
-            }
-            return footage;
-        }
-
         // Frames of one grey value each: 10 * (i + 1).
         private Footage Greys(string name, int frames, int trigger = 0)
         {
-            return NewFootage(name, 16, 12, frames, (i, x, y) => 10 * (i + 1), trigger);
+            return NewFootage(name, 16, 12, frames, 1000, (i, x, y) => 10 * (i + 1), trigger);
         }
 
         // Pumps messages until done holds, for at most 10 s.
@@ -141,7 +115,7 @@ namespace Velsalor.Tests
         [Fact]
         public void BrightnessFromTheProcessingPanelLightensTheShownFrameAndIsKept()
         {
-            Footage footage = NewFootage("bright", 16, 12, 1, (i, x, y) => 40 + 10 * (x % 11));
+            Footage footage = NewFootage("bright", 16, 12, 1, 1000, (i, x, y) => 40 + 10 * (x % 11));
             ui_footage tab = Open(footage);
             try
             {
@@ -162,7 +136,7 @@ namespace Velsalor.Tests
         [Fact]
         public void FalseColourPaintsAMonoFrameWithThePalette()
         {
-            Footage footage = NewFootage("false", 16, 12, 1, (i, x, y) => x < 4 ? 0 : x < 8 ? 255 : 128);
+            Footage footage = NewFootage("false", 16, 12, 1, 1000, (i, x, y) => x < 4 ? 0 : x < 8 ? 255 : 128);
             ui_footage tab = Open(footage);
             try
             {
@@ -186,7 +160,7 @@ namespace Velsalor.Tests
         [Fact]
         public void EdgeDetectionLeavesOnlyTheEdgeBetweenDarkAndBright()
         {
-            Footage footage = NewFootage("edges", 24, 16, 1, (i, x, y) => x < 12 ? 20 : 200);
+            Footage footage = NewFootage("edges", 24, 16, 1, 1000, (i, x, y) => x < 12 ? 20 : 200);
             ui_footage tab = Open(footage);
             try
             {
@@ -211,7 +185,7 @@ namespace Velsalor.Tests
         [Fact]
         public void TextLogoAndSequenceParameterOverlaysAreDrawnAtTheirPositions()
         {
-            Footage footage = NewFootage("overlays", 120, 80, 1, (i, x, y) => 0);
+            Footage footage = NewFootage("overlays", 120, 80, 1, 1000, (i, x, y) => 0);
             OverlayText text = new OverlayText("title", "MMMM", 60, 5);
             text.Color(Color.White);
             text.Font(new Font(FontFamily.GenericSansSerif, 10));
@@ -291,7 +265,7 @@ namespace Velsalor.Tests
         public void TrackingForwardFollowsTheMarkerToSetOutAndStopsTheMarkerThere()
         {
             // A bright 6 x 6 square on dark images, 4 pixels further right on each.
-            Footage footage = NewFootage("track", 120, 90, 5, (i, x, y) => x >= 20 + 4 * i && x < 26 + 4 * i && y >= 30 && y < 36 ? 255 : 20);
+            Footage footage = NewFootage("track", 120, 90, 5, 1000, (i, x, y) => x >= 20 + 4 * i && x < 26 + 4 * i && y >= 30 && y < 36 ? 255 : 20);
             Tracking.TrackingMarker marker = new Tracking.TrackingMarker(23, 33, 1);
             footage.AddTrackingObject(marker);
             ui_footage tab = Open(footage);
@@ -338,7 +312,7 @@ namespace Velsalor.Tests
         public void RotatingAndMirroringTurnTheShownImageAndAreKeptInTheFootage()
         {
             // Grey rising to the right, 16 x 12.
-            Footage footage = NewFootage("turn", 16, 12, 1, (i, x, y) => 10 * x);
+            Footage footage = NewFootage("turn", 16, 12, 1, 1000, (i, x, y) => 10 * x);
             ui_footage tab = Open(footage);
             try
             {

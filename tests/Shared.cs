@@ -23,6 +23,35 @@ namespace Velsalor.Tests
             if (Directory.Exists(m_folder))
                 Directory.Delete(m_folder, true);
         }
+
+        /// <summary>
+        /// A mono footage NAME of width x height frames, written to NAME.bin in the folder: image
+        /// i has the time marker marker_step * i, and pixel(i, x, y) is the grey value of its
+        /// pixel (x, y).
+        /// </summary>
+        protected Velsalor.Project.Footage NewFootage(string name, int width, int height, int frames, ulong marker_step, Func<int, int, int, int> pixel, int trigger = 0)
+        {
+            Directory.CreateDirectory(m_folder);
+            Velsalor.Project.Footage footage = new Velsalor.Project.Footage();
+            footage.Name(name);
+            footage.ResolutionX(width);
+            footage.ResolutionY(height);
+            footage.NumberOfImages((uint)frames);
+            footage.TriggerPosition(trigger);
+            string bin = Path.Combine(m_folder, name + ".bin");
+            footage.SequenceFile(bin);
+            using (BinaryWriter writer = new BinaryWriter(File.Create(bin)))
+            {
+                for (int i = 0; i < frames; i++)
+                {
+                    writer.Write(marker_step * (ulong)i);
+                    for (int y = 0; y < height; y++)
+                        for (int x = 0; x < width; x++)
+                            writer.Write((byte)pixel(i, x, y));
+                }
+            }
+            return footage;
+        }
     }
 
     /// <summary>What the test classes use to drive forms and read their parts.</summary>
