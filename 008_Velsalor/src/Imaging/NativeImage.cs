@@ -77,11 +77,32 @@ namespace Velsalor
 
         internal static void Demosaic(Velsalor.Imaging.Image* img)
         {
+            Demosaic(img, false);
+        }
+
+        /// <summary>
+        /// Makes the grey display pixels of a mono image whose raw pixels are a mosaic (its Bayer
+        /// format one of Device.Camera.BayerFormat's four): each pixel the luminance
+        /// (0.299 R + 0.587 G + 0.114 B) of its 2 x 2 cell's colours. Without a mosaic, or with
+        /// less than two rows or columns, as Demosaic.
+        /// </summary>
+        internal static void DemosaicGrey(Velsalor.Imaging.Image* img)
+        {
+            Demosaic(img, true);
+        }
+
+        /// <summary>
+        /// The display pixels from the raw ones: copied into each channel for a mono image (unless
+        /// grey), without a mosaic or with less than two rows or columns; else each pixel the
+        /// colours of its 2 x 2 cell, or their luminance when grey.
+        /// </summary>
+        static void Demosaic(Velsalor.Imaging.Image* img, bool grey)
+        {
             cv.Mat* raw = (cv.Mat*)((byte*)img + 340);
             cv.Mat* display = (cv.Mat*)((byte*)img + 56);
             int rows = *(int*)((byte*)raw + 8), cols = *(int*)((byte*)raw + 12);
             int bayer = *(int*)((byte*)img + 440);
-            if (Module1.bwi(img) || bayer < 0 || bayer >= BayerCells.Length || rows < 2 || cols < 2)
+            if ((!grey && Module1.bwi(img)) || bayer < 0 || bayer >= BayerCells.Length || rows < 2 || cols < 2)
             {
                 int channels = Module1.MatChannels(display);
                 for (int y = 0; y < rows; y++)
@@ -104,6 +125,11 @@ namespace Velsalor
                     byte r = At(raw, x0, y0, cell[0]);
                     int g = (At(raw, x0, y0, cell[1]) + At(raw, x0, y0, cell[2])) / 2;
                     byte b = At(raw, x0, y0, cell[3]);
+                    if (grey)
+                    {
+                        to[x] = (byte)((299 * r + 587 * g + 114 * b) / 1000);
+                        continue;
+                    }
                     to[x * 3] = b;
                     to[x * 3 + 1] = (byte)g;
                     to[x * 3 + 2] = r;
@@ -167,28 +193,13 @@ namespace Velsalor
             Module1.bwt(img, active, lower_threshold, l2_gradient);
         }
 
-        /// <summary>All processing parameters, as UI.Export.ImageProcessing sets them, then the processing pass.</summary>
+        /// <summary>All processing parameters, set by UI.Export.ImageProcessing, then the processing pass.</summary>
         internal static void Process(Velsalor.Imaging.Image* img, ProcessingParameter param)
         {
             if (img == null)
                 return;
             if (param != null)
-            {
-                SetBrightness(img, param.Brightness());
-                SetGamma(img, param.Gamma());
-                SetContrast(img, param.Contrast());
-                if (IsMonochrome(img))
-                {
-                    SetFalseColor(img, param.FalseColor());
-                }
-                else
-                {
-                    SetColorBalance(img, param.BrightnessRed(), param.BrightnessGreen(), param.BrightnessBlue());
-                    SetSaturation(img, param.Saturation());
-                    SetHue(img, param.Hue());
-                }
-                SetEdgeDetection(img, param.EdgeDetectionActive(), param.EdgeDetectionLowerThreshold(), param.EdgeDetectionL2Gradient());
-            }
+                Velsalor.UI.Export.ImageProcessing(img, param);
             Module1.bwv(img);
         }
 
