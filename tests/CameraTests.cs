@@ -17,6 +17,9 @@ namespace Velsalor.Tests
 
         public CameraTests()
         {
+            // The camera objects reach the simulated Sprinter camera, as it is when the program starts.
+            SimulatedDevices.Selected = true;
+            SimulatedDevices.Reset();
             Directory.CreateDirectory(m_folder);
             m_system = Module1.CreateCamSystem(null);
             m_project = new Project.Project();
@@ -30,6 +33,7 @@ namespace Velsalor.Tests
             Module1.bry(m_system, null);
             if (Directory.Exists(m_folder))
                 Directory.Delete(m_folder, true);
+            SimulatedDevices.Selected = null;
         }
 
         private static T Field<T>(object form, string name)

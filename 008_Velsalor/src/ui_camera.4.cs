@@ -86,20 +86,22 @@ namespace Velsalor
             Text = Velsalor.Resource.Localization.GetString("RSTR_CAMERA", "Camera") + " " + m_serial;
         }
 
-        /// <summary>The camera's name: the simulated camera's serial, else its model name (+128).</summary>
+        /// <summary>The camera's name: the serial number of the camera it is connected to, else its model name (+128).</summary>
         private string ReadSerial()
         {
             if (m_camera == null)
             {
                 return "";
             }
-            SimulatedDevices.Camera simulated = SimulatedDevices.Bound(m_camera);
-            if (simulated != null)
+            // A connected camera object holds the model its camera answers (Module1.ReadCameraIdentity)
+            // and goes by the camera's serial number; any other by its name.
+            string model = Module1.GetRootedString((fn*)((byte*)m_camera + 128)) ?? "";
+            string answer = "", serial = "";
+            if (Module1.SendCameraCommand(m_camera, "MODEL?", ref answer) == 0 && answer == model && Module1.SendCameraCommand(m_camera, "SERIAL?", ref serial) == 0)
             {
-                return simulated.Serial;
+                return serial;
             }
-            string model = Module1.GetRootedString((fn*)((byte*)m_camera + 128));
-            return model ?? "";
+            return model;
         }
 
         /// <summary>The camera's serial number, as its snapshots and FPN file are named.</summary>

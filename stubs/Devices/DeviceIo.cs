@@ -1,8 +1,9 @@
 // Stand-in for the device I/O of the program's own native code, whose bodies talked to the
 // hardware and are lost: the camera searches of both series, the cameras' IP address, MAC address,
-// registers and readiness, the cameras' image size, bit depth, frame rate and recording (record,
-// trigger, stop), their live frames and the frames of their memory, the frame grabber's parameter
-// and register calls. They work on the simulated devices of SimulatedDevices.cs and the simulated
+// registers and readiness, the cameras' image size, bit depth, frame rate, exposure, gain, multi
+// slope, lens, description and recording (frames to acquire, sequences, record, trigger, stop),
+// their live frames, the sequences and frames of their memory and of their SSD, the frame
+// grabber's parameter and register calls. They work on the simulated devices of SimulatedDevices.cs and the simulated
 // board of Phx.cs (which also holds the grabber's streaming and interrupt calls).
 using System;
 using System.Collections.Generic;
@@ -129,6 +130,168 @@ internal partial class Module1
         return simulated != null && SimulatedDevices.SetFrameRate(simulated, fps) ? 0 : -1;
     }
 
+    /// <summary>Reads the frame rate; -1 without a camera.</summary>
+    internal static unsafe int CameraGetFrameRate(CameraBase* camera, int* fps)
+    {
+        SimulatedDevices.Camera simulated = SimulatedDevices.Bound(camera);
+        if (simulated == null || fps == null)
+            return -1;
+        *fps = simulated.FrameRate;
+        return 0;
+    }
+
+    /// <summary>Sets the exposure in microseconds; -1 without a camera or for less than 1.</summary>
+    internal static unsafe int CameraSetExposure(CameraBase* camera, int exposure)
+    {
+        SimulatedDevices.Camera simulated = SimulatedDevices.Bound(camera);
+        return simulated != null && SimulatedDevices.SetExposure(simulated, exposure) ? 0 : -1;
+    }
+
+    /// <summary>Reads the exposure in microseconds; -1 without a camera.</summary>
+    internal static unsafe int CameraGetExposure(CameraBase* camera, int* exposure)
+    {
+        SimulatedDevices.Camera simulated = SimulatedDevices.Bound(camera);
+        if (simulated == null || exposure == null)
+            return -1;
+        *exposure = simulated.Exposure;
+        return 0;
+    }
+
+    /// <summary>Sets the gain; -1 without a camera.</summary>
+    internal static unsafe int CameraSetGain(CameraBase* camera, Gain gain)
+    {
+        SimulatedDevices.Camera simulated = SimulatedDevices.Bound(camera);
+        if (simulated == null)
+            return -1;
+        SimulatedDevices.SetGain(simulated, gain);
+        return 0;
+    }
+
+    /// <summary>Reads the gain; -1 without a camera.</summary>
+    internal static unsafe int CameraGetGain(CameraBase* camera, Gain* gain)
+    {
+        SimulatedDevices.Camera simulated = SimulatedDevices.Bound(camera);
+        if (simulated == null || gain == null)
+            return -1;
+        *gain = simulated.Gain;
+        return 0;
+    }
+
+    /// <summary>Sets the multi slope mode and its thresholds; -1 without a camera.</summary>
+    internal static unsafe int CameraSetMultiSlope(CameraBase* camera, MultiSlopeMode mode, int double_value, int triple_value)
+    {
+        SimulatedDevices.Camera simulated = SimulatedDevices.Bound(camera);
+        if (simulated == null)
+            return -1;
+        SimulatedDevices.SetMultiSlope(simulated, mode, double_value, triple_value);
+        return 0;
+    }
+
+    /// <summary>Reads the multi slope mode and its thresholds; -1 without a camera.</summary>
+    internal static unsafe int CameraGetMultiSlope(CameraBase* camera, MultiSlopeMode* mode, int* double_value, int* triple_value)
+    {
+        SimulatedDevices.Camera simulated = SimulatedDevices.Bound(camera);
+        if (simulated == null || mode == null || double_value == null || triple_value == null)
+            return -1;
+        *mode = simulated.MultiSlope;
+        *double_value = simulated.DoubleThreshold;
+        *triple_value = simulated.TripleThreshold;
+        return 0;
+    }
+
+    /// <summary>
+    /// Sets the acquisition mode, the sequences the memory is split into, the one (from 1) the
+    /// next recording goes to and the segments; -1 without a camera or for an index outside them.
+    /// </summary>
+    internal static unsafe int CameraSetSequences(CameraBase* camera, AcquisitionMode mode, int sequences, int recordingIndex, int segments)
+    {
+        SimulatedDevices.Camera simulated = SimulatedDevices.Bound(camera);
+        return simulated != null && SimulatedDevices.SetSequences(simulated, mode, sequences, recordingIndex, segments) ? 0 : -1;
+    }
+
+    /// <summary>Reads what CameraSetSequences sets; -1 without a camera.</summary>
+    internal static unsafe int CameraGetSequences(CameraBase* camera, AcquisitionMode* mode, int* sequences, int* recordingIndex, int* segments)
+    {
+        SimulatedDevices.Camera simulated = SimulatedDevices.Bound(camera);
+        if (simulated == null || mode == null || sequences == null || recordingIndex == null || segments == null)
+            return -1;
+        *mode = simulated.AcquisitionMode;
+        *sequences = simulated.NumberOfSequences;
+        *recordingIndex = simulated.RecordingIndex;
+        *segments = simulated.Segments;
+        return 0;
+    }
+
+    /// <summary>Sets the SSD's backup mode and the sequences it keeps; -1 without a camera or for less than one.</summary>
+    internal static unsafe int CameraSetBackupModeSSD(CameraBase* camera, BackupModeSSD mode, int sequences)
+    {
+        SimulatedDevices.Camera simulated = SimulatedDevices.Bound(camera);
+        return simulated != null && SimulatedDevices.SetBackupModeSSD(simulated, mode, sequences) ? 0 : -1;
+    }
+
+    /// <summary>Reads the SSD's backup mode and the sequences it keeps; -1 without a camera.</summary>
+    internal static unsafe int CameraGetBackupModeSSD(CameraBase* camera, BackupModeSSD* mode, int* sequences)
+    {
+        SimulatedDevices.Camera simulated = SimulatedDevices.Bound(camera);
+        if (simulated == null || mode == null || sequences == null)
+            return -1;
+        *mode = simulated.BackupMode;
+        *sequences = simulated.SequencesSSD;
+        return 0;
+    }
+
+    /// <summary>Sets the lens' focus position and aperture index; -1 without a camera.</summary>
+    internal static unsafe int CameraSetLens(CameraBase* camera, int focus, int aperture)
+    {
+        SimulatedDevices.Camera simulated = SimulatedDevices.Bound(camera);
+        if (simulated == null)
+            return -1;
+        SimulatedDevices.SetLens(simulated, focus, aperture);
+        return 0;
+    }
+
+    /// <summary>Reads the lens' focus position and aperture index; -1 without a camera.</summary>
+    internal static unsafe int CameraGetLens(CameraBase* camera, int* focus, int* aperture)
+    {
+        SimulatedDevices.Camera simulated = SimulatedDevices.Bound(camera);
+        if (simulated == null || focus == null || aperture == null)
+            return -1;
+        *focus = simulated.Focus;
+        *aperture = simulated.Aperture;
+        return 0;
+    }
+
+    /// <summary>Sets the description the camera gives the sequences it saves to its SSD; -1 without a camera.</summary>
+    internal static unsafe int CameraSetDescription(CameraBase* camera, string description)
+    {
+        SimulatedDevices.Camera simulated = SimulatedDevices.Bound(camera);
+        if (simulated == null)
+            return -1;
+        SimulatedDevices.SetDescription(simulated, description);
+        return 0;
+    }
+
+    /// <summary>Reads the description CameraSetDescription sets; -1 without a camera.</summary>
+    internal static unsafe int CameraGetDescription(CameraBase* camera, ref string description)
+    {
+        SimulatedDevices.Camera simulated = SimulatedDevices.Bound(camera);
+        if (simulated == null)
+            return -1;
+        description = simulated.Description;
+        return 0;
+    }
+
+    /// <summary>Reads the frames a recording keeps and the frames before the trigger; -1 without a camera.</summary>
+    internal static unsafe int CameraGetFramesToAcquire(CameraBase* camera, int* frames, int* triggerPosition)
+    {
+        SimulatedDevices.Camera simulated = SimulatedDevices.Bound(camera);
+        if (simulated == null || frames == null || triggerPosition == null)
+            return -1;
+        *frames = simulated.FramesToAcquire;
+        *triggerPosition = simulated.TriggerPosition;
+        return 0;
+    }
+
     /// <summary>
     /// Sets the frames a recording keeps and the frames before the trigger; -1 without a camera or
     /// for a trigger position outside the frames.
@@ -212,6 +375,89 @@ internal partial class Module1
         if (time_marker != null)
             *time_marker = SimulatedDevices.TimeMarker(live, frame);
         return 0;
+    }
+
+    private static unsafe int SequenceInfo(SimulatedDevices.Sequence sequence, int* frames, int* width, int* height, int* fps, int* exposure, int* trigger_position, ref string description)
+    {
+        if (sequence == null)
+            return 1;
+        *frames = sequence.Frames;
+        *width = sequence.Width;
+        *height = sequence.Height;
+        *fps = sequence.Fps;
+        *exposure = sequence.Exposure;
+        *trigger_position = sequence.TriggerPosition;
+        description = sequence.Description;
+        return 0;
+    }
+
+    private static unsafe int ReadFrame(SimulatedDevices.Sequence sequence, int frameNumber, byte* buffer, ulong* time_marker, ImageFormat format)
+    {
+        if (sequence == null || buffer == null || frameNumber < 0 || frameNumber >= sequence.Frames)
+            return -1;
+        SimulatedDevices.Frame(sequence, frameNumber, buffer, format == ImageFormat.IMAGE_8_BIT ? 8 : 10);
+        if (time_marker != null)
+            *time_marker = SimulatedDevices.TimeMarker(sequence, frameNumber);
+        return 0;
+    }
+
+    /// <summary>
+    /// Reads the frames, size, frame rate, exposure, trigger position and description of the
+    /// memory's sequence at index (from 0); 1 when nothing was recorded there, -1 without a camera
+    /// or past the memory's sequences.
+    /// </summary>
+    internal static unsafe int CameraGetMemorySequence(CameraBase* camera, int index, int* frames, int* width, int* height, int* fps, int* exposure, int* trigger_position, ref string description)
+    {
+        SimulatedDevices.Camera simulated = SimulatedDevices.Bound(camera);
+        if (simulated == null || index < 0 || index >= simulated.Sequences.Count)
+            return -1;
+        return SequenceInfo(SimulatedDevices.SequenceOf(simulated, index), frames, width, height, fps, exposure, trigger_position, ref description);
+    }
+
+    /// <summary>Reads frame frameNumber of the memory's sequence at index, as CameraReadMemoryFrame does; -1 without one.</summary>
+    internal static unsafe int CameraReadSequenceFrame(CameraBase* camera, int index, int frameNumber, byte* buffer, ulong* time_marker, ImageFormat format)
+    {
+        SimulatedDevices.Camera simulated = SimulatedDevices.Bound(camera);
+        return ReadFrame(simulated != null ? SimulatedDevices.SequenceOf(simulated, index) : null, frameNumber, buffer, time_marker, format);
+    }
+
+    /// <summary>
+    /// Copies frames first..last of the memory's sequence at index onto the camera's SSD as a new
+    /// sequence with the description; -1 without a camera, sequence or for a range outside it.
+    /// </summary>
+    internal static unsafe int CameraSaveToSSD(CameraBase* camera, int index, int first, int last, string description)
+    {
+        SimulatedDevices.Camera simulated = SimulatedDevices.Bound(camera);
+        return simulated != null && SimulatedDevices.SaveToSSD(simulated, index, first, last, description) ? 0 : -1;
+    }
+
+    /// <summary>Reads the SSD's sequence at index as CameraGetMemorySequence does; -1 without a camera or past its sequences.</summary>
+    internal static unsafe int CameraGetSSDSequence(CameraBase* camera, int index, int* frames, int* width, int* height, int* fps, int* exposure, int* trigger_position, ref string description)
+    {
+        SimulatedDevices.Camera simulated = SimulatedDevices.Bound(camera);
+        SimulatedDevices.Sequence sequence = simulated != null ? SimulatedDevices.SSDSequenceOf(simulated, index) : null;
+        return sequence == null ? -1 : SequenceInfo(sequence, frames, width, height, fps, exposure, trigger_position, ref description);
+    }
+
+    /// <summary>Reads frame frameNumber of the SSD's sequence at index, as CameraReadMemoryFrame does; -1 without one.</summary>
+    internal static unsafe int CameraReadSSDFrame(CameraBase* camera, int index, int frameNumber, byte* buffer, ulong* time_marker, ImageFormat format)
+    {
+        SimulatedDevices.Camera simulated = SimulatedDevices.Bound(camera);
+        return ReadFrame(simulated != null ? SimulatedDevices.SSDSequenceOf(simulated, index) : null, frameNumber, buffer, time_marker, format);
+    }
+
+    /// <summary>Deletes the SSD's sequences from index on; -1 without a camera or past its sequences.</summary>
+    internal static unsafe int CameraDeleteSSDSequences(CameraBase* camera, int index)
+    {
+        SimulatedDevices.Camera simulated = SimulatedDevices.Bound(camera);
+        return simulated != null && SimulatedDevices.DeleteSSD(simulated, index) ? 0 : -1;
+    }
+
+    /// <summary>Sets the description of the SSD's sequence at index; -1 without a camera or past its sequences.</summary>
+    internal static unsafe int CameraSetSSDDescription(CameraBase* camera, int index, string description)
+    {
+        SimulatedDevices.Camera simulated = SimulatedDevices.Bound(camera);
+        return simulated != null && SimulatedDevices.DescribeSSD(simulated, index, description) ? 0 : -1;
     }
 
     /// <summary>Sets a parameter of the board the core has open; -1 without a board.</summary>

@@ -46,6 +46,26 @@ internal static class SimulatedDevices
         internal int Recordings;
         /// <summary>The camera memory: the last recorded sequence, or none.</summary>
         internal Sequence Memory;
+        internal int Exposure = 500;
+        internal Gain Gain = Gain.GAIN_X1;
+        internal MultiSlopeMode MultiSlope = MultiSlopeMode.NONE;
+        internal int DoubleThreshold;
+        internal int TripleThreshold;
+        /// <summary>Single sequence, or the memory split into NumberOfSequences; a recording goes to RecordingIndex (from 1).</summary>
+        internal AcquisitionMode AcquisitionMode = AcquisitionMode.ACQ_MODE_SINGLE_SEQUENCE;
+        internal int NumberOfSequences = 1;
+        internal int RecordingIndex = 1;
+        internal int Segments = 1;
+        /// <summary>The memory's sequences by recording index less one; none where nothing was recorded.</summary>
+        internal readonly List<Sequence> Sequences = new List<Sequence>();
+        internal BackupModeSSD BackupMode = BackupModeSSD.BAK_MODE_SSD_MANUAL;
+        internal int SequencesSSD = 1;
+        /// <summary>The description the camera gives the sequences it saves to its SSD.</summary>
+        internal string Description = "";
+        /// <summary>The ranges of the memory saved to the camera's SSD.</summary>
+        internal readonly List<Sequence> SSD = new List<Sequence>();
+        internal int Focus;
+        internal int Aperture;
     }
 
     internal sealed class Sequence
@@ -55,6 +75,7 @@ internal static class SimulatedDevices
         internal int Height;
         internal int Fps;
         internal int TriggerPosition;
+        internal int Exposure;
         internal string Description;
         internal int Number;
         /// <summary>8 or 10 bits per pixel; a 10-bit frame has two bytes per pixel, lowest first.</summary>
@@ -117,6 +138,16 @@ internal static class SimulatedDevices
                 Number = i, Frames = 8 + i, Width = 64, Height = 48, Fps = 1000 * (i + 1), TriggerPosition = 2,
                 Description = "Sequence " + (i + 1)
             });
+        }
+    }
+
+    /// <summary>Puts the devices back as they are at the start (tests use it).</summary>
+    internal static void Reset()
+    {
+        lock (s_lock)
+        {
+            s_cr = null;
+            Create();
         }
     }
 
@@ -437,10 +468,147 @@ internal static class SimulatedDevices
             {
                 Number = camera.Recordings, Frames = camera.FramesToAcquire, Width = camera.Width, Height = camera.Height,
                 BitDepth = camera.BitDepth, Fps = camera.FrameRate, First = camera.Clock, Description = "",
-                TriggerPosition = stopped ? camera.FramesToAcquire : camera.TriggerPosition
+                TriggerPosition = stopped ? camera.FramesToAcquire : camera.TriggerPosition, Exposure = camera.Exposure
             };
             camera.Clock += camera.FramesToAcquire;
             camera.Recording = stopped ? Velsalor.RecordingState.STATE_REC_ABORTED : Velsalor.RecordingState.STATE_REC_FINISHED;
+            int index = camera.RecordingIndex - 1;
+            while (camera.Sequences.Count <= index)
+                camera.Sequences.Add(null);
+            camera.Sequences[index] = camera.Memory;
+            if (camera.AcquisitionMode != AcquisitionMode.ACQ_MODE_SINGLE_SEQUENCE && camera.RecordingIndex < camera.NumberOfSequences)
+                camera.RecordingIndex++;
+        }
+        return true;
+    }
+
+    /// <summary>Sets the exposure in microseconds; false for less than 1.</summary>
+    internal static bool SetExposure(Camera camera, int exposure)
+    {
+        if (exposure < 1)
+            return false;
+        lock (s_lock)
+            camera.Exposure = exposure;
+        return true;
+    }
+
+    internal static void SetGain(Camera camera, Gain gain)
+    {
+        lock (s_lock)
+            camera.Gain = gain;
+    }
+
+    internal static void SetMultiSlope(Camera camera, MultiSlopeMode mode, int doubleThreshold, int tripleThreshold)
+    {
+        lock (s_lock)
+        {
+            camera.MultiSlope = mode;
+            camera.DoubleThreshold = doubleThreshold;
+            camera.TripleThreshold = tripleThreshold;
+        }
+    }
+
+    /// <summary>
+    /// Sets how the memory is split and which of its sequences the next recording goes to; false
+    /// for no sequences, no segments or a recording index outside the sequences.
+    /// </summary>
+    internal static bool SetSequences(Camera camera, AcquisitionMode mode, int sequences, int recordingIndex, int segments)
+    {
+        if (sequences < 1 || segments < 1 || recordingIndex < 1 || recordingIndex > sequences)
+            return false;
+        lock (s_lock)
+        {
+            camera.AcquisitionMode = mode;
+            camera.NumberOfSequences = sequences;
+            camera.RecordingIndex = recordingIndex;
+            camera.Segments = segments;
+        }
+        return true;
+    }
+
+    /// <summary>Sets the SSD's backup mode and the sequences it keeps; false for less than one.</summary>
+    internal static bool SetBackupModeSSD(Camera camera, BackupModeSSD mode, int sequences)
+    {
+        if (sequences < 1)
+            return false;
+        lock (s_lock)
+        {
+            camera.BackupMode = mode;
+            camera.SequencesSSD = sequences;
+        }
+        return true;
+    }
+
+    internal static void SetLens(Camera camera, int focus, int aperture)
+    {
+        lock (s_lock)
+        {
+            camera.Focus = focus;
+            camera.Aperture = aperture;
+        }
+    }
+
+    internal static void SetDescription(Camera camera, string description)
+    {
+        lock (s_lock)
+            camera.Description = description ?? "";
+    }
+
+    /// <summary>The memory's sequence recorded at index (from 0), or none.</summary>
+    internal static Sequence SequenceOf(Camera camera, int index)
+    {
+        lock (s_lock)
+            return index >= 0 && index < camera.Sequences.Count ? camera.Sequences[index] : null;
+    }
+
+    /// <summary>The SSD's sequence at index, or none.</summary>
+    internal static Sequence SSDSequenceOf(Camera camera, int index)
+    {
+        lock (s_lock)
+            return index >= 0 && index < camera.SSD.Count ? camera.SSD[index] : null;
+    }
+
+    /// <summary>
+    /// Copies frames first..last of the memory's sequence at index onto the SSD as a new sequence
+    /// with the description; false for no such sequence or a range outside it.
+    /// </summary>
+    internal static bool SaveToSSD(Camera camera, int index, int first, int last, string description)
+    {
+        lock (s_lock)
+        {
+            Sequence sequence = SequenceOf(camera, index);
+            if (sequence == null || first < 0 || last < first || last >= sequence.Frames)
+                return false;
+            camera.SSD.Add(new Sequence
+            {
+                Frames = last - first + 1, Width = sequence.Width, Height = sequence.Height, Fps = sequence.Fps,
+                Exposure = sequence.Exposure, TriggerPosition = Math.Max(0, Math.Min(last - first, sequence.TriggerPosition - first)),
+                Number = sequence.Number, BitDepth = sequence.BitDepth, First = sequence.First + first, Description = description ?? ""
+            });
+        }
+        return true;
+    }
+
+    /// <summary>Deletes the SSD's sequences from index on (the SSD deletes only trailing ones); false past the end.</summary>
+    internal static bool DeleteSSD(Camera camera, int index)
+    {
+        lock (s_lock)
+        {
+            if (index < 0 || index >= camera.SSD.Count)
+                return false;
+            camera.SSD.RemoveRange(index, camera.SSD.Count - index);
+        }
+        return true;
+    }
+
+    /// <summary>Sets the description of the SSD's sequence at index; false past the end.</summary>
+    internal static bool DescribeSSD(Camera camera, int index, string description)
+    {
+        lock (s_lock)
+        {
+            if (index < 0 || index >= camera.SSD.Count)
+                return false;
+            camera.SSD[index].Description = description ?? "";
         }
         return true;
     }

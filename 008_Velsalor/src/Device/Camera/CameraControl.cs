@@ -6,11 +6,13 @@ namespace Velsalor.Device.Camera
     /// <summary>
     /// The camera's settings and recording as the camera tab and its settings panel reach them
     /// through a CameraBase*. The camera objects' own setters for frame rate, exposure, gain,
-    /// resolution, frames to acquire and recording are lost with the native camera classes; this
-    /// keeps them per camera object. Trigger mode (+44), trigger position (+48), ROI (+56 to +68),
-    /// sensitivity (+72) and sync mode (+76) are written into the CameraBase block, where
-    /// Module1's Camera1900 getters (cav, caw, cay, cbf, cbh) read them. Frames are the simulated
-    /// camera's (SimulatedDevices.Frame), computed from the resolution and the frame number.
+    /// resolution, frames to acquire and recording are lost with the native camera classes; these
+    /// do their part: they keep a value inside what the camera allows and hand it to the camera
+    /// through the device functions (Module1.CameraSet..., CameraGet...), so the camera keeps its
+    /// settings, its recordings in its memory and the ranges saved to its SSD. Trigger mode (+44),
+    /// trigger position (+48), ROI (+56 to +68), sensitivity (+72) and sync mode (+76) are written
+    /// into the CameraBase block, where Module1's Camera1900 getters (cav, caw, cay, cbf, cbh)
+    /// read them. Frames, live and recorded, are read from the camera.
     /// </summary>
     internal static unsafe class CameraControl
     {
@@ -23,7 +25,7 @@ namespace Velsalor.Device.Camera
         /// <summary>Camera memory in bytes: 8-bit frames, so frames = memory / (x * y).</summary>
         internal const long MemoryBytes = 1L << 30;
 
-        /// <summary>A recorded sequence in the camera memory.</summary>
+        /// <summary>A recorded sequence as the camera describes it, in its memory or on its SSD.</summary>
         internal sealed class MemorySequence
         {
             internal int Frames;
@@ -32,83 +34,57 @@ namespace Velsalor.Device.Camera
             internal int Fps;
             internal int Exposure;
             internal int TriggerPosition;
-            internal int Number;
-            /// <summary>The first frame of the recording this sequence keeps (a range saved to the SSD).</summary>
-            internal int First;
             internal string Description = "";
-        }
-
-        private sealed class State
-        {
-            internal int Width = 640;
-            internal int Height = 480;
-            internal int FrameRate = 1000;
-            internal int Exposure = 500;
-            internal Gain Gain = Gain.GAIN_X1;
-            internal int FramesToAcquire = 100;
-            internal AcquisitionMode AcquisitionMode = AcquisitionMode.ACQ_MODE_SINGLE_SEQUENCE;
-            internal int NumberOfSequences = 1;
-            internal int RecordingIndex = 1;
-            internal int Segments = 1;
-            internal MultiSlopeMode MultiSlope = MultiSlopeMode.NONE;
-            internal int DoubleThreshold;
-            internal int TripleThreshold;
-            internal BackupModeSSD BackupMode = BackupModeSSD.BAK_MODE_SSD_MANUAL;
-            internal int SequencesSSD = 1;
-            internal string Description = "";
-            internal int Focus;
-            internal int Aperture;
-            internal CameraMode Mode = CameraMode.Stop;
-            internal RecordingState Recording = RecordingState.STATE_REC_FINISHED;
-            internal long LiveFrame;
-            internal readonly List<MemorySequence> Memory = new List<MemorySequence>();
-            internal readonly List<MemorySequence> SSD = new List<MemorySequence>();
+            /// <summary>The camera, and where the sequence is in its memory or on its SSD.</summary>
+            internal IntPtr Camera;
+            internal int Index;
+            internal bool OnSSD;
         }
 
         private static readonly object s_lock = new object();
-        private static readonly Dictionary<IntPtr, State> s_state = new Dictionary<IntPtr, State>();
 
-        private static State Of(CameraBase* camera)
+        /// <summary>
+        /// A camera object's block starts zero-filled and its ROI right edge (+60) is set here at
+        /// once, so a zero there means a new object: its ROI follows the camera's size, and its
+        /// trigger position the camera's.
+        /// </summary>
+        private static void Of(CameraBase* camera)
         {
             if (camera == null)
                 throw new ArgumentNullException("camera");
             lock (s_lock)
             {
-                State state;
-                // A camera object's block starts zero-filled and its ROI right edge (+60) is set
-                // here at once, so a zero there means a new object at the address of a freed one:
-                // it starts with fresh settings, not the freed camera's.
-                if (!s_state.TryGetValue((IntPtr)camera, out state) || *(int*)((byte*)camera + 60) == 0)
-                {
-                    state = new State();
-                    s_state[(IntPtr)camera] = state;
-                    WriteRoi(camera, state);
-                    if (*(int*)((byte*)camera + 72) == 0)
-                        *(int*)((byte*)camera + 72) = 10;
-                    if (*(int*)((byte*)camera + 48) == 0)
-                        *(int*)((byte*)camera + 48) = state.FramesToAcquire / 2;
-                }
-                return state;
+                if (*(int*)((byte*)camera + 60) != 0)
+                    return;
+                int x, y, frames, position;
+                GetResolution(camera, out x, out y);
+                WriteRoi(camera, x, y);
+                if (*(int*)((byte*)camera + 72) == 0)
+                    *(int*)((byte*)camera + 72) = 10;
+                if (*(int*)((byte*)camera + 48) == 0 && Module1.CameraGetFramesToAcquire(camera, &frames, &position) == 0)
+                    *(int*)((byte*)camera + 48) = position;
             }
         }
 
-        private static void WriteRoi(CameraBase* camera, State state)
+        private static void WriteRoi(CameraBase* camera, int width, int height)
         {
-            int left = (SensorMaxX - state.Width) / 2;
-            int top = (SensorMaxY - state.Height) / 2;
+            int left = (SensorMaxX - width) / 2;
+            int top = (SensorMaxY - height) / 2;
             *(int*)((byte*)camera + 56) = left;
-            *(int*)((byte*)camera + 60) = left + state.Width - 1;
+            *(int*)((byte*)camera + 60) = left + width - 1;
             *(int*)((byte*)camera + 64) = top;
-            *(int*)((byte*)camera + 68) = top + state.Height - 1;
+            *(int*)((byte*)camera + 68) = top + height - 1;
         }
 
         // Resolution ------------------------------------------------------------------------
 
+        /// <summary>The camera's image size; 0 x 0 when the camera does not answer.</summary>
         internal static void GetResolution(CameraBase* camera, out int x, out int y)
         {
-            State s = Of(camera);
-            x = s.Width;
-            y = s.Height;
+            int width = 0, height = 0;
+            Module1.CameraGetResolution(camera, &width, &height);
+            x = width;
+            y = height;
         }
 
         /// <summary>
@@ -117,12 +93,14 @@ namespace Velsalor.Device.Camera
         /// </summary>
         internal static void SetResolution(CameraBase* camera, int x, int y)
         {
-            State s = Of(camera);
-            s.Width = Math.Max(SensorMinX, Math.Min(SensorMaxX, x - x % SensorIncX));
-            s.Height = Math.Max(SensorMinY, Math.Min(SensorMaxY, y - y % SensorIncY));
-            WriteRoi(camera, s);
-            SetFrameRate(camera, s.FrameRate);
-            SetFramesToAcquire(camera, s.FramesToAcquire);
+            Of(camera);
+            x = Math.Max(SensorMinX, Math.Min(SensorMaxX, x - x % SensorIncX));
+            y = Math.Max(SensorMinY, Math.Min(SensorMaxY, y - y % SensorIncY));
+            Module1.CameraSetResolution(camera, x, y);
+            GetResolution(camera, out x, out y);
+            WriteRoi(camera, x, y);
+            SetFrameRate(camera, GetFrameRate(camera));
+            SetFramesToAcquire(camera, GetFramesToAcquire(camera));
         }
 
         internal static List<SensorResolution> GetResolutionList()
@@ -134,13 +112,19 @@ namespace Velsalor.Device.Camera
             };
         }
 
+        private static long Pixels(CameraBase* camera)
+        {
+            int x, y;
+            GetResolution(camera, out x, out y);
+            return Math.Max(1L, (long)x * y);
+        }
+
         // Frame rate and exposure -------------------------------------------------------------
 
         /// <summary>The highest frame rate at the current size: 10^9 pixels per second, at most 100000.</summary>
         internal static int GetFrameRateMax(CameraBase* camera)
         {
-            State s = Of(camera);
-            return (int)Math.Min(100000L, 1000000000L / ((long)s.Width * s.Height));
+            return (int)Math.Min(100000L, 1000000000L / Pixels(camera));
         }
 
         internal static int GetFrameRateMin(CameraBase* camera)
@@ -150,20 +134,21 @@ namespace Velsalor.Device.Camera
 
         internal static int GetFrameRate(CameraBase* camera)
         {
-            return Of(camera).FrameRate;
+            int fps = 0;
+            Module1.CameraGetFrameRate(camera, &fps);
+            return fps;
         }
 
         internal static void SetFrameRate(CameraBase* camera, int fps)
         {
-            State s = Of(camera);
-            s.FrameRate = Math.Max(GetFrameRateMin(camera), Math.Min(GetFrameRateMax(camera), fps));
-            s.Exposure = Math.Min(s.Exposure, GetExposureMax(camera));
+            Module1.CameraSetFrameRate(camera, Math.Max(GetFrameRateMin(camera), Math.Min(GetFrameRateMax(camera), fps)));
+            Module1.CameraSetExposure(camera, Math.Min(GetExposure(camera), GetExposureMax(camera)));
         }
 
         /// <summary>The longest exposure at the current frame rate: one frame period in µs.</summary>
         internal static int GetExposureMax(CameraBase* camera)
         {
-            return Math.Max(1, 1000000 / Of(camera).FrameRate);
+            return Math.Max(1, 1000000 / Math.Max(1, GetFrameRate(camera)));
         }
 
         internal static int GetExposureMin(CameraBase* camera)
@@ -173,40 +158,43 @@ namespace Velsalor.Device.Camera
 
         internal static int GetExposure(CameraBase* camera)
         {
-            return Of(camera).Exposure;
+            int exposure = 0;
+            Module1.CameraGetExposure(camera, &exposure);
+            return exposure;
         }
 
         internal static void SetExposure(CameraBase* camera, int exposure_in_us)
         {
-            Of(camera).Exposure = Math.Max(GetExposureMin(camera), Math.Min(GetExposureMax(camera), exposure_in_us));
+            Module1.CameraSetExposure(camera, Math.Max(GetExposureMin(camera), Math.Min(GetExposureMax(camera), exposure_in_us)));
         }
 
         // Gain and multi slope ----------------------------------------------------------------
 
         internal static Gain GetGain(CameraBase* camera)
         {
-            return Of(camera).Gain;
+            Gain gain = Gain.GAIN_X1;
+            Module1.CameraGetGain(camera, &gain);
+            return gain;
         }
 
         internal static void SetGain(CameraBase* camera, Gain gain)
         {
-            Of(camera).Gain = gain;
+            Module1.CameraSetGain(camera, gain);
         }
 
         internal static void GetMultiSlope(CameraBase* camera, out MultiSlopeMode mode, out int double_value, out int triple_value)
         {
-            State s = Of(camera);
-            mode = s.MultiSlope;
-            double_value = s.DoubleThreshold;
-            triple_value = s.TripleThreshold;
+            MultiSlopeMode slope = MultiSlopeMode.NONE;
+            int doubled = 0, tripled = 0;
+            Module1.CameraGetMultiSlope(camera, &slope, &doubled, &tripled);
+            mode = slope;
+            double_value = doubled;
+            triple_value = tripled;
         }
 
         internal static void SetMultiSlope(CameraBase* camera, MultiSlopeMode mode, int double_value, int triple_value)
         {
-            State s = Of(camera);
-            s.MultiSlope = mode;
-            s.DoubleThreshold = Math.Max(0, Math.Min(99999, double_value));
-            s.TripleThreshold = Math.Max(0, Math.Min(99999, triple_value));
+            Module1.CameraSetMultiSlope(camera, mode, Math.Max(0, Math.Min(99999, double_value)), Math.Max(0, Math.Min(99999, triple_value)));
         }
 
         // Recording settings --------------------------------------------------------------------
@@ -214,64 +202,100 @@ namespace Velsalor.Device.Camera
         /// <summary>The most frames the memory holds at the current size.</summary>
         internal static int GetFramesToAcquireMax(CameraBase* camera)
         {
-            State s = Of(camera);
-            return (int)Math.Min(int.MaxValue, MemoryBytes / ((long)s.Width * s.Height));
+            return (int)Math.Min(int.MaxValue, MemoryBytes / Pixels(camera));
         }
 
         internal static int GetFramesToAcquire(CameraBase* camera)
         {
-            return Of(camera).FramesToAcquire;
+            int frames = 0, position = 0;
+            Module1.CameraGetFramesToAcquire(camera, &frames, &position);
+            return frames;
         }
 
         /// <summary>Sets the frames to acquire (at least 2) and keeps the trigger position inside them.</summary>
         internal static void SetFramesToAcquire(CameraBase* camera, int frames)
         {
-            State s = Of(camera);
-            s.FramesToAcquire = Math.Max(2, Math.Min(GetFramesToAcquireMax(camera), frames));
-            SetTriggerPosition(camera, GetTriggerPosition(camera));
+            frames = Math.Max(2, Math.Min(GetFramesToAcquireMax(camera), frames));
+            int position = Math.Max(1, Math.Min(frames - 1, GetTriggerPosition(camera)));
+            Module1.CameraSetFramesToAcquire(camera, frames, position);
+            *(int*)((byte*)camera + 48) = position;
+        }
+
+        /// <summary>The acquisition mode, the sequences of the memory, the recording index and the segments, as the camera has them.</summary>
+        private static void GetSequences(CameraBase* camera, out AcquisitionMode mode, out int sequences, out int index, out int segments)
+        {
+            AcquisitionMode acquisition = AcquisitionMode.ACQ_MODE_SINGLE_SEQUENCE;
+            int number = 1, recording = 1, parts = 1;
+            Module1.CameraGetSequences(camera, &acquisition, &number, &recording, &parts);
+            mode = acquisition;
+            sequences = number;
+            index = recording;
+            segments = parts;
         }
 
         internal static AcquisitionMode GetAcquisitionMode(CameraBase* camera)
         {
-            return Of(camera).AcquisitionMode;
+            AcquisitionMode mode;
+            int sequences, index, segments;
+            GetSequences(camera, out mode, out sequences, out index, out segments);
+            return mode;
         }
 
         internal static void SetAcquisitionMode(CameraBase* camera, AcquisitionMode mode)
         {
-            Of(camera).AcquisitionMode = mode;
+            AcquisitionMode old;
+            int sequences, index, segments;
+            GetSequences(camera, out old, out sequences, out index, out segments);
+            Module1.CameraSetSequences(camera, mode, sequences, index, segments);
         }
 
         internal static int GetNumberOfSequences(CameraBase* camera)
         {
-            return Of(camera).NumberOfSequences;
+            AcquisitionMode mode;
+            int sequences, index, segments;
+            GetSequences(camera, out mode, out sequences, out index, out segments);
+            return sequences;
         }
 
         internal static void SetNumberOfSequences(CameraBase* camera, int number)
         {
-            State s = Of(camera);
-            s.NumberOfSequences = Math.Max(1, number);
-            s.RecordingIndex = Math.Min(s.RecordingIndex, s.NumberOfSequences);
+            AcquisitionMode mode;
+            int sequences, index, segments;
+            GetSequences(camera, out mode, out sequences, out index, out segments);
+            number = Math.Max(1, number);
+            Module1.CameraSetSequences(camera, mode, number, Math.Min(index, number), segments);
         }
 
         internal static int GetRecordingIndex(CameraBase* camera)
         {
-            return Of(camera).RecordingIndex;
+            AcquisitionMode mode;
+            int sequences, index, segments;
+            GetSequences(camera, out mode, out sequences, out index, out segments);
+            return index;
         }
 
         internal static void SetRecordingIndex(CameraBase* camera, int index)
         {
-            State s = Of(camera);
-            s.RecordingIndex = Math.Max(1, Math.Min(s.NumberOfSequences, index));
+            AcquisitionMode mode;
+            int sequences, old, segments;
+            GetSequences(camera, out mode, out sequences, out old, out segments);
+            Module1.CameraSetSequences(camera, mode, sequences, Math.Max(1, Math.Min(sequences, index)), segments);
         }
 
         internal static int GetSegments(CameraBase* camera)
         {
-            return Of(camera).Segments;
+            AcquisitionMode mode;
+            int sequences, index, segments;
+            GetSequences(camera, out mode, out sequences, out index, out segments);
+            return segments;
         }
 
         internal static void SetSegments(CameraBase* camera, int segments)
         {
-            Of(camera).Segments = Math.Max(1, segments);
+            AcquisitionMode mode;
+            int sequences, index, old;
+            GetSequences(camera, out mode, out sequences, out index, out old);
+            Module1.CameraSetSequences(camera, mode, sequences, index, Math.Max(1, segments));
         }
 
         // Trigger and sync (in the CameraBase block) ------------------------------------------
@@ -297,8 +321,11 @@ namespace Velsalor.Device.Camera
         /// <summary>Trigger position in frames before the trigger: 1 to frames to acquire - 1.</summary>
         internal static void SetTriggerPosition(CameraBase* camera, int position)
         {
-            State s = Of(camera);
-            *(int*)((byte*)camera + 48) = Math.Max(1, Math.Min(s.FramesToAcquire - 1, position));
+            Of(camera);
+            int frames = GetFramesToAcquire(camera);
+            position = Math.Max(1, Math.Min(frames - 1, position));
+            Module1.CameraSetFramesToAcquire(camera, frames, position);
+            *(int*)((byte*)camera + 48) = position;
         }
 
         internal static SyncMode GetSyncMode(CameraBase* camera)
@@ -329,70 +356,85 @@ namespace Velsalor.Device.Camera
 
         internal static BackupModeSSD GetBackupModeSSD(CameraBase* camera)
         {
-            return Of(camera).BackupMode;
+            BackupModeSSD mode = BackupModeSSD.BAK_MODE_SSD_MANUAL;
+            int sequences = 1;
+            Module1.CameraGetBackupModeSSD(camera, &mode, &sequences);
+            return mode;
         }
 
         internal static void SetBackupModeSSD(CameraBase* camera, BackupModeSSD mode)
         {
-            Of(camera).BackupMode = mode;
+            Module1.CameraSetBackupModeSSD(camera, mode, GetSequencesSSD(camera));
         }
 
         internal static int GetSequencesSSD(CameraBase* camera)
         {
-            return Of(camera).SequencesSSD;
+            BackupModeSSD mode = BackupModeSSD.BAK_MODE_SSD_MANUAL;
+            int sequences = 1;
+            Module1.CameraGetBackupModeSSD(camera, &mode, &sequences);
+            return sequences;
         }
 
         internal static void SetSequencesSSD(CameraBase* camera, int sequences)
         {
-            Of(camera).SequencesSSD = Math.Max(1, Math.Min(16, sequences));
+            Module1.CameraSetBackupModeSSD(camera, GetBackupModeSSD(camera), Math.Max(1, Math.Min(16, sequences)));
         }
 
         internal static string GetDescription(CameraBase* camera)
         {
-            return Of(camera).Description;
+            string description = "";
+            Module1.CameraGetDescription(camera, ref description);
+            return description;
         }
 
         internal static void SetDescription(CameraBase* camera, string description)
         {
-            Of(camera).Description = description ?? "";
+            Module1.CameraSetDescription(camera, description ?? "");
         }
 
         internal static int GetFocus(CameraBase* camera)
         {
-            return Of(camera).Focus;
+            int focus = 0, aperture = 0;
+            Module1.CameraGetLens(camera, &focus, &aperture);
+            return focus;
         }
 
         internal static void SetFocus(CameraBase* camera, int position)
         {
-            Of(camera).Focus = Math.Max(0, Math.Min(100, position));
+            Module1.CameraSetLens(camera, Math.Max(0, Math.Min(100, position)), GetAperture(camera));
         }
 
         internal static int GetAperture(CameraBase* camera)
         {
-            return Of(camera).Aperture;
+            int focus = 0, aperture = 0;
+            Module1.CameraGetLens(camera, &focus, &aperture);
+            return aperture;
         }
 
         internal static void SetAperture(CameraBase* camera, int index)
         {
-            Of(camera).Aperture = Math.Max(0, Math.Min(10, index));
+            Module1.CameraSetLens(camera, GetFocus(camera), Math.Max(0, Math.Min(10, index)));
         }
 
         // Mode, live and recording --------------------------------------------------------------
 
         internal static CameraMode GetMode(CameraBase* camera)
         {
-            return Of(camera).Mode;
+            Of(camera);
+            return (CameraMode)(*(int*)((byte*)camera + 20));
         }
 
         internal static void SetMode(CameraBase* camera, CameraMode mode)
         {
-            Of(camera).Mode = mode;
+            Of(camera);
             *(int*)((byte*)camera + 20) = (int)mode;
         }
 
         internal static RecordingState GetRecordingState(CameraBase* camera)
         {
-            return Of(camera).Recording;
+            RecordingState state = RecordingState.STATE_REC_FINISHED;
+            Module1.CameraGetRecordingState(camera, &state);
+            return state;
         }
 
         /// <summary>
@@ -401,9 +443,8 @@ namespace Velsalor.Device.Camera
         /// </summary>
         internal static void StartRecording(CameraBase* camera)
         {
-            State s = Of(camera);
             SetMode(camera, CameraMode.Record);
-            s.Recording = RecordingState.STATE_REC_WAIT_FOR_TRIGGER;
+            Module1.CameraRecord(camera);
             if (GetTriggerMode(camera) == TriggerMode.TRIGGER_AUTO)
                 Trigger(camera);
         }
@@ -414,88 +455,72 @@ namespace Velsalor.Device.Camera
         /// </summary>
         internal static void Trigger(CameraBase* camera)
         {
-            State s = Of(camera);
-            if (s.Recording != RecordingState.STATE_REC_WAIT_FOR_TRIGGER && s.Recording != RecordingState.STATE_REC_RECORDING)
-                return;
-            Store(camera, s);
-            s.Recording = RecordingState.STATE_REC_FINISHED;
-            SetMode(camera, CameraMode.Stop);
+            if (Module1.CameraTrigger(camera) == 0)
+                SetMode(camera, CameraMode.Stop);
         }
 
         /// <summary>
         /// Stops a recording without trigger: the ring buffer is full, so the memory keeps the last
-        /// frames-to-acquire frames, as at a trigger at the end.
+        /// frames-to-acquire frames, the trigger after them.
         /// </summary>
         internal static void StopRecording(CameraBase* camera)
         {
-            State s = Of(camera);
-            if (s.Recording == RecordingState.STATE_REC_WAIT_FOR_TRIGGER || s.Recording == RecordingState.STATE_REC_RECORDING)
-            {
-                Store(camera, s);
-                s.Recording = RecordingState.STATE_REC_ABORTED;
-            }
+            Module1.CameraStopRecord(camera);
             SetMode(camera, CameraMode.Stop);
-        }
-
-        private static void Store(CameraBase* camera, State s)
-        {
-            int index = s.RecordingIndex - 1;
-            MemorySequence sequence = new MemorySequence
-            {
-                Frames = s.FramesToAcquire, Width = s.Width, Height = s.Height, Fps = s.FrameRate, Exposure = s.Exposure,
-                TriggerPosition = GetTriggerPosition(camera), Number = index
-            };
-            lock (s_lock)
-            {
-                while (s.Memory.Count <= index)
-                    s.Memory.Add(null);
-                s.Memory[index] = sequence;
-                if (s.AcquisitionMode != AcquisitionMode.ACQ_MODE_SINGLE_SEQUENCE && s.RecordingIndex < s.NumberOfSequences)
-                    s.RecordingIndex++;
-            }
         }
 
         /// <summary>The recorded sequences in the camera memory (empty ones are left out).</summary>
         internal static List<MemorySequence> GetMemorySequences(CameraBase* camera)
         {
+            return Sequences(camera, false);
+        }
+
+        /// <summary>The sequences of the camera memory or of its SSD as the camera describes them.</summary>
+        private static List<MemorySequence> Sequences(CameraBase* camera, bool ssd)
+        {
             List<MemorySequence> list = new List<MemorySequence>();
-            lock (s_lock)
+            for (int index = 0; ; index++)
             {
-                foreach (MemorySequence sequence in Of(camera).Memory)
+                int frames = 0, width = 0, height = 0, fps = 0, exposure = 0, position = 0;
+                string description = "";
+                int read = ssd
+                    ? Module1.CameraGetSSDSequence(camera, index, &frames, &width, &height, &fps, &exposure, &position, ref description)
+                    : Module1.CameraGetMemorySequence(camera, index, &frames, &width, &height, &fps, &exposure, &position, ref description);
+                if (read < 0)
+                    return list;
+                if (read == 0)
                 {
-                    if (sequence != null)
-                        list.Add(sequence);
+                    list.Add(new MemorySequence
+                    {
+                        Frames = frames, Width = width, Height = height, Fps = fps, Exposure = exposure, TriggerPosition = position,
+                        Description = description ?? "", Camera = (IntPtr)camera, Index = index, OnSSD = ssd
+                    });
                 }
             }
-            return list;
         }
 
         /// <summary>A frame of a recorded sequence, 8 bits per pixel row by row; false past its end.</summary>
         internal static bool ReadMemoryFrame(MemorySequence sequence, int frame, byte* buffer, out ulong time_marker)
         {
+            ulong time = 0;
             time_marker = 0;
-            if (sequence == null || frame < 0 || frame >= sequence.Frames || buffer == null)
+            if (sequence == null || buffer == null)
                 return false;
-            SimulatedDevices.Sequence simulated = Simulated(sequence.Width, sequence.Height, sequence.Fps, sequence.Number);
-            SimulatedDevices.Frame(simulated, sequence.First + frame, buffer);
-            time_marker = SimulatedDevices.TimeMarker(simulated, sequence.First + frame);
-            return true;
+            CameraBase* camera = (CameraBase*)sequence.Camera;
+            int read = sequence.OnSSD
+                ? Module1.CameraReadSSDFrame(camera, sequence.Index, frame, buffer, &time, ImageFormat.IMAGE_8_BIT)
+                : Module1.CameraReadSequenceFrame(camera, sequence.Index, frame, buffer, &time, ImageFormat.IMAGE_8_BIT);
+            time_marker = time;
+            return read == 0;
         }
 
-        /// <summary>The next live frame at the current size, 8 bits per pixel; returns its number.</summary>
+        /// <summary>The camera's next live frame at the current size, 8 bits per pixel; returns its number.</summary>
         internal static long ReadLiveFrame(CameraBase* camera, byte* buffer)
         {
-            State s = Of(camera);
-            long frame;
-            lock (s_lock)
-                frame = s.LiveFrame++;
-            SimulatedDevices.Frame(Simulated(s.Width, s.Height, s.FrameRate, 0), (int)(frame & 0xFFFF), buffer);
-            return frame;
-        }
-
-        private static SimulatedDevices.Sequence Simulated(int width, int height, int fps, int number)
-        {
-            return new SimulatedDevices.Sequence { Width = width, Height = height, Fps = fps, Number = number, Frames = int.MaxValue };
+            ulong time = 0;
+            if (Module1.CameraReadLiveFrame(camera, buffer, &time, ImageFormat.IMAGE_8_BIT) != 0)
+                return 0;
+            return (long)Math.Round(time * (double)GetFrameRate(camera) / 1000000);
         }
 
         // The camera's SSD ---------------------------------------------------------------------
@@ -506,50 +531,23 @@ namespace Velsalor.Device.Camera
         /// </summary>
         internal static bool SaveToSSD(CameraBase* camera, MemorySequence sequence, int first, int last, string description)
         {
-            if (sequence == null || first < 0 || last < first || last >= sequence.Frames)
-                return false;
-            State s = Of(camera);
-            lock (s_lock)
-            {
-                s.SSD.Add(new MemorySequence
-                {
-                    Frames = last - first + 1, Width = sequence.Width, Height = sequence.Height, Fps = sequence.Fps,
-                    Exposure = sequence.Exposure, TriggerPosition = Math.Max(0, Math.Min(last - first, sequence.TriggerPosition - first)),
-                    Number = sequence.Number, First = sequence.First + first, Description = description ?? ""
-                });
-            }
-            return true;
+            return sequence != null && !sequence.OnSSD && Module1.CameraSaveToSSD(camera, sequence.Index, first, last, description ?? "") == 0;
         }
 
         internal static List<MemorySequence> GetSSDSequences(CameraBase* camera)
         {
-            lock (s_lock)
-                return new List<MemorySequence>(Of(camera).SSD);
+            return Sequences(camera, true);
         }
 
         /// <summary>Deletes the SSD sequences from index on (the SSD deletes only trailing sequences); false past the end.</summary>
         internal static bool DeleteSSDSequences(CameraBase* camera, int index)
         {
-            State s = Of(camera);
-            lock (s_lock)
-            {
-                if (index < 0 || index >= s.SSD.Count)
-                    return false;
-                s.SSD.RemoveRange(index, s.SSD.Count - index);
-            }
-            return true;
+            return Module1.CameraDeleteSSDSequences(camera, index) == 0;
         }
 
         internal static bool SetSSDDescription(CameraBase* camera, int index, string description)
         {
-            State s = Of(camera);
-            lock (s_lock)
-            {
-                if (index < 0 || index >= s.SSD.Count)
-                    return false;
-                s.SSD[index].Description = description ?? "";
-            }
-            return true;
+            return Module1.CameraSetSSDDescription(camera, index, description ?? "") == 0;
         }
 
         // Camera setups -----------------------------------------------------------------------
@@ -557,21 +555,24 @@ namespace Velsalor.Device.Camera
         /// <summary>Writes the camera's settings into a project camera setup.</summary>
         internal static void ToSetup(CameraBase* camera, Velsalor.Project.CameraSetup setup)
         {
-            State s = Of(camera);
-            setup.ResolutionX(s.Width);
-            setup.ResolutionY(s.Height);
-            setup.Speed(s.FrameRate);
-            setup.Exposure(s.Exposure);
-            setup.NumberOfFrames(s.FramesToAcquire);
+            int x, y, double_value, triple_value;
+            MultiSlopeMode mode;
+            GetResolution(camera, out x, out y);
+            GetMultiSlope(camera, out mode, out double_value, out triple_value);
+            setup.ResolutionX(x);
+            setup.ResolutionY(y);
+            setup.Speed(GetFrameRate(camera));
+            setup.Exposure(GetExposure(camera));
+            setup.NumberOfFrames(GetFramesToAcquire(camera));
             setup.TriggerPos(GetTriggerPosition(camera));
             setup.TriggerSource((int)GetTriggerMode(camera));
             setup.SyncMode((int)GetSyncMode(camera));
             setup.TriggerROISensitivity(GetSensitivity(camera));
-            setup.FocusPosition(s.Focus);
-            setup.ApertureIndex(s.Aperture);
-            setup.MultiSlopeMode(s.MultiSlope);
-            setup.MultiSlopeDoubleThreshold(s.DoubleThreshold);
-            setup.MultiSlopeTripleThreshold(s.TripleThreshold);
+            setup.FocusPosition(GetFocus(camera));
+            setup.ApertureIndex(GetAperture(camera));
+            setup.MultiSlopeMode(mode);
+            setup.MultiSlopeDoubleThreshold(double_value);
+            setup.MultiSlopeTripleThreshold(triple_value);
         }
 
         /// <summary>Sets the camera from a project camera setup, size first so the ranges follow it.</summary>
