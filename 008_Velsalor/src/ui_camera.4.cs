@@ -612,7 +612,7 @@ namespace Velsalor
                         long frame;
                         fixed (byte* p = m_pixels_live)
                         {
-                            frame = CameraControl.ReadLiveFrame(m_camera, p);
+                            frame = CameraControl.ReadLiveFrame(m_camera, p, m_pixels_live.Length);
                         }
                         CorrectFPN(m_pixels_live, x, y);
                         m_uiImageViewLive.LockImageCreation();

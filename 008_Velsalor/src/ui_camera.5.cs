@@ -401,7 +401,7 @@ namespace Velsalor
                 long frame;
                 fixed (byte* p = m_pixels_live)
                 {
-                    frame = CameraControl.ReadLiveFrame(m_camera, p);
+                    frame = CameraControl.ReadLiveFrame(m_camera, p, m_pixels_live.Length);
                 }
                 CorrectFPN(m_pixels_live, x, y);
                 m_uiImageViewLive.LockImageCreation();
@@ -568,7 +568,7 @@ namespace Velsalor
             {
                 fixed (byte* p = pixels)
                 {
-                    CameraControl.ReadLiveFrame(m_camera, p);
+                    CameraControl.ReadLiveFrame(m_camera, p, pixels.Length);
                 }
                 for (int i = 0; i < pixels.Length; i++)
                 {

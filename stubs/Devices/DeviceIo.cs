@@ -391,9 +391,12 @@ internal partial class Module1
         return 0;
     }
 
-    private static unsafe int ReadFrame(SimulatedDevices.Sequence sequence, int frameNumber, byte* buffer, ulong* time_marker, ImageFormat format)
+    /// <summary>Writes a frame of the sequence into a buffer of size bytes; -1 when there is none or it does not fit.</summary>
+    private static unsafe int ReadFrame(SimulatedDevices.Sequence sequence, int frameNumber, byte* buffer, int size, ulong* time_marker, ImageFormat format)
     {
         if (sequence == null || buffer == null || frameNumber < 0 || frameNumber >= sequence.Frames)
+            return -1;
+        if ((long)sequence.Width * sequence.Height * (format == ImageFormat.IMAGE_8_BIT ? 1 : 2) > size)
             return -1;
         SimulatedDevices.Frame(sequence, frameNumber, buffer, format == ImageFormat.IMAGE_8_BIT ? 8 : 10);
         if (time_marker != null)
@@ -414,11 +417,28 @@ internal partial class Module1
         return SequenceInfo(SimulatedDevices.SequenceOf(simulated, index), frames, width, height, fps, exposure, trigger_position, ref description);
     }
 
-    /// <summary>Reads frame frameNumber of the memory's sequence at index, as CameraReadMemoryFrame does; -1 without one.</summary>
-    internal static unsafe int CameraReadSequenceFrame(CameraBase* camera, int index, int frameNumber, byte* buffer, ulong* time_marker, ImageFormat format)
+    /// <summary>
+    /// Reads frame frameNumber of the memory's sequence at index, as CameraReadMemoryFrame does,
+    /// into a buffer of size bytes; -1 without one or when it does not fit.
+    /// </summary>
+    internal static unsafe int CameraReadSequenceFrame(CameraBase* camera, int index, int frameNumber, byte* buffer, int size, ulong* time_marker, ImageFormat format)
     {
         SimulatedDevices.Camera simulated = SimulatedDevices.Bound(camera);
-        return ReadFrame(simulated != null ? SimulatedDevices.SequenceOf(simulated, index) : null, frameNumber, buffer, time_marker, format);
+        return ReadFrame(simulated != null ? SimulatedDevices.SequenceOf(simulated, index) : null, frameNumber, buffer, size, time_marker, format);
+    }
+
+    /// <summary>
+    /// Reads the camera's next live frame, as CameraReadLiveFrame does, into a buffer of size
+    /// bytes; -1 without a camera or when the frame in the camera's current size does not fit.
+    /// </summary>
+    internal static unsafe int CameraReadLiveFrame(CameraBase* camera, byte* buffer, int size, ulong* time_marker, ImageFormat format)
+    {
+        SimulatedDevices.Camera simulated = SimulatedDevices.Bound(camera);
+        if (simulated == null)
+            return -1;
+        int frame;
+        SimulatedDevices.Sequence live = SimulatedDevices.NextLiveFrame(simulated, out frame);
+        return ReadFrame(live, frame, buffer, size, time_marker, format);
     }
 
     /// <summary>
@@ -439,11 +459,11 @@ internal partial class Module1
         return sequence == null ? -1 : SequenceInfo(sequence, frames, width, height, fps, exposure, trigger_position, ref description);
     }
 
-    /// <summary>Reads frame frameNumber of the SSD's sequence at index, as CameraReadMemoryFrame does; -1 without one.</summary>
-    internal static unsafe int CameraReadSSDFrame(CameraBase* camera, int index, int frameNumber, byte* buffer, ulong* time_marker, ImageFormat format)
+    /// <summary>Reads frame frameNumber of the SSD's sequence at index as CameraReadSequenceFrame does; -1 without one or when it does not fit.</summary>
+    internal static unsafe int CameraReadSSDFrame(CameraBase* camera, int index, int frameNumber, byte* buffer, int size, ulong* time_marker, ImageFormat format)
     {
         SimulatedDevices.Camera simulated = SimulatedDevices.Bound(camera);
-        return ReadFrame(simulated != null ? SimulatedDevices.SSDSequenceOf(simulated, index) : null, frameNumber, buffer, time_marker, format);
+        return ReadFrame(simulated != null ? SimulatedDevices.SSDSequenceOf(simulated, index) : null, frameNumber, buffer, size, time_marker, format);
     }
 
     /// <summary>Deletes the SSD's sequences from index on; -1 without a camera or past its sequences.</summary>

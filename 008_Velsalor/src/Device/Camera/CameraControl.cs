@@ -499,7 +499,10 @@ namespace Velsalor.Device.Camera
             }
         }
 
-        /// <summary>A frame of a recorded sequence, 8 bits per pixel row by row; false past its end.</summary>
+        /// <summary>
+        /// A frame of a recorded sequence into a buffer of its width x height, 8 bits per pixel row
+        /// by row; false past its end or when the camera no longer holds the sequence in that size.
+        /// </summary>
         internal static bool ReadMemoryFrame(MemorySequence sequence, int frame, byte* buffer, out ulong time_marker)
         {
             ulong time = 0;
@@ -507,18 +510,23 @@ namespace Velsalor.Device.Camera
             if (sequence == null || buffer == null)
                 return false;
             CameraBase* camera = (CameraBase*)sequence.Camera;
+            int size = sequence.Width * sequence.Height;
             int read = sequence.OnSSD
-                ? Module1.CameraReadSSDFrame(camera, sequence.Index, frame, buffer, &time, ImageFormat.IMAGE_8_BIT)
-                : Module1.CameraReadSequenceFrame(camera, sequence.Index, frame, buffer, &time, ImageFormat.IMAGE_8_BIT);
+                ? Module1.CameraReadSSDFrame(camera, sequence.Index, frame, buffer, size, &time, ImageFormat.IMAGE_8_BIT)
+                : Module1.CameraReadSequenceFrame(camera, sequence.Index, frame, buffer, size, &time, ImageFormat.IMAGE_8_BIT);
             time_marker = time;
             return read == 0;
         }
 
-        /// <summary>The camera's next live frame at the current size, 8 bits per pixel; returns its number.</summary>
-        internal static long ReadLiveFrame(CameraBase* camera, byte* buffer)
+        /// <summary>
+        /// The camera's next live frame at the current size, 8 bits per pixel, into a buffer of
+        /// size bytes; returns its number. The buffer is left as it is when the frame does not fit
+        /// (the size changed since it was made).
+        /// </summary>
+        internal static long ReadLiveFrame(CameraBase* camera, byte* buffer, int size)
         {
             ulong time = 0;
-            if (Module1.CameraReadLiveFrame(camera, buffer, &time, ImageFormat.IMAGE_8_BIT) != 0)
+            if (Module1.CameraReadLiveFrame(camera, buffer, size, &time, ImageFormat.IMAGE_8_BIT) != 0)
                 return 0;
             return (long)Math.Round(time * (double)GetFrameRate(camera) / 1000000);
         }
