@@ -277,6 +277,82 @@ internal class CheckedListBoxItem : DevExpress.XtraEditors.Controls.CheckedListB
 } // class CheckedListBoxItem
 
 
+
+/// <summary>
+/// Caption paired with an integer value for combo boxes. ToString supplies the displayed text.
+/// </summary>
+internal class ComboBoxItem : IDisposable {
+
+    #region Member
+
+    private int     m_value;
+    private String  m_text;
+
+    #endregion
+
+    #region Constructor
+
+    public ComboBoxItem(String text, int value) {
+
+        m_text  = text;
+        m_value = value;
+
+    } // ComboBoxItem
+
+    #endregion
+
+    #region Methodes
+
+    public void Text (String text) {
+
+        m_text = text;
+
+    } // Text
+
+    public String Text () {
+
+        return m_text;
+
+    } // Text
+
+    public void Value (int unitNo) {
+
+        m_value = unitNo;
+
+    } // Value
+
+    public int Value () {
+
+        return m_value;
+
+    } // Value
+
+    public override string ToString() {
+
+        return m_text;
+
+    } // ToString
+
+    #endregion
+
+    #region IDisposable Members
+
+    /// <summary>
+    /// Nothing to release. It exists so that Dispose matches the pattern of the other items.
+    /// </summary>
+    protected virtual void Dispose (bool is_disposing) {
+
+    }
+
+    public void Dispose() {
+        Dispose(true);
+        GC.SuppressFinalize(this);
+    }
+    #endregion IDisposable Members
+
+} // class ComboBoxItem
+
+
 /// <summary>
 /// Caption paired with an arbitrary object reference. Nothing is released on dispose.
 /// </summary>
@@ -419,5 +495,91 @@ internal class MeasurementItem : IDisposable {
     #endregion IDisposable Members
 
 } // class MeasurementItem
+
+
+/// <summary>
+/// Inside this namespace this type takes the place of the WinForms ListViewItem. It adds a numeric
+/// value and an optional attached object.
+/// </summary>
+internal class ListViewItem : System.Windows.Forms.ListViewItem, IDisposable {
+
+    //
+    // fields
+    //
+
+    private long    m_value;
+    private String  m_text;
+    private Object  m_object;
+
+
+    //
+    // constructors
+    //
+
+    public ListViewItem(String text, long value, Object obj) {
+
+        // Sets the base item's text, which the list view shows.
+        this.Text = text;
+        this.m_value = value;
+        this.m_object = obj;
+
+    } // ListViewItem
+
+    /// <summary>
+    /// This form leaves the attached object null.
+    /// </summary>
+    public ListViewItem(String text, long value) {
+
+        this.Text = text;
+        this.m_value = value;
+        this.m_object = null;
+
+    } // ListViewItem
+
+    private void DisposeManaged() {
+
+
+
+    } // DisposeManaged
+
+    //
+    // methods
+    //
+
+    public long Value () {
+
+        return m_value;
+
+    } // Value
+
+    public Object Object () {
+
+        return m_object;
+
+    } // Object
+
+    public override string ToString() {
+
+        return this.Text;
+
+    } // ToString
+
+#region IDisposable implementation
+
+    protected virtual void Dispose (bool is_disposing) {
+
+        if (is_disposing) {
+
+            DisposeManaged();
+        }
+    }
+
+    public void Dispose() {
+        Dispose(true);
+        GC.SuppressFinalize(this);
+    }
+#endregion IDisposable implementation
+
+} // class ListViewItem
 
 } // namespace Velsalor.DotNet.WinForm
