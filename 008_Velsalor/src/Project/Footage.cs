@@ -362,6 +362,8 @@ namespace Velsalor.Project
         /// the file cannot be opened or i is out of range, and false only when the seek or a read
         /// fails.
         /// </summary>
+        // The seek and the reads share one file position: the tab's read and tracking threads take turns.
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         public unsafe Boolean GetImage(UInt32 i, SByte* image, UInt64* time_marker)
         {
             Boolean ret = true;
@@ -526,6 +528,7 @@ namespace Velsalor.Project
         /// <summary>
         /// Safe to call more than once, because the handle is cleared after fclose.
         /// </summary>
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         public unsafe void Close()
         {
             if (m_file != null)
