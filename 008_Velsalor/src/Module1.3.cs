@@ -254,7 +254,11 @@ std._Scalar_ptr_iterator_tag scalarTag)
 		{
 			do
 			{
-				System.Windows.Forms.Application.DoEvents();
+				// Only the UI thread pumps. Called from a worker (a pool thread), DoEvents would read
+				// events off the X connection under Mono, among them the one the UI thread's cairo
+				// waits for, which then hangs in GdipDeleteGraphics; a worker only sleeps.
+				if (!System.Threading.Thread.CurrentThread.IsThreadPoolThread)
+					System.Windows.Forms.Application.DoEvents();
 				System.Threading.Thread.Sleep(5);
 			}
 			while (Environment.TickCount - start < msec);
