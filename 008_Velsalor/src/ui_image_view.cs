@@ -45,6 +45,8 @@ namespace Velsalor
 
         private unsafe Velsalor.Imaging.Image* m_image;
         private long m_image_no;
+        // The number of the image in m_bitmap, set with it: m_image_no changes before the bitmap.
+        private long m_shown_image_no;
         private ulong m_time_marker;
         private string m_time_text = "";
         private Bitmap m_bitmap;
@@ -115,7 +117,8 @@ namespace Velsalor
         /// <summary>The number (0-based) of the image shown.</summary>
         public long ImageNumber()
         {
-            return m_image_no;
+            lock (m_bitmap_lock)
+                return m_shown_image_no;
         }
 
         #region image
@@ -187,6 +190,7 @@ namespace Velsalor
             {
                 old = m_bitmap;
                 m_bitmap = bmp;
+                m_shown_image_no = m_image_no;
             }
             OnUiThread(delegate
             {
