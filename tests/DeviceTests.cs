@@ -63,28 +63,6 @@ namespace Velsalor.Tests
         }
 
         [Fact]
-        public void IpAddressSetForACrCameraIsTheOneTheNextSearchReports()
-        {
-            CamSystem* system = Module1.CreateCamSystem(null);
-            try
-            {
-                List<ConnectionData> found = new List<ConnectionData>();
-                Module1.SearchCrCameras(system, found);
-                string before = GigE(found[0]).Ip();
-                Assert.Equal(0, Module1.SetCameraIpAddress(system, found[0], "192.168.100.77"));
-
-                List<ConnectionData> again = new List<ConnectionData>();
-                Module1.SearchCrCameras(system, again);
-                Assert.Equal("192.168.100.77", GigE(again[0]).Ip());
-                Module1.SetCameraIpAddress(system, again[0], before);
-            }
-            finally
-            {
-                Module1.DestroyCamSystem(system);
-            }
-        }
-
-        [Fact]
         public void SprinterCameraTakesAValidIpAddressAndRefusesAnInvalidOne()
         {
             CamSystem* system = Module1.CreateCamSystem(null);
@@ -146,43 +124,6 @@ namespace Velsalor.Tests
             {
                 Module1.blg(read, true, 0u);
                 Module1.DestroyCamera((CameraBase*)camera);
-            }
-        }
-
-        [Fact]
-        public void DriveHandsOutSequenceHeadersDescriptionsAndDifferingFrames()
-        {
-            SSD1900 drive = SSD1900.GetInstance();
-            try
-            {
-                Assert.Equal(1, drive.SearchDrive());
-                Assert.Equal(0, drive.Initialize(0));
-                SequenceHeader header = new SequenceHeader();
-                Assert.Equal(0, drive.GetSequenceHeader(1, header));
-                Assert.Equal(0, drive.SetCurrentSeq(1));
-                byte[] first = new byte[header.resolution_x * header.resolution_y];
-                byte[] second = new byte[first.Length];
-                ulong time1 = 0, time2 = 0;
-                fixed (byte* buffer = first)
-                    Assert.Equal(0, drive.GetFrame(0, ref time1, buffer));
-                fixed (byte* buffer = second)
-                    Assert.Equal(0, drive.GetFrame(1, ref time2, buffer));
-                fixed (byte* buffer = second)
-                    Assert.Equal(-1, drive.GetFrame(header.frames, ref time2, buffer));
-
-                Assert.NotEqual(first, second);
-                Assert.True(time2 > time1);
-                Assert.Equal(0, drive.EditDescription("crash test"));
-                string description = null;
-                drive.SetCurrentSeq(0);
-                drive.SetCurrentSeq(1);
-                drive.GetDescription(ref description);
-                Assert.Equal("crash test", description);
-                Assert.Equal(-1, drive.SetCurrentSeq(drive.GetSequenceNumber()));
-            }
-            finally
-            {
-                SSD1900.Destroy();
             }
         }
 

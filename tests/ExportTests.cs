@@ -124,37 +124,6 @@ namespace Velsalor.Tests
         }
 
         [Fact]
-        public void SeveralFootagesChosenInTheDialogAreExportedOneVideoEach()
-        {
-            Directory.CreateDirectory(m_folder);
-            Project.Project project = new Project.Project();
-            project.Name("export");
-            project.Path(m_folder);
-            project.CreateFootage("one");
-            project.CreateFootage("two");
-            List<Footage> footages = new List<Footage>();
-            using (ui_export_video_multi_footages dialog = new ui_export_video_multi_footages(project, null))
-            {
-                ListView list = (ListView)dialog.Controls.Find("m_listViewFootages", true)[0];
-                dialog.Show();
-                foreach (System.Windows.Forms.ListViewItem item in list.Items)
-                    item.Selected = true;
-                foreach (DotNet.WinForm.ListViewItem item in dialog.FootageList())
-                {
-                    Footage footage = (Footage)item.Object();
-                    footages.Add(NewFootage(footage.Name(), 16, 16, footage.Name().Length));
-                }
-            }
-            Assert.Equal(2, footages.Count);
-            using (UI.Export export = new UI.Export())
-                Assert.True(export.Videos(Settings(new VideoExportData(), "all"), footages));
-            footages.ForEach(f => f.Close());
-
-            Assert.Equal(3, Frames("all_one.avi"));
-            Assert.Equal(3, Frames("all_two.avi"));
-        }
-
-        [Fact]
         public void EscapeInTheProgressWindowStopsAVideoExport()
         {
             Footage footage = NewFootage("long", 64, 48, 400);

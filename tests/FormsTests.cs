@@ -13,29 +13,6 @@ namespace Velsalor.Tests
     public class FormsTests
     {
         [Fact]
-        public void OptionsStoreTheChosenProjectStartModeOnOk()
-        {
-            Configuration.Application settings = Configuration.Application.GetInstance();
-            int before = settings.StartModeProject();
-            try
-            {
-                settings.StartModeProject((int)ProjectStartMode.Implicit);
-                using (Velsalor.Application.Logging logger = NewLogger("forms"))
-                using (ui_options options = new ui_options(logger))
-                {
-                    Assert.True(Find<RadioButton>(options, "m_rbProjectAtStartNo").Checked);
-                    Find<RadioButton>(options, "m_rbProjectAtStartLast").Checked = true;
-                    Click(Find<Button>(options, "m_btnOk"));
-                }
-                Assert.Equal((int)ProjectStartMode.Last, settings.StartModeProject());
-            }
-            finally
-            {
-                settings.StartModeProject(before);
-            }
-        }
-
-        [Fact]
         public void InformationListsTheProjectsDirectory()
         {
             Configuration.Application settings = Configuration.Application.GetInstance();

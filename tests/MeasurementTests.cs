@@ -46,6 +46,8 @@ namespace Velsalor.Tests
                 Assert.Equal(DialogResult.OK, dialog.DialogResult);
             }
 
+            // 50 mm over the reference's 100 pixels: 0.5 mm a pixel, and the 200 pixels are 100 mm.
+            Assert.Equal(0.5, reference.Value, 12);
             Assert.Same(reference, distance.Reference);
             Assert.Equal(100.0, distance.Value, 9);
             Assert.Equal("mm", distance.Unit);

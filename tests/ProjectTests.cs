@@ -255,20 +255,5 @@ namespace Velsalor.Tests
                 "2;2000000;1;60;30;60;80",
             }, File.ReadAllLines(file));
         }
-
-        [Fact]
-        public void ReferenceScalesADistanceToItsUnit()
-        {
-            M.Reference reference = new M.Reference(0, 0, 1);
-            reference.P2.X = 300;
-            reference.P2.Y = 400;
-            reference.ReferenceValue = 2.5;
-            M.Distance distance = new M.Distance(10, 10, 1);
-            distance.Reference = reference;
-
-            Assert.Equal(0.005, reference.Value, 12);
-            Assert.Equal(1.0, distance.Value, 12);
-            Assert.Equal("m", distance.Unit);
-        }
     }
 }

@@ -201,6 +201,8 @@ namespace Velsalor.Tests
                 }
                 Assert.True(File.Exists(Path.Combine(m_folder, "all_one.avi")));
                 Assert.True(File.Exists(Path.Combine(m_folder, "all_two.avi")));
+                Assert.Equal(3, FFMpegCore.FFProbe.GetFrames(Path.Combine(m_folder, "all_one.avi")).Frames.Count);
+                Assert.Equal(3, FFMpegCore.FFProbe.GetFrames(Path.Combine(m_folder, "all_two.avi")).Frames.Count);
                 Assert.Equal(m_folder, s.ExportVideoDirectory());
             }
             finally
@@ -238,7 +240,7 @@ namespace Velsalor.Tests
         }
 
         [Fact]
-        public void FirstCameraInTheSyncGroupIsShownAsItsMaster()
+        public void SyncGroupShowsItsFirstCameraAsMasterAndACameraOfItOpensTheTabsOfTheWholeGroup()
         {
             bool? selected = SimulatedDevices.Selected;
             SimulatedDevices.Selected = true;
@@ -246,6 +248,7 @@ namespace Velsalor.Tests
             {
                 using (ui_main main = new ui_main(m_system, null))
                 {
+                    main.Show();
                     List<Device.Camera.ConnectionData> cameras = Program.SearchDevices(m_system, null);
                     main.ShowDevices(cameras);
                     main.ShowProject(Program.CreateProject(m_folder, "Synced", null));
@@ -256,6 +259,19 @@ namespace Velsalor.Tests
                     Assert.Equal(2, group.Nodes.Count);
                     Assert.Equal(DeviceList.ElementType.SYNC_GROUP_NODE_MASTER, ((DeviceList.Element)group.Nodes[0]).GetType());
                     Assert.Equal(DeviceList.ElementType.SYNC_GROUP_NODE_SLAVES, ((DeviceList.Element)group.Nodes[1]).GetType());
+
+                    // The second camera opens the tabs of both, each through a worker.
+                    TabControl tabs = Find<TabControl>(main, "");
+                    main.OpenCameraTabs(main.ConnectedCamera(cameras[1]));
+                    for (int i = 0; i < 500 && tabs.TabPages.Count < 2; i++)
+                    {
+                        System.Windows.Forms.Application.DoEvents();
+                        System.Threading.Thread.Sleep(10);
+                    }
+                    Assert.Equal(2, tabs.TabPages.Count);
+                    foreach (TabPage page in tabs.TabPages)
+                        Assert.True(Find<ui_camera>(page, "").IsPartOfSyncGroup());
+                    main.Close();
                 }
             }
             finally
@@ -284,41 +300,6 @@ namespace Velsalor.Tests
                 Assert.Empty(tabs.TabPages);
                 Assert.False(project.FootageExist("Shot"));
                 main.Close();
-            }
-        }
-
-        [Fact]
-        public void ACameraOfTheSyncGroupOpensTheTabsOfTheWholeGroupFromTheWorkers()
-        {
-            bool? selected = SimulatedDevices.Selected;
-            SimulatedDevices.Selected = true;
-            try
-            {
-                using (ui_main main = new ui_main(m_system, null))
-                {
-                    main.Show();
-                    List<Device.Camera.ConnectionData> cameras = Program.SearchDevices(m_system, null);
-                    main.ShowDevices(cameras);
-                    main.CreateSyncGroup("Pair");
-                    main.AddToSyncGroup(cameras[0]);
-                    main.AddToSyncGroup(cameras[1]);
-                    TabControl tabs = Find<TabControl>(main, "");
-                    main.OpenCameraTabs(main.ConnectedCamera(cameras[1]));
-                    for (int i = 0; i < 500 && tabs.TabPages.Count < 2; i++)
-                    {
-                        System.Windows.Forms.Application.DoEvents();
-                        System.Threading.Thread.Sleep(10);
-                    }
-                    Assert.Equal(2, tabs.TabPages.Count);
-                    foreach (TabPage page in tabs.TabPages)
-                        Assert.True(Find<ui_camera>(page, "").IsPartOfSyncGroup());
-                    main.Close();
-                }
-            }
-            finally
-            {
-                SimulatedDevices.Selected = selected;
-                Drive.SSD1900.Destroy();
             }
         }
 
@@ -458,22 +439,27 @@ namespace Velsalor.Tests
         }
 
         [Fact]
-        public void OptionsStoreTheCameraSeriesAndSnapshotFormatAndShowThemAgain()
+        public void OptionsStoreTheStartModeCameraSeriesAndSnapshotFormatAndShowThemAgain()
         {
             bool cr = m_settings.SearchCamerasCRSeries();
             int format = m_settings.SnapshotAutoFormat();
+            int start = m_settings.StartModeProject();
             try
             {
                 m_settings.SearchCamerasCRSeries(true);
                 m_settings.SnapshotAutoFormat((int)Imaging.ImageFormat.BMP);
+                m_settings.StartModeProject((int)ProjectStartMode.Implicit);
                 using (ui_options options = new ui_options(null))
                 {
+                    Assert.True(Find<RadioButton>(options, "m_rbProjectAtStartNo").Checked);
+                    Find<RadioButton>(options, "m_rbProjectAtStartLast").Checked = true;
                     Find<CheckedListBox>(options, "m_clbSearchForCameraTypes").SetItemChecked(0, false);
                     Find<DevExpress.XtraEditors.ListBoxControl>(options, "m_listViewSnapshotAutoImageFormat").SelectedIndex = 2;
                     Click(Find<Button>(options, "m_btnOk"));
                 }
                 Assert.False(m_settings.SearchCamerasCRSeries());
                 Assert.Equal((int)Imaging.ImageFormat.PNG, m_settings.SnapshotAutoFormat());
+                Assert.Equal((int)ProjectStartMode.Last, m_settings.StartModeProject());
                 using (ui_options options = new ui_options(null))
                 {
                     Assert.False(Find<CheckedListBox>(options, "m_clbSearchForCameraTypes").GetItemChecked(0));
@@ -484,6 +470,7 @@ namespace Velsalor.Tests
             {
                 m_settings.SearchCamerasCRSeries(cr);
                 m_settings.SnapshotAutoFormat(format);
+                m_settings.StartModeProject(start);
             }
         }
     }
