@@ -598,40 +598,7 @@ namespace Velsalor
                 while (!m_threadViewLiveStop)
                 {
                     m_start_read_image_tick = Environment.TickCount;
-                    int x, y;
-                    CameraControl.GetResolution(m_camera, out x, out y);
-                    m_lockImageLive.WaitOne();
-                    try
-                    {
-                        if (m_pixels_live == null || m_pixels_live.Length != x * y)
-                        {
-                            NativeHeap.DeleteImage(m_image_view_live);
-                            m_image_view_live = CreateImage(x, y);
-                            m_pixels_live = new byte[x * y];
-                        }
-                        long frame;
-                        fixed (byte* p = m_pixels_live)
-                        {
-                            frame = CameraControl.ReadLiveFrame(m_camera, p, m_pixels_live.Length);
-                        }
-                        CorrectFPN(m_pixels_live, x, y);
-                        m_uiImageViewLive.LockImageCreation();
-                        try
-                        {
-                            NativeImage.Fill(m_image_view_live, m_pixels_live);
-                            m_uiImageViewLive.Image(m_image_view_live, frame, "");
-                        }
-                        finally
-                        {
-                            m_uiImageViewLive.UnlockImageCreation();
-                        }
-                        ShowHistogramOf(m_image_view_live);
-                        m_live_frame_no++;
-                    }
-                    finally
-                    {
-                        m_lockImageLive.ReleaseMutex();
-                    }
+                    GrabLiveFrame(true);
                     m_fps.Trigger();
                     if (m_live_frame_no % 10 == 0)
                     {

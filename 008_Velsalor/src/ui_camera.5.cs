@@ -365,7 +365,7 @@ namespace Velsalor
         {
             if (m_ribbonMenuMode == RIBBONMENU_MODE_ACQUISITION && m_live_frame_no == 0 && !m_threadViewLiveIsRunning && m_camera != null)
             {
-                GrabLiveFrame();
+                GrabLiveFrame(false);
             }
             ui_image_view view = GetCurrentView();
             Velsalor.Imaging.Image* image = GetCurrentImage();
@@ -384,8 +384,12 @@ namespace Velsalor
             }
         }
 
-        /// <summary>One live frame into the live image, without the live view running.</summary>
-        private void GrabLiveFrame()
+        /// <summary>
+        /// One live frame at the camera's size into the live image and its view, under the live
+        /// image's lock; with show_histogram its histogram is shown too. The live view calls it for
+        /// every frame; a picture taken without the live view running calls it once, without.
+        /// </summary>
+        private void GrabLiveFrame(bool show_histogram)
         {
             int x, y;
             CameraControl.GetResolution(m_camera, out x, out y);
@@ -413,6 +417,10 @@ namespace Velsalor
                 finally
                 {
                     m_uiImageViewLive.UnlockImageCreation();
+                }
+                if (show_histogram)
+                {
+                    ShowHistogramOf(m_image_view_live);
                 }
                 m_live_frame_no++;
             }
