@@ -171,19 +171,12 @@ namespace Velsalor
         }
 
         /// <summary>
-        /// Builds a floating dock panel, puts the footage form inside it and docks it as a tab.
-        /// Every footage event is routed to this group so that one control drives all tabs.
+        /// A floating dock panel named name, made ready to be docked as a tabbed document only;
+        /// the footage tabs and the main window's tabs are made on it.
         /// </summary>
-        private void CreateFootageTab(Footage footage)
+        internal static DockPanel AddTabPanel(DockManager dock_manager, string name)
         {
-            LogMessageDebug("Create the tabbed document for footage '" + footage.Name() + "'.");
-            ui_footage ui_footage;
-            DockPanel panel;
-            Document document;
-            string name = footage.Name();
-
-            // prepare panel
-            panel = m_dockManager.AddPanel(DockingStyle.Float);
+            DockPanel panel = dock_manager.AddPanel(DockingStyle.Float);
             panel.DockAsMdiDocument(false);
             panel.Text = name;
             panel.Options.AllowDockAsTabbedDocument = true;
@@ -197,6 +190,23 @@ namespace Velsalor
             panel.Options.ShowCloseButton = false;
             panel.Options.ShowMaximizeButton = true;
             panel.DockedAsTabbedDocument = true;
+            return panel;
+        }
+
+        /// <summary>
+        /// Builds a floating dock panel, puts the footage form inside it and docks it as a tab.
+        /// Every footage event is routed to this group so that one control drives all tabs.
+        /// </summary>
+        private void CreateFootageTab(Footage footage)
+        {
+            LogMessageDebug("Create the tabbed document for footage '" + footage.Name() + "'.");
+            ui_footage ui_footage;
+            DockPanel panel;
+            Document document;
+            string name = footage.Name();
+
+            // prepare panel
+            panel = AddTabPanel(m_dockManager, name);
 
             // prepare form
             ui_footage = new ui_footage(footage, true, m_footage_group.NumberOfImages(), m_footage_group.TriggerPosition(), m_logger);

@@ -88,25 +88,12 @@ namespace Velsalor
         }
 
         /// <summary>
-        /// Puts the form into a floating dock panel and docks that as a tab, as
-        /// ui_footage_group.CreateFootageTab does; the tab goes when the form closes.
+        /// Puts the form into a floating dock panel made as for the footage tabs
+        /// (ui_footage_group.AddTabPanel) and docks that as a tab; the tab goes when the form closes.
         /// </summary>
         private void AddDocument(object data, Form form, string name)
         {
-            DockPanel panel = m_dockManager.AddPanel(DockingStyle.Float);
-            panel.DockAsMdiDocument(false);
-            panel.Text = name;
-            panel.Options.AllowDockAsTabbedDocument = true;
-            panel.Options.AllowDockBottom = false;
-            panel.Options.AllowDockLeft = false;
-            panel.Options.AllowDockFill = true;
-            panel.Options.AllowDockRight = false;
-            panel.Options.AllowDockTop = false;
-            panel.Options.AllowFloating = true;
-            panel.Options.FloatOnDblClick = false;
-            panel.Options.ShowCloseButton = false;
-            panel.Options.ShowMaximizeButton = true;
-            panel.DockedAsTabbedDocument = true;
+            DockPanel panel = ui_footage_group.AddTabPanel(m_dockManager, name);
 
             form.TopLevel = false;
             form.Dock = DockStyle.Fill;
