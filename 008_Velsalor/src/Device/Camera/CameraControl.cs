@@ -66,6 +66,13 @@ namespace Velsalor.Device.Camera
             }
         }
 
+        /// <summary>The int at offset in the camera object's block, once Of has made the block ready.</summary>
+        private static int* Field(CameraBase* camera, int offset)
+        {
+            Of(camera);
+            return (int*)((byte*)camera + offset);
+        }
+
         private static void WriteRoi(CameraBase* camera, int width, int height)
         {
             int left = (SensorMaxX - width) / 2;
@@ -302,20 +309,17 @@ namespace Velsalor.Device.Camera
 
         internal static TriggerMode GetTriggerMode(CameraBase* camera)
         {
-            Of(camera);
-            return (TriggerMode)(*(int*)((byte*)camera + 44));
+            return (TriggerMode)(*Field(camera, 44));
         }
 
         internal static void SetTriggerMode(CameraBase* camera, TriggerMode mode)
         {
-            Of(camera);
-            *(int*)((byte*)camera + 44) = (int)mode;
+            *Field(camera, 44) = (int)mode;
         }
 
         internal static int GetTriggerPosition(CameraBase* camera)
         {
-            Of(camera);
-            return *(int*)((byte*)camera + 48);
+            return *Field(camera, 48);
         }
 
         /// <summary>Trigger position in frames before the trigger: 1 to frames to acquire - 1.</summary>
@@ -330,26 +334,22 @@ namespace Velsalor.Device.Camera
 
         internal static SyncMode GetSyncMode(CameraBase* camera)
         {
-            Of(camera);
-            return (SyncMode)(*(int*)((byte*)camera + 76));
+            return (SyncMode)(*Field(camera, 76));
         }
 
         internal static void SetSyncMode(CameraBase* camera, SyncMode mode)
         {
-            Of(camera);
-            *(int*)((byte*)camera + 76) = (int)mode;
+            *Field(camera, 76) = (int)mode;
         }
 
         internal static int GetSensitivity(CameraBase* camera)
         {
-            Of(camera);
-            return *(int*)((byte*)camera + 72);
+            return *Field(camera, 72);
         }
 
         internal static void SetSensitivity(CameraBase* camera, int sensitivity)
         {
-            Of(camera);
-            *(int*)((byte*)camera + 72) = Math.Max(1, Math.Min(100, sensitivity));
+            *Field(camera, 72) = Math.Max(1, Math.Min(100, sensitivity));
         }
 
         // SSD and lens ----------------------------------------------------------------------
@@ -420,14 +420,12 @@ namespace Velsalor.Device.Camera
 
         internal static CameraMode GetMode(CameraBase* camera)
         {
-            Of(camera);
-            return (CameraMode)(*(int*)((byte*)camera + 20));
+            return (CameraMode)(*Field(camera, 20));
         }
 
         internal static void SetMode(CameraBase* camera, CameraMode mode)
         {
-            Of(camera);
-            *(int*)((byte*)camera + 20) = (int)mode;
+            *Field(camera, 20) = (int)mode;
         }
 
         internal static RecordingState GetRecordingState(CameraBase* camera)
