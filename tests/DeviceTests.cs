@@ -195,7 +195,7 @@ namespace Velsalor.Tests
             try
             {
                 Assert.Equal(0, Module1.ReadCameraIdentity(camera));
-                // The simulated Sprinter has firmware 1.2.3; the minimum asked for is 1.2.4.
+                // The simulated Sprinter has firmware 1.1.9; the minimum asked for is 1.2.4.
                 *(int*)((byte*)camera + 460) = 1;
                 *(int*)((byte*)camera + 464) = 2;
                 *(int*)((byte*)camera + 468) = 4;
@@ -204,7 +204,7 @@ namespace Velsalor.Tests
                 Assert.True(Module1.SupportsExtendedFirmwareFeatures(camera));
                 Assert.False(Module1.IsExpansionFirmwareCurrent(camera, ref minimum, ref current));
                 Assert.Equal("1.2.4", minimum);
-                Assert.Equal("1.2.3", current);
+                Assert.Equal("1.1.9", current);
                 Module1.SetRootedString((fn*)((byte*)camera + 128), "Runner-25");
                 Assert.False(Module1.SupportsExtendedFirmwareFeatures(camera));
             }
@@ -389,7 +389,8 @@ namespace Velsalor.Tests
                 Assert.Equal(1920, Module1.getResolutionList(sprinter)[0].x);
                 Assert.True(Module1.isPageable(sprinter));
                 string minimum = null, current = null;
-                Assert.True(Module1.IsExpansionFirmwareCurrent((Camera1900*)sprinter, ref minimum, ref current));
+                Assert.False(Module1.IsExpansionFirmwareCurrent((Camera1900*)sprinter, ref minimum, ref current));
+                Assert.Equal("1.2.0", minimum);
 
                 // The CR camera streams but has no SSD, no auto trigger and one sequence only.
                 Assert.Equal(0, Module1.ConnectCamera(cr));

@@ -305,8 +305,8 @@ namespace Velsalor.Tests
 
         /// <summary>
         /// The start's firmware check over the simulated cameras, the Sprinter's firmware set to
-        /// the version given and the setting to show the conflict on: the rows of the conflict
-        /// dialog when it is shown (it is then closed), null when it is not.
+        /// the version given (its own when null) and the setting to show the conflict on: the rows
+        /// of the conflict dialog when it is shown (it is then closed), null when it is not.
         /// </summary>
         private List<string[]> CheckFirmware(int[] firmware)
         {
@@ -314,7 +314,7 @@ namespace Velsalor.Tests
             int[] before = sprinter.Firmware;
             bool show = m_settings.ShowVersionConflictForm();
             List<string[]> rows = null;
-            sprinter.Firmware = firmware;
+            sprinter.Firmware = firmware ?? before;
             m_settings.ShowVersionConflictForm(true);
             try
             {
@@ -346,8 +346,8 @@ namespace Velsalor.Tests
             SimulatedDevices.Selected = true;
             try
             {
-                // The simulated Sprinter needs expansion firmware 1.2.0 at least.
-                string[] row = Assert.Single(CheckFirmware(new[] { 1, 1, 9 }));
+                // The simulated Sprinter has expansion firmware 1.1.9 and needs 1.2.0 at least.
+                string[] row = Assert.Single(CheckFirmware(null));
                 Assert.Equal(new[] { Device.Camera.Convert.ToString(Device.Camera.CameraSeries.CS_19XX), "Sprinter-2 S1900-0001", "1.1.9", "1.2.0" }, row);
                 Assert.Null(CheckFirmware(new[] { 1, 2, 0 }));
             }

@@ -126,7 +126,7 @@ internal static class SimulatedDevices
         s_sprinter = new Camera
         {
             Series = CameraSeries.CS_19XX, Model = "Sprinter-2", Serial = "S1900-0001",
-            Ip = "192.168.100.22", Mac = "00-50-C2-00-00-22", Subnet = "255.255.255.0", Firmware = new[] { 1, 2, 3 },
+            Ip = "192.168.100.22", Mac = "00-50-C2-00-00-22", Subnet = "255.255.255.0", Firmware = new[] { 1, 1, 9 },
             MinimumFirmware = new[] { 1, 2, 0 }, Features = "SSD MULTISEQUENCE AUTOTRIGGER",
             SensorWidth = 1920, SensorHeight = 1080, Width = 256, Height = 192, BitDepth = 10
         };
