@@ -113,6 +113,36 @@ namespace Velsalor.Tests
             }
         }
 
+        /// <summary>
+        /// The labels that show a value (the splash's status, the export dialogs' folder, the
+        /// camera panel's size limits) are a text line high: Mono draws nothing in a lower label.
+        /// </summary>
+        [Fact]
+        public unsafe void ValueLabelsAreATextLineHigh()
+        {
+            Device.Camera.CameraBase* camera = Module1.CreateCameraBase("");
+            try
+            {
+                using (Velsalor.Application.Logging logger = NewLogger("forms"))
+                using (Form splash = new ui_splashscreen(logger))
+                using (Form video = new ui_export_video(logger))
+                using (Form multi = new ui_export_video_multi_footages(null, logger))
+                using (Form group = new ui_export_video_group(new Project.FootageGroup("g", 1, 0)))
+                using (Form image = new ui_export_image(1, "", true, true, true, logger))
+                using (Form setup = new ui_camera_setup(camera, logger))
+                {
+                    foreach (Label label in new[] { Find<Label>(splash, "m_lbStatusMessage"), Find<Label>(video, "m_lbPath"), Find<Label>(multi, "m_lbPath"),
+                        Find<Label>(group, "m_lbPath"), Find<Label>(image, "m_lbPath"), Find<Label>(setup, "m_lbSizeMinX"), Find<Label>(setup, "m_lbSizeMinY"),
+                        Find<Label>(setup, "m_lbSizeMaxX"), Find<Label>(setup, "m_lbSizeMaxY") })
+                        Assert.True(label.Height >= label.PreferredHeight, label.Name + " " + label.Height + " < " + label.PreferredHeight);
+                }
+            }
+            finally
+            {
+                Module1.DestroyCamera(camera);
+            }
+        }
+
         [Fact]
         public void MiniatureViewDrawsTheImageBorderOnBlack()
         {

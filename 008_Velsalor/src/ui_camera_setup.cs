@@ -1030,7 +1030,7 @@ void LogMessageDebug(string message)
             // 
             this.m_lbSizeMaxY.Location = new System.Drawing.Point(260, 78);
             this.m_lbSizeMaxY.Name = "m_lbSizeMaxY";
-            this.m_lbSizeMaxY.Size = new System.Drawing.Size(40, 13);
+            this.m_lbSizeMaxY.Size = new System.Drawing.Size(40, 17);
             this.m_lbSizeMaxY.TabIndex = 41;
             this.m_lbSizeMaxY.Text = "0";
             this.m_lbSizeMaxY.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
@@ -1048,7 +1048,7 @@ void LogMessageDebug(string message)
             // 
             this.m_lbSizeMaxX.Location = new System.Drawing.Point(194, 78);
             this.m_lbSizeMaxX.Name = "m_lbSizeMaxX";
-            this.m_lbSizeMaxX.Size = new System.Drawing.Size(40, 13);
+            this.m_lbSizeMaxX.Size = new System.Drawing.Size(40, 17);
             this.m_lbSizeMaxX.TabIndex = 39;
             this.m_lbSizeMaxX.Text = "0";
             this.m_lbSizeMaxX.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
@@ -1066,7 +1066,7 @@ void LogMessageDebug(string message)
             // 
             this.m_lbSizeMinY.Location = new System.Drawing.Point(260, 54);
             this.m_lbSizeMinY.Name = "m_lbSizeMinY";
-            this.m_lbSizeMinY.Size = new System.Drawing.Size(40, 13);
+            this.m_lbSizeMinY.Size = new System.Drawing.Size(40, 17);
             this.m_lbSizeMinY.TabIndex = 37;
             this.m_lbSizeMinY.Text = "0";
             this.m_lbSizeMinY.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
@@ -1084,7 +1084,7 @@ void LogMessageDebug(string message)
             // 
             this.m_lbSizeMinX.Location = new System.Drawing.Point(194, 54);
             this.m_lbSizeMinX.Name = "m_lbSizeMinX";
-            this.m_lbSizeMinX.Size = new System.Drawing.Size(40, 13);
+            this.m_lbSizeMinX.Size = new System.Drawing.Size(40, 17);
             this.m_lbSizeMinX.TabIndex = 35;
             this.m_lbSizeMinX.Text = "0";
             this.m_lbSizeMinX.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;

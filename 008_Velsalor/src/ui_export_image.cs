@@ -563,7 +563,7 @@ namespace Velsalor
             // 
             this.m_lbPath.Location = new System.Drawing.Point(6, 99);
             this.m_lbPath.Name = "m_lbPath";
-            this.m_lbPath.Size = new System.Drawing.Size(302, 13);
+            this.m_lbPath.Size = new System.Drawing.Size(302, 17);
             this.m_lbPath.TabIndex = 19;
             this.m_lbPath.Text = "PATH";
             // 

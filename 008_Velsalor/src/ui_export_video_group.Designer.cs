@@ -161,7 +161,7 @@ namespace Velsalor
             // 
             this.m_lbPath.Location = new System.Drawing.Point(6, 105);
             this.m_lbPath.Name = "m_lbPath";
-            this.m_lbPath.Size = new System.Drawing.Size(298, 13);
+            this.m_lbPath.Size = new System.Drawing.Size(298, 17);
             this.m_lbPath.TabIndex = 14;
             this.m_lbPath.Text = "PATH";
             // 

@@ -147,7 +147,7 @@ namespace Velsalor
 
             this.m_lbStatusMessage.Location = new System.Drawing.Point(12, 126);
             this.m_lbStatusMessage.Name = "m_lbStatusMessage";
-            Size size1 = new Size( 430 , 13 );
+            Size size1 = new Size( 430 , 17 );
             this.m_lbStatusMessage.Size = size1;
             this.m_lbStatusMessage.TabIndex = 1;
             this.m_lbStatusMessage.Text = "%STATUS%";
