@@ -547,8 +547,16 @@ namespace Velsalor
             public Canvas(ui_image_view view)
             {
                 m_view = view;
-                DoubleBuffered = true;
+                // Not double-buffered: Mono's GDI+ draws a 24-bit bitmap unscaled (zoom 100 %)
+                // into the buffer as black. The bitmap fills the canvas, so it is painted over no
+                // background and does not flicker.
                 BackColor = Color.Black;
+            }
+
+            protected override void OnPaintBackground(PaintEventArgs e)
+            {
+                if (m_view.ShownBitmap() == null)
+                    base.OnPaintBackground(e);
             }
 
             protected override void OnPaint(PaintEventArgs e)
