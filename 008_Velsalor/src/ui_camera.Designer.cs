@@ -1174,7 +1174,7 @@ namespace Velsalor
 			this.AutoScaleDimensions = new System.Drawing.SizeF(96F, 96F);
 			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Dpi;
 			this.AutoScroll = true;
-			this.AutoSize = true;
+			this.AutoSize = false;
 			this.BackColor = System.Drawing.SystemColors.Control;
 			this.ClientSize = new System.Drawing.Size(1700, 586);
 			this.Controls.Add( this.m_dockPanelLeft );
