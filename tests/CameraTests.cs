@@ -142,10 +142,14 @@ namespace Velsalor.Tests
                 Set(tab, "m_tbImageHeight", "480", "m_btnSetSize");
                 Set(tab, "m_tbFrameRate", "2000", "m_btnSetFramerate");
                 Set(tab, "m_tbExposureTime", "300", "m_btnSetExposureTime");
+                Set(tab, "m_tbFramesToAcquire", "200", "m_btnSetFramesToAcquire");
+                ui_camera_setup setup = Field<ui_camera_setup>(tab, "m_uiCameraSetup");
+                Field<DevExpress.XtraEditors.TrackBarControl>(setup, "m_trackBarTriggerPosition").Value = 199;
                 Assert.True(tab.CameraSetupSave("fast"));
 
                 Set(tab, "m_tbFrameRate", "500", "m_btnSetFramerate");
                 Set(tab, "m_tbExposureTime", "1500", "m_btnSetExposureTime");
+                Set(tab, "m_tbFramesToAcquire", "100", "m_btnSetFramesToAcquire");
                 Assert.Equal(500, CameraControl.GetFrameRate((CameraBase*)camera));
 
                 Project.Project loaded = new Project.Project();
@@ -156,7 +160,9 @@ namespace Velsalor.Tests
 
                 Assert.Equal(2000, CameraControl.GetFrameRate((CameraBase*)camera));
                 Assert.Equal(300, CameraControl.GetExposure((CameraBase*)camera));
-                ui_camera_setup setup = Field<ui_camera_setup>(tab, "m_uiCameraSetup");
+                Assert.Equal(200, CameraControl.GetFramesToAcquire((CameraBase*)camera));
+                Assert.Equal(199, CameraControl.GetTriggerPosition((CameraBase*)camera));
+                Assert.Equal("199", Field<TextBox>(setup, "m_tbTriggerPosition").Text);
                 Assert.Equal("2000", Field<TextBox>(setup, "m_tbFrameRate").Text);
                 Assert.Equal("640", Field<TextBox>(setup, "m_tbImageWidth").Text);
             }

@@ -221,7 +221,10 @@ namespace Velsalor
             m_ctrlNumberOfSegments.Value = Math.Max(m_ctrlNumberOfSegments.Minimum, Math.Min(m_ctrlNumberOfSegments.Maximum, CameraControl.GetSegments(m_camera)));
             m_ctrlNumberOfSegments.Enabled = mode == AcquisitionMode.ACQ_MODE_MULTI_SEGMENT;
             m_lbRecordingSegmentLengthData.Text = System.Convert.ToString(frames / Math.Max(1, CameraControl.GetSegments(m_camera)));
+            // InitializeTriggerPosition gives the camera the bar's old position: the camera's own is set again.
+            int trigger_position = CameraControl.GetTriggerPosition(m_camera);
             InitializeTriggerPosition(frames);
+            SetTriggerPosition(trigger_position);
             m_btnSetFramesToAcquire.Enabled = false;
             m_recording_setup_changed_by_software = false;
         }
