@@ -60,7 +60,8 @@ namespace Velsalor
             {
                 m_cbSizeList.Items.Add(new Velsalor.DotNet.WinForm.ComboBoxPtrItem(res.x + " x " + res.y, res));
             }
-            foreach (Gain gain in Enum.GetValues(typeof(Gain)))
+            // Each value once: Gain has aliases (GAIN_1 for GAIN_X1, ...).
+            foreach (Gain gain in new SortedSet<Gain>((Gain[])Enum.GetValues(typeof(Gain))))
             {
                 m_cbGain.Items.Add(new Velsalor.DotNet.WinForm.ComboBoxItem(gain.ToString().Replace("GAIN_", "").Replace('_', '.'), (int)gain));
             }
