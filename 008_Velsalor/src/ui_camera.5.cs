@@ -218,7 +218,7 @@ namespace Velsalor
 
         private void m_rbtnZoomFit_ItemClick(object sender, ItemClickEventArgs e)
         {
-            m_rbtnZoomFit.Down = !m_rbtnZoomFit.Down;
+            // A check-style button: the click has already toggled Down.
             if (m_rbtnZoomFit.Down)
             {
                 ZoomFit();
