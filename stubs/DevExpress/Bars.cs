@@ -222,6 +222,7 @@ namespace DevExpress.XtraBars
     {
         private object m_editValue;
         private RepositoryItem m_edit;
+        private bool m_applying;
 
         public BarItemLinkAlignment Alignment { get; set; }
         public HorzAlignment CaptionAlignment { get; set; }
@@ -262,12 +263,14 @@ namespace DevExpress.XtraBars
             var combo = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList, Width = 80 };
             panel.Controls.Add(label);
             panel.Controls.Add(combo);
-            combo.SelectionChangeCommitted += (s, e) => EditValue = combo.SelectedItem;
+            // Every choice, by mouse or key (Mono commits a mouse pick only), but not ApplyTo's.
+            combo.SelectedIndexChanged += (s, e) => { if (!m_applying) EditValue = combo.SelectedItem; };
             return new ToolStripControlHost(panel);
         }
 
         protected override void ApplyTo(ToolStripItem view)
         {
+            m_applying = true;
             view.Enabled = Enabled;
             view.Visible = Visibility != BarItemVisibility.Never;
             var panel = (FlowLayoutPanel)((ToolStripControlHost)view).Control;
@@ -279,6 +282,7 @@ namespace DevExpress.XtraBars
                 foreach (object item in edit.Items) combo.Items.Add(item);
             }
             combo.SelectedIndex = m_editValue == null ? -1 : combo.Items.IndexOf(m_editValue);
+            m_applying = false;
         }
     }
 
