@@ -81,6 +81,7 @@ namespace Velsalor
             {
                 LoadUICameraSetup();
                 m_uiCameraSetup.Show();
+                m_rbtnSettingsLoad.Enabled = true;
             }
             m_rbtnSettingsCamera.Down = true;
             Text = Velsalor.Resource.Localization.GetString("RSTR_CAMERA", "Camera") + " " + m_serial;
