@@ -67,6 +67,7 @@ namespace Velsalor
             m_serial = ReadSerial();
 
             InitializeComponent();
+            InitializeCaptions();
 
             m_uiImageViewLive = CreateView(0, 0);
             m_uiImageViewMemory = CreateView(1, 0);
@@ -85,6 +86,90 @@ namespace Velsalor
             }
             m_rbtnSettingsCamera.Down = true;
             Text = Velsalor.Resource.Localization.GetString("RSTR_CAMERA", "Camera") + " " + m_serial;
+        }
+
+        /// <summary>
+        /// The ribbon's, the status bar's and the analysis panel's captions in place of the
+        /// designer's placeholders; the placeholder items keep a fixed width of spaces.
+        /// </summary>
+        private void InitializeCaptions()
+        {
+            m_ribbonGroupHome.Text = Velsalor.Resource.Localization.GetString("RSTR_UI_CAMERA_RIBBONGROUP_MODE", "Mode");
+            m_ribbonGroupLive.Text = Velsalor.Resource.Localization.GetString("RSTR_UI_CAMERA_RIBBONGROUP_LIVE", "Live");
+            m_ribbonGroupRecord.Text = Velsalor.Resource.Localization.GetString("RSTR_UI_CAMERA_RIBBONGROUP_RECORD", "Record");
+            m_ribbonGroupSettings.Text = Velsalor.Resource.Localization.GetString("RSTR_UI_CAMERA_RIBBONGROUP_SETTINGS", "Settings");
+            m_ribbonGroupPlayback.Text = Velsalor.Resource.Localization.GetString("RSTR_PLAYBACK", "Playback");
+            m_ribbonGroupSequences.Text = Velsalor.Resource.Localization.GetString("RSTR_UI_CAMERA_RIBBONGROUP_SEQUENCES", "Sequences");
+            m_ribbonGroupSequencesSSD.Text = Velsalor.Resource.Localization.GetString("RSTR_UI_CAMERA_RIBBONGROUP_SEQUENCES_SSD", "SSD");
+            m_ribbonGroupFootage.Text = Velsalor.Resource.Localization.GetString("RSTR_UI_CAMERA_RIBBONGROUP_FOOTAGE", "Footage");
+            m_ribbonGroupImage.Text = Velsalor.Resource.Localization.GetString("RSTR_IMAGE", "Image");
+            m_ribbonGroupZoom.Text = Velsalor.Resource.Localization.GetString("RSTR_ZOOM", "Zoom");
+            m_ribbonGroupCommand.Text = Velsalor.Resource.Localization.GetString("RSTR_UI_CAMERA_RIBBONGROUP_COMMAND", "Command");
+            m_ribbonGroupCorrection.Text = Velsalor.Resource.Localization.GetString("RSTR_UI_CAMERA_RIBBONGROUP_CORRECTION", "FPN correction");
+            m_ribbonGroupAnalysis.Text = Velsalor.Resource.Localization.GetString("RSTR_ANALYSIS", "Analysis");
+            m_rbmHome.Caption = Velsalor.Resource.Localization.GetString("RSTR_UI_CAMERA_MODE", "Mode");
+            m_rbmbtnAcquisition.Caption = Velsalor.Resource.Localization.GetString("RSTR_UI_CAMERA_MODE_ACQUISITION", "Acquisition");
+            m_rbmbtnCameraMemory.Caption = Velsalor.Resource.Localization.GetString("RSTR_UI_CAMERA_MODE_MEMORY", "Camera memory");
+            m_rbmbtnCameraSSD.Caption = Velsalor.Resource.Localization.GetString("RSTR_UI_CAMERA_MODE_SSD", "Camera SSD");
+            m_rbtnLivePlay.Caption = Velsalor.Resource.Localization.GetString("RSTR_PLAY", "Play");
+            m_rbtnLiveStop.Caption = Velsalor.Resource.Localization.GetString("RSTR_STOP", "Stop");
+            m_rbtnRecordStart.Caption = Velsalor.Resource.Localization.GetString("RSTR_UI_CAMERA_RECORD_START", "Start");
+            m_rbtnRecordTrigger.Caption = Velsalor.Resource.Localization.GetString("RSTR_UI_CAMERA_RECORD_TRIGGER", "Trigger");
+            m_rbtnRecordCancel.Caption = Velsalor.Resource.Localization.GetString("RSTR_UI_CAMERA_RECORD_CANCEL", "Cancel");
+            m_rbtnSettingsCamera.Caption = Velsalor.Resource.Localization.GetString("RSTR_UI_CAMERA_SETTINGS_CAMERA", "Camera");
+            m_rbtnSettingsLoad.Caption = Velsalor.Resource.Localization.GetString("RSTR_UI_CAMERA_SETTINGS_LOAD", "Load");
+            m_rbtnSettings.Caption = Velsalor.Resource.Localization.GetString("RSTR_UI_CAMERA_SETTINGS_SAVE", "Save");
+            m_rbtnPlaybackSkipToBegin.Caption = Velsalor.Resource.Localization.GetString("RSTR_FIRST", "First");
+            m_rbtnPlaybackPrevImage.Caption = Velsalor.Resource.Localization.GetString("RSTR_PREVIOUS", "Previous");
+            m_rbtnPlaybackReverse.Caption = Velsalor.Resource.Localization.GetString("RSTR_REVERSE", "Reverse");
+            m_rbtnPlaybackStop.Caption = Velsalor.Resource.Localization.GetString("RSTR_STOP", "Stop");
+            m_rbtnPlaybackPlay.Caption = Velsalor.Resource.Localization.GetString("RSTR_PLAY", "Play");
+            m_rbtnPlaybackNextImage.Caption = Velsalor.Resource.Localization.GetString("RSTR_NEXT", "Next");
+            m_rbtnPlaybackSkipToEnd.Caption = Velsalor.Resource.Localization.GetString("RSTR_LAST", "Last");
+            m_reditPlaybackSpeed.Caption = Velsalor.Resource.Localization.GetString("RSTR_SPEED", "Speed");
+            m_reditSequenceSelected.Caption = Velsalor.Resource.Localization.GetString("RSTR_UI_CAMERA_SEQUENCE_SELECTED", "Sequence");
+            m_rbtnFootageSetIn.Caption = Velsalor.Resource.Localization.GetString("RSTR_SETIN", "Set In");
+            m_rbtnFootageSetOut.Caption = Velsalor.Resource.Localization.GetString("RSTR_SETOUT", "Set Out");
+            m_rbtnFootageSaveToProject.Caption = Velsalor.Resource.Localization.GetString("RSTR_UI_CAMERA_FOOTAGE_SAVE_TO_PROJECT", "Save to project");
+            m_rbtnFootageSaveToSSD.Caption = Velsalor.Resource.Localization.GetString("RSTR_UI_CAMERA_FOOTAGE_SAVE_TO_SSD", "Save to SSD");
+            m_rbtnSSDSequences.Caption = Velsalor.Resource.Localization.GetString("RSTR_UI_CAMERA_SSD_SEQUENCES", "Sequences");
+            m_rbtnSSDRefresh.Caption = Velsalor.Resource.Localization.GetString("RSTR_UI_CAMERA_SSD_REFRESH", "Refresh");
+            m_rbtnSSDFormat.Caption = Velsalor.Resource.Localization.GetString("RSTR_UI_CAMERA_SSD_FORMAT", "Format");
+            m_rbtnSSDDelete.Caption = Velsalor.Resource.Localization.GetString("RSTR_UI_CAMERA_SSD_DELETE", "Delete");
+            m_rmenuImageRotateRight.Caption = Velsalor.Resource.Localization.GetString("RSTR_ROTATE_RIGHT", "Rotate Right");
+            m_rbtnImageRotateRight_0.Caption = Velsalor.Resource.Localization.GetString("RSTR_ROTATE_RIGHT_0", "0°");
+            m_rbtnImageRotateRight_90.Caption = Velsalor.Resource.Localization.GetString("RSTR_ROTATE_RIGHT_90", "90°");
+            m_rbtnImageRotateRight_180.Caption = Velsalor.Resource.Localization.GetString("RSTR_ROTATE_RIGHT_180", "180°");
+            m_rbtnImageRotateRight_270.Caption = Velsalor.Resource.Localization.GetString("RSTR_ROTATE_RIGHT_270", "270°");
+            m_rmenuImageRotateLeft.Caption = Velsalor.Resource.Localization.GetString("RSTR_ROTATE_LEFT", "Rotate Left");
+            m_rbtnImageRotateLeft_0.Caption = Velsalor.Resource.Localization.GetString("RSTR_ROTATE_LEFT_0", "0°");
+            m_rbtnImageRotateLeft_90.Caption = Velsalor.Resource.Localization.GetString("RSTR_ROTATE_LEFT_90", "90°");
+            m_rbtnImageRotateLeft_180.Caption = Velsalor.Resource.Localization.GetString("RSTR_ROTATE_LEFT_180", "180°");
+            m_rbtnImageRotateLeft_270.Caption = Velsalor.Resource.Localization.GetString("RSTR_ROTATE_LEFT_270", "270°");
+            m_rmenuImageMirror.Caption = Velsalor.Resource.Localization.GetString("RSTR_MIRROR", "Mirror");
+            m_rbtnImageMirrorHorizontal.Caption = Velsalor.Resource.Localization.GetString("RSTR_MIRROR_HORIZONTAL", "Horizontal");
+            m_rbtnImageMirrorVertical.Caption = Velsalor.Resource.Localization.GetString("RSTR_MIRROR_VERTICAL", "Vertical");
+            m_rbtnImageProcessing.Caption = Velsalor.Resource.Localization.GetString("RSTR_IMAGE_PROCESSING", "Processing");
+            m_rbtnImageSnapshot.Caption = Velsalor.Resource.Localization.GetString("RSTR_UI_CAMERA_IMAGE_SNAPSHOT", "Snapshot");
+            m_rbtnImageSnapshotAuto.Caption = Velsalor.Resource.Localization.GetString("RSTR_UI_CAMERA_IMAGE_SNAPSHOT_AUTO", "Auto snapshot");
+            m_rbtnImageGrid.Caption = Velsalor.Resource.Localization.GetString("RSTR_UI_CAMERA_IMAGE_GRID", "Grid");
+            m_rbtnImageThreadCross.Caption = Velsalor.Resource.Localization.GetString("RSTR_UI_CAMERA_IMAGE_THREAD_CROSS", "Cross hair");
+            m_rbtnImageOverexposed.Caption = Velsalor.Resource.Localization.GetString("RSTR_UI_CAMERA_IMAGE_OVEREXPOSED", "Overexposed");
+            m_rbtnZoomIn.Caption = Velsalor.Resource.Localization.GetString("RSTR_ZOOM_IN", "In");
+            m_rbtnZoomOut.Caption = Velsalor.Resource.Localization.GetString("RSTR_ZOOM_OUT", "Out");
+            m_rbtnZoomOrigin.Caption = Velsalor.Resource.Localization.GetString("RSTR_ZOOM_ORIGIN", "100%");
+            m_rbtnZoomFit.Caption = Velsalor.Resource.Localization.GetString("RSTR_ZOOM_FIT", "Fit");
+            m_rbtnCommandExecute.Caption = Velsalor.Resource.Localization.GetString("RSTR_UI_CAMERA_COMMAND_EXECUTE", "Execute");
+            m_rbtnCorrectionFPNRecord.Caption = Velsalor.Resource.Localization.GetString("RSTR_UI_CAMERA_CORRECTION_FPN_RECORD", "Record");
+            m_rbtnCorrectionFPNEnable.Caption = Velsalor.Resource.Localization.GetString("RSTR_UI_CAMERA_CORRECTION_FPN_ENABLE", "Enable");
+            m_rbtnHistogram.Caption = Velsalor.Resource.Localization.GetString("RSTR_ANALYSIS_HISTOGRAM", "Histogram");
+            m_dockPanelRight.Text = Velsalor.Resource.Localization.GetString("RSTR_ANALYSIS_CAPTION", "Analysis");
+            m_placeholder01.Caption = m_placeholder02.Caption = m_placeholder03.Caption = "          ";
+            m_placeholder04.Caption = m_placeholder06.Caption = "          ";
+            m_toolStripFramerateLabel.Text = Velsalor.Resource.Localization.GetString("RSTR_STATUS_BAR_FRAMERATE_LABEL", "Frame rate") + ":";
+            m_toolStripZoomLabel.Text = Velsalor.Resource.Localization.GetString("RSTR_STATUS_BAR_ZOOM_LABEL", "Zoom") + ":";
+            m_toolStripRotationLabel.Text = Velsalor.Resource.Localization.GetString("RSTR_STATUS_BAR_ROTATION_LABEL", "Rotation") + ":";
+            m_toolStripStatusInformation.Text = m_toolStripStatusPixelInformation.Text = m_toolStripFramerateValue.Text = "";
         }
 
         /// <summary>The camera's name: the serial number of the camera it is connected to, else its model name (+128).</summary>

@@ -24,14 +24,34 @@ namespace Velsalor
         }
 
         /// <summary>
-        /// Puts the processing parameters into the controls (before the controls raise their change
-        /// events, so nothing is reported back), fills the false colour palettes (none, rainbow,
-        /// hot), keeps each group's expanded and collapsed height and stacks the groups. A mono
-        /// camera has no colour group.
+        /// Sets the captions, puts the processing parameters into the controls (before the controls
+        /// raise their change events, so nothing is reported back), fills the false colour palettes
+        /// (none, rainbow, hot), keeps each group's expanded and collapsed height and stacks the
+        /// groups. A mono camera has no colour group.
         /// </summary>
         private void InitializeControls()
         {
             ProcessingParameter param = this.m_processingParameter;
+            this.m_gpStandard.Text = Localization.GetString("RSTR_IMAGE_PROCESSING_GROUP_STANDARD", "Standard");
+            this.m_lbStandardBrightness.Text = Localization.GetString("RSTR_IMAGE_PROCESSING_GROUP_STANDARD_BRIGHTNESS", "Brightness");
+            this.m_lbStandardContrast.Text = Localization.GetString("RSTR_IMAGE_PROCESSING_GROUP_STANDARD_CONTRAST", "Contrast");
+            this.m_lbStandardGamma.Text = Localization.GetString("RSTR_IMAGE_PROCESSING_GROUP_STANDARD_GAMMA", "Gamma");
+            this.m_gpColor.Text = Localization.GetString("RSTR_IMAGE_PROCESSING_GROUP_COLOR", "Color");
+            this.m_lbColorBrightnessRed.Text = Localization.GetString("RSTR_IMAGE_PROCESSING_GROUP_COLOR_RED", "Red");
+            this.m_lbColorBrightnessGreen.Text = Localization.GetString("RSTR_IMAGE_PROCESSING_GROUP_COLOR_GREEN", "Green");
+            this.m_lbColorBrightnessBlue.Text = Localization.GetString("RSTR_IMAGE_PROCESSING_GROUP_COLOR_BLUE", "Blue");
+            this.m_lbColorSaturation.Text = Localization.GetString("RSTR_IMAGE_PROCESSING_GROUP_COLOR_SATURATION", "Saturation");
+            this.m_lbColorHUE.Text = Localization.GetString("RSTR_IMAGE_PROCESSING_GROUP_COLOR_HUE", "Hue");
+            this.m_gpWhiteBalance.Text = Localization.GetString("RSTR_IMAGE_PROCESSING_GROUP_WHITE_BALANCE", "White balance");
+            this.m_btnWhiteBalanceBegin.Text = Localization.GetString("RSTR_IMAGE_PROCESSING_GROUP_COLOR_WHITE_BALANCE_BEGIN", "Begin");
+            this.m_lbWhiteBalanceState.Text = Localization.GetString("RSTR_IMAGE_PROCESSING_GROUP_COLOR_WHITE_BALANCE_STATE", "White balance");
+            this.m_cbtnWhiteBalanceState.Text = Localization.GetString("RSTR_IMAGE_PROCESSING_GROUP_COLOR_WHITE_BALANCE_SET", "Set");
+            this.m_gpFalseColor.Text = Localization.GetString("RSTR_IMAGE_PROCESSING_GROUP_FALSE_COLOR", "False color");
+            this.m_lbFalseColorPalette.Text = Localization.GetString("RSTR_IMAGE_PROCESSING_GROUP_FALSE_COLOR_PALETTE", "Palette");
+            this.m_gpEdgeDetection.Text = Localization.GetString("RSTR_IMAGE_PROCESSING_GROUP_EDGE_DETECTION", "Edge detection");
+            this.m_lbEdgeDetectionActivate.Text = Localization.GetString("RSTR_IMAGE_PROCESSING_GROUP_EDGE_DETECTION_ACTIVATE", "Activate");
+            this.m_lbEdgeDetectionLowerThreshold.Text = Localization.GetString("RSTR_IMAGE_PROCESSING_GROUP_EDGE_DETECTION_LOWER_THRESHOLD", "Lower threshold");
+            this.m_lbEdgeDetectionL2Gradient.Text = Localization.GetString("RSTR_IMAGE_PROCESSING_GROUP_EDGE_DETECTION_L2_GRADIENT", "L2 gradient");
             this.m_icbFalseColor.Items.Add(new FalseColorItem(0, Localization.GetString("RSTR_IMAGE_PROCESSING_FALSE_COLOR_NONE", "None")));
             this.m_icbFalseColor.Items.Add(new FalseColorItem(1, Localization.GetString("RSTR_IMAGE_PROCESSING_FALSE_COLOR_RAINBOW", "Rainbow")));
             this.m_icbFalseColor.Items.Add(new FalseColorItem(2, Localization.GetString("RSTR_IMAGE_PROCESSING_FALSE_COLOR_HOT", "Hot")));
