@@ -60,7 +60,8 @@ namespace Velsalor
             {
                 m_cbSizeList.Items.Add(new Velsalor.DotNet.WinForm.ComboBoxPtrItem(res.x + " x " + res.y, res));
             }
-            foreach (Gain gain in Enum.GetValues(typeof(Gain)))
+            // Each value once: Gain has aliases (GAIN_1 for GAIN_X1, ...).
+            foreach (Gain gain in new SortedSet<Gain>((Gain[])Enum.GetValues(typeof(Gain))))
             {
                 m_cbGain.Items.Add(new Velsalor.DotNet.WinForm.ComboBoxItem(gain.ToString().Replace("GAIN_", "").Replace('_', '.'), (int)gain));
             }
@@ -221,7 +222,10 @@ namespace Velsalor
             m_ctrlNumberOfSegments.Value = Math.Max(m_ctrlNumberOfSegments.Minimum, Math.Min(m_ctrlNumberOfSegments.Maximum, CameraControl.GetSegments(m_camera)));
             m_ctrlNumberOfSegments.Enabled = mode == AcquisitionMode.ACQ_MODE_MULTI_SEGMENT;
             m_lbRecordingSegmentLengthData.Text = System.Convert.ToString(frames / Math.Max(1, CameraControl.GetSegments(m_camera)));
+            // InitializeTriggerPosition gives the camera the bar's old position: the camera's own is set again.
+            int trigger_position = CameraControl.GetTriggerPosition(m_camera);
             InitializeTriggerPosition(frames);
+            SetTriggerPosition(trigger_position);
             m_btnSetFramesToAcquire.Enabled = false;
             m_recording_setup_changed_by_software = false;
         }
