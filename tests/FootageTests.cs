@@ -336,6 +336,65 @@ namespace Velsalor.Tests
         }
 
         [Fact]
+        public void ExportVideoFromTheRibbonRightAfterStopOpensItsDialogAndWritesTheVideo()
+        {
+            Configuration.Application config = Configuration.Application.GetInstance();
+            string directory = config.ExportVideoDirectory();
+            int codec = config.ExportVideoCodec();
+            ui_footage tab = Open(Greys("clip", 6));
+            bool opened = false, rescued = false;
+            // Were the tab to wait for its threads without end, the dialog would never open:
+            // after 30 s the flags are set from here, so the test fails instead of hanging.
+            using (System.Threading.Timer watchdog = new System.Threading.Timer(state =>
+            {
+                rescued = true;
+                tab.GetType().GetField("m_is_playback_thread_stopped", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(tab, true);
+                tab.GetType().GetField("m_is_read_image_thread_stopped", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(tab, true);
+            }, null, 30000, System.Threading.Timeout.Infinite))
+            using (Timer timer = new Timer())
+            try
+            {
+                // Video is greyed while playing; Stop enables it while the playback thread still
+                // ends its last step.
+                tab.Play();
+                Assert.True(Until(() => !Field<bool>(tab, "m_is_playback_thread_stopped")));
+                tab.Stop();
+                timer.Interval = 10;
+                timer.Tick += (sender, e) =>
+                {
+                    foreach (Form form in System.Windows.Forms.Application.OpenForms)
+                        if (form is ui_export_video dialog && dialog.Visible)
+                        {
+                            timer.Stop();
+                            opened = true;
+                            watchdog.Change(System.Threading.Timeout.Infinite, System.Threading.Timeout.Infinite);
+                            dialog.ExportPath(m_folder);
+                            dialog.ExportName("clip");
+                            dialog.Codec(0);
+                            Click(Find<Button>(dialog, "m_btnOK"));
+                            return;
+                        }
+                };
+                timer.Start();
+                Press(tab, "m_rbtnFootageExportVideo");
+                Assert.True(opened && !rescued);
+                FFMpegCore.FFProbeFrames frames = FFMpegCore.FFProbe.GetFrames(Path.Combine(m_folder, "clip.avi"));
+                Assert.Equal(6, frames.Frames.Count);
+                Assert.All(frames.Frames, f => Assert.Equal((16, 12), (f.Width, f.Height)));
+                // The tab reads and shows its images again.
+                Assert.False(Field<bool>(tab, "m_is_read_image_thread_stopped"));
+                tab.NextImage();
+                Assert.Equal(20, Shown(tab, 1).GetPixel(3, 3).R);
+            }
+            finally
+            {
+                Close(tab);
+                config.ExportVideoDirectory(directory);
+                config.ExportVideoCodec(codec);
+            }
+        }
+
+        [Fact]
         public void ZoomingInStopsAtTheViewsMaximumAndDisablesZoomIn()
         {
             ui_footage tab = Open(Greys("zoom", 1));

@@ -50,8 +50,8 @@ namespace Velsalor
             // advances the shown image every fourth pass.
             double image_no = m_currentImage;
 
-            // Cleared before the loop and set again only in RunWorkerCompleted, so callers can
-            // wait on it to know the worker has truly left the loop.
+            // Cleared before the loop and set again when the loop ends, so callers can wait on it
+            // to know the worker has truly left the loop (also on the UI thread, as the export).
             m_is_playback_thread_stopped = false;
 
             m_stop_playback_thread = false;
@@ -142,6 +142,7 @@ namespace Velsalor
                 Module1.bus(1);
             }
             while (!m_stop_playback_thread);
+            m_is_playback_thread_stopped = true;
         }
 
         private void m_threadPlayBack_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
