@@ -281,6 +281,7 @@ namespace Velsalor.Tests
                     Assert.Equal(23.0 + 4 * i, marker.GetTrajectoryPoint(i).X, 6);
                 Assert.Equal(0, marker.IndexStart);
                 Assert.Equal(5, marker.IndexStop);
+                Assert.True(Field<DevExpress.XtraBars.Docking.DockPanel>(tab, "m_dockPanelTrackingObjects").Enabled);
             }
             finally
             {

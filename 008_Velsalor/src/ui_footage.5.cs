@@ -459,6 +459,7 @@ namespace Velsalor
             EnableControlsPlayBack(true);
 
             SetControlsTrackingStop();
+            m_dockPanelTrackingObjects.Enabled = true;
 
             m_tracking_started = false;
 
