@@ -225,6 +225,32 @@ namespace Velsalor.Tests
         }
 
         [Fact]
+        public void CsvTimesOfAFootagesMarkerAreTheTablesFromTheFootagesReference()
+        {
+            // The reference is the third image's time: the first two come before it.
+            Project.Footage footage = new Project.Footage();
+            footage.TimemarkerReference(1020000);
+            T.TrackingMarker marker = Tracked("M1", 50, 50, 53, 54, 56, 58, 59, 62);
+            footage.AddTrackingObject(marker);
+            T.TrackingDataView data_view = new T.TrackingDataView();
+            data_view.Add(new T.TrackingDataOptionsMarker(marker.Guid));
+            data_view.SelectedType = T.Type.TrackingMarker;
+            Directory.CreateDirectory(m_folder);
+            string file = Path.Combine(m_folder, "marker.csv");
+
+            using (ui_tracking_data_view view = new ui_tracking_data_view(4, new List<T.TrackingObject> { marker }, data_view, footage.TimemarkerReference()))
+            {
+                typeof(ui_tracking_data_view).GetMethod("ExportTrackingData", BindingFlags.Instance | BindingFlags.NonPublic, null, new[] { typeof(string) }, null).Invoke(view, new object[] { file });
+                DataGridView table = Find<DataGridView>(view, "m_gridData");
+                string[] lines = File.ReadAllLines(file);
+                Assert.Equal(5, lines.Length);
+                for (int i = 0; i < 4; i++)
+                    Assert.Equal(Math.Round((double)table.Rows[i].Cells[0].Value, 9), Math.Round(double.Parse(lines[i + 1].Split(';')[2]), 9));
+                Assert.Equal(-0.02, (double)table.Rows[0].Cells[0].Value, 9);
+            }
+        }
+
+        [Fact]
         public void DataWindowAddsAndDeletesDataViewsOfTheFootage()
         {
             Project.Footage footage = new Project.Footage();

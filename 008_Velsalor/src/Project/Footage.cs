@@ -688,6 +688,8 @@ namespace Velsalor.Project
             List<Velsalor.Tracking.TrackingObject> trackings = m_tracking_objects;
             if ((trackings != null) && (measurement != null))
             {
+                // The object's times count from the footage's reference, as the data views' do.
+                measurement.TimeMarkerReference = m_timemarker_reference;
                 trackings.Add(measurement);
                 ret = 0;
             }

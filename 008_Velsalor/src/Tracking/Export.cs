@@ -143,7 +143,7 @@ namespace Velsalor.Tracking
                   // The reference is always read from the first object in the list, whatever its
                   // type. Markers are in microseconds, so a difference of 2,500,000 is written as
                   // 2.5 s.
-                  double timediff    = angleContainer.TimeMarker - tracking_objects[0].TimeMarkerReference;
+                  double timediff    = (double)angleContainer.TimeMarker - tracking_objects[0].TimeMarkerReference;
                   data_line               += csv_separator + CreateColumn(Math.Pow(10.0, -6.0) * timediff);
                   
 
@@ -339,7 +339,7 @@ namespace Velsalor.Tracking
                   data_line               += csv_separator + CreateColumn(trackingDataContainer.TimeMarker);
 
                   // Seconds = microseconds × 10^-6, measured from the first object's reference.
-                  double timediff    = trackingDataContainer.TimeMarker - tracking_objects[0].TimeMarkerReference;
+                  double timediff    = (double)trackingDataContainer.TimeMarker - tracking_objects[0].TimeMarkerReference;
                   data_line               += csv_separator + CreateColumn(Math.Pow(10.0, -6.0) * timediff);
                   is_header                = false;
 								}
