@@ -229,8 +229,8 @@ namespace Velsalor
                 m_image_is_shown = true;
             }
             m_stop_read_image_tick = Environment.TickCount;
-            // Set here, not only in RunWorkerCompleted: that runs on the UI thread, which the
-            // export waits on this flag with.
+            // Set here, not only in RunWorkerCompleted: that runs on the UI thread, and the export
+            // waits for this flag there.
             m_is_read_image_thread_stopped = true;
         }
 
