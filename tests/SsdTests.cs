@@ -186,7 +186,7 @@ namespace Velsalor.Tests
         }
 
         [Fact]
-        public void SavedFramesAreCorrectedByTheCamerasFpnData()
+        public void SavedAndExportedFramesAreCorrectedByTheCamerasFpnData()
         {
             SequenceHeader header = new SequenceHeader();
             m_drive.GetSequenceHeader(0, header);
@@ -212,7 +212,10 @@ namespace Velsalor.Tests
             try
             {
                 using (ui_external_ssd tab = new ui_external_ssd(m_system, m_drive, null))
+                {
                     SaveSequences(tab, "Fpn", false, 0);
+                    ExportSequences(tab, 25, 0);
+                }
             }
             finally
             {
@@ -220,6 +223,8 @@ namespace Velsalor.Tests
             }
             Project.Footage footage = Saved("Fpn_0");
             int size = header.resolution_x * header.resolution_y;
+            List<byte[]> exported = VideoFrames("seq_0.avi", size);
+            Assert.Equal((int)header.frames, exported.Count);
             for (uint frame = 0; frame < header.frames; frame++)
             {
                 byte[] raw = DriveFrame(0, frame, size);
@@ -232,6 +237,7 @@ namespace Velsalor.Tests
                         expected[at] = (byte)Math.Max(0, Math.Min(255, value));
                     }
                 Assert.Equal(expected, FootageFrame(footage, frame));
+                Assert.Equal(expected, exported[(int)frame]);
             }
         }
 
@@ -361,9 +367,12 @@ namespace Velsalor.Tests
                 Assert.False(tab.PlayBackIsRunning());
             }
         }
-        [Fact]
-        public void SelectedSequencesAreExportedToOneVideoEach()
+        // Selects the sequences and clicks "Export sequence(s) to AVI"; the export dialog is
+        // answered with the folder, name "seq", the lossless FFV1, grey, 40 fps and slow motion.
+        // The default gamma (1) is taken off, so that the frames are written as read.
+        private void ExportSequences(ui_external_ssd tab, int slowmotion, params int[] sequences)
         {
+            Ui.Field<Project.ProcessingParameter>(tab, "m_processing_parameter").Gamma(0);
             Timer timer = new Timer { Interval = 10 };
             timer.Tick += delegate
             {
@@ -374,26 +383,58 @@ namespace Velsalor.Tests
                     {
                         dialog.ExportPath(m_folder);
                         dialog.ExportName("seq");
-                        dialog.FramerateOutput(25);
+                        dialog.Fourcc(BitConverter.ToUInt32(System.Text.Encoding.ASCII.GetBytes("FFV1"), 0));
+                        dialog.Color(false);
+                        dialog.FramerateOutput(40);
+                        dialog.SlowMotionFactor(slowmotion);
                         Call(Find<Button>(dialog, "m_btnOK"), "OnClick", EventArgs.Empty);
                         return;
                     }
                 }
             };
-            using (ui_external_ssd tab = new ui_external_ssd(m_system, m_drive, null))
+            ListBox list = Find<ListBox>(tab, "m_lbSequences");
+            list.ClearSelected();
+            foreach (int sequence in sequences)
+                list.SetSelected(sequence, true);
+            timer.Start();
+            using (timer)
+                Call(tab, "m_tsbtnSSDSequencesExportAVI_Click", null, EventArgs.Empty);
+        }
+
+        // The frames of an exported video, one grey value (the red of its pixels) per pixel.
+        private List<byte[]> VideoFrames(string name, int size)
+        {
+            List<byte[]> frames = new List<byte[]>();
+            using (MemoryStream stream = new MemoryStream())
             {
-                ListBox list = Find<ListBox>(tab, "m_lbSequences");
-                list.ClearSelected();
-                list.SetSelected(0, true);
-                list.SetSelected(2, true);
-                timer.Start();
-                using (timer)
-                    Call(tab, "m_tsbtnSSDSequencesExportAVI_Click", null, EventArgs.Empty);
+                FFMpegCore.FFMpegArguments.FromFileInput(Path.Combine(m_folder, name))
+                    .OutputToPipe(new FFMpegCore.Pipes.StreamPipeSink(stream), o => o.ForceFormat("rawvideo").ForcePixelFormat("rgb24"))
+                    .ProcessSynchronously();
+                byte[] rgb = stream.ToArray();
+                for (int at = 0; at + 3 * size <= rgb.Length; at += 3 * size)
+                {
+                    byte[] frame = new byte[size];
+                    for (int i = 0; i < size; i++)
+                        frame[i] = rgb[at + 3 * i];
+                    frames.Add(frame);
+                }
             }
-            SequenceHeader header = new SequenceHeader();
-            m_drive.GetSequenceHeader(2, header);
-            Assert.Equal((int)header.frames, FFMpegCore.FFProbe.GetFrames(Path.Combine(m_folder, "seq_1.avi")).Frames.Count);
-            Assert.True(File.Exists(Path.Combine(m_folder, "seq_0.avi")));
+            return frames;
+        }
+
+        [Fact]
+        public void SelectedSequencesAreExportedEveryStepthFrameToOneVideoEach()
+        {
+            // At 40 fps slowed 25 times a frame of the video is 1/1000 s: every frame of sequence
+            // 1 (1000 fps), every third of sequence 3 (3000 fps).
+            using (ui_external_ssd tab = new ui_external_ssd(m_system, m_drive, null))
+                ExportSequences(tab, 25, 0, 2);
+            List<byte[]> first = VideoFrames("seq_0.avi", 64 * 48);
+            List<byte[]> third = VideoFrames("seq_1.avi", 64 * 48);
+            Assert.Equal(8, first.Count);
+            Assert.Equal(4, third.Count);
+            for (int i = 0; i < third.Count; i++)
+                Assert.Equal(DriveFrame(2, (ulong)(3 * i), 64 * 48), third[i]);
         }
         [Fact]
         public void BrightnessSetInTheProcessingPanelBrightensThePreview()

@@ -276,11 +276,13 @@ namespace Velsalor
         #endregion
         #region Export
         /// <summary>
-        /// Writes each selected sequence to a video file: the export dialog gives the folder, the
-        /// name, the codec and the frame rate; sequence i of the selection goes to
-        /// &lt;folder&gt;/&lt;name&gt;_i.avi, its frames processed, mirrored and turned as the
-        /// preview shows them. The progress dialog can cancel; a cancelled or failed file is
-        /// deleted.
+        /// Writes each selected sequence to a video file: the export dialog, preset from the
+        /// settings as the footage tab's, gives the folder, the name, the codec, colour or grey,
+        /// the frame rate and the slow-motion factor; sequence i of the selection goes to
+        /// &lt;folder&gt;/&lt;name&gt;_i.avi, every step-th of its frames (UI.Export.Step)
+        /// FPN-corrected, processed, mirrored and turned as the preview shows them. The dialog
+        /// opens again after a folder that does not exist or cannot be written. The progress
+        /// dialog can cancel; a cancelled or failed file is deleted.
         /// </summary>
         unsafe private void ExportSequencesToAVI(System.Windows.Forms.ListBox.SelectedObjectCollection items_selected)
         {
@@ -290,18 +292,47 @@ namespace Velsalor
             }
             string folder, name;
             uint fourcc;
-            int framerate;
+            int framerate, slowmotion;
+            bool color;
+            Configuration.Application config = Configuration.Application.GetInstance();
             using (ui_export_video dialog = new ui_export_video(m_logger))
             {
                 dialog.OverlaySelectionEnable(false);
-                if (dialog.ShowDialog(this) != DialogResult.OK)
+                dialog.ExportPath(config.ExportVideoDirectory());
+                dialog.Codec(config.ExportVideoCodec());
+                dialog.Color(config.ExportVideoColor());
+                dialog.FramerateOutput(config.ExportVideoFramerateOutput());
+                dialog.SlowMotionFactor(config.ExportVideoSlowMotionFactor());
+                while (true)
                 {
-                    return;
+                    if (dialog.ShowDialog(this) != DialogResult.OK)
+                    {
+                        return;
+                    }
+                    config.ExportVideoDirectory(dialog.ExportPath());
+                    config.ExportVideoCodec(dialog.Codec());
+                    config.ExportVideoColor(dialog.Color());
+                    config.ExportVideoFramerateOutput(dialog.FramerateOutput());
+                    config.ExportVideoSlowMotionFactor(dialog.SlowMotionFactor());
+                    string caption = Localization.GetString("RSTR_UI_FOOTAGE_EXPORT_VIDEO_FOLDER_DOESNT_EXIST_CAPTION", "Error");
+                    if (!Directory.Exists(dialog.ExportPath()))
+                    {
+                        MessageBox.Show(this, Localization.GetString("RSTR_UI_FOOTAGE_EXPORT_VIDEO_FOLDER_DOESNT_EXIST_MESSAGE", "The selected folder doesn't exist."), caption, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        continue;
+                    }
+                    if (!Velsalor.IO.DirectoryAccess.HasRight(new DirectoryInfo(dialog.ExportPath()), System.Security.AccessControl.FileSystemRights.Write))
+                    {
+                        MessageBox.Show(this, Localization.GetString("RSTR_UI_FOOTAGE_EXPORT_VIDEO_FOLDER_NO_WRITE_ACCESS_MESSAGE", "You have no write access to the selected folder."), caption, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        continue;
+                    }
+                    break;
                 }
                 folder = dialog.ExportPath();
                 name = dialog.ExportName();
                 fourcc = dialog.Fourcc();
+                color = dialog.Color();
                 framerate = Math.Max(1, dialog.FramerateOutput());
+                slowmotion = dialog.SlowMotionFactor();
             }
             long last_seq = m_current_sequence;
             StopPlayback();
@@ -325,7 +356,7 @@ namespace Velsalor
             {
                 ui_status.Message1(status_string.Replace("XXX", System.Convert.ToString(i + 1)).Replace("YYY", System.Convert.ToString(sequences.Count)));
                 string file = Path.Combine(folder, name + "_" + i + ".avi");
-                if (!ExportSequence(sequences[i], file, fourcc, framerate, ui_status))
+                if (!ExportSequence(sequences[i], file, fourcc, framerate, slowmotion, color, ui_status))
                 {
                     LogMessageError("Export of sequence " + (sequences[i] + 1) + " to '" + file + "' failed.");
                     if (File.Exists(file))
@@ -342,25 +373,31 @@ namespace Velsalor
         }
 
         /// <summary>
-        /// Writes the frames of one sequence; false when it was cancelled or ffmpeg failed.
+        /// Writes every step-th frame of one sequence; false when it was cancelled or ffmpeg
+        /// failed. The sequence's header and FPN correction data are loaded as for the preview,
+        /// which the caller loads again afterwards.
         /// </summary>
-        unsafe private bool ExportSequence(long sequence_no, string file, uint fourcc, int framerate, ui_status_progress_ext ui_status)
+        unsafe private bool ExportSequence(long sequence_no, string file, uint fourcc, int framerate, int slowmotion, bool color, ui_status_progress_ext ui_status)
         {
-            Drive.SequenceHeader header = new Drive.SequenceHeader();
+            Drive.SequenceHeader header = m_current_sequence_header;
             if (m_drive.SetCurrentSeq((ulong)sequence_no) != 0 || m_drive.GetSequenceHeader((ulong)sequence_no, header) != 0 || header.frames == 0)
             {
                 return false;
             }
-            ui_status.InitializeProgress2(0, 0, (uint)header.frames);
+            LoadFPNCorrectionData();
+            int step = UI.Export.Step(header.fps, framerate, slowmotion);
+            ui_status.InitializeProgress2(0, 0, (uint)((header.frames + (ulong)step - 1) / (ulong)step));
             bool mirror_horizontal = GetMirrorHorizontal();
             bool mirror_vertical = GetMirrorVertical();
             double rotation = GetRotationAngle();
             bool turned = rotation == 90.0 || rotation == 270.0;
             Size size = turned ? new Size(header.resolution_y, header.resolution_x) : new Size(header.resolution_x, header.resolution_y);
-            Velsalor.Imaging.Image* image = NativeImage.Create(header.resolution_x, header.resolution_y, header.color_mode != 0, header.bayer_format);
+            // A grey export makes a mono image of the mosaic, as UI.Export's frames do.
+            bool mosaic = header.color_mode != 0;
+            Velsalor.Imaging.Image* image = NativeImage.Create(header.resolution_x, header.resolution_y, mosaic && color, mosaic ? header.bayer_format : (int)Velsalor.Device.Camera.BayerFormat.BAYER_NO);
             try
             {
-                System.Threading.Tasks.Task<bool> task = Video.VideoWriter.Write(file, fourcc, framerate, size, ExportFrames(header, (IntPtr)image, mirror_horizontal, mirror_vertical, rotation, ui_status));
+                System.Threading.Tasks.Task<bool> task = Video.VideoWriter.Write(file, fourcc, framerate, size, ExportFrames(header, step, (IntPtr)image, color, mirror_horizontal, mirror_vertical, rotation, ui_status));
                 while (!task.IsCompleted)
                 {
                     Delay(20);
@@ -374,14 +411,14 @@ namespace Velsalor
         }
 
         /// <summary>
-        /// The frames of the drive's current sequence as bitmaps, read while the video is written;
-        /// a cancel ends them early.
+        /// Every step-th frame of the drive's current sequence as bitmaps, read while the video is
+        /// written; a cancel ends them early.
         /// </summary>
-        private IEnumerable<Bitmap> ExportFrames(Drive.SequenceHeader header, IntPtr image, bool mirror_horizontal, bool mirror_vertical, double rotation, ui_status_progress_ext ui_status)
+        private IEnumerable<Bitmap> ExportFrames(Drive.SequenceHeader header, int step, IntPtr image, bool color, bool mirror_horizontal, bool mirror_vertical, double rotation, ui_status_progress_ext ui_status)
         {
-            for (ulong frame = 0; frame < header.frames && !m_cancel_export; frame++)
+            for (ulong frame = 0; frame < header.frames && !m_cancel_export; frame += (ulong)step)
             {
-                Bitmap bitmap = ExportFrame(frame, image, mirror_horizontal, mirror_vertical, rotation);
+                Bitmap bitmap = ExportFrame(frame, image, color, mirror_horizontal, mirror_vertical, rotation);
                 ui_status.IncrementProgress2();
                 if (bitmap == null)
                 {
@@ -391,15 +428,31 @@ namespace Velsalor
             }
         }
 
-        unsafe private Bitmap ExportFrame(ulong frame, IntPtr image_pointer, bool mirror_horizontal, bool mirror_vertical, double rotation)
+        /// <summary>
+        /// Frame frame of the current sequence as the preview shows it: FPN-corrected when the
+        /// correction is on (as ReadImage), in colour or grey, processed, mirrored and turned.
+        /// </summary>
+        unsafe private Bitmap ExportFrame(ulong frame, IntPtr image_pointer, bool color, bool mirror_horizontal, bool mirror_vertical, double rotation)
         {
             Velsalor.Imaging.Image* image = (Velsalor.Imaging.Image*)image_pointer;
             ulong time_marker = 0;
-            if (m_drive.GetFrame(frame, ref time_marker, global::Module1.bvu(image)) != 0)
+            byte* pixels = global::Module1.bvu(image);
+            if (m_drive.GetFrame(frame, ref time_marker, pixels) != 0)
             {
                 return null;
             }
-            NativeImage.Demosaic(image);
+            if (m_correct_fpn_possible && m_correct_fpn && m_fpn_correction_data_cropped != null && !Imaging.Manipulation.Sub(pixels, m_fpn_correction_data_cropped, (int)m_fpn_correction_data_average, 0, 255, m_fpn_correction_data_cropped_size))
+            {
+                LogMessageError("FPN correction failed.");
+            }
+            if (color)
+            {
+                NativeImage.Demosaic(image);
+            }
+            else
+            {
+                NativeImage.DemosaicGrey(image);
+            }
             NativeImage.Process(image, m_processing_parameter);
             return NativeImage.ToBitmap(image, mirror_horizontal, mirror_vertical, rotation);
         }

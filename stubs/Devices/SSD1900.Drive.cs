@@ -67,6 +67,8 @@ public partial class SSD1900 {
         header.resolution_x = sequence.Width;
         header.resolution_y = sequence.Height;
         header.fps = (UInt64)sequence.Fps;
+        // The real frame rate as the bits of a double, as the tab reads it.
+        header.real_fps_hex = (UInt64)BitConverter.DoubleToInt64Bits(sequence.Fps);
         header.exposure_time = 1000000UL / (UInt64)sequence.Fps;
         header.trigger_position = sequence.TriggerPosition;
         header.bitdepth8 = true;

@@ -173,7 +173,13 @@ namespace Velsalor.UI
 		/// </summary>
 		static int Step(Footage footage, VideoExportData data)
 		{
-			double per_frame = (double)footage.Framerate() / Math.Max(1, data.FramerateOutput()) / Math.Max(1, data.SlowMotionFactor());
+			return Step(footage.Framerate(), data.FramerateOutput(), data.SlowMotionFactor());
+		}
+
+		/// <summary>The same step for frames recorded at framerate (the drive tab's export).</summary>
+		internal static int Step(double framerate, int framerate_output, int slow_motion)
+		{
+			double per_frame = framerate / Math.Max(1, framerate_output) / Math.Max(1, slow_motion);
 			return Math.Max(1, (int)Math.Round(per_frame));
 		}
 
