@@ -710,6 +710,7 @@ namespace Velsalor
             if (folderBrowserDialog.ShowDialog() == System.Windows.Forms.DialogResult.OK)
             {
                 m_lbPath.Text = folderBrowserDialog.SelectedPath;
+                ActivateButtonOK();
             }
         }
 
