@@ -175,6 +175,9 @@ namespace Velsalor
                     break;
             }
 
+            // Save to SSD is offered in camera-memory mode, for a camera with an SSD.
+            this.m_rbtnFootageSaveToSSD.Visibility = this.m_ribbonMenuMode == RIBBONMENU_MODE_CAMERA_MEMORY && this.HasCameraSSD() ? BarItemVisibility.Always : BarItemVisibility.Never;
+
             // These run after the switch so the status bar matches the chosen mode. GetCurrentView
             // returns null in the no-sequence SSD mode, so zoom and rotation then show as 0.
             this.ActualizeRotateControls();

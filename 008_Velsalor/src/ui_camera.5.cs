@@ -890,6 +890,22 @@ namespace Velsalor
         }
 
         /// <summary>
+        /// Says why footage name was not saved, with the ribbon's Save to project messages: the
+        /// name is the project's already, or no project is open.
+        /// </summary>
+        internal void FootageSaveFailed(string name)
+        {
+            if (m_camSystem != null && Camsystem.IsFootageExist(m_camSystem, name))
+            {
+                MessageBox.Show(this, Velsalor.Resource.Localization.GetString("RSTR_UI_CAMERA_SAVE_FOOTAGE_TO_PROJECT_FOOTAGE_EXIST_MESSAGE", "A footage with this name already exists!"), Velsalor.Resource.Localization.GetString("RSTR_UI_CAMERA_SAVE_FOOTAGE_TO_PROJECT_FOOTAGE_EXIST_TITLE", "Error"), MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
+            else
+            {
+                MessageBox.Show(this, Velsalor.Resource.Localization.GetString("RSTR_MSG_SAVE_FOOTAGE_FAILED", "The footage could not be saved. Is a project open?"));
+            }
+        }
+
+        /// <summary>
         /// Writes the set-in..set-out frames of the sequence shown into the footage's frame file
         /// (8-byte time marker, then the 8-bit frame, per frame) and sets the footage's values from
         /// the sequence and the camera.
@@ -981,6 +997,12 @@ namespace Velsalor
 
         #region camera SSD
 
+        /// <summary>Whether the camera has an SSD, as it named it among its features (+16).</summary>
+        private bool HasCameraSSD()
+        {
+            return m_camera != null && Module1.isPageable(m_camera);
+        }
+
         /// <summary>Saves the set-in/set-out range of the memory sequence shown onto the camera's SSD, with the panel's description.</summary>
         public bool SaveRangeToSSD()
         {
@@ -1039,6 +1061,7 @@ namespace Velsalor
             details.ShowBayerFormat(false);
             details.ShowWBCoefficients(false);
             details.Description(sequence.Description);
+            m_uiCameraSequencesSSD.SelectedSequence(m_ssdSequences.IndexOf(sequence));
         }
 
         /// <summary>Deletes the selected SSD sequences (trailing ones; from the first selected on), or the one shown.</summary>
@@ -1101,6 +1124,10 @@ namespace Velsalor
                 return false;
             }
             m_ssdSequences = CameraControl.GetSSDSequences(m_camera);
+            if (m_ssdSequence != null && m_ssdSequence.Index == index)
+            {
+                m_ssdSequence = m_ssdSequences[index];
+            }
             FillSSDSequenceList();
             ShowSSDSequenceDetails(index < m_ssdSequences.Count ? m_ssdSequences[index] : null);
             return true;
@@ -1160,6 +1187,10 @@ namespace Velsalor
                 if (m_ssdSequence != null && SaveFootageToProject(name, description))
                 {
                     saved++;
+                }
+                else if (m_ssdSequence != null && ask)
+                {
+                    FootageSaveFailed(name);
                 }
             }
             return saved;

@@ -453,6 +453,7 @@ public partial class ui_camera_ssd_sequences : Form
             // the rest stay selected.
             m_lvSequencesSSD.SelectedItems[0].Selected =false;
         }
+        m_selected_sequence_no = -1;
         
         //
         // Update information
