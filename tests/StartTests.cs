@@ -281,6 +281,55 @@ namespace Velsalor.Tests
             }
         }
 
+        /// <summary>
+        /// The simulated CR3000 and Sprinter in group Pair, made from the main window with the
+        /// project given (or none), and their tabs open; the work is done, then the window closed.
+        /// </summary>
+        private void WithSyncGroup(Project.Project project, Action<ui_main, ui_camera, ui_camera> work)
+        {
+            bool? selected = SimulatedDevices.Selected;
+            SimulatedDevices.Selected = true;
+            SimulatedDevices.Reset();
+            try
+            {
+                using (ui_main main = new ui_main(m_system, null))
+                {
+                    main.Show();
+                    List<Device.Camera.ConnectionData> cameras = Program.SearchDevices(m_system, null);
+                    main.ShowDevices(cameras);
+                    if (project != null)
+                        main.ShowProject(project);
+                    main.CreateSyncGroup("Pair");
+                    main.AddToSyncGroup(cameras[0]);
+                    main.AddToSyncGroup(cameras[1]);
+                    work(main, (ui_camera)main.OpenCameraTab(main.ConnectedCamera(cameras[0])), (ui_camera)main.OpenCameraTab(main.ConnectedCamera(cameras[1])));
+                    main.Close();
+                }
+            }
+            finally
+            {
+                SimulatedDevices.Selected = selected;
+                Drive.SSD1900.Destroy();
+            }
+        }
+
+        [Fact]
+        public void ACameraRemovedFromTheGroupRecordsAloneFromItsOpenTab()
+        {
+            WithSyncGroup(null, (main, cr, sprinter) =>
+            {
+                // Removed with its node's menu item, as the user does.
+                TreeView tree = Find<TreeView>(main, "m_tvDevices");
+                tree.SelectedNode = tree.Nodes.Find("Pair", false)[0].Nodes[1];
+                Ui.Click(Ui.Field<ToolStripMenuItem>(main, "m_tsmiSyncGroupRemove"));
+                Assert.Single(tree.Nodes.Find("Pair", false)[0].Nodes);
+
+                Ui.Field<BarItem>(sprinter, "m_rbtnRecordStart").PerformClick();
+                Assert.Equal(RecordingState.STATE_REC_WAIT_FOR_TRIGGER, Device.Camera.CameraControl.GetRecordingState(sprinter.Camera()));
+                Assert.NotEqual(RecordingState.STATE_REC_WAIT_FOR_TRIGGER, Device.Camera.CameraControl.GetRecordingState(cr.Camera()));
+            });
+        }
+
         [Fact]
         public void AFootageOpensOneTabWhichDeletingTheFootageClosesFirst()
         {

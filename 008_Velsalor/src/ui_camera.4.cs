@@ -121,6 +121,12 @@ namespace Velsalor
             return m_part_of_sync_group;
         }
 
+        /// <summary>The main window's word that the camera joined or left the sync group.</summary>
+        public void PartOfSyncGroup(bool part_of_sync_group)
+        {
+            m_part_of_sync_group = part_of_sync_group;
+        }
+
         /// <summary>An image view filling the tab between the ribbon and the status bar.</summary>
         private ui_image_view CreateView(long images, long trigger_position)
         {

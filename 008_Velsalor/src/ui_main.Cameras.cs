@@ -85,10 +85,9 @@ namespace Velsalor
             form.EnableParentForm += delegate (object sender, bool value) { EnableWindow(value); };
             form.ProjectSave += delegate (object sender) { RefreshProjectExplorer(); };
             form.CameraMemoryFootageSaved += delegate (object sender, uint first, uint last) { RefreshProjectExplorer(); };
-            if (synchronized)
-            {
-                ConnectSyncGroupEvents(form);
-            }
+            // Every camera tab is connected: it raises the group's events only while its camera is
+            // in the group, which can change while it is open (ShowSyncGroupInTabs).
+            ConnectSyncGroupEvents(form);
             AddDocument(key, form, form.Serial());
             return form;
         }
@@ -118,20 +117,38 @@ namespace Velsalor
         }
 
         /// <summary>
-        /// The open tabs of the synchronization group's cameras.
+        /// The open tabs of the synchronization group's cameras, in the group's order.
         /// </summary>
         private List<ui_camera> SyncGroupTabs()
         {
             List<ui_camera> tabs = new List<ui_camera>();
-            foreach (OpenTab open in m_documents.Values)
+            SynchronizationGroup group = Module1.GetDeviceSyncGroup(m_camSystem);
+            for (uint index = 0; group != null && index < (uint)group.Count(); index++)
             {
-                ui_camera tab = open.Form as ui_camera;
-                if (tab != null && tab.IsPartOfSyncGroup())
+                OpenTab open;
+                ui_camera tab = m_documents.TryGetValue((IntPtr)group.GetAt(index), out open) ? open.Form as ui_camera : null;
+                if (tab != null)
                 {
                     tabs.Add(tab);
                 }
             }
             return tabs;
+        }
+
+        /// <summary>
+        /// Tells each open camera tab whether its camera is in the synchronization group, after the
+        /// group was made, changed or deleted.
+        /// </summary>
+        private void ShowSyncGroupInTabs()
+        {
+            foreach (OpenTab open in m_documents.Values)
+            {
+                ui_camera tab = open.Form as ui_camera;
+                if (tab != null)
+                {
+                    tab.PartOfSyncGroup(Module1.IsInSyncGroup(m_camSystem, tab.Camera()));
+                }
+            }
         }
 
         /// <summary>

@@ -73,6 +73,7 @@ namespace Velsalor
                 }
                 m_tvDevices.Nodes.Add(sync);
             }
+            ShowSyncGroupInTabs();
 
             Element drives = new Element(Localization.GetString("RSTR_SSD_DRIVES", "SSD drives"), ElementType.SSD_GROUP);
             List<SSDBase> list = null;
