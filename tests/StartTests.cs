@@ -331,6 +331,60 @@ namespace Velsalor.Tests
         }
 
         [Fact]
+        public void AGroupSavesItsRangesAsOneFootageGroupOfOneFootagePerCamera()
+        {
+            Project.Project project = Program.CreateProject(m_folder, "Grouped", null);
+            List<byte[]> recorded = new List<byte[]>();
+            WithSyncGroup(project, (main, cr, sprinter) =>
+            {
+                // START and TRIGGER on one tab record on both cameras.
+                Device.Camera.CameraControl.SetFramesToAcquire(cr.Camera(), 10);
+                Device.Camera.CameraControl.SetFramesToAcquire(sprinter.Camera(), 10);
+                Ui.Field<BarItem>(cr, "m_rbtnRecordStart").PerformClick();
+                Ui.Field<BarItem>(cr, "m_rbtnRecordTrigger").PerformClick();
+                for (int i = 0; i < 1000 && !(cr.RecordingFinished() && sprinter.RecordingFinished()); i++)
+                {
+                    System.Windows.Forms.Application.DoEvents();
+                    System.Threading.Thread.Sleep(10);
+                }
+                foreach (ui_camera tab in new[] { cr, sprinter })
+                {
+                    tab.SetModeCameraMemory();
+                    tab.SetMarkerSetIn(2);
+                    tab.SetMarkerSetOut(5);
+                    Device.Camera.CameraControl.MemorySequence sequence = Device.Camera.CameraControl.GetMemorySequences(tab.Camera()).Last();
+                    byte[] frame = new byte[sequence.Width * sequence.Height];
+                    ulong time;
+                    fixed (byte* p = frame)
+                        Assert.True(Device.Camera.CameraControl.ReadMemoryFrame(sequence, 2, p, out time));
+                    recorded.Add(frame);
+                }
+                Assert.True(main.SyncGroupFootageSave(sprinter, "Both", "pair"));
+            });
+            Project.Project loaded = new Project.Project();
+            loaded.Name("Grouped");
+            loaded.Path(project.Path());
+            Assert.Equal(Project.LoadProjectResult.OK, loaded.Load());
+            Assert.Equal(1, loaded.GetNumberOfFootage());
+            Project.FootageGroup group = loaded.GetFootageGroup(0);
+            Assert.Equal("Both", group.Name());
+            Assert.Equal(2, group.Count);
+            for (int index = 0; index < 2; index++)
+            {
+                // Each camera's footage holds set-in to set-out, from frame 2 of its recording.
+                Project.Footage footage = group[index];
+                Assert.Equal(4u, footage.NumberOfImages());
+                Assert.Equal("pair", footage.Description());
+                byte[] saved = new byte[recorded[index].Length];
+                ulong time;
+                fixed (byte* p = saved)
+                    Assert.True(footage.GetImage(0, (sbyte*)p, &time));
+                footage.Close();
+                Assert.Equal(recorded[index], saved);
+            }
+        }
+
+        [Fact]
         public void AFootageOpensOneTabWhichDeletingTheFootageClosesFirst()
         {
             Project.Project project = Program.CreateProject(m_folder, "Tabs", null);

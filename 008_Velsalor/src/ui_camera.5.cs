@@ -910,7 +910,7 @@ namespace Velsalor
         /// (8-byte time marker, then the 8-bit frame, per frame) and sets the footage's values from
         /// the sequence and the camera.
         /// </summary>
-        private bool FootageSave(Footage footage, string name, string description)
+        internal bool FootageSave(Footage footage, string name, string description)
         {
             FootageRange range = GetCurrentFootageRange();
             CameraControl.MemorySequence sequence = m_ribbonMenuMode == RIBBONMENU_MODE_CAMERA_MEMORY ? m_memorySequence : m_ssdSequence;
@@ -927,7 +927,7 @@ namespace Velsalor
             {
                 return false;
             }
-            string file = project.CreateFootageFileName(name);
+            string file = footage.SequenceFile();
             byte[] pixels = new byte[sequence.Width * sequence.Height];
             _iobuf* stream = null;
             fixed (byte* p_path = Encoding.UTF8.GetBytes(file + "\0"))

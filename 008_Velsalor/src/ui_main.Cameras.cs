@@ -174,7 +174,7 @@ namespace Velsalor
             form.SetModeCameraMemoryEvent += delegate (object sender) { foreach (ui_camera tab in SyncGroupTabs()) tab.SetModeCameraMemory(); };
             form.SetModeCameraAcquisitionEvent += delegate (object sender) { foreach (ui_camera tab in SyncGroupTabs()) tab.SetModeAcquisition(); };
             form.SnapshotAutoEvent += delegate (object sender) { SyncGroupSnapshot(); };
-            form.FootageSaveToProject += delegate (object sender, CameraBase* camera, string name, string description) { SyncGroupFootageSave(name, description); };
+            form.FootageSaveToProject += delegate (object sender, CameraBase* camera, string name, string description) { SyncGroupFootageSave((ui_camera)sender, name, description); };
         }
 
         /// <summary>
@@ -195,15 +195,45 @@ namespace Velsalor
         }
 
         /// <summary>
-        /// Every camera of the group saves its range to the project, as "name_serial".
+        /// The group's cameras save their ranges as one footage group of the project
+        /// (Project.CreateFootageGroup): each camera writes its range into its footage of the group,
+        /// and the group spans them all, aligned at their triggers. A name the project has is
+        /// refused with the tab's message; a group of one camera saves a footage.
         /// </summary>
-        private void SyncGroupFootageSave(string name, string description)
+        internal bool SyncGroupFootageSave(ui_camera sender, string name, string description)
         {
-            foreach (ui_camera tab in SyncGroupTabs())
+            List<ui_camera> tabs = SyncGroupTabs();
+            if (tabs.Count < 2 || m_project == null || m_project.FootageExist(name))
             {
-                tab.SaveFootageToProject(name + "_" + tab.Serial(), description);
+                bool alone = tabs.Count < 2 && sender.SaveFootageToProject(name, description);
+                if (!alone)
+                {
+                    sender.FootageSaveFailed(name);
+                }
+                return alone;
             }
+            Project.FootageGroup group = m_project.CreateFootageGroup(name, tabs.Count);
+            bool saved = true;
+            long trigger = 0, after = 0;
+            for (int index = 0; index < tabs.Count && saved; index++)
+            {
+                saved = tabs[index].FootageSave(group[index], group[index].Name(), description);
+                trigger = Math.Max(trigger, group[index].TriggerPosition());
+                after = Math.Max(after, group[index].NumberOfImages() - group[index].TriggerPosition());
+            }
+            group.TriggerPosition(trigger);
+            group.NumberOfImages(trigger + after);
+            if (!saved)
+            {
+                m_project.DeleteFootageGroup(name);
+            }
+            m_project.Save();
             RefreshProjectExplorer();
+            if (!saved)
+            {
+                sender.FootageSaveFailed(name);
+            }
+            return saved;
         }
     }
 }

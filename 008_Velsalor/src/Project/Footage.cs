@@ -199,6 +199,11 @@ namespace Velsalor.Project
             m_sequenceFile = fileName;
         }
 
+        public String SequenceFile()
+        {
+            return m_sequenceFile;
+        }
+
         public Int32 BitsPerPixel()
         {
             return m_bitsPerPixel;
