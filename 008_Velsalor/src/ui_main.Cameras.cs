@@ -85,10 +85,9 @@ namespace Velsalor
             form.EnableParentForm += delegate (object sender, bool value) { EnableWindow(value); };
             form.ProjectSave += delegate (object sender) { RefreshProjectExplorer(); };
             form.CameraMemoryFootageSaved += delegate (object sender, uint first, uint last) { RefreshProjectExplorer(); };
-            if (synchronized)
-            {
-                ConnectSyncGroupEvents(form);
-            }
+            // Every camera tab is connected: it raises the group's events only while its camera is
+            // in the group, which can change while it is open (ShowSyncGroupInTabs).
+            ConnectSyncGroupEvents(form);
             AddDocument(key, form, form.Serial());
             return form;
         }
@@ -118,20 +117,38 @@ namespace Velsalor
         }
 
         /// <summary>
-        /// The open tabs of the synchronization group's cameras.
+        /// The open tabs of the synchronization group's cameras, in the group's order.
         /// </summary>
         private List<ui_camera> SyncGroupTabs()
         {
             List<ui_camera> tabs = new List<ui_camera>();
-            foreach (OpenTab open in m_documents.Values)
+            SynchronizationGroup group = Module1.GetDeviceSyncGroup(m_camSystem);
+            for (uint index = 0; group != null && index < (uint)group.Count(); index++)
             {
-                ui_camera tab = open.Form as ui_camera;
-                if (tab != null && tab.IsPartOfSyncGroup())
+                OpenTab open;
+                ui_camera tab = m_documents.TryGetValue((IntPtr)group.GetAt(index), out open) ? open.Form as ui_camera : null;
+                if (tab != null)
                 {
                     tabs.Add(tab);
                 }
             }
             return tabs;
+        }
+
+        /// <summary>
+        /// Tells each open camera tab whether its camera is in the synchronization group, after the
+        /// group was made, changed or deleted.
+        /// </summary>
+        private void ShowSyncGroupInTabs()
+        {
+            foreach (OpenTab open in m_documents.Values)
+            {
+                ui_camera tab = open.Form as ui_camera;
+                if (tab != null)
+                {
+                    tab.PartOfSyncGroup(Module1.IsInSyncGroup(m_camSystem, tab.Camera()));
+                }
+            }
         }
 
         /// <summary>
@@ -157,7 +174,7 @@ namespace Velsalor
             form.SetModeCameraMemoryEvent += delegate (object sender) { foreach (ui_camera tab in SyncGroupTabs()) tab.SetModeCameraMemory(); };
             form.SetModeCameraAcquisitionEvent += delegate (object sender) { foreach (ui_camera tab in SyncGroupTabs()) tab.SetModeAcquisition(); };
             form.SnapshotAutoEvent += delegate (object sender) { SyncGroupSnapshot(); };
-            form.FootageSaveToProject += delegate (object sender, CameraBase* camera, string name, string description) { SyncGroupFootageSave(name, description); };
+            form.FootageSaveToProject += delegate (object sender, CameraBase* camera, string name, string description) { SyncGroupFootageSave((ui_camera)sender, name, description); };
         }
 
         /// <summary>
@@ -178,15 +195,45 @@ namespace Velsalor
         }
 
         /// <summary>
-        /// Every camera of the group saves its range to the project, as "name_serial".
+        /// The group's cameras save their ranges as one footage group of the project
+        /// (Project.CreateFootageGroup): each camera writes its range into its footage of the group,
+        /// and the group spans them all, aligned at their triggers. A name the project has is
+        /// refused with the tab's message; a group of one camera saves a footage.
         /// </summary>
-        private void SyncGroupFootageSave(string name, string description)
+        internal bool SyncGroupFootageSave(ui_camera sender, string name, string description)
         {
-            foreach (ui_camera tab in SyncGroupTabs())
+            List<ui_camera> tabs = SyncGroupTabs();
+            if (tabs.Count < 2 || m_project == null || m_project.FootageExist(name))
             {
-                tab.SaveFootageToProject(name + "_" + tab.Serial(), description);
+                bool alone = tabs.Count < 2 && sender.SaveFootageToProject(name, description);
+                if (!alone)
+                {
+                    sender.FootageSaveFailed(name);
+                }
+                return alone;
             }
+            Project.FootageGroup group = m_project.CreateFootageGroup(name, tabs.Count);
+            bool saved = true;
+            long trigger = 0, after = 0;
+            for (int index = 0; index < tabs.Count && saved; index++)
+            {
+                saved = tabs[index].FootageSave(group[index], group[index].Name(), description);
+                trigger = Math.Max(trigger, group[index].TriggerPosition());
+                after = Math.Max(after, group[index].NumberOfImages() - group[index].TriggerPosition());
+            }
+            group.TriggerPosition(trigger);
+            group.NumberOfImages(trigger + after);
+            if (!saved)
+            {
+                m_project.DeleteFootageGroup(name);
+            }
+            m_project.Save();
             RefreshProjectExplorer();
+            if (!saved)
+            {
+                sender.FootageSaveFailed(name);
+            }
+            return saved;
         }
     }
 }
