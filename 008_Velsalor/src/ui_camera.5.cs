@@ -178,13 +178,9 @@ namespace Velsalor
                 {
                     raise_FootageSaveToProject(this, m_camera, dialog.GetTitle(), dialog.GetDescription());
                 }
-                else if (m_camSystem != null && Camsystem.IsFootageExist(m_camSystem, dialog.GetTitle()))
-                {
-                    MessageBox.Show(this, Velsalor.Resource.Localization.GetString("RSTR_UI_CAMERA_SAVE_FOOTAGE_TO_PROJECT_FOOTAGE_EXIST_MESSAGE", "A footage with this name already exists!"), Velsalor.Resource.Localization.GetString("RSTR_UI_CAMERA_SAVE_FOOTAGE_TO_PROJECT_FOOTAGE_EXIST_TITLE", "Error"), MessageBoxButtons.OK, MessageBoxIcon.Error);
-                }
                 else if (!SaveFootageToProject(dialog.GetTitle(), dialog.GetDescription()))
                 {
-                    MessageBox.Show(this, Velsalor.Resource.Localization.GetString("RSTR_MSG_SAVE_FOOTAGE_FAILED", "The footage could not be saved. Is a project open?"));
+                    FootageSaveFailed(dialog.GetTitle());
                 }
             }
         }
