@@ -303,6 +303,43 @@ namespace Velsalor.Tests
             }
         }
 
+        [Fact]
+        public void ClosingTheProjectWithAFootageTabOpenClosesItAndTheProjectOpensAgain()
+        {
+            Project.Project project = Program.CreateProject(m_folder, "Close", null);
+            project.CreateFootage("Shot");
+            project.Save();
+            List<Exception> thrown = new List<Exception>();
+            System.Threading.ThreadExceptionEventHandler record = (sender, e) => thrown.Add(e.Exception);
+            System.Windows.Forms.Application.ThreadException += record;
+            try
+            {
+                using (ui_main main = new ui_main(m_system, null))
+                {
+                    main.ShowProject(project);
+                    main.Show();
+                    TabControl tabs = Find<TabControl>(main, "");
+                    main.OpenFootageTab(project.GetFootageGroup(0)[0]);
+                    // The focus on the tab's page: Mono's tab control, moving it on, read the page it removed.
+                    Assert.True(tabs.SelectedTab.Focus());
+                    main.CloseProject();
+                    Assert.Empty(tabs.TabPages);
+                    Assert.Empty(thrown);
+
+                    Project.Project reopened = Program.OpenProject(Path.Combine(m_folder, "Close", "Close.tvproj"), null);
+                    main.ShowProject(reopened);
+                    main.OpenFootageTab(reopened.GetFootageGroup(0)[0]);
+                    Assert.Equal("Shot", Assert.Single(tabs.TabPages.Cast<TabPage>()).Text);
+                    main.Close();
+                }
+                Assert.Empty(thrown);
+            }
+            finally
+            {
+                System.Windows.Forms.Application.ThreadException -= record;
+            }
+        }
+
         /// <summary>
         /// The start's firmware check over the simulated cameras, the Sprinter's firmware set to
         /// the version given and the setting to show the conflict on: the rows of the conflict

@@ -343,6 +343,10 @@ namespace DevExpress.XtraBars.Docking2010.Views
             if (document == null) return;
             m_documents.Remove(document);
             OnRemoved(document);
+            // Mono's TabControl reads its selected page while that page goes (when the focus
+            // leaves it) at an index it has not yet moved: a neighbour, or none, is selected first.
+            int index = m_tabs.TabPages.IndexOf(document.Page);
+            if (index == m_tabs.SelectedIndex) m_tabs.SelectedIndex = m_tabs.TabCount == 1 ? -1 : index == 0 ? 1 : index - 1;
             m_tabs.TabPages.Remove(document.Page);
             document.Page.Controls.Remove(document.Control);
             document.Page.Dispose();
