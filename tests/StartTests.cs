@@ -138,6 +138,11 @@ namespace Velsalor.Tests
                 main.ShowProject(project);
                 TreeView tree = Find<TreeView>(main, "m_tvProject");
                 TreeNode[] found = tree.Nodes.Find("Shot 1", true);
+                // A click selects the footage: the explorer keeps the focus for the Delete key.
+                main.Show();
+                tree.Focus();
+                tree.SelectedNode = found[0];
+                Assert.True(tree.Focused);
                 main.DeleteElement((ProjectList.Element)found[0]);
                 Assert.Empty(tree.Nodes.Find("Shot 1", true));
                 Assert.Single(tree.Nodes.Find("Shot 2", true));

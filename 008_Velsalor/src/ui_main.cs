@@ -235,6 +235,7 @@ namespace Velsalor
         /// </summary>
         private void ShowDetail(Form pane)
         {
+            bool focused = m_tvProject.Focused;
             if (m_detail != null)
             {
                 m_panelDetail.Controls.Remove(m_detail);
@@ -248,6 +249,11 @@ namespace Velsalor
                 pane.Dock = DockStyle.Fill;
                 m_panelDetail.Controls.Add(pane);
                 pane.Show();
+                // Shown, the pane takes the focus; the explorer keeps it, so that Delete reaches it.
+                if (focused)
+                {
+                    m_tvProject.Focus();
+                }
             }
         }
 
