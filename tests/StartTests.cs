@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -235,6 +236,14 @@ namespace Velsalor.Tests
                     Assert.Single(tree.Nodes.Find("CR3000 CR-0001", true));
                     Assert.Single(tree.Nodes.Find("Sprinter-2 S1900-0001", true));
                     Assert.Single(tree.Nodes.Find("SSD 1", true));
+
+                    // A right press on the CR3000, the Sprinter selected: the menu offers the CR3000's IP address.
+                    main.Show();
+                    tree.SelectedNode = tree.Nodes.Find("Sprinter-2 S1900-0001", true)[0];
+                    Rectangle cr = tree.Nodes.Find("CR3000 CR-0001", true)[0].Bounds;
+                    typeof(Control).GetMethod("OnMouseDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(tree, new object[] { new MouseEventArgs(MouseButtons.Right, 1, cr.X + 2, cr.Y + 2, 0) });
+                    typeof(ToolStripDropDown).GetMethod("OnOpening", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(tree.ContextMenuStrip, new object[] { new System.ComponentModel.CancelEventArgs() });
+                    Assert.True(Ui.Field<ToolStripMenuItem>(main, "m_tsmiCameraIpConfiguration").Enabled);
                 }
             }
             finally

@@ -149,6 +149,7 @@ namespace Velsalor
             this.m_tvDevices.Name = "m_tvDevices";
             this.m_tvDevices.ContextMenuStrip = this.m_cmsDevices;
             this.m_tvDevices.NodeMouseClick += new TreeNodeMouseClickEventHandler(this.m_tvDevices_NodeMouseClick);
+            this.m_tvDevices.MouseDown += new MouseEventHandler(this.m_tree_MouseDown);
             this.m_tvDevices.NodeMouseDoubleClick += new TreeNodeMouseClickEventHandler(this.m_tvDevices_NodeMouseDoubleClick);
             this.m_tsmiSearchDevices.Name = "m_tsmiSearchDevices";
             this.m_tsmiSearchDevices.Click += new System.EventHandler(this.m_tsmiSearchDevices_Click);
@@ -183,7 +184,7 @@ namespace Velsalor
             this.m_tvProject.ContextMenuStrip = this.m_cmsProject;
             this.m_tvProject.AfterSelect += new TreeViewEventHandler(this.m_tvProject_AfterSelect);
             this.m_tvProject.NodeMouseDoubleClick += new TreeNodeMouseClickEventHandler(this.m_tvProject_NodeMouseDoubleClick);
-            this.m_tvProject.NodeMouseClick += new TreeNodeMouseClickEventHandler(this.m_tvProject_NodeMouseClick);
+            this.m_tvProject.MouseDown += new MouseEventHandler(this.m_tree_MouseDown);
             this.m_tvProject.KeyDown += new KeyEventHandler(this.m_tvProject_KeyDown);
             this.m_tsmiProjectDelete.Name = "m_tsmiProjectDelete";
             this.m_tsmiProjectDelete.Click += new System.EventHandler(this.m_tsmiProjectDelete_Click);

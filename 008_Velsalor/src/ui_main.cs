@@ -280,13 +280,16 @@ namespace Velsalor
         }
 
         /// <summary>
-        /// A right click selects the node under the mouse, so the context menu acts on it.
+        /// A right press in the device tree or the project explorer selects the node under the
+        /// mouse, so that the context menu acts on it: on Mono the menu opens before NodeMouseClick.
         /// </summary>
-        private void m_tvProject_NodeMouseClick(object sender, TreeNodeMouseClickEventArgs e)
+        private void m_tree_MouseDown(object sender, MouseEventArgs e)
         {
-            if (e.Button == MouseButtons.Right)
+            TreeView tree = (TreeView)sender;
+            TreeNode node = tree.GetNodeAt(e.Location);
+            if (e.Button == MouseButtons.Right && node != null)
             {
-                m_tvProject.SelectedNode = e.Node;
+                tree.SelectedNode = node;
             }
         }
 
