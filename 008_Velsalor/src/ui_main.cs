@@ -235,7 +235,6 @@ namespace Velsalor
         /// </summary>
         private void ShowDetail(Form pane)
         {
-            bool focused = m_tvProject.Focused;
             if (m_detail != null)
             {
                 m_panelDetail.Controls.Remove(m_detail);
@@ -249,11 +248,6 @@ namespace Velsalor
                 pane.Dock = DockStyle.Fill;
                 m_panelDetail.Controls.Add(pane);
                 pane.Show();
-                // Shown, the pane takes the focus; the explorer keeps it, so that Delete reaches it.
-                if (focused)
-                {
-                    m_tvProject.Focus();
-                }
             }
         }
 
@@ -276,7 +270,14 @@ namespace Velsalor
                         break;
                 }
             }
+            // Shown, the pane takes the focus; the explorer keeps it when the node was selected
+            // there, so that the Delete key reaches it.
+            bool focus = m_tvProject.Focused || e.Action != TreeViewAction.Unknown;
             ShowDetail(pane);
+            if (focus)
+            {
+                m_tvProject.Focus();
+            }
         }
 
         /// <summary>
