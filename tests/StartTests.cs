@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -138,6 +139,11 @@ namespace Velsalor.Tests
                 main.ShowProject(project);
                 TreeView tree = Find<TreeView>(main, "m_tvProject");
                 TreeNode[] found = tree.Nodes.Find("Shot 1", true);
+                // A click selects the footage: the explorer keeps the focus for the Delete key.
+                main.Show();
+                tree.Focus();
+                tree.SelectedNode = found[0];
+                Assert.True(tree.Focused);
                 main.DeleteElement((ProjectList.Element)found[0]);
                 Assert.Empty(tree.Nodes.Find("Shot 1", true));
                 Assert.Single(tree.Nodes.Find("Shot 2", true));
@@ -230,6 +236,14 @@ namespace Velsalor.Tests
                     Assert.Single(tree.Nodes.Find("CR3000 CR-0001", true));
                     Assert.Single(tree.Nodes.Find("Sprinter-2 S1900-0001", true));
                     Assert.Single(tree.Nodes.Find("SSD 1", true));
+
+                    // A right press on the CR3000, the Sprinter selected: the menu offers the CR3000's IP address.
+                    main.Show();
+                    tree.SelectedNode = tree.Nodes.Find("Sprinter-2 S1900-0001", true)[0];
+                    Rectangle cr = tree.Nodes.Find("CR3000 CR-0001", true)[0].Bounds;
+                    typeof(Control).GetMethod("OnMouseDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(tree, new object[] { new MouseEventArgs(MouseButtons.Right, 1, cr.X + 2, cr.Y + 2, 0) });
+                    typeof(ToolStripDropDown).GetMethod("OnOpening", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(tree.ContextMenuStrip, new object[] { new System.ComponentModel.CancelEventArgs() });
+                    Assert.True(Ui.Field<ToolStripMenuItem>(main, "m_tsmiCameraIpConfiguration").Enabled);
                 }
             }
             finally
@@ -403,6 +417,43 @@ namespace Velsalor.Tests
                 Assert.Empty(tabs.TabPages);
                 Assert.False(project.FootageExist("Shot"));
                 main.Close();
+            }
+        }
+
+        [Fact]
+        public void ClosingTheProjectWithAFootageTabOpenClosesItAndTheProjectOpensAgain()
+        {
+            Project.Project project = Program.CreateProject(m_folder, "Close", null);
+            project.CreateFootage("Shot");
+            project.Save();
+            List<Exception> thrown = new List<Exception>();
+            System.Threading.ThreadExceptionEventHandler record = (sender, e) => thrown.Add(e.Exception);
+            System.Windows.Forms.Application.ThreadException += record;
+            try
+            {
+                using (ui_main main = new ui_main(m_system, null))
+                {
+                    main.ShowProject(project);
+                    main.Show();
+                    TabControl tabs = Find<TabControl>(main, "");
+                    main.OpenFootageTab(project.GetFootageGroup(0)[0]);
+                    // The focus on the tab's page: Mono's tab control, moving it on, read the page it removed.
+                    Assert.True(tabs.SelectedTab.Focus());
+                    main.CloseProject();
+                    Assert.Empty(tabs.TabPages);
+                    Assert.Empty(thrown);
+
+                    Project.Project reopened = Program.OpenProject(Path.Combine(m_folder, "Close", "Close.tvproj"), null);
+                    main.ShowProject(reopened);
+                    main.OpenFootageTab(reopened.GetFootageGroup(0)[0]);
+                    Assert.Equal("Shot", Assert.Single(tabs.TabPages.Cast<TabPage>()).Text);
+                    main.Close();
+                }
+                Assert.Empty(thrown);
+            }
+            finally
+            {
+                System.Windows.Forms.Application.ThreadException -= record;
             }
         }
 
