@@ -148,7 +148,6 @@ namespace Velsalor
             this.m_tvDevices.HideSelection = false;
             this.m_tvDevices.Name = "m_tvDevices";
             this.m_tvDevices.ContextMenuStrip = this.m_cmsDevices;
-            this.m_tvDevices.NodeMouseClick += new TreeNodeMouseClickEventHandler(this.m_tvDevices_NodeMouseClick);
             this.m_tvDevices.MouseDown += new MouseEventHandler(this.m_tree_MouseDown);
             this.m_tvDevices.NodeMouseDoubleClick += new TreeNodeMouseClickEventHandler(this.m_tvDevices_NodeMouseDoubleClick);
             this.m_tsmiSearchDevices.Name = "m_tsmiSearchDevices";

@@ -178,14 +178,6 @@ namespace Velsalor
             return node == null ? null : node.GetDevice() as ConnectionData;
         }
 
-        private void m_tvDevices_NodeMouseClick(object sender, TreeNodeMouseClickEventArgs e)
-        {
-            if (e.Button == MouseButtons.Right)
-            {
-                m_tvDevices.SelectedNode = e.Node;
-            }
-        }
-
         private void m_cmsDevices_Opening(object sender, System.ComponentModel.CancelEventArgs e)
         {
             ConnectionData camera = SelectedCamera();
