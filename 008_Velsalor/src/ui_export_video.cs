@@ -795,5 +795,25 @@ namespace Velsalor
         }
 
         #endregion
+
+        /// <summary>
+        /// True when folder can take an export; otherwise says, over owner, that it doesn't exist
+        /// or can't be written, with the footage export's messages.
+        /// </summary>
+        internal static bool FolderUsable(IWin32Window owner, string folder)
+        {
+            string caption = Localization.GetString("RSTR_UI_FOOTAGE_EXPORT_VIDEO_FOLDER_DOESNT_EXIST_CAPTION", "Error");
+            if (!System.IO.Directory.Exists(folder))
+            {
+                MessageBox.Show(owner, Localization.GetString("RSTR_UI_FOOTAGE_EXPORT_VIDEO_FOLDER_DOESNT_EXIST_MESSAGE", "The selected folder doesn't exist."), caption, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return false;
+            }
+            if (!Velsalor.IO.DirectoryAccess.HasRight(new System.IO.DirectoryInfo(folder), System.Security.AccessControl.FileSystemRights.Write))
+            {
+                MessageBox.Show(owner, Localization.GetString("RSTR_UI_FOOTAGE_EXPORT_VIDEO_FOLDER_NO_WRITE_ACCESS_MESSAGE", "You have no write access to the selected folder."), caption, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return false;
+            }
+            return true;
+        }
     }
 }

@@ -314,15 +314,8 @@ namespace Velsalor
                     config.ExportVideoColor(dialog.Color());
                     config.ExportVideoFramerateOutput(dialog.FramerateOutput());
                     config.ExportVideoSlowMotionFactor(dialog.SlowMotionFactor());
-                    string caption = Localization.GetString("RSTR_UI_FOOTAGE_EXPORT_VIDEO_FOLDER_DOESNT_EXIST_CAPTION", "Error");
-                    if (!Directory.Exists(dialog.ExportPath()))
+                    if (!ui_export_video.FolderUsable(this, dialog.ExportPath()))
                     {
-                        MessageBox.Show(this, Localization.GetString("RSTR_UI_FOOTAGE_EXPORT_VIDEO_FOLDER_DOESNT_EXIST_MESSAGE", "The selected folder doesn't exist."), caption, MessageBoxButtons.OK, MessageBoxIcon.Error);
-                        continue;
-                    }
-                    if (!Velsalor.IO.DirectoryAccess.HasRight(new DirectoryInfo(dialog.ExportPath()), System.Security.AccessControl.FileSystemRights.Write))
-                    {
-                        MessageBox.Show(this, Localization.GetString("RSTR_UI_FOOTAGE_EXPORT_VIDEO_FOLDER_NO_WRITE_ACCESS_MESSAGE", "You have no write access to the selected folder."), caption, MessageBoxButtons.OK, MessageBoxIcon.Error);
                         continue;
                     }
                     break;
