@@ -182,6 +182,58 @@ namespace Velsalor.Tests
         }
 
         [Fact]
+        public void SprinterTabLiveFramesComeThroughTheGrabberOpenedWithTheChosenConfigFile()
+        {
+            Camera1900* camera = Module1.CreateCamera1900("Sprinter-2");
+            string[] listed = null;
+            uint created = 0;
+            Assert.Equal(eStat.PHX_OK, Module1.PHX_Create(&created));
+            uint board = created;
+            stImageBuff* buffer = stackalloc stImageBuff[1];
+            using (ui_main main = new ui_main(m_system, null))
+            {
+                main.Show();
+                ui_camera tab;
+                using (Ui.AnswerConfigFileDialog("Sprinter-2 8-bit.pcf", items => listed = items))
+                    tab = (ui_camera)main.OpenCameraTab((CameraBase*)camera);
+                Assert.Equal(new[] { "Sprinter-2 10-bit.pcf", "Sprinter-2 8-bit.pcf", "Default" }, listed);
+                int depth = 0;
+                Module1.PHX_ParameterGet(board, etParam.CAM_SRC_DEPTH, &depth);
+                Assert.Equal(8, depth);
+
+                ui_image_view view = Field<ui_image_view>(tab, "m_uiImageViewLive");
+                Click(tab, "m_rbtnLivePlay");
+                Pump(() => tab.LiveFramesShown() >= 3);
+                long shown = view.ImageNumber();
+                Pump(() => view.ImageNumber() > shown);
+                // While the board's buffer is held here, the grabber, and so the live view, has no new frame.
+                bool taken = false;
+                Pump(() => taken || (taken = Module1.PHX_StreamRead(board, etAcq.PHX_BUFFER_GET, buffer) == eStat.PHX_OK));
+                long held = tab.LiveFramesShown();
+                Pump(() => tab.LiveFramesShown() >= held + 3);
+                shown = view.ImageNumber();
+                Pump(() => tab.LiveFramesShown() >= held + 6);
+                Assert.Equal(shown, view.ImageNumber());
+                Module1.PHX_StreamRead(board, etAcq.PHX_BUFFER_RELEASE, buffer);
+                Pump(() => view.ImageNumber() > shown);
+
+                // The board streams to one grabber, the tab's goes on; closing the window with the tab releases it for another.
+                using (Ui.AnswerConfigFileDialog("Default", null))
+                    Assert.True(Module1.OpenFrameGrabber((CameraBase*)camera) == null);
+                shown = view.ImageNumber();
+                Pump(() => view.ImageNumber() > shown + 10);
+                main.Close();
+            }
+            using (Ui.AnswerConfigFileDialog("Default", null))
+            {
+                Velsalor.Device.FrameGrabberAS* grabber = Module1.OpenFrameGrabber((CameraBase*)camera);
+                Assert.True(grabber != null);
+                Module1.ReleaseFrameGrabber(grabber);
+            }
+            Module1.DestroyCamera((CameraBase*)camera);
+        }
+
+        [Fact]
         public void OnlyTheRangeBetweenSetInAndSetOutIsSavedAndStepsWrapInsideIt()
         {
             Camera1900* camera = Module1.CreateCamera1900("Sprinter-2");

@@ -250,44 +250,6 @@ namespace Velsalor.Tests
         }
 
         [Fact]
-        public void GrabberInterruptPathRearmsTheBoardSoLiveFramesFollowOneAnother()
-        {
-            Velsalor.Device.FrameGrabberAS* grabber = (Velsalor.Device.FrameGrabberAS*)Module1.CreateFG();
-            uint handle = 0;
-            Assert.Equal(eStat.PHX_OK, Module1.PHX_Create(&handle));
-            *(int*)((byte*)grabber + 152) = (int)handle;
-            *(int*)((byte*)grabber + 4) = 1;
-            int width = 0, height = 0, depth = 0;
-            Module1.PHX_ParameterGet(handle, etParam.CAM_ACTIVE_XLENGTH, &width);
-            Module1.PHX_ParameterGet(handle, etParam.CAM_ACTIVE_YLENGTH, &height);
-            Module1.PHX_ParameterGet(handle, etParam.CAM_SRC_DEPTH, &depth);
-            byte[] first = new byte[width * height * (depth > 8 ? 2 : 1)];
-            byte[] later = new byte[first.Length];
-            stImageBuff buffer;
-            Assert.Equal(eStat.PHX_OK, Module1.PHX_StreamRead(handle, etAcq.PHX_START, grabber));
-            try
-            {
-                while (Module1.PHX_StreamRead(handle, etAcq.PHX_BUFFER_GET, &buffer) != eStat.PHX_OK)
-                    System.Threading.Thread.Sleep(1);
-                System.Runtime.InteropServices.Marshal.Copy((IntPtr)buffer.pvAddress, first, 0, first.Length);
-                // Only OnInterruptEvent's acknowledge and re-arm let the board fill its buffer again.
-                for (int i = 0; i < 500; i++)
-                {
-                    System.Threading.Thread.Sleep(10);
-                    Module1.PHX_StreamRead(handle, etAcq.PHX_BUFFER_GET, &buffer);
-                    System.Runtime.InteropServices.Marshal.Copy((IntPtr)buffer.pvAddress, later, 0, later.Length);
-                    if (!first.AsSpan().SequenceEqual(later))
-                        break;
-                }
-                Assert.NotEqual(first, later);
-            }
-            finally
-            {
-                Module1.PHX_StreamRead(handle, etAcq.PHX_STOP, null);
-            }
-        }
-
-        [Fact]
         public void RegisterWindowWritesAndReadsTheSameBytesAsDecimalHexAndAscii()
         {
             Camera1900* camera = Module1.CreateCamera1900("Sprinter-2");

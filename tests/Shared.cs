@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 
@@ -72,6 +73,31 @@ namespace Velsalor.Tests
         internal static void Click(object control)
         {
             control.GetType().GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic, null, new[] { typeof(EventArgs) }, null).Invoke(control, new object[] { EventArgs.Empty });
+        }
+
+        /// <summary>
+        /// Until disposed, answers the frame grabber's configuration file dialog when it shows, as
+        /// the user does: hands the items it lists to listed, checks choice and presses OK.
+        /// </summary>
+        internal static IDisposable AnswerConfigFileDialog(string choice, Action<string[]> listed)
+        {
+            Timer timer = new Timer { Interval = 20 };
+            timer.Tick += delegate
+            {
+                foreach (Form form in System.Windows.Forms.Application.OpenForms)
+                {
+                    if (form is ui_camera_config_pcf_file && form.Visible)
+                    {
+                        CheckedListBox list = Find<CheckedListBox>(form, "m_clb_configuration_files");
+                        listed?.Invoke(list.Items.Cast<object>().Select(item => item.ToString()).ToArray());
+                        list.SetItemChecked(list.Items.IndexOf(choice), true);
+                        Click(Find<Button>(form, "m_btnOK"));
+                        return;
+                    }
+                }
+            };
+            timer.Start();
+            return timer;
         }
 
         internal static T Field<T>(object form, string name)

@@ -262,11 +262,14 @@ namespace Velsalor.Tests
 
                     // The second camera opens the tabs of both, each through a worker.
                     TabControl tabs = Find<TabControl>(main, "");
-                    main.OpenCameraTabs(main.ConnectedCamera(cameras[1]));
-                    for (int i = 0; i < 500 && tabs.TabPages.Count < 2; i++)
+                    using (Ui.AnswerConfigFileDialog("Default", null))
                     {
-                        System.Windows.Forms.Application.DoEvents();
-                        System.Threading.Thread.Sleep(10);
+                        main.OpenCameraTabs(main.ConnectedCamera(cameras[1]));
+                        for (int i = 0; i < 500 && tabs.TabPages.Count < 2; i++)
+                        {
+                            System.Windows.Forms.Application.DoEvents();
+                            System.Threading.Thread.Sleep(10);
+                        }
                     }
                     Assert.Equal(2, tabs.TabPages.Count);
                     foreach (TabPage page in tabs.TabPages)

@@ -24,6 +24,8 @@ namespace Velsalor
         private byte[] m_pixels_memory;
         private byte[] m_pixels_ssd;
         private long m_live_frame_no;
+        /// <summary>The frame grabber of a Sprinter/Runner camera the live view reads from, released when the tab closes; without one the live view reads the camera's frames through CameraControl.</summary>
+        private Velsalor.Device.FrameGrabberAS* m_grabber;
         /// <summary>Own image number minus the sync group's: the trigger positions aligned.</summary>
         private int m_sync_group_offset;
         private bool m_grid;
@@ -523,6 +525,17 @@ namespace Velsalor
             {
                 m_rbtnLivePlay.Enabled = true;
                 m_rbtnLiveStop.Enabled = false;
+            }
+        }
+
+        /// <summary>The live view's frames come from the frame grabber (ui_main opens it), which the tab releases when it closes.</summary>
+        internal void UseFrameGrabber(Velsalor.Device.FrameGrabberAS* grabber)
+        {
+            m_grabber = grabber;
+            if (grabber != null)
+            {
+                string file = Module1.ConfigFileOf(grabber);
+                LogMessageInfo("Frame grabber opened with " + (file != "" ? "the configuration file '" + file + "'." : "its default configuration."));
             }
         }
 

@@ -405,7 +405,7 @@ namespace Velsalor
                 long frame;
                 fixed (byte* p = m_pixels_live)
                 {
-                    frame = CameraControl.ReadLiveFrame(m_camera, p, m_pixels_live.Length);
+                    frame = m_grabber != null ? Module1.ReadFrameGrabberFrame(m_grabber, p, x, y) : CameraControl.ReadLiveFrame(m_camera, p, m_pixels_live.Length);
                 }
                 CorrectFPN(m_pixels_live, x, y);
                 m_uiImageViewLive.LockImageCreation();
@@ -1174,7 +1174,7 @@ namespace Velsalor
             PrepareForClose();
         }
 
-        /// <summary>Stops the live view, playback and a running recording before the tab closes.</summary>
+        /// <summary>Stops the live view, playback and a running recording before the tab closes, and releases the frame grabber.</summary>
         private void PrepareForClose()
         {
             StopThreadViewLive(1000);
@@ -1187,6 +1187,8 @@ namespace Velsalor
             {
                 CameraControl.SetMode(m_camera, CameraMode.Stop);
             }
+            Module1.ReleaseFrameGrabber(m_grabber);
+            m_grabber = null;
         }
 
         private void EnableForm(bool enable)

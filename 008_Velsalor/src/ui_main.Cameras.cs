@@ -82,6 +82,7 @@ namespace Velsalor
             }
             bool synchronized = Module1.IsInSyncGroup(m_camSystem, camera);
             ui_camera form = new ui_camera(camera, m_camSystem, synchronized, m_logger);
+            form.UseFrameGrabber(Module1.OpenFrameGrabber(camera));
             form.EnableParentForm += delegate (object sender, bool value) { EnableWindow(value); };
             form.ProjectSave += delegate (object sender) { RefreshProjectExplorer(); };
             form.CameraMemoryFootageSaved += delegate (object sender, uint first, uint last) { RefreshProjectExplorer(); };
