@@ -535,7 +535,9 @@ namespace Velsalor
             if (grabber != null)
             {
                 string file = Module1.ConfigFileOf(grabber);
-                LogMessageInfo("Frame grabber opened with " + (file != "" ? "the configuration file '" + file + "'." : "its default configuration."));
+                string message = "Frame grabber: " + (file != "" ? file : "default configuration");
+                LogMessageInfo(message);
+                SetStatusBarMessage(message);
             }
         }
 
