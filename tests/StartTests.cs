@@ -319,7 +319,13 @@ namespace Velsalor.Tests
                     main.CreateSyncGroup("Pair");
                     main.AddToSyncGroup(cameras[0]);
                     main.AddToSyncGroup(cameras[1]);
-                    work(main, (ui_camera)main.OpenCameraTab(main.ConnectedCamera(cameras[0])), (ui_camera)main.OpenCameraTab(main.ConnectedCamera(cameras[1])));
+                    ui_camera cr, sprinter;
+                    using (Ui.AnswerConfigFileDialog("Default", null))
+                    {
+                        cr = (ui_camera)main.OpenCameraTab(main.ConnectedCamera(cameras[0]));
+                        sprinter = (ui_camera)main.OpenCameraTab(main.ConnectedCamera(cameras[1]));
+                    }
+                    work(main, cr, sprinter);
                     main.Close();
                 }
             }
