@@ -119,6 +119,7 @@ namespace Velsalor.Tests
             Assert.Equal(12u, footage.NumberOfImages());
             Assert.Equal(320, footage.ResolutionX());
             Assert.Equal(240, footage.ResolutionY());
+            Assert.Equal((int)SensorFormat.SENSOR_8_BIT, footage.BitsPerPixel());
             Assert.Equal("first run", footage.Description());
             byte[] first = new byte[320 * 240], last = new byte[320 * 240];
             ulong t0, t11;

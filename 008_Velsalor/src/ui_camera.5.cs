@@ -971,7 +971,7 @@ namespace Velsalor
             footage.ResolutionX(sequence.Width);
             footage.ResolutionY(sequence.Height);
             footage.NumberOfImages(images);
-            footage.BitsPerPixel(8);
+            footage.BitsPerPixel((int)SensorFormat.SENSOR_8_BIT);
             footage.ColorMode(0);
             footage.BayerFormat(0);
             footage.ExposureTime(sequence.Exposure);
