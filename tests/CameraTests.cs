@@ -189,6 +189,24 @@ namespace Velsalor.Tests
         }
 
         [Fact]
+        public void FitFitsTheMemoryViewAlsoAfterTheLiveViewWasFitted()
+        {
+            Camera1900* camera = Module1.CreateCamera1900("Sprinter-2");
+            using (ui_camera tab = NewTab(camera, false))
+            {
+                Set(tab, "m_tbImageWidth", "64", "m_btnSetSize");
+                Set(tab, "m_tbImageHeight", "48", "m_btnSetSize");
+                Click(tab, "m_rbtnZoomFit");
+                Record(tab, 2);
+                ui_image_view memory = Field<ui_image_view>(tab, "m_uiImageViewMemory");
+                Assert.Equal(100.0, memory.ZoomFactor());
+                Click(tab, "m_rbtnZoomFit");
+                Assert.NotEqual(100.0, memory.ZoomFactor());
+            }
+            Module1.DestroyCamera((CameraBase*)camera);
+        }
+
+        [Fact]
         public void SprinterTabLiveFramesComeThroughTheGrabberOpenedWithTheChosenConfigFile()
         {
             Camera1900* camera = Module1.CreateCamera1900("Sprinter-2");

@@ -218,11 +218,10 @@ namespace Velsalor
 
         private void m_rbtnZoomFit_ItemClick(object sender, ItemClickEventArgs e)
         {
-            // A check-style button: the click has already toggled Down.
-            if (m_rbtnZoomFit.Down)
-            {
-                ZoomFit();
-            }
+            // A check-style button: the click has already toggled Down. Every click fits the view
+            // shown, as on the footage tab: Down may still be set from the view of another mode.
+            m_rbtnZoomFit.Down = true;
+            ZoomFit();
         }
 
         /// <summary>Fits the image into the view; the status bar shows the zoom it gives.</summary>
