@@ -119,6 +119,7 @@ namespace Velsalor.Tests
             Assert.Equal(12u, footage.NumberOfImages());
             Assert.Equal(320, footage.ResolutionX());
             Assert.Equal(240, footage.ResolutionY());
+            Assert.Equal((int)SensorFormat.SENSOR_8_BIT, footage.BitsPerPixel());
             Assert.Equal("first run", footage.Description());
             byte[] first = new byte[320 * 240], last = new byte[320 * 240];
             ulong t0, t11;
@@ -183,6 +184,24 @@ namespace Velsalor.Tests
                 System.Drawing.Bitmap shown = Field<ui_image_view>(tab, "m_uiImageViewLive").ShownBitmap();
                 Assert.Equal(128, shown.Width);
                 Assert.Equal(64, shown.Height);
+            }
+            Module1.DestroyCamera((CameraBase*)camera);
+        }
+
+        [Fact]
+        public void FitFitsTheMemoryViewAlsoAfterTheLiveViewWasFitted()
+        {
+            Camera1900* camera = Module1.CreateCamera1900("Sprinter-2");
+            using (ui_camera tab = NewTab(camera, false))
+            {
+                Set(tab, "m_tbImageWidth", "64", "m_btnSetSize");
+                Set(tab, "m_tbImageHeight", "48", "m_btnSetSize");
+                Click(tab, "m_rbtnZoomFit");
+                Record(tab, 2);
+                ui_image_view memory = Field<ui_image_view>(tab, "m_uiImageViewMemory");
+                Assert.Equal(100.0, memory.ZoomFactor());
+                Click(tab, "m_rbtnZoomFit");
+                Assert.NotEqual(100.0, memory.ZoomFactor());
             }
             Module1.DestroyCamera((CameraBase*)camera);
         }
