@@ -238,6 +238,28 @@ namespace Velsalor.Tests
         }
 
         [Fact]
+        public void ExportVideosDialogEnablesOkWhenItsFolderIsChosenLast()
+        {
+            Project.Project project = new Project.Project();
+            project.CreateFootage("run");
+            using (ui_export_video_multi_footages dialog = new ui_export_video_multi_footages(project, null))
+            {
+                // As the main window opens it with no folder in the settings.
+                dialog.Show();
+                dialog.Codec(0);
+                dialog.ExportPath("");
+                Ui.Find<ListView>(dialog, "m_listViewFootages").Items[0].Selected = true;
+                dialog.ExportName("run");
+                Button ok = Ui.Find<Button>(dialog, "m_btnOK");
+                Assert.False(ok.Enabled);
+                using (Ui.AnswerFolderDialog())
+                    Ui.Click(Ui.Find<Button>(dialog, "m_btnBrowseExportPath"));
+                Assert.NotEqual("", dialog.ExportPath());
+                Assert.True(ok.Enabled);
+            }
+        }
+
+        [Fact]
         public void ExportImageDialogKeepsAPathOnlyWhenEachFolderNameIsAllowed()
         {
             using (ui_export_image dialog = new ui_export_image(10, "", true, true, true, null))

@@ -100,6 +100,30 @@ namespace Velsalor.Tests
             return timer;
         }
 
+        /// <summary>
+        /// Until disposed, answers the folder dialog when it shows as the user does who picks the
+        /// first folder under the desktop (the home folder) and presses OK.
+        /// </summary>
+        internal static IDisposable AnswerFolderDialog()
+        {
+            Timer timer = new Timer { Interval = 20 };
+            timer.Tick += delegate
+            {
+                foreach (Form form in System.Windows.Forms.Application.OpenForms)
+                {
+                    if (form.Visible && form.Text == "Browse For Folder")
+                    {
+                        TreeView tree = form.Controls.OfType<TreeView>().First();
+                        tree.SelectedNode = tree.Nodes[0].Nodes[0];
+                        ((Button)form.AcceptButton).PerformClick();
+                        return;
+                    }
+                }
+            };
+            timer.Start();
+            return timer;
+        }
+
         internal static T Field<T>(object form, string name)
         {
             return (T)form.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);

@@ -237,8 +237,8 @@ namespace Velsalor
         }
 
         /// <summary>
-        /// The chosen folder is written only to the path label. The OK state is not re-checked
-        /// here, so choosing a path alone does not enable OK.
+        /// The chosen folder is written to the path label, and the OK state is checked again, so
+        /// that a folder chosen last enables OK.
         /// </summary>
         private void m_btnBrowseExportPath_Click(object sender, EventArgs e)
         {
@@ -247,6 +247,7 @@ namespace Velsalor
             if (fbd.ShowDialog() == DialogResult.OK)
             {
                 m_lbPath.Text = fbd.SelectedPath;
+                ActivateButtonOK();
             }
         }
 
