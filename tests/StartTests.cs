@@ -354,6 +354,42 @@ namespace Velsalor.Tests
         }
 
         [Fact]
+        public void ACameraThatRecordedAloneAndJoinsTheGroupSavesTheGroupsRecording()
+        {
+            Project.Project project = Program.CreateProject(m_folder, "Joined", null);
+            WithSyncGroup(project, (main, cr, sprinter) =>
+            {
+                // Out of the group the Sprinter records 10 frames and its tab shows them; back
+                // in, both record 6 from the CR tab, which was left in acquisition.
+                TreeView tree = Find<TreeView>(main, "m_tvDevices");
+                tree.SelectedNode = tree.Nodes.Find("Pair", false)[0].Nodes[1];
+                Ui.Click(Ui.Field<ToolStripMenuItem>(main, "m_tsmiSyncGroupRemove"));
+                Record(sprinter, new[] { sprinter }, 10);
+                tree.SelectedNode = tree.Nodes[0].Nodes[1];
+                Ui.Click(Ui.Field<ToolStripMenuItem>(main, "m_tsmiSyncGroupAdd"));
+                Record(cr, new[] { cr, sprinter }, 6);
+                Assert.All(new[] { cr, sprinter }, tab => Assert.NotNull(tab.GetCurrentFootageRange()));
+                Assert.True(main.SyncGroupFootageSave(sprinter, "Both", ""));
+                Assert.Equal(new uint[] { 6, 6 }, new[] { project.GetFootageGroup(0)[0].NumberOfImages(), project.GetFootageGroup(0)[1].NumberOfImages() });
+            });
+        }
+
+        /// <summary>START and TRIGGER on the tab, frames of the tabs' cameras set first; back when they have recorded.</summary>
+        private static void Record(ui_camera tab, ui_camera[] tabs, int frames)
+        {
+            foreach (ui_camera one in tabs)
+                Device.Camera.CameraControl.SetFramesToAcquire(one.Camera(), frames);
+            Ui.Field<BarItem>(tab, "m_rbtnRecordStart").PerformClick();
+            Ui.Field<BarItem>(tab, "m_rbtnRecordTrigger").PerformClick();
+            for (int i = 0; i < 1000 && !tabs.All(one => one.RecordingFinished()); i++)
+            {
+                System.Windows.Forms.Application.DoEvents();
+                System.Threading.Thread.Sleep(10);
+            }
+            System.Windows.Forms.Application.DoEvents();
+        }
+
+        [Fact]
         public void AGroupSavesItsRangesAsOneFootageGroupOfOneFootagePerCamera()
         {
             Project.Project project = Program.CreateProject(m_folder, "Grouped", null);

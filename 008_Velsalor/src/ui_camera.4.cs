@@ -895,10 +895,9 @@ namespace Velsalor
             SetStatusBarMessage(m_recording_state == RecordingState.STATE_REC_ABORTED ? m_statusTextRecordAborted : m_statusTextRecordFinished);
             m_recording_finished = true;
             raise_RecordingStopped(this);
-            if (!m_part_of_sync_group)
-            {
-                SetModeCameraMemory();
-            }
+            // A tab of the sync group too: a tab left in acquisition, or showing the sequence it
+            // recorded before it joined, would fail or save the wrong frames in the group's save.
+            SetModeCameraMemory();
         }
 
         #endregion
