@@ -289,6 +289,48 @@ namespace Velsalor.Tests
             }
         }
 
+        // Presses the tab's Tracking Activate button.
+        private static void ActivateTracking(ui_footage tab)
+        {
+            object activate = tab.GetType().GetField("m_rbtnTrackingActivate", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(tab);
+            activate.GetType().GetMethod("PerformClick").Invoke(activate, null);
+        }
+
+        private static List<ui_tracking_data_view> DataViewTabs(ui_footage tab)
+        {
+            return Field<List<ui_tracking_data_view>>(Field<ui_tracking_data>(tab, "m_uiTrackingData"), "m_list_data_view_tabs");
+        }
+
+        [Fact]
+        public void AfterTrackingAMarkerWithoutDataTheChartHoldsTheTrackedPointsWithinItsXRange()
+        {
+            Footage footage = NewFootage("chart", 120, 90, 5, 1000, (i, x, y) => x >= 20 + 4 * i && x < 26 + 4 * i && y >= 30 && y < 36 ? 255 : 20);
+            Tracking.TrackingMarker marker = new Tracking.TrackingMarker(23, 33, 1);
+            footage.AddTrackingObject(marker);
+            Tracking.TrackingDataView data_view = new Tracking.TrackingDataView();
+            data_view.Add(new Tracking.TrackingDataOptionsMarker(marker.Guid));
+            footage.AddTrackingDataView(data_view);
+            ui_footage tab = Open(footage);
+            try
+            {
+                ActivateTracking(tab);
+                tab.TrackingStartForward();
+                Assert.True(Until(() => !Field<bool>(tab, "m_tracking_started")));
+                ui_tracking_data_view view = DataViewTabs(tab)[0];
+                DevExpress.XtraCharts.SeriesPointCollection points = Field<Tracking.ChartSeriesList>(view, "m_chart_series").Get(marker, Tracking.TrackingOptionValue.X).Series.Points;
+                Assert.Equal(5, points.Count);
+                object range = ((DevExpress.XtraCharts.XYDiagram)Field<DevExpress.XtraCharts.ChartControl>(view, "m_chartControl").Diagram).AxisX.WholeRange;
+                Func<string, double> limit = name => (double)range.GetType().GetProperty(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(range);
+                Assert.Equal(limit("MinValue"), points[0].NumericalArgument, 9);
+                Assert.Equal(limit("MaxValue"), points[4].NumericalArgument, 9);
+                Assert.Equal(23.0 + 16, points[4].Values[0], 6);
+            }
+            finally
+            {
+                Close(tab);
+            }
+        }
+
         [Fact]
         public void TheViewShowsThumbnailsSpreadOverTheFootage()
         {

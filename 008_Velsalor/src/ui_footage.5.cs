@@ -476,6 +476,11 @@ namespace Velsalor
                 }while(i_footage_tp < m_footage.GetNumberOfTrackingObjects());
             }
 
+            // The charts are built anew from the tracked data, as on opening the footage: the
+            // points added while tracking went after the placeholders of an object without data.
+            if (m_uiTrackingData != null)
+                m_uiTrackingData.Rebuild();
+
             // Start thread read in order to refresh the measurement data
             StartThreadRead();
         }

@@ -281,6 +281,19 @@ namespace Velsalor
 			}
 		}
 
+		//! Build the tabs anew from the footage's tracking data, as opening the footage does
+		public void Rebuild()
+		{
+			while ( m_list_data_view_tabs.Count > 0 )
+			{
+				ui_tracking_data_view tabs = m_list_data_view_tabs[ 0 ];
+				RemoveFromTabbedView( tabs );
+				m_list_data_view_tabs.RemoveAt( 0 );
+				tabs.Dispose();
+			}
+			InititalizeControls();
+		}
+
 		//! Add new tab with new tracking data views
 		public void AddTrackingDataTab( int id )
 		{
