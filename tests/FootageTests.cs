@@ -332,6 +332,23 @@ namespace Velsalor.Tests
         }
 
         [Fact]
+        public void AMarkerAddedAfterTrackingIsActivatedGetsADataViewTab()
+        {
+            ui_footage tab = Open(NewFootage("first", 120, 90, 3, 1000, (i, x, y) => 20));
+            try
+            {
+                ActivateTracking(tab);
+                Assert.Empty(DataViewTabs(tab));
+                tab.GetType().GetMethod("AddTrackingObject", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(tab, new object[] { Tracking.Type.TrackingMarker, 60, 45 });
+                Assert.Single(DataViewTabs(tab));
+            }
+            finally
+            {
+                Close(tab);
+            }
+        }
+
+        [Fact]
         public void TheViewShowsThumbnailsSpreadOverTheFootage()
         {
             ui_footage tab = Open(Greys("thumbs", 40));

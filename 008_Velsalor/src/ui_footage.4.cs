@@ -146,7 +146,8 @@ public partial class ui_footage : Form
             {
                 // At least one data view must exist, or the new object would get no display
                 // options.
-                if (m_footage.GetNumberOfTrackingDataViews() == 0)
+                bool new_view = m_footage.GetNumberOfTrackingDataViews() == 0;
+                if (new_view)
                 {
                     Velsalor.Tracking.TrackingDataView trackingDataView = new Velsalor.Tracking.TrackingDataView();
                     m_footage.AddTrackingDataView(trackingDataView);
@@ -190,6 +191,11 @@ public partial class ui_footage : Form
                     if (tracking_data_options != null)
                         m_footage.GetTrackingDataView(ii).Add(tracking_data_options);
                 }
+
+                // The view made here gets its tab in the tracking data window, now that it holds
+                // the object's options.
+                if (new_view && m_uiTrackingData != null)
+                    m_uiTrackingData.AddTrackingDataTab(0);
             }
             ShowTrackingObjectsList(true);
         }
