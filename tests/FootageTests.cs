@@ -332,7 +332,7 @@ namespace Velsalor.Tests
         }
 
         [Fact]
-        public void AMarkerAddedAfterTrackingIsActivatedGetsADataViewTab()
+        public void AMarkerAddedAfterTrackingIsActivatedGetsADataViewTabAndIsDrawnAtOnce()
         {
             ui_footage tab = Open(NewFootage("first", 120, 90, 3, 1000, (i, x, y) => 20));
             try
@@ -341,6 +341,22 @@ namespace Velsalor.Tests
                 Assert.Empty(DataViewTabs(tab));
                 tab.GetType().GetMethod("AddTrackingObject", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(tab, new object[] { Tracking.Type.TrackingMarker, 60, 45 });
                 Assert.Single(DataViewTabs(tab));
+                Assert.True(Until(() => tab.ImageView().ShownBitmap().GetPixel(60, 45) != Color.FromArgb(20, 20, 20)));
+            }
+            finally
+            {
+                Close(tab);
+            }
+        }
+
+        [Fact]
+        public void AMeasurementAddedByAClickIsDrawnWithoutAnotherImage()
+        {
+            ui_footage tab = Open(NewFootage("measure", 120, 90, 3, 1000, (i, x, y) => 20));
+            try
+            {
+                tab.GetType().GetMethod("AddMeasurement", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(tab, new object[] { Measurement.Type.Point, 60, 45 });
+                Assert.True(Until(() => tab.ImageView().ShownBitmap().GetPixel(60, 45) != Color.FromArgb(20, 20, 20)));
             }
             finally
             {

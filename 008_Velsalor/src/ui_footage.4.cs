@@ -125,6 +125,9 @@ public partial class ui_footage : Form
             }
 
             ShowMeasurementList();
+            // The view draws the new measurement at once, not only with the next image.
+            if (m_uiImageView != null)
+                m_uiImageView.Actualize();
         }
     }
 
@@ -198,6 +201,8 @@ public partial class ui_footage : Form
                     m_uiTrackingData.AddTrackingDataTab(0);
             }
             ShowTrackingObjectsList(true);
+            if (m_uiImageView != null)
+                m_uiImageView.Actualize();
         }
 
         // This runs even when no tracking object was created, as long as footage is loaded.
