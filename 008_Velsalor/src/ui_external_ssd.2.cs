@@ -314,11 +314,10 @@ namespace Velsalor
                     config.ExportVideoColor(dialog.Color());
                     config.ExportVideoFramerateOutput(dialog.FramerateOutput());
                     config.ExportVideoSlowMotionFactor(dialog.SlowMotionFactor());
-                    if (!ui_export_video.FolderUsable(this, dialog.ExportPath()))
+                    if (ui_export_video.FolderUsable(this, dialog.ExportPath()))
                     {
-                        continue;
+                        break;
                     }
-                    break;
                 }
                 folder = dialog.ExportPath();
                 name = dialog.ExportName();
