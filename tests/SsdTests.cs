@@ -267,6 +267,36 @@ namespace Velsalor.Tests
         }
 
         [Fact]
+        public void ViewStaysTurnedAndMirroredWhenAnotherSequenceIsChosen()
+        {
+            using (ui_external_ssd tab = new ui_external_ssd(m_system, m_drive, null))
+            {
+                Ui.Field<DevExpress.XtraBars.BarButtonItem>(tab, "m_rbtnImageRotateRight_90").PerformClick();
+                Ui.Field<DevExpress.XtraBars.BarButtonItem>(tab, "m_rbtnImageMirrorHorizontal").PerformClick();
+                ListBox list = Find<ListBox>(tab, "m_lbSequences");
+                list.ClearSelected();
+                list.SetSelected(1, true);
+                Call(tab, "m_lbSequences_DoubleClick", list, EventArgs.Empty);
+                ui_image_view view = Find<ui_image_view>(tab, "");
+                Assert.Equal(90.0, view.Rotation());
+                Assert.True(view.MirrorHorizontal());
+                Assert.Equal(48, view.ShownBitmap().Width);
+            }
+        }
+
+        [Fact]
+        public void PointerReadoutOfATurnedViewNamesTheSequencesPixel()
+        {
+            using (ui_external_ssd tab = new ui_external_ssd(m_system, m_drive, null))
+            {
+                Ui.Field<DevExpress.XtraBars.BarButtonItem>(tab, "m_rbtnImageRotateRight_90").PerformClick();
+                Control canvas = Ui.Field<Control>(Find<ui_image_view>(tab, ""), "m_canvas");
+                Call(canvas, "OnMouseMove", new MouseEventArgs(MouseButtons.None, 0, 1, 1, 0));
+                Assert.StartsWith("X: 1  Y: 46 ", Ui.Field<ToolStripStatusLabel>(tab, "m_toolStripStatusInformation").Text);
+            }
+        }
+
+        [Fact]
         public void RangeBetweenTheMarkersIsSavedAsOneFootage()
         {
             uint first = 0, last = 0;

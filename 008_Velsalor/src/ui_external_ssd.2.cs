@@ -245,10 +245,13 @@ namespace Velsalor
 
         /// <summary>
         /// A new view for the loaded sequence, filling the space between the panels, with its
-        /// navigator over the sequence's frames.
+        /// navigator over the sequence's frames, mirrored and turned as the view it replaces.
         /// </summary>
         private void CreateImageView()
         {
+            bool mirror_horizontal = GetMirrorHorizontal();
+            bool mirror_vertical = GetMirrorVertical();
+            double rotation = GetRotationAngle();
             if (m_uiImageView != null)
             {
                 Controls.Remove(m_uiImageView);
@@ -256,6 +259,9 @@ namespace Velsalor
                 m_uiImageView = null;
             }
             ui_image_view view = new ui_image_view(null, (long)m_current_sequence_header.frames, m_current_sequence_header.trigger_position);
+            view.MirrorHorizontal(mirror_horizontal);
+            view.MirrorVertical(mirror_vertical);
+            view.Rotation(rotation);
             view.Dock = DockStyle.Fill;
             view.SetInChanged += OnSetInChanged;
             view.SetOutChanged += OnSetOutChanged;

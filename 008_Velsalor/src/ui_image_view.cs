@@ -492,7 +492,11 @@ namespace Velsalor
             m_miniature.Location = new Point(Math.Max(0, area.Width - width - 4), 4);
             Point scroll = m_scroll.AutoScrollPosition;
             m_miniature.DrawImageBorder(MiniatureRectangle(new Size(m_canvas.Width, m_canvas.Height), area, new Point(-scroll.X, -scroll.Y), m_miniature.ClientSize));
+            // Showing the miniature takes the focus; the canvas keeps it for the mouse wheel.
+            bool focused = m_canvas.Focused;
             m_miniature.Show();
+            if (focused)
+                m_canvas.Focus();
         }
 
         /// <summary>The visible part (area at offset of the whole zoomed image) scaled into the miniature's size.</summary>
@@ -577,6 +581,20 @@ namespace Velsalor
                 return new Point((int)(p.X / f), (int)(p.Y / f));
             }
 
+            /// <summary>The footage's pixel that the shown (mirrored, then turned) image has at p.</summary>
+            private Point ToFootage(Point p)
+            {
+                Size shown = m_view.ImageSize();
+                bool turned = m_view.m_rotation == 90 || m_view.m_rotation == 270;
+                int w = turned ? shown.Height : shown.Width, h = turned ? shown.Width : shown.Height;
+                Point q = m_view.m_rotation == 90 ? new Point(p.Y, h - 1 - p.X) : m_view.m_rotation == 180 ? new Point(w - 1 - p.X, h - 1 - p.Y) : m_view.m_rotation == 270 ? new Point(w - 1 - p.Y, p.X) : p;
+                if (m_view.m_mirror_horizontal)
+                    q.X = w - 1 - q.X;
+                if (m_view.m_mirror_vertical)
+                    q.Y = h - 1 - q.Y;
+                return q;
+            }
+
             protected override void OnMouseClick(MouseEventArgs e)
             {
                 base.OnMouseClick(e);
@@ -601,7 +619,7 @@ namespace Velsalor
             protected override void OnMouseMove(MouseEventArgs e)
             {
                 base.OnMouseMove(e);
-                Point p = ToImage(e.Location);
+                Point p = ToFootage(ToImage(e.Location));
                 m_view.SetStatusText?.Invoke(m_view, "X: " + p.X + "  Y: " + p.Y + "  " + m_view.m_time_text);
             }
 
