@@ -291,6 +291,49 @@ namespace Velsalor.Tests
         }
 
         [Fact]
+        public void RangeWithoutTheTriggerKeepsTheTriggerFrameAndItsTime()
+        {
+            Camera1900* camera = Module1.CreateCamera1900("Sprinter-2");
+            using (ui_camera tab = NewTab(camera, false))
+            {
+                ui_camera_setup setup = Field<ui_camera_setup>(tab, "m_uiCameraSetup");
+                Set(tab, "m_tbImageWidth", "64", "m_btnSetSize");
+                Set(tab, "m_tbImageHeight", "48", "m_btnSetSize");
+                Set(tab, "m_tbFramesToAcquire", "250", "m_btnSetFramesToAcquire");
+                Field<TextBox>(setup, "m_tbTriggerPosition").Text = "199";
+                Field<TextBox>(setup, "m_tbTriggerPosition").Focus();
+                Field<TextBox>(setup, "m_tbFramesToAcquire").Focus();
+                Record(tab, 250);
+                tab.SetMarkerSetIn(50);
+                tab.SetMarkerSetOut(89);
+                Assert.True(tab.SaveFootageToProject("before", ""));
+            }
+            Footage footage = m_project.GetFootageGroup(0)[0];
+            Assert.Equal(149, footage.TriggerPosition());
+            ulong t0;
+            byte[] frame = new byte[64 * 48];
+            fixed (byte* p = frame)
+                Assert.True(footage.GetImage(0, (sbyte*)p, &t0));
+            footage.Close();
+            Assert.Equal(149000UL, footage.TimemarkerReference() - t0);
+            Module1.DestroyCamera((CameraBase*)camera);
+        }
+
+        [Fact]
+        public void AfterASingleSequenceRecordingTheMultiSequenceBoxesStayGreyed()
+        {
+            Camera1900* camera = Module1.CreateCamera1900("Sprinter-2");
+            using (ui_camera tab = NewTab(camera, false))
+            {
+                ui_camera_setup setup = Field<ui_camera_setup>(tab, "m_uiCameraSetup");
+                Record(tab, 2);
+                Assert.False(Field<ComboBox>(setup, "m_cbNumberOfSequences").Enabled);
+                Assert.False(Field<NumericUpDown>(setup, "m_ctrlNumberOfSegments").Enabled);
+            }
+            Module1.DestroyCamera((CameraBase*)camera);
+        }
+
+        [Fact]
         public void WithoutAnOpenProjectNoFootageIsSaved()
         {
             Camera1900* camera = Module1.CreateCamera1900("Sprinter-2");

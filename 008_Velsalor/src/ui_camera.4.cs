@@ -891,6 +891,7 @@ namespace Velsalor
             if (m_uiCameraSetup != null)
             {
                 m_uiCameraSetup.EnableForm(true);
+                m_uiCameraSetup.Actualize();
             }
             SetStatusBarMessage(m_recording_state == RecordingState.STATE_REC_ABORTED ? m_statusTextRecordAborted : m_statusTextRecordFinished);
             m_recording_finished = true;

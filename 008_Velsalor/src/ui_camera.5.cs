@@ -938,7 +938,6 @@ namespace Velsalor
                     return false;
                 }
             }
-            ulong reference = 0;
             bool written = true;
             try
             {
@@ -949,10 +948,6 @@ namespace Velsalor
                     {
                         written = CameraControl.ReadMemoryFrame(sequence, i, p, out time_marker);
                         CorrectFPN(pixels, sequence.Width, sequence.Height);
-                        if (i == first + Math.Max(0, Math.Min(last - first, sequence.TriggerPosition - first)))
-                        {
-                            reference = time_marker;
-                        }
                         written = written
                             && global::Module1.fwrite(&time_marker, 8, 1, stream) == 1
                             && global::Module1.fwrite(p, 1, (uint)pixels.Length, stream) == (uint)pixels.Length;
@@ -967,6 +962,16 @@ namespace Velsalor
             {
                 return false;
             }
+            // The trigger frame's time is the reference for the time markers, also when the range does not
+            // hold it; a stopped recording's trigger lies after its last frame and gets the time the tab shows.
+            ulong reference;
+            fixed (byte* p = pixels)
+            {
+                if (!CameraControl.ReadMemoryFrame(sequence, sequence.TriggerPosition, p, out reference))
+                {
+                    reference = (ulong)sequence.TriggerPosition * 1000000UL / (ulong)Math.Max(1, sequence.Fps);
+                }
+            }
             footage.ResolutionX(sequence.Width);
             footage.ResolutionY(sequence.Height);
             footage.NumberOfImages(images);
@@ -974,7 +979,7 @@ namespace Velsalor
             footage.ColorMode(0);
             footage.BayerFormat(0);
             footage.ExposureTime(sequence.Exposure);
-            footage.TriggerPosition(Math.Max(0, Math.Min(last - first, sequence.TriggerPosition - first)));
+            footage.TriggerPosition(sequence.TriggerPosition - first);
             footage.AcquisitionMode((int)CameraControl.GetAcquisitionMode(m_camera));
             footage.NumberOfSequences(Math.Max(1, m_memoryNumberOfSequences));
             footage.Framerate(sequence.Fps);
