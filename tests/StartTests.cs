@@ -298,6 +298,39 @@ namespace Velsalor.Tests
             }
         }
 
+        [Fact]
+        public void AProjectsSyncGroupIsMadeOfTheFoundCamerasItNamesWhenTheProjectOpens()
+        {
+            bool? selected = SimulatedDevices.Selected;
+            SimulatedDevices.Selected = true;
+            try
+            {
+                List<Device.Camera.ConnectionData> cameras = Program.SearchDevices(m_system, null);
+                Project.Project saved = Program.CreateProject(m_folder, "Stored", null);
+                Project.SyncGroup stored = new Project.SyncGroup("Pair");
+                stored.Add(new Project.SyncDevice(Project.SyncDeviceType.Camera, cameras[0].Name(), true));
+                stored.Add(new Project.SyncDevice(Project.SyncDeviceType.Camera, cameras[1].Name(), false));
+                saved.AddSyncGroup(stored);
+                saved.Save();
+                using (ui_main main = new ui_main(m_system, null))
+                {
+                    main.ShowDevices(cameras);
+                    Project.Project project = Program.OpenProject(Path.Combine(m_folder, "Stored", "Stored.tvproj"), null);
+                    main.ShowProject(project);
+                    TreeNode group = Find<TreeView>(main, "m_tvDevices").Nodes.Find("Pair", false)[0];
+                    Assert.Equal(DeviceList.ElementType.SYNC_GROUP_NODE_MASTER, ((DeviceList.Element)group.Nodes[0]).GetType());
+                    Assert.Equal(DeviceList.ElementType.SYNC_GROUP_NODE_SLAVES, ((DeviceList.Element)group.Nodes[1]).GetType());
+                    Assert.True(Module1.IsInSyncGroup(m_system, main.ConnectedCamera(cameras[1])));
+                    Assert.Equal(2, project.GetSyncGroup(0).Count());
+                }
+            }
+            finally
+            {
+                SimulatedDevices.Selected = selected;
+                Drive.SSD1900.Destroy();
+            }
+        }
+
         /// <summary>
         /// The simulated CR3000 and Sprinter in group Pair, made from the main window with the
         /// project given (or none), and their tabs open; the work is done, then the window closed.

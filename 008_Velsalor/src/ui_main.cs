@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Windows.Forms;
 using DevExpress.XtraBars;
+using Velsalor.Device.Camera;
 using Velsalor.ProjectList;
 using Velsalor.Resource;
 
@@ -42,13 +43,28 @@ namespace Velsalor
         #region project
 
         /// <summary>
-        /// Makes the project the open one (the one open before is closed), lists it in the project
-        /// explorer and stores it as the recent project.
+        /// Makes the project the open one (the one open before is closed), makes the devices'
+        /// synchronization group from the project's, lists it in the project explorer and stores it
+        /// as the recent project.
         /// </summary>
         public unsafe void ShowProject(Project.Project project)
         {
             CloseProject();
             m_project = project;
+            // The devices' group is made from the project's before the project is current, so
+            // that making it keeps the project's group.
+            Project.SyncGroup stored = project.GetSyncGroup(0);
+            if (stored != null)
+            {
+                Module1.CreateSyncGroup(m_camSystem, stored.Name());
+                foreach (ConnectionData camera in m_foundCameras)
+                {
+                    if (stored.Device(camera.Name()) != null)
+                    {
+                        Module1.GetDeviceSyncGroup(m_camSystem).Add(ConnectedCamera(camera));
+                    }
+                }
+            }
             Module1.OpenProject(m_camSystem, project);
             string file = ProjectFile(project);
             Configuration.Application settings = Configuration.Application.GetInstance();
@@ -57,6 +73,7 @@ namespace Velsalor
             AddRecentProject(file);
             LogMessageInfo("Project '" + file + "' is open.");
             FillProjectTree();
+            FillDeviceTree();
             UpdateProjectState();
         }
 
