@@ -298,12 +298,14 @@ namespace Velsalor
         }
 
         /// <summary>
-        /// A right press in the device tree or the project explorer selects the node under the
+        /// A press in the device tree or the project explorer focuses it, as Mono does not after a
+        /// message box, so that the Delete key reaches it. A right press selects the node under the
         /// mouse, so that the context menu acts on it: on Mono the menu opens before NodeMouseClick.
         /// </summary>
         private void m_tree_MouseDown(object sender, MouseEventArgs e)
         {
             TreeView tree = (TreeView)sender;
+            tree.Focus();
             TreeNode node = tree.GetNodeAt(e.Location);
             if (e.Button == MouseButtons.Right && node != null)
             {
