@@ -1,5 +1,7 @@
 using System;
+using System.Drawing;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using DevExpress.XtraBars;
@@ -254,6 +256,32 @@ namespace Velsalor.Tests
                 Velsalor.Device.FrameGrabberAS* grabber = Module1.OpenFrameGrabber((CameraBase*)camera);
                 Assert.True(grabber != null);
                 Module1.ReleaseFrameGrabber(grabber);
+            }
+            Module1.DestroyCamera((CameraBase*)camera);
+        }
+
+        [Fact]
+        public void ASprinterTabClosedByItsTabCloseGlyphReleasesTheGrabberAndOpensAgainWithLiveFrames()
+        {
+            Camera1900* camera = Module1.CreateCamera1900("Sprinter-2");
+            using (ui_main main = new ui_main(m_system, null))
+            {
+                main.Show();
+                TabControl tabs = main.Controls.OfType<TabControl>().Single();
+                for (int open = 0; open < 2; open++)
+                {
+                    ui_camera tab;
+                    using (Ui.AnswerConfigFileDialog("Default", null))
+                        tab = (ui_camera)main.OpenCameraTab((CameraBase*)camera);
+                    Click(tab, "m_rbtnLivePlay");
+                    Pump(() => tab.LiveFramesShown() >= 3);
+
+                    // The user clicks the close glyph at the right of the tab.
+                    Rectangle header = tabs.GetTabRect(0);
+                    typeof(Control).GetMethod("OnMouseUp", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(tabs, new object[] { new MouseEventArgs(MouseButtons.Left, 1, header.Right - 10, header.Top + header.Height / 2, 0) });
+                    Pump(() => tabs.TabCount == 0 && tab.IsDisposed);
+                }
+                main.Close();
             }
             Module1.DestroyCamera((CameraBase*)camera);
         }

@@ -89,11 +89,13 @@ namespace Velsalor
 
         /// <summary>
         /// Puts the form into a floating dock panel made as for the footage tabs
-        /// (ui_footage_group.AddTabPanel) and docks that as a tab; the tab goes when the form closes.
+        /// (ui_footage_group.AddTabPanel), with its close button, and docks that as a tab; the tab
+        /// goes when the form closes.
         /// </summary>
         private void AddDocument(object data, Form form, string name)
         {
             DockPanel panel = ui_footage_group.AddTabPanel(m_dockManager, name);
+            panel.Options.ShowCloseButton = true;
 
             form.TopLevel = false;
             form.Dock = DockStyle.Fill;

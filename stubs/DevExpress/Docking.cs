@@ -284,12 +284,40 @@ namespace DevExpress.XtraBars.Docking2010
 
 namespace DevExpress.XtraBars.Docking2010.Views
 {
+    using DevExpress.XtraBars.Docking;
+
     public class BaseDocument
     {
         internal BaseDocument(Control control, TabPage page) { Control = control; Page = page; }
 
         internal Control Control { get; }
         internal TabPage Page { get; }
+
+        /// <summary>A dock panel's document can be closed when the panel shows its close button; any other can.</summary>
+        internal bool CanClose
+        {
+            get
+            {
+                DockPanel panel = Control.Controls.Count > 0 ? Control.Controls[0] as DockPanel : null;
+                return panel == null || panel.Options.ShowCloseButton;
+            }
+        }
+
+        /// <summary>Closes the form the document shows (the one in its dock panel); its owner removes the document.</summary>
+        internal void Close()
+        {
+            (FirstForm(Control) ?? Control as Form)?.Close();
+        }
+
+        private static Form FirstForm(Control parent)
+        {
+            foreach (Control child in parent.Controls)
+            {
+                Form form = child as Form ?? FirstForm(child);
+                if (form != null) return form;
+            }
+            return null;
+        }
     }
 
     public class DocumentCollection : ReadOnlyCollection<BaseDocument>
@@ -306,6 +334,11 @@ namespace DevExpress.XtraBars.Docking2010.Views
         protected BaseView()
         {
             Documents = new DocumentCollection(m_documents);
+            // The tab of a document that can be closed shows a close glyph on its right.
+            m_tabs.DrawMode = TabDrawMode.OwnerDrawFixed;
+            m_tabs.Padding = new Point(12, 3);
+            m_tabs.DrawItem += OnDrawTab;
+            m_tabs.MouseUp += OnTabMouseUp;
         }
 
         public DocumentCollection Documents { get; }
@@ -350,6 +383,34 @@ namespace DevExpress.XtraBars.Docking2010.Views
             m_tabs.TabPages.Remove(document.Page);
             document.Page.Controls.Remove(document.Control);
             document.Page.Dispose();
+        }
+
+        private static Rectangle CloseGlyph(Rectangle tab)
+        {
+            return new Rectangle(tab.Right - 14, tab.Top + (tab.Height - 8) / 2, 8, 8);
+        }
+
+        private void OnDrawTab(object sender, DrawItemEventArgs e)
+        {
+            TabPage page = m_tabs.TabPages[e.Index];
+            TextRenderer.DrawText(e.Graphics, page.Text, e.Font, new Rectangle(e.Bounds.X + 4, e.Bounds.Y, e.Bounds.Width - 18, e.Bounds.Height), SystemColors.ControlText, TextFormatFlags.VerticalCenter | TextFormatFlags.Left);
+            BaseDocument document = m_documents.Find(d => d.Page == page);
+            if (document == null || !document.CanClose) return;
+            Rectangle glyph = CloseGlyph(e.Bounds);
+            e.Graphics.DrawLine(SystemPens.ControlText, glyph.Left, glyph.Top, glyph.Right, glyph.Bottom);
+            e.Graphics.DrawLine(SystemPens.ControlText, glyph.Left, glyph.Bottom, glyph.Right, glyph.Top);
+        }
+
+        /// <summary>A click on a tab's close glyph closes its document, once the click is over.</summary>
+        private void OnTabMouseUp(object sender, MouseEventArgs e)
+        {
+            for (int index = 0; e.Button == MouseButtons.Left && index < m_tabs.TabCount; index++)
+            {
+                BaseDocument document = m_documents.Find(d => d.Page == m_tabs.TabPages[index]);
+                if (document == null || !document.CanClose || !CloseGlyph(m_tabs.GetTabRect(index)).Contains(e.Location)) continue;
+                m_tabs.BeginInvoke((Action)document.Close);
+                return;
+            }
         }
 
         internal void SelectPage(BaseDocument document)
