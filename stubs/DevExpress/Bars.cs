@@ -83,7 +83,7 @@ namespace DevExpress.XtraBars
         protected virtual ToolStripItem NewView(bool inMenu)
         {
             ToolStripItem view = inMenu ? (ToolStripItem)new ToolStripMenuItem() : new ToolStripButton();
-            view.Click += (s, e) => PerformClick();
+            view.Click += (s, e) => { Ribbon?.CloseOverflow(); PerformClick(); };
             return view;
         }
 

@@ -115,6 +115,16 @@ namespace DevExpress.XtraBars.Ribbon
 
         private void OnPartChanged(object sender, EventArgs e) { Rebuild(); }
 
+        /// <summary>
+        /// Closes the overflow drop-down. Mono closes only the drop-down that holds a clicked item,
+        /// and only when the item is still enabled and in it after its click, which may disable it
+        /// or rebuild the strip.
+        /// </summary>
+        internal void CloseOverflow()
+        {
+            if (m_strip.OverflowButton.DropDown.Visible) m_strip.OverflowButton.HideDropDown();
+        }
+
         private void Rebuild()
         {
             if (m_initCount > 0) return;
