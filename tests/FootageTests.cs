@@ -275,7 +275,10 @@ namespace Velsalor.Tests
                 activate.GetType().GetMethod("PerformClick").Invoke(activate, null);
                 Assert.NotNull(Field<ui_tracking_data>(tab, "m_uiTrackingData"));
                 tab.TrackingStartForward();
+                // Export, which stops the image reading that tracking waits on, is greyed.
+                Assert.False(Field<DevExpress.XtraBars.BarButtonItem>(tab, "m_rbtnFootageExportVideo").Enabled);
                 Assert.True(Until(() => !Field<bool>(tab, "m_tracking_started")));
+                Assert.True(Field<DevExpress.XtraBars.BarButtonItem>(tab, "m_rbtnFootageExportVideo").Enabled);
                 Assert.Equal(4, tab.CurrentImageNo());
                 for (int i = 0; i < 5; i++)
                     Assert.Equal(23.0 + 4 * i, marker.GetTrajectoryPoint(i).X, 6);
@@ -324,6 +327,87 @@ namespace Velsalor.Tests
                 Assert.Equal(limit("MinValue"), points[0].NumericalArgument, 9);
                 Assert.Equal(limit("MaxValue"), points[4].NumericalArgument, 9);
                 Assert.Equal(23.0 + 16, points[4].Values[0], 6);
+            }
+            finally
+            {
+                Close(tab);
+            }
+        }
+
+        // Adds a tracking object of type at (x, y) as a click on the image does.
+        private static Tracking.TrackingObject Add(ui_footage tab, Footage footage, Tracking.Type type, int x, int y)
+        {
+            tab.GetType().GetMethod("AddTrackingObject", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(tab, new object[] { type, x, y });
+            return footage.GetTrackingObject(footage.GetNumberOfTrackingObjects() - 1);
+        }
+
+        [Fact]
+        public void AnAngleAddedAfterItsMarkersHasItsValuesOnceTrackingEnds()
+        {
+            // A still square at (20, 60) and one at (20, 20) moving 4 pixels right on each image.
+            Footage footage = NewFootage("angle", 120, 90, 5, 1000, (i, x, y) => (x >= 20 && x < 26 && y >= 60 && y < 66) || (x >= 20 + 4 * i && x < 26 + 4 * i && y >= 20 && y < 26) ? 255 : 20);
+            ui_footage tab = Open(footage);
+            try
+            {
+                ActivateTracking(tab);
+                Tracking.TrackingObject vertex = Add(tab, footage, Tracking.Type.TrackingMarker, 23, 63);
+                Tracking.TrackingObject end = Add(tab, footage, Tracking.Type.TrackingMarker, 23, 23);
+                // Its third point stays 100 pixels right of the vertex.
+                Tracking.Angle angle = (Tracking.Angle)Add(tab, footage, Tracking.Type.Angle, 23, 63);
+                angle.P1 = (Tracking.Point)end;
+                angle.P2 = (Tracking.Point)vertex;
+                tab.TrackingStartForward();
+                Assert.True(Until(() => !Field<bool>(tab, "m_tracking_started")));
+                for (int i = 0; i < 5; i++)
+                    Assert.Equal(Math.Atan2(40, 4 * i) * 180 / Math.PI, angle.GetTrackingDataSet(i).Angle, 6);
+            }
+            finally
+            {
+                Close(tab);
+            }
+        }
+
+        [Fact]
+        public void TrackingAgainFromTheFirstImageStartsWhereTheMarkerIsOnIt()
+        {
+            Footage footage = NewFootage("again", 120, 90, 5, 1000, (i, x, y) => x >= 20 + 2 * i && x < 26 + 2 * i && y >= 30 && y < 36 ? 255 : 20);
+            Tracking.TrackingMarker marker = new Tracking.TrackingMarker(23, 33, 1);
+            footage.AddTrackingObject(marker);
+            ui_footage tab = Open(footage);
+            try
+            {
+                ActivateTracking(tab);
+                for (int run = 0; run < 2; run++)
+                {
+                    tab.SkipToBegin();
+                    tab.TrackingStartForward();
+                    Assert.True(Until(() => !Field<bool>(tab, "m_tracking_started")));
+                    for (int i = 0; i < 5; i++)
+                        Assert.Equal(23.0 + 2 * i, marker.GetTrajectoryPoint(i).X, 6);
+                }
+            }
+            finally
+            {
+                Close(tab);
+            }
+        }
+
+        [Fact]
+        public void TrackingBackwardKeepsTheMarkersDataUpToTheImageItStartedOn()
+        {
+            Footage footage = NewFootage("back", 120, 90, 5, 1000, (i, x, y) => x >= 20 + 2 * i && x < 26 + 2 * i && y >= 30 && y < 36 ? 255 : 20);
+            Tracking.TrackingMarker marker = new Tracking.TrackingMarker(31, 33, 1);
+            footage.AddTrackingObject(marker);
+            ui_footage tab = Open(footage);
+            try
+            {
+                ActivateTracking(tab);
+                tab.SkipToEnd();
+                tab.TrackingStartBackward();
+                Assert.True(Until(() => !Field<bool>(tab, "m_tracking_started")));
+                Assert.Equal(0, tab.CurrentImageNo());
+                Assert.Equal(0, marker.IndexStart);
+                Assert.Equal(5, marker.IndexStop);
             }
             finally
             {

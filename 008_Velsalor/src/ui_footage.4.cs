@@ -19,11 +19,13 @@ public partial class ui_footage : Form
 
     public void SetControlsTrackingStop()
     {
-        // Stop is enabled only while tracking runs, and the direction buttons only while it does
-        // not.
+        // Stop is enabled only while tracking runs, and the direction and export buttons only
+        // while it does not.
         m_rbtnTrackingStop.Enabled = false;
         m_rbtnTrackingBackward.Enabled = true;
         m_rbtnTrackingForward.Enabled = true;
+        m_rbtnFootageExportImage.Enabled = true;
+        m_rbtnFootageExportVideo.Enabled = true;
     }
 
     public void SetControlsTrackingStart()
@@ -31,6 +33,8 @@ public partial class ui_footage : Form
         m_rbtnTrackingStop.Enabled = true;
         m_rbtnTrackingBackward.Enabled = false;
         m_rbtnTrackingForward.Enabled = false;
+        m_rbtnFootageExportImage.Enabled = false;
+        m_rbtnFootageExportVideo.Enabled = false;
     }
 
     public void EnableControlsPlayBack(bool enable)
@@ -145,6 +149,9 @@ public partial class ui_footage : Form
             // The object is added before the views are searched, so the search below always finds
             // at least one object of this type.
             m_footage.AddTrackingObject(tracking_object);
+            // An angle covers the footage's images, as loading it sets.
+            if (tracking_object.Type == Velsalor.Tracking.Type.Angle)
+                ((Velsalor.Tracking.Angle)tracking_object).Initialize((int)m_footage.NumberOfImages());
 
             {
                 // At least one data view must exist, or the new object would get no display

@@ -464,14 +464,17 @@ namespace Velsalor
             m_tracking_started = false;
 
             int i_footage_tp = 0;
-            // Every tracking object gets the same stop index, the zero-based current image. The
+            // Every tracking object's stop index reaches at least past the current image (tracked
+            // backwards, it ends where the tracking began), and its data is computed anew from the
+            // tracked points (an angle's from its markers', which also sets its own indices). The
             // guard is needed because a do-while would otherwise call GetTrackingObject(0) on an
             // empty list.
             if(0 < m_footage.GetNumberOfTrackingObjects())
             {
                 do
                 {
-                    m_footage.GetTrackingObject(i_footage_tp).IndexStop = (int)FootageImageNumber(m_currentImage) + 1;
+                    m_footage.GetTrackingObject(i_footage_tp).IndexStop = Math.Max(m_footage.GetTrackingObject(i_footage_tp).IndexStop, (int)FootageImageNumber(m_currentImage) + 1);
+                    m_footage.GetTrackingObject(i_footage_tp).ReCalculateDataSet();
                     ++i_footage_tp;
                 }while(i_footage_tp < m_footage.GetNumberOfTrackingObjects());
             }

@@ -171,16 +171,21 @@ namespace Velsalor.Tracking
 
         /// <summary>
         /// Follows the marker onto image image_no of the footage and records where it is found in
-        /// the marker's trajectory. The first call starts from the marker's position with its
-        /// search region (ROIWidth x ROIHeight) around it. Returns false when the marker is lost
-        /// there; that image then keeps no position.
+        /// the marker's trajectory. The first call starts from the marker's trajectory point on
+        /// that image, or its position where it has none, with its search region (ROIWidth x
+        /// ROIHeight) around it. Returns false when the marker is lost there; that image then
+        /// keeps no position.
         /// </summary>
         public bool Follow(TrackingMarker marker, int image_no, byte[] frame, int width, int height, ulong time_marker)
         {
             bool found;
             if (!Initialized)
             {
-                SetInitialRegion(marker.X - marker.ROIWidth / 2, marker.Y - marker.ROIHeight / 2, marker.ROIWidth, marker.ROIHeight);
+                TrajectoryPoint start = marker.GetTrajectoryPoint(image_no);
+                if (start != null && start.X >= 0 && start.Y >= 0)
+                    SetInitialRegion((int)Math.Round(start.X - marker.ROIWidth / 2.0), (int)Math.Round(start.Y - marker.ROIHeight / 2.0), marker.ROIWidth, marker.ROIHeight);
+                else
+                    SetInitialRegion(marker.X - marker.ROIWidth / 2, marker.Y - marker.ROIHeight / 2, marker.ROIWidth, marker.ROIHeight);
                 found = Init(frame, width, height);
             }
             else
