@@ -84,6 +84,22 @@ namespace Velsalor.Tests
         }
 
         [Fact]
+        public void AnImageChosenOnTheNavigatorIsShownWhilePlaybackIsStopped()
+        {
+            ui_footage tab = Open(Greys("choose", 4));
+            try
+            {
+                Velsalor.Controls.ImageNavigator navigator = Field<Velsalor.Controls.ImageNavigator>(tab.ImageView(), "m_navigator");
+                navigator.GetType().GetMethod("SetCurrent", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(navigator, new object[] { navigator.Width });
+                Assert.Equal(30, Shown(tab, 2).GetPixel(3, 3).R);
+            }
+            finally
+            {
+                Close(tab);
+            }
+        }
+
+        [Fact]
         public void PlayRunsUpToTheLastImageAndNeverPastIt()
         {
             ui_footage tab = Open(Greys("play", 6));

@@ -447,6 +447,11 @@ namespace Velsalor
                 // Raise event
                 raise_PlayBackSelectImageEvent(this, (int)image_no);
             }
+            else if (!IsThreadPlayBackIsRunning())
+            {
+                // Stopped, the read worker shows the image at once (as a group shows its selection).
+                SetCurrentImageNo((int)image_no - 1);
+            }
             else
             {
                 m_manual_selected = true;
