@@ -299,7 +299,7 @@ namespace Velsalor.Tests
         }
 
         [Fact]
-        public void AProjectsSyncGroupIsMadeOfTheFoundCamerasItNamesWhenTheProjectOpens()
+        public void AProjectsSyncGroupIsMadeOfTheFoundCamerasItNamesWhenTheProjectOpensAndAProjectWithoutOneLeavesNone()
         {
             bool? selected = SimulatedDevices.Selected;
             SimulatedDevices.Selected = true;
@@ -322,6 +322,13 @@ namespace Velsalor.Tests
                     Assert.Equal(DeviceList.ElementType.SYNC_GROUP_NODE_SLAVES, ((DeviceList.Element)group.Nodes[1]).GetType());
                     Assert.True(Module1.IsInSyncGroup(m_system, main.ConnectedCamera(cameras[1])));
                     Assert.Equal(2, project.GetSyncGroup(0).Count());
+
+                    // A project without a group leaves the devices none; the first brings its own back.
+                    main.ShowProject(Program.CreateProject(m_folder, "Bare", null));
+                    Assert.Null(Module1.GetDeviceSyncGroup(m_system));
+                    Assert.Empty(Find<TreeView>(main, "m_tvDevices").Nodes.Find("Pair", false));
+                    main.ShowProject(Program.OpenProject(Path.Combine(m_folder, "Stored", "Stored.tvproj"), null));
+                    Assert.Equal(2, Module1.GetDeviceSyncGroup(m_system).Count());
                 }
             }
             finally
@@ -461,6 +468,8 @@ namespace Velsalor.Tests
             Project.FootageGroup group = loaded.GetFootageGroup(0);
             Assert.Equal("Both", group.Name());
             Assert.Equal(2, group.Count);
+            // The range 2..5 lies before the trigger (frame 9): the group holds its 4 images only.
+            Assert.Equal(4L, group.NumberOfImages());
             for (int index = 0; index < 2; index++)
             {
                 // Each camera's footage holds set-in to set-out, from frame 2 of its recording.

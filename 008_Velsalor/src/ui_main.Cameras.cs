@@ -215,7 +215,7 @@ namespace Velsalor
             }
             Project.FootageGroup group = m_project.CreateFootageGroup(name, tabs.Count);
             bool saved = true;
-            long trigger = 0, after = 0;
+            long trigger = long.MinValue, after = long.MinValue;
             for (int index = 0; index < tabs.Count && saved; index++)
             {
                 saved = tabs[index].FootageSave(group[index], group[index].Name(), description);

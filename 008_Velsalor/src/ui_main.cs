@@ -44,15 +44,16 @@ namespace Velsalor
 
         /// <summary>
         /// Makes the project the open one (the one open before is closed), makes the devices'
-        /// synchronization group from the project's, lists it in the project explorer and stores it
-        /// as the recent project.
+        /// synchronization group from the project's (none when it has none), lists it in the
+        /// project explorer and stores it as the recent project.
         /// </summary>
         public unsafe void ShowProject(Project.Project project)
         {
             CloseProject();
             m_project = project;
-            // The devices' group is made from the project's before the project is current, so
-            // that making it keeps the project's group.
+            // The devices' group is made from the project's (or dropped when it has none) before
+            // the project is current, so that doing so keeps the project's group.
+            Module1.DeleteSyncGroup(m_camSystem);
             Project.SyncGroup stored = project.GetSyncGroup(0);
             if (stored != null)
             {
@@ -370,6 +371,7 @@ namespace Velsalor
             string question = Localization.GetString("RSTR_MSG_DELETE", "Do you really want to delete '{0}'?");
             if (MessageBox.Show(this, string.Format(question, element.Name), Localization.GetString("RSTR_CAPTION_DELETE", "Delete"), MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes)
             {
+                m_tvProject.Focus();
                 return;
             }
             DeleteElement(element);
