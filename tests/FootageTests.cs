@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Velsalor.Project;
@@ -350,6 +351,36 @@ namespace Velsalor.Tests
             }
         }
 
+        [Fact]
+        public void ADataViewAddedWithItsButtonShowsTheCurrentImageLineOnceItsTypeIsPicked()
+        {
+            Footage footage = NewFootage("line", 120, 90, 5, 1000, (i, x, y) => x >= 20 + 4 * i && x < 26 + 4 * i && y >= 30 && y < 36 ? 255 : 20);
+            ui_footage tab = Open(footage);
+            try
+            {
+                ActivateTracking(tab);
+                Add(tab, footage, Tracking.Type.TrackingMarker, 23, 33);
+                Add(tab, footage, Tracking.Type.Angle, 60, 60);
+                tab.TrackingStartForward();
+                Assert.True(Until(() => !Field<bool>(tab, "m_tracking_started")));
+                Click(Field<ToolStripButton>(DataViewTabs(tab)[0], "m_tsbtnAddTrackingDataView"));
+                // With two types the new view shows none until one is picked.
+                ui_tracking_data_view view = DataViewTabs(tab)[1];
+                ComboBox types = Field<ComboBox>(view, "m_cbTrackingObjectTypes");
+                Assert.Equal(-1, types.SelectedIndex);
+                types.SelectedIndex = types.Items.IndexOf(types.Items.Cast<Velsalor.DotNet.WinForm.ComboBoxItem>().Single(item => item.Value() == (int)Tracking.Type.TrackingMarker));
+                DevExpress.XtraCharts.ConstantLine line = Field<DevExpress.XtraCharts.ConstantLine>(view, "m_clCurrentImage");
+                Assert.Contains(line, ((DevExpress.XtraCharts.XYDiagram)Field<DevExpress.XtraCharts.ChartControl>(view, "m_chartControl").Diagram).AxisX.ConstantLines);
+                // It moves to the first image's time, 0 s, once that image is shown.
+                tab.SkipToBegin();
+                Assert.True(Until(() => line.Visible && System.Convert.ToDouble(line.AxisValue) == 0.0));
+            }
+            finally
+            {
+                Close(tab);
+            }
+        }
+
         // Adds a tracking object of type at (x, y) as a click on the image does.
         private static Tracking.TrackingObject Add(ui_footage tab, Footage footage, Tracking.Type type, int x, int y)
         {
@@ -401,6 +432,51 @@ namespace Velsalor.Tests
                     for (int i = 0; i < 5; i++)
                         Assert.Equal(23.0 + 2 * i, marker.GetTrajectoryPoint(i).X, 6);
                 }
+            }
+            finally
+            {
+                Close(tab);
+            }
+        }
+
+        [Fact]
+        public void ATrackedMarkerMovedInItsDialogIsDrawnAndTrackedFromItsNewPlace()
+        {
+            // A square moving 2 pixels right on each image and a still one at (80, 60).
+            Footage footage = NewFootage("moved", 120, 90, 5, 1000, (i, x, y) => (x >= 20 + 2 * i && x < 26 + 2 * i && y >= 30 && y < 36) || (x >= 80 && x < 86 && y >= 60 && y < 66) ? 255 : 20);
+            Tracking.TrackingMarker marker = new Tracking.TrackingMarker(23, 33, 1);
+            footage.AddTrackingObject(marker);
+            ui_footage tab = Open(footage);
+            using (Timer timer = new Timer { Interval = 20 })
+            try
+            {
+                ActivateTracking(tab);
+                tab.TrackingStartForward();
+                Assert.True(Until(() => !Field<bool>(tab, "m_tracking_started")));
+                tab.SkipToBegin();
+                Shown(tab, 0);
+                timer.Tick += delegate
+                {
+                    foreach (Form form in System.Windows.Forms.Application.OpenForms)
+                        if (form is ui_tracking_object_tracking_marker dialog && dialog.Visible)
+                        {
+                            Find<TextBox>(dialog, "m_tbPositionX").Text = "83";
+                            Find<TextBox>(dialog, "m_tbPositionY").Text = "63";
+                            Click(Find<Button>(dialog, "m_btnOk"));
+                            return;
+                        }
+                };
+                timer.Start();
+                Press(tab, "m_rbtnTrackingObjects");
+                Field<DevExpress.XtraEditors.ListBoxControl>(tab, "m_listTrackingObjects").SelectedIndex = 0;
+                Click(Field<ToolStripButton>(tab, "m_tsbtnEditTrackingObject"));
+                timer.Stop();
+                // The left side of its box is drawn around (83, 63) on image 0.
+                Assert.True(Until(() => tab.ImageView().ShownBitmap().GetPixel(73, 63) != Color.FromArgb(20, 20, 20)));
+                tab.TrackingStartForward();
+                Assert.True(Until(() => !Field<bool>(tab, "m_tracking_started")));
+                for (int i = 0; i < 5; i++)
+                    Assert.Equal(83.0, marker.GetTrajectoryPoint(i).X, 6);
             }
             finally
             {

@@ -484,7 +484,9 @@ namespace Velsalor
             if (m_uiTrackingData != null)
                 m_uiTrackingData.Rebuild();
 
-            // Start thread read in order to refresh the measurement data
+            // Start thread read, or have the running one draw the image again, in order to
+            // refresh the measurement data
+            m_new_image = true;
             StartThreadRead();
         }
 

@@ -455,9 +455,9 @@ public partial class ui_tracking_data_view : Form
             diagram.AxisY.VisualRange.Auto = true;
 
             DevExpress.XtraCharts.ConstantLine cl = m_clCurrentImage;
-            if (cl != null)
+            if (cl != null && !diagram.AxisX.ConstantLines.Contains(cl))
             {
-                // The current-image line is added to the X axis every time this runs.
+                // The current-image line is added to the X axis once.
                 diagram.AxisX.ConstantLines.Add(cl);
             }
         }
@@ -1185,8 +1185,10 @@ public partial class ui_tracking_data_view : Form
         DevExpress.XtraCharts.ChartControl chart_control = m_chartControl;
         if (chart_control != null)
         {
-            // InitializeChart is called again only when the chart has no diagram.
-            if (chart_control.Diagram == null)
+            // The chart gets its diagram with its first series; InitializeChart is called when
+            // the diagram has no current-image line yet.
+            DevExpress.XtraCharts.XYDiagram diagram = (DevExpress.XtraCharts.XYDiagram)chart_control.Diagram;
+            if (diagram != null && !diagram.AxisX.ConstantLines.Contains(m_clCurrentImage))
             {
                 InitializeChart();
             }

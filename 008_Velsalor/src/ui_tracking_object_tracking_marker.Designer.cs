@@ -94,8 +94,9 @@ namespace Velsalor
             if (tracking_marker != null)
             {
                 this.m_tbName.Text = tracking_marker.Name;
-                this.m_tbPositionX.Text = this.m_tracking_marker.X.ToString();
-                this.m_tbPositionY.Text = this.m_tracking_marker.Y.ToString();
+                TrajectoryPoint point = ShownPoint();
+                this.m_tbPositionX.Text = (point != null ? (int)Math.Round(point.X) : this.m_tracking_marker.X).ToString();
+                this.m_tbPositionY.Text = (point != null ? (int)Math.Round(point.Y) : this.m_tracking_marker.Y).ToString();
                 this.m_tbROIWidth.Text = this.m_tracking_marker.ROIWidth.ToString();
                 this.m_tbROIHeight.Text = this.m_tracking_marker.ROIHeight.ToString();
 
@@ -149,6 +150,14 @@ namespace Velsalor
                 this.m_tracking_marker.Name = this.m_tbName.Text;
                 this.m_tracking_marker.X = Convert.ToInt32(this.m_tbPositionX.Text);
                 this.m_tracking_marker.Y = Convert.ToInt32(this.m_tbPositionY.Text);
+                // A position changed on an image the marker was tracked on moves its point there.
+                TrajectoryPoint point = ShownPoint();
+                if (point != null && (this.m_tracking_marker.X != (int)Math.Round(point.X) || this.m_tracking_marker.Y != (int)Math.Round(point.Y)))
+                {
+                    point.X = this.m_tracking_marker.X;
+                    point.Y = this.m_tracking_marker.Y;
+                    this.m_tracking_marker.ReCalculateDataSet();
+                }
                 this.m_tracking_marker.ROIWidth = Convert.ToInt32(this.m_tbROIWidth.Text);
                 this.m_tracking_marker.ROIHeight = Convert.ToInt32(this.m_tbROIHeight.Text);
 
@@ -179,6 +188,16 @@ namespace Velsalor
             }
         }
         
+        /// <summary>
+        /// The marker's tracked point on the image shown (ImageNo), or null where it has none:
+        /// there it is drawn, and tracking from that image starts, at this point, not at X/Y.
+        /// </summary>
+        private TrajectoryPoint ShownPoint()
+        {
+            TrajectoryPoint point = this.m_tracking_marker.GetTrajectoryPoint(this.m_tracking_marker.ImageNo);
+            return (point != null && point.X >= 0 && point.Y >= 0) ? point : null;
+        }
+
         private void FillComboBoxReference()
         {
             ComboBoxPtrItem cbi_null = new ComboBoxPtrItem("None", null);
