@@ -210,6 +210,24 @@ namespace Velsalor.Tests
         }
 
         [Fact]
+        public void RainbowFootageIsExportedGreyAsGreyscaleAndColouredAsColor()
+        {
+            Footage footage = NewFootage("rainbow", 8, 8, 3);
+            footage.ProcessingParameter().FalseColor(1);
+            using (UI.Export export = new UI.Export())
+            {
+                Assert.True(export.Images(footage, m_folder, "grey", Imaging.ImageFormat.PNG, false, false, ImageRange.Current, 1, 2, 0, 2));
+                Assert.True(export.Images(footage, m_folder, "color", Imaging.ImageFormat.PNG, true, false, ImageRange.Current, 1, 2, 0, 2));
+            }
+            footage.Close();
+
+            using (Bitmap image = new Bitmap(Path.Combine(m_folder, "grey_3.png")))
+                Assert.Equal(Color.FromArgb(20, 20, 20).ToArgb(), image.GetPixel(4, 4).ToArgb());
+            using (Bitmap image = new Bitmap(Path.Combine(m_folder, "color_3.png")))
+                Assert.NotEqual(image.GetPixel(4, 4).R, image.GetPixel(4, 4).B);
+        }
+
+        [Fact]
         public void ExportVideoDialogRefusesACharacterNotAllowedInAFileName()
         {
             using (ui_export_video dialog = new ui_export_video(null))

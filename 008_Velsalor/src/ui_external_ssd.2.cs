@@ -428,7 +428,8 @@ namespace Velsalor
 
         /// <summary>
         /// Frame frame of the current sequence as the preview shows it: FPN-corrected when the
-        /// correction is on (as ReadImage), in colour or grey, processed, mirrored and turned.
+        /// correction is on (as ReadImage), in colour or grey (without the false colour palette),
+        /// processed, mirrored and turned.
         /// </summary>
         unsafe private Bitmap ExportFrame(ulong frame, IntPtr image_pointer, bool color, bool mirror_horizontal, bool mirror_vertical, double rotation)
         {
@@ -451,7 +452,12 @@ namespace Velsalor
             {
                 NativeImage.DemosaicGrey(image);
             }
-            NativeImage.Process(image, m_processing_parameter);
+            UI.Export.ImageProcessing(image, m_processing_parameter);
+            if (!color)
+            {
+                NativeImage.SetFalseColor(image, 0);
+            }
+            global::Module1.bwv(image);
             return NativeImage.ToBitmap(image, mirror_horizontal, mirror_vertical, rotation);
         }
         #endregion

@@ -296,8 +296,9 @@ namespace Velsalor.UI
 		/// <summary>
 		/// Image image_no of the footage as it is shown: its 8-bit pixels (a Bayer mosaic for a
 		/// colour footage) read into a native image, made into colour or grey, processed with the
-		/// footage's processing parameters (Module1.bwp), turned and mirrored, and with the
-		/// overlays, measurements and tracking objects drawn in when overlays is set.
+		/// footage's processing parameters (Module1.bwp; a grey frame without its false colour
+		/// palette), turned and mirrored, and with the overlays, measurements and tracking objects
+		/// drawn in when overlays is set.
 		/// </summary>
 		unsafe Bitmap Frame(Footage footage, uint image_no, bool color, bool overlays)
 		{
@@ -319,6 +320,8 @@ namespace Velsalor.UI
 				else
 					NativeImage.Demosaic(img);
 				ImageProcessing(img, footage.ProcessingParameter());
+				if (!color)
+					NativeImage.SetFalseColor(img, 0);
 				global::Module1.bwp(img);
 				bmp = NativeImage.ToBitmap(img, false, false, 0);
 			}
