@@ -363,6 +363,10 @@ namespace Velsalor.Tests
                 Add(tab, footage, Tracking.Type.Angle, 60, 60);
                 tab.TrackingStartForward();
                 Assert.True(Until(() => !Field<bool>(tab, "m_tracking_started")));
+                // The first image, at 0 s, is shown before the view is added.
+                tab.SkipToBegin();
+                DevExpress.XtraCharts.ConstantLine first = Field<DevExpress.XtraCharts.ConstantLine>(DataViewTabs(tab)[0], "m_clCurrentImage");
+                Assert.True(Until(() => first.AxisValue != null && System.Convert.ToDouble(first.AxisValue) == 0.0));
                 Click(Field<ToolStripButton>(DataViewTabs(tab)[0], "m_tsbtnAddTrackingDataView"));
                 // With two types the new view shows none until one is picked.
                 ui_tracking_data_view view = DataViewTabs(tab)[1];
@@ -371,9 +375,8 @@ namespace Velsalor.Tests
                 types.SelectedIndex = types.Items.IndexOf(types.Items.Cast<Velsalor.DotNet.WinForm.ComboBoxItem>().Single(item => item.Value() == (int)Tracking.Type.TrackingMarker));
                 DevExpress.XtraCharts.ConstantLine line = Field<DevExpress.XtraCharts.ConstantLine>(view, "m_clCurrentImage");
                 Assert.Contains(line, ((DevExpress.XtraCharts.XYDiagram)Field<DevExpress.XtraCharts.ChartControl>(view, "m_chartControl").Diagram).AxisX.ConstantLines);
-                // It moves to the first image's time, 0 s, once that image is shown.
-                tab.SkipToBegin();
-                Assert.True(Until(() => line.Visible && System.Convert.ToDouble(line.AxisValue) == 0.0));
+                // The line is at the shown image as soon as the type is picked.
+                Assert.True(line.Visible && line.AxisValue != null && System.Convert.ToDouble(line.AxisValue) == 0.0);
             }
             finally
             {

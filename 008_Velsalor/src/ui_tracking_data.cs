@@ -21,6 +21,9 @@ namespace Velsalor
 		//! The footage
 		private Project.Footage m_footage;
 
+		//! The image shown, as last given to SetImageNumber; a new tab starts with it
+		private int m_image_no;
+
 		//! List with the data view tabs
 		private readonly System.Collections.Generic.List< ui_tracking_data_view > m_list_data_view_tabs;
 
@@ -169,6 +172,7 @@ namespace Velsalor
 			ui_data_view.EnableDelete( enable_delete );
 			ui_data_view.AddTrackingDataView += OnAddTrackingDataView;
 			ui_data_view.DeleteTrackingDataView += OnDeleteTrackingDataView;
+			ui_data_view.SetImageNumber( m_image_no );
 
 			//! Add to the list of ui_tracking_data_view objects
 			m_list_data_view_tabs.Add( ui_data_view );
@@ -334,6 +338,7 @@ namespace Velsalor
 			}
 			else
 			{
+				m_image_no = image_no;
 				for ( int i = 0; i < m_list_data_view_tabs.Count; ++i )
 				{
 					m_list_data_view_tabs[ i ].SetImageNumber( image_no );

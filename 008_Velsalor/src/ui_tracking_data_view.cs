@@ -38,6 +38,11 @@ public partial class ui_tracking_data_view : Form
     private DevExpress.XtraEditors.CheckedListBoxControl m_chklbTrackingObjects;
     private DevExpress.XtraEditors.CheckedListBoxControl m_chklbOptions;
     private DevExpress.XtraCharts.ConstantLine m_clCurrentImage;
+    /// <summary>
+    /// The image shown, as last given to SetImageNumber; the current-image line is placed on it
+    /// when the chart gets the line.
+    /// </summary>
+    private int m_image_no;
     private System.Windows.Forms.Label m_lbTypes;
     private DevExpress.XtraCharts.ChartControl m_chartControl;
     private System.Windows.Forms.ToolStrip m_tsTrackingDataView;
@@ -1191,6 +1196,7 @@ public partial class ui_tracking_data_view : Form
             if (diagram != null && !diagram.AxisX.ConstantLines.Contains(m_clCurrentImage))
             {
                 InitializeChart();
+                SetImageNumber(m_image_no);
             }
 
             InitializeChartAxisY();
@@ -1425,6 +1431,7 @@ public partial class ui_tracking_data_view : Form
         }
         else
         {
+            m_image_no = image_no;
             if (m_x_axis_time)
             {
                 // In time mode the line is placed on the argument of the first visible series that
