@@ -178,5 +178,24 @@ namespace Velsalor.Tests
                 Assert.Equal(2, changes);
             }
         }
+
+        [Fact]
+        public void ImageNavigatorLetsTheMouseGoWhenThePointerIsOutsideItWithNoButton()
+        {
+            using (Form form = new Form())
+            {
+                ImageNavigator navigator = new ImageNavigator { Size = new Size(235, 79), Number = 100 };
+                form.Controls.Add(navigator);
+                form.Show();
+
+                // The pointer entering the current position's label captures the mouse; the label's
+                // MouseLeave does not come while the navigator holds it.
+                Raise(Part<Label>(navigator, "m_lbCurrentPosition"), "OnMouseEnter", EventArgs.Empty);
+                Assert.True(navigator.Capture);
+
+                Raise(navigator, "OnMouseMove", new MouseEventArgs(MouseButtons.None, 0, 100, -40, 0));
+                Assert.False(navigator.Capture);
+            }
+        }
     }
 }

@@ -780,6 +780,10 @@ namespace Velsalor.Controls
       }
       else
       {     
+        // The labels' MouseLeave does not come while this control holds the capture, so the
+        // capture taken on a label's MouseEnter ends when the pointer is outside the control.
+        if (!this.ClientRectangle.Contains(e.Location))
+          this.Capture = false;
         // set the marker which is going to move
         MarkerSelections tmpSelectedMarker = m_selectedMarker;
         // Hit zones are tested in priority order: Current ±5 px, Begin -5..+2, End -2..+5. The
