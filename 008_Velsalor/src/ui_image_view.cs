@@ -40,6 +40,8 @@ namespace Velsalor
         private readonly Canvas m_canvas;
         private readonly ImageNavigator m_navigator;
         private ui_miniature_view m_miniature;
+        private bool m_miniature_busy;
+        private bool m_miniature_again;
         private readonly SemaphoreSlim m_lock_image_creation = new SemaphoreSlim(1, 1);
         private readonly object m_bitmap_lock = new object();
 
@@ -470,6 +472,26 @@ namespace Velsalor
         /// the canvas, with the visible part marked; hides it otherwise.
         /// </summary>
         private void ShowMiniature()
+        {
+            // Mono's Show and Hide of the miniature wait for its window to map or unmap and handle
+            // other messages meanwhile, which resize or scroll the view and call this again: the
+            // call running then places the miniature once more instead.
+            if (m_miniature_busy)
+            {
+                m_miniature_again = true;
+                return;
+            }
+            m_miniature_busy = true;
+            do
+            {
+                m_miniature_again = false;
+                PlaceMiniature();
+            }
+            while (m_miniature_again);
+            m_miniature_busy = false;
+        }
+
+        private void PlaceMiniature()
         {
             Size area = m_scroll.ClientSize;
             bool larger = m_canvas.Width > area.Width || m_canvas.Height > area.Height;
