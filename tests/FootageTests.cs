@@ -557,6 +557,26 @@ namespace Velsalor.Tests
             }
         }
 
+        // The read thread shows the first image while the tab is being shown; the view is placed on the UI thread.
+        [Fact]
+        public void TheFirstImageReadBeforeTheTabIsShownIsPlacedOnTheUiThread()
+        {
+            ui_footage tab = new ui_footage(Greys("first", 2), false, 0, 0, null);
+            int thread = 0;
+            tab.ImageView().ImageIsShown += delegate { thread = Environment.CurrentManagedThreadId; };
+            try
+            {
+                Assert.True(Until(() => tab.ImageView().ShownBitmap() != null));
+                tab.Show();
+                Assert.True(Until(() => thread != 0));
+                Assert.Equal(Environment.CurrentManagedThreadId, thread);
+            }
+            finally
+            {
+                Close(tab);
+            }
+        }
+
         private static void Press(ui_footage tab, string button)
         {
             object item = tab.GetType().GetField(button, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(tab);

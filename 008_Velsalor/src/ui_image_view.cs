@@ -42,6 +42,10 @@ namespace Velsalor
         private ui_miniature_view m_miniature;
         private bool m_miniature_busy;
         private bool m_miniature_again;
+        // The thread that makes the view (the UI thread); the work other threads ask of it before its handle is made.
+        private readonly System.Threading.Thread m_ui_thread = System.Threading.Thread.CurrentThread;
+        private MethodInvoker m_before_handle;
+        private bool m_handle_made;
         private readonly SemaphoreSlim m_lock_image_creation = new SemaphoreSlim(1, 1);
         private readonly object m_bitmap_lock = new object();
 
@@ -537,8 +541,19 @@ namespace Velsalor
         {
             if (IsDisposed)
                 return;
-            if (InvokeRequired)
+            // Mono's InvokeRequired is false on every thread until the handle is made, and the
+            // handles of the view and its canvas are made while the footage's read thread shows
+            // its first image: work of other threads waits for the handle.
+            if (System.Threading.Thread.CurrentThread != m_ui_thread)
             {
+                lock (m_bitmap_lock)
+                {
+                    if (!m_handle_made)
+                    {
+                        m_before_handle += action;
+                        return;
+                    }
+                }
                 if (IsHandleCreated)
                     BeginInvoke(action);
             }
@@ -546,6 +561,20 @@ namespace Velsalor
             {
                 action();
             }
+        }
+
+        protected override void OnHandleCreated(EventArgs e)
+        {
+            base.OnHandleCreated(e);
+            MethodInvoker actions;
+            lock (m_bitmap_lock)
+            {
+                actions = m_before_handle;
+                m_before_handle = null;
+                m_handle_made = true;
+            }
+            if (actions != null)
+                BeginInvoke(actions);
         }
 
         protected override void Dispose(bool disposing)
