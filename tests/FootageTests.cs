@@ -567,6 +567,11 @@ namespace Velsalor.Tests
             try
             {
                 Assert.True(Until(() => tab.ImageView().ShownBitmap() != null));
+                // The bitmap an image read before the tab is shown replaces is let go at once.
+                Bitmap first = tab.ImageView().ShownBitmap();
+                tab.Play();
+                Assert.True(Until(() => tab.ImageView().ShownBitmap() != first));
+                Assert.Throws<ArgumentException>(() => first.Width);
                 tab.Show();
                 Assert.True(Until(() => thread != 0));
                 Assert.Equal(Environment.CurrentManagedThreadId, thread);

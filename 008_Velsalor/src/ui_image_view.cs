@@ -46,6 +46,7 @@ namespace Velsalor
         private readonly System.Threading.Thread m_ui_thread = System.Threading.Thread.CurrentThread;
         private MethodInvoker m_before_handle;
         private bool m_handle_made;
+        private bool m_show_waiting;
         private readonly SemaphoreSlim m_lock_image_creation = new SemaphoreSlim(1, 1);
         private readonly object m_bitmap_lock = new object();
 
@@ -192,16 +193,25 @@ namespace Velsalor
             if (m_footage != null)
                 DrawFootage(bmp, m_footage, (int)m_image_no, m_time_marker);
             Bitmap old;
+            bool waiting;
             lock (m_bitmap_lock)
             {
                 old = m_bitmap;
                 m_bitmap = bmp;
                 m_shown_image_no = m_image_no;
+                // Until the handle is made one showing waits (see OnUiThread) and shows the newest image.
+                waiting = m_show_waiting;
+                m_show_waiting = !m_handle_made;
             }
+            // The canvas paints only m_bitmap, under the lock.
+            if (old != null)
+                old.Dispose();
+            if (waiting)
+                return;
             OnUiThread(delegate
             {
-                if (old != null)
-                    old.Dispose();
+                lock (m_bitmap_lock)
+                    m_show_waiting = false;
                 if (m_image_no + 1 >= 1 && m_image_no + 1 <= m_navigator.Number)
                     m_navigator.Current = m_image_no + 1;
                 ResizeCanvas();
