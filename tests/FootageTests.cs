@@ -692,5 +692,30 @@ namespace Velsalor.Tests
                 Close(tab);
             }
         }
+
+        [Fact]
+        public void ZoomingToFitAScrolledViewLeavesNoScrollRange()
+        {
+            ui_footage tab = Open(NewFootage("scrolled", 320, 240, 1, 1000, (i, x, y) => x));
+            try
+            {
+                Panel scroll = Field<Panel>(tab.ImageView(), "m_scroll");
+                for (int i = 0; i < 3; i++)
+                    Press(tab, "m_rbtnFootageZoomIn");
+                scroll.AutoScrollPosition = new Point(10000, 10000);
+                Press(tab, "m_rbtnFootageZoomFit");
+                System.Windows.Forms.Application.DoEvents();
+                Assert.Equal(scroll.ClientSize, scroll.DisplayRectangle.Size);
+                Assert.False(scroll.HorizontalScroll.Visible || scroll.VerticalScroll.Visible);
+                // Zoomed in again, the view scrolls.
+                Press(tab, "m_rbtnFootageZoomIn");
+                scroll.AutoScrollPosition = new Point(0, 10000);
+                Assert.True(scroll.AutoScrollPosition.Y < 0);
+            }
+            finally
+            {
+                Close(tab);
+            }
+        }
     }
 }

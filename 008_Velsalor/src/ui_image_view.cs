@@ -477,7 +477,14 @@ namespace Velsalor
             Size image = ImageSize();
             Size size = new Size((int)Math.Round(image.Width * m_zoom / 100.0), (int)Math.Round(image.Height * m_zoom / 100.0));
             if (m_canvas.Size != size)
+            {
+                // Mono's scrolled panel keeps the scroll range of the canvas's old size: the size
+                // changes at the origin, and the view scrolls back as far as the new size allows.
+                Point scrolled = m_scroll.AutoScrollPosition;
+                m_scroll.AutoScrollPosition = Point.Empty;
                 m_canvas.Size = size;
+                m_scroll.AutoScrollPosition = new Point(-scrolled.X, -scrolled.Y);
+            }
             ShowMiniature();
         }
 
