@@ -101,11 +101,14 @@ namespace Velsalor.Controls
       set
       {
         m_maximum = value;
-        // Compares the new maximum with the 0-based m_current. When it is exceeded, Current and
-        // MarkerEnd are moved to the new maximum through their 1-based setters.
-        if (m_maximum < m_current)
+        // Compares the new maximum with the 1-based Current and MarkerEnd. Each one that exceeds it
+        // is moved to the new maximum through its 1-based setter.
+        if (m_maximum <= m_current)
         {
           Current = m_maximum;
+        }
+        if (m_maximum <= m_markerEnd)
+        {
           MarkerEnd = m_maximum;
         }
       }
@@ -422,15 +425,18 @@ namespace Velsalor.Controls
         if (numOfThumbnailsToDraw == 1)
         {
           // A single thumbnail is centred both ways.
-          g.DrawImage(new Bitmap(m_thumbnails[0], thumbXPosToDrawStep, thumbYPosToDraw), (controlWidth - thumbXPosToDrawStep) / 2, (controlHeight - thumbYPosToDraw) / 2, thumbXPosToDrawStep, thumbYPosToDraw);
+          using (Bitmap bmp = new Bitmap(m_thumbnails[0], thumbXPosToDrawStep, thumbYPosToDraw))
+            g.DrawImage(bmp, (controlWidth - thumbXPosToDrawStep) / 2, (controlHeight - thumbYPosToDraw) / 2, thumbXPosToDrawStep, thumbYPosToDraw);
         }
         else
         {
           // draw first and last thumbnail at start and end of device
-          g.DrawImage(new Bitmap(m_thumbnails[0], thumbXPosToDrawStep, thumbYPosToDraw), 0, (controlHeight - thumbYPosToDraw) / 2, thumbXPosToDrawStep, thumbYPosToDraw);
+          using (Bitmap bmp = new Bitmap(m_thumbnails[0], thumbXPosToDrawStep, thumbYPosToDraw))
+            g.DrawImage(bmp, 0, (controlHeight - thumbYPosToDraw) / 2, thumbXPosToDrawStep, thumbYPosToDraw);
           // The first and last thumbnails are pinned to the edges, and the middle slots share the
           // remaining space.
-          g.DrawImage(new Bitmap(m_thumbnails[numOfThumbnails - 1], thumbXPosToDrawStep, thumbYPosToDraw), controlWidth - thumbXPosToDrawStep, (controlHeight - thumbYPosToDraw) / 2, thumbXPosToDrawStep, thumbYPosToDraw);
+          using (Bitmap bmp = new Bitmap(m_thumbnails[numOfThumbnails - 1], thumbXPosToDrawStep, thumbYPosToDraw))
+            g.DrawImage(bmp, controlWidth - thumbXPosToDrawStep, (controlHeight - thumbYPosToDraw) / 2, thumbXPosToDrawStep, thumbYPosToDraw);
           // Gap = (Width - n * slotWidth) / (n - 1). With 235 - 6 * 39 over 5, the gap is 0.2 px.
           thumbGapX = ((double)(controlWidth - thumbXPosToDrawStep * 2 - (numOfThumbnailsToDraw - 2) * thumbXPosToDrawStep) / ((double)(numOfThumbnailsToDraw - 1)));
           rectXPosToDraw = thumbXPosToDrawStep + thumbGapX;
@@ -439,7 +445,8 @@ namespace Velsalor.Controls
           {
             // Index round(k * stride) for k = 1..n-2. It stays below the thumbnail count because
             // (n-2)/(n-1) < 1.
-            g.DrawImage(new Bitmap(m_thumbnails[(int)Math.Round(nextRectStepX)], thumbXPosToDrawStep, thumbYPosToDraw), (int)rectXPosToDraw, (controlHeight - thumbYPosToDraw) / 2, thumbXPosToDrawStep, thumbYPosToDraw);
+            using (Bitmap bmp = new Bitmap(m_thumbnails[(int)Math.Round(nextRectStepX)], thumbXPosToDrawStep, thumbYPosToDraw))
+              g.DrawImage(bmp, (int)rectXPosToDraw, (controlHeight - thumbYPosToDraw) / 2, thumbXPosToDrawStep, thumbYPosToDraw);
             // set next pos and step for next thumbs
             rectXPosToDraw += (thumbXPosToDrawStep + thumbGapX);
             nextRectStepX += thumbnailsStepToDraw;
