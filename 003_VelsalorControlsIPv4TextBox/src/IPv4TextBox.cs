@@ -347,9 +347,12 @@ namespace Velsalor.Controls.IPv4TextBox
 
         private void HandleMouseMove(TextBox tb)
         {
-            // Hovering refreshes the restore point as well, so a revert goes back to the text
-            // present at the last mouse move.
-            m_strOctetTemp = tb.Text;
+            // Hovering over the focused field refreshes the restore point as well, so a revert
+            // goes back to the text present at the last mouse move.
+            if (tb.Focused)
+            {
+                m_strOctetTemp = tb.Text;
+            }
         }
         #endregion
 
@@ -433,8 +436,8 @@ namespace Velsalor.Controls.IPv4TextBox
 
         private Boolean IsDigit(String text)
         {
-            // In .NET, \d matches any Unicode decimal digit, not only 0-9.
-            return Regex.IsMatch(text, @"^\d+$", RegexOptions.Compiled);
+            // In .NET, \d matches any Unicode decimal digit, so only 0-9 are listed here.
+            return Regex.IsMatch(text, @"^[0-9]+$", RegexOptions.Compiled);
         }
 
         /// <summary>
@@ -452,9 +455,9 @@ namespace Velsalor.Controls.IPv4TextBox
             }
             else
             {
-                // A digit string beyond the range of long makes Convert.ToInt64 throw.
-                long numerical_value = Convert.ToInt64(text);
-                if (numerical_value > 255)
+                // A digit string beyond the range of long is clamped like any other large value.
+                long numerical_value;
+                if (!Int64.TryParse(text, out numerical_value) || numerical_value > 255)
                 {
                     ret_stringr = "255";
                 }
