@@ -136,7 +136,7 @@ namespace Velsalor.Tests
             ui_footage tab = Open(footage);
             try
             {
-                Field<Velsalor.Controls.TrackBar>(Processing(tab), "m_trackBarBrightness").Value = 20;
+                Field<DevExpress.XtraEditors.TrackBarControl>(Field<Velsalor.Controls.TrackBar>(Processing(tab), "m_trackBarBrightness"), "m_trackBarValue").Value = 20;
                 Assert.Equal(20, footage.ProcessingParameter().Brightness());
                 Bitmap bmp = null;
                 Assert.True(Until(() => (bmp = tab.ImageView().ShownBitmap()) != null && bmp.GetPixel(0, 0).R != 40));

@@ -83,12 +83,12 @@ namespace Velsalor.Controls
         private void SetValue(int value)
         {
             m_value = value;
-            // The flag stops the slider's handler from raising ValueChanged while its value is set
-            // here.
+            // The flag stops the slider's and spin editor's handlers from raising ValueChanged while
+            // their values are set here.
             m_sendValueChanged = false;
             m_trackBarValue.Value = m_value;
-            m_sendValueChanged = true;
             m_spinValue.Value = value;
+            m_sendValueChanged = true;
         }
 
         private void SetMinimum(int value)
@@ -108,7 +108,8 @@ namespace Velsalor.Controls
         private void m_btnDefault_Click(object sender, EventArgs e)
         {
             SetValue(m_default);
-            // Raised here because SetValue keeps the slider's handler from raising it.
+            // Raised here because SetValue keeps the slider's and spin editor's handlers from
+            // raising it.
             if (ValueChanged != null) ValueChanged(this);
         }
 
@@ -123,7 +124,7 @@ namespace Velsalor.Controls
         {
             m_value = (int)m_spinValue.Value;
             m_trackBarValue.Value = m_value;
-            if (ValueChanged != null) ValueChanged(this);
+            if (m_sendValueChanged && ValueChanged != null) ValueChanged(this);
         }
 
         #region ValueChanged Event
