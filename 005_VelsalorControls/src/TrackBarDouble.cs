@@ -200,7 +200,7 @@ namespace Velsalor.Controls
             m_spinValue.Properties.Increment = (decimal)m_step;
 
 			// refresh related controls
-			SetValue(m_value);
+			SetValue(Math.Min(Math.Max(m_value, m_minimum), m_maximum));
 		} // ConfigTrackBar
         #endregion
   
