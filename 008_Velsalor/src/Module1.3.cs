@@ -410,7 +410,7 @@ BayerFormat bayer)
 		return *(int*)((nint)a + 348);
 	}
 	/// <summary>
-	/// 255 is returned both for a missing image and for coordinates past the stored width or
+	/// 255 is returned both for a missing image and for coordinates at or past the stored width or
 	/// height.
 	/// </summary>
 	static unsafe internal byte bve(Image* a, int x, int y)
@@ -419,11 +419,11 @@ BayerFormat bayer)
 		{
 			return (byte)255;
 		}
-		if (x > *(int*)((nint)a + 352))
+		if (x >= *(int*)((nint)a + 352))
 		{
 			return (byte)255;
 		}
-		if (y > *(int*)((nint)a + 348))
+		if (y >= *(int*)((nint)a + 348))
 		{
 			return (byte)255;
 		}
