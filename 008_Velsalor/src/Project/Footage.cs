@@ -138,20 +138,21 @@ namespace Velsalor.Project
         }
 
         /// <summary>
-        /// The setup is disposed as soon as it has been stored, so the field keeps a disposed
-        /// object. Dispose later disposes it a second time.
+        /// Takes over the new setup and disposes the one it replaces. Passing the same instance
+        /// again leaves it alive.
         /// </summary>
         public void CameraSetup(CameraSetup cameraSetup)
         {
+            CameraSetup previous = m_cameraSetup;
             try
             {
                 m_cameraSetup = cameraSetup;
             }
             finally
             {
-                if (cameraSetup != null)
+                if ((previous != null) && (previous != cameraSetup))
                 {
-                    cameraSetup.Dispose();
+                    previous.Dispose();
                 }
             }
         }
@@ -176,20 +177,21 @@ namespace Velsalor.Project
         }
 
         /// <summary>
-        /// Unlike ProcessingParameter, this disposes the instance it has just stored, so the field
-        /// keeps a disposed object.
+        /// Like ProcessingParameter, this takes over the new parameter and disposes the one it
+        /// replaces.
         /// </summary>
         public void AssignProcessingParameter(ProcessingParameter processingParameter)
         {
+            ProcessingParameter previous = m_processingParameter;
             try
             {
                 m_processingParameter = processingParameter;
             }
             finally
             {
-                if (processingParameter!= null)
+                if ((previous != null) && (previous != processingParameter))
                 {
-                    processingParameter.Dispose();
+                    previous.Dispose();
                 }
             }
         }
