@@ -84,7 +84,7 @@ namespace Velsalor.Project
         /// Returns which handle lies under (coord_x, coord_y). A hit must fall within the floored
         /// half diameter of the handle center. Diameter 7 gives a tolerance of 3, so top-left
         /// matches x and y from -3 to 3. Only one row is tested, in the order top, middle, bottom.
-        /// Variable points are tested only when y falls in none of those rows.
+        /// Variable points are tested when no row handle matched.
         /// </summary>
         public virtual Overlay.SelectionPoint GetSelectionPoint(int coord_x, int coord_y)
         {
@@ -172,7 +172,7 @@ namespace Velsalor.Project
                     }
                 }
             }
-            else
+            if (result == (Overlay.SelectionPoint)(m_selectionFramePoints & 0x00000010))
             {
                 // Every point is tested, and the last one that matches wins.
                 for (int i = 0; i < m_variableSelectionPoints.Count; ++i)
