@@ -411,7 +411,7 @@ namespace Velsalor.Project
 
 				// Every footage is kept inside a FootageGroup, with single footages in a
 				// one-member group of the same name. This is what lets Save() tell single footages
-				// from groups by Count.
+				// from groups by their shared name.
 				m_footages.Add(group);
 				Save();
 			}
@@ -420,7 +420,8 @@ namespace Velsalor.Project
 
 		/// <summary>
 		/// Deletes the first footage with this name from any group. It is closed before its folder
-		/// &lt;path&gt;\Footages\&lt;name&gt; is removed. If its group becomes empty, the group is
+		/// is removed: &lt;path&gt;\Footages\&lt;name&gt; for a single footage, or its folder
+		/// inside the group folder for a group member. If its group becomes empty, the group is
 		/// removed too. Returns -1 when no footage matches.
 		/// </summary>
 		public int DeleteFootage(String name)
@@ -456,7 +457,14 @@ namespace Velsalor.Project
 									// files are no longer held open.
 									footage.Close();
 									group.Remove(footage);
-									Delete(footage);
+									if(0 == group.Name().CompareTo(footage.Name()))
+									{
+										Delete(footage);
+									}
+									else
+									{
+										DeleteFromGroup(group, footage);
+									}
 									if(null != footage)
 									{
 										footage.Dispose();
@@ -2115,11 +2123,11 @@ namespace Velsalor.Project
 						do
 						{
 							group = GetFootageGroup(i);
-							// A group holding exactly one footage is stored as a plain footage
-							// under Footages. Groups with more than one footage go under
-							// FootageGroups below. A group with zero footages is written to
+							// A group holding exactly one footage of the group's own name is
+							// stored as a plain footage under Footages. Other non-empty groups go
+							// under FootageGroups below. A group with zero footages is written to
 							// neither list, so it does not survive a save and reload.
-							if(group.Count == 1)
+							if(group.Count == 1 && 0 == group.Name().CompareTo(group[0].Name()))
 							{
 								footage = group[0];
 								if(null != footage)
@@ -2143,10 +2151,10 @@ namespace Velsalor.Project
 						do
 						{
 							group = GetFootageGroup(i);
-							// Only groups of two or more footages are listed here. Single footages
-							// were already listed in the Footages section, and a group is added to
-							// this list only when its .fgg file was written.
-							if(group.Count > 1)
+							// Only non-empty groups that are not single footages are listed here.
+							// Single footages were already listed in the Footages section, and a
+							// group is added to this list only when its .fgg file was written.
+							if(group.Count > 1 || (group.Count == 1 && 0 != group.Name().CompareTo(group[0].Name())))
 							{     
 								if(true == Save(group))
 								{
@@ -4854,6 +4862,7 @@ namespace Velsalor.Project
 													if(0 == xr.Name.CompareTo("Measurement"))
 													{
 														type_measurement = Convert.ToInt32(xr.GetAttribute("Type"));
+														measurement = null;
 														BuildMeasurement(xr, ref measurement, type_measurement, footage);
 														footage.AddMeasurement(measurement);
 													}
@@ -5314,6 +5323,7 @@ namespace Velsalor.Project
 													if(0 == xr.Name.CompareTo("Measurement"))
 													{
 														type_measurement = Convert.ToInt32(xr.GetAttribute("Type"));
+														measurement = null;
 														BuildMeasurement(xr, ref measurement, type_measurement, footage);
 														footage.AddMeasurement(measurement);
 													}
@@ -5759,11 +5769,15 @@ namespace Velsalor.Project
 								}
 								else
 								{
-									// Each version part is compared on its own against this
-									// build's part, not as an ordered triple. With a build of
-									// 2.0.3, a file marked 1.5.0 gives UNKNOWN_VERSION because 5 >
-									// 0, and a file marked 2.0.4 does too because 4 > 3.
-									if(Convert.ToInt32(elements[0]) > m_version_major || Convert.ToInt32(elements[1]) > m_version_minor || Convert.ToInt32(elements[2]) > m_version_build)
+									// The version parts are compared as an ordered triple against
+									// this build's version. With a build of 2.0.3, a file marked
+									// 1.5.0 loads, while a file marked 2.0.4 gives UNKNOWN_VERSION.
+									int file_major = Convert.ToInt32(elements[0]);
+									int file_minor = Convert.ToInt32(elements[1]);
+									int file_build = Convert.ToInt32(elements[2]);
+									if(file_major > m_version_major ||
+									   (file_major == m_version_major && (file_minor > m_version_minor ||
+									   (file_minor == m_version_minor && file_build > m_version_build))))
 									{
 										result = LoadProjectResult.UNKNOWN_VERSION;
 									}
