@@ -47,20 +47,21 @@ namespace Velsalor.Project
 	    }
 
         /// <summary>
-        /// The parameter is disposed right after it has been stored, so the field keeps a disposed
-        /// instance. Dispose later disposes it again.
+        /// The parameter is stored and a previously stored, different parameter is disposed.
+        /// Dispose later disposes the stored one.
         /// </summary>
         public void ProcessingParameter(ProcessingParameter parameter)
 	    {
+            ProcessingParameter previous = m_processingParameter;
 		    try
             {
                 m_processingParameter = parameter;
 		    }
 		    finally
 		    {
-			    if (parameter != null)
+			    if ((previous != null) && (previous != parameter))
 			    {
-				    parameter.Dispose();
+				    previous.Dispose();
 			    }
 		    }
 	    }
@@ -94,7 +95,7 @@ namespace Velsalor.Project
         
         /// <summary>
         /// The parameter is disposed in finally so that it is released even if Cleanup throws. A
-        /// null parameter would throw here.
+        /// null parameter is skipped.
         /// </summary>
         [System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
         protected virtual void Dispose(Boolean disposing)
@@ -107,7 +108,10 @@ namespace Velsalor.Project
                 }
                 finally
                 {
-                    ((IDisposable)m_processingParameter).Dispose();
+                    if (m_processingParameter != null)
+                    {
+                        ((IDisposable)m_processingParameter).Dispose();
+                    }
                 }
             }
         }
