@@ -244,8 +244,8 @@ namespace Velsalor.Project
             }
 
             /// <summary>
-            /// Appends copies of the other group's devices to the existing ones; it does not clear
-            /// them first. Calling this on a disposed group, where the list is null, throws.
+            /// Replaces the existing devices with copies of the other group's devices. This also
+            /// works on a disposed group, where the list is null.
             /// </summary>
             public SyncGroup op_Assign(SyncGroup other)
             {
@@ -253,14 +253,16 @@ namespace Velsalor.Project
                 m_name = other.m_name;
 
                 List<SyncDevice> devices = other.m_devices;
+                List<SyncDevice> copies = new List<SyncDevice>();
                 if (devices != null)
                 {
                     for (int i = 0; i < devices.Count; i++)
                     {
                         SyncDevice device = (SyncDevice)other.m_devices[i];
-                        m_devices.Add(new SyncDevice(device.Type(), device.Serial(), device.Master()));
+                        copies.Add(new SyncDevice(device.Type(), device.Serial(), device.Master()));
                     }
                 }
+                m_devices = copies;
                 return (SyncGroup)this;
             }
 
