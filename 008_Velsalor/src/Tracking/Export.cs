@@ -66,9 +66,8 @@ namespace Velsalor.Tracking
 					          CreateColumnHeader("Timemarker") + csv_separator +
 					          CreateColumnHeader("Time [s]");
 
-				// The header holds only the angle columns that are enabled; it does not check
-				// Selected, while data rows do, so a row's columns line up with the header only
-				// when every enabled angle is also selected.
+				// The header holds only the angle columns that are enabled on selected angles,
+				// matching the data rows, so a row's columns line up with the header.
 				for (int i = 0; i < tracking_objects.Count; ++i)
 				{
 					if (tracking_objects[i].Type == Type.Angle)
@@ -81,7 +80,7 @@ namespace Velsalor.Tracking
 
 						TrackingDataOptionsAngle container = (TrackingDataOptionsAngle)data_view.Get(tracking_element_guid);
 
-						if (container.Angle)
+						if (container.Selected && container.Angle)
 							data_line += csv_separator + CreateColumnHeader(name, unit, TrackingOptionValue.Angle);
 						else
 							data_line += "";
@@ -237,6 +236,8 @@ namespace Velsalor.Tracking
 						Guid    tracking_element_guid = tracking_element.Guid;
 
 						TrackingDataOptionsMarker container = (TrackingDataOptionsMarker)data_view.Get(tracking_element_guid);
+						if (!container.Selected)
+							continue;
 
 						if (container.X)
 							data_line += csv_separator + CreateColumnHeader(name, unit, TrackingOptionValue.X);
