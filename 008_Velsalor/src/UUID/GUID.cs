@@ -39,6 +39,7 @@ namespace Velsalor.UUID {
 
       switch (version) {
         case UUIDVersion.Random:
+          Result = CreateRandom();
           break;
 
         case UUIDVersion.MD5:
