@@ -983,7 +983,10 @@ namespace Velsalor
 
             // The view receives the marker one higher than the stored value. For example, set_in 0
             // is passed as 1.
-            this.GetCurrentView().SetMarkerSetIn(footage.set_in + 1);
+            if (footage != null)
+            {
+                this.GetCurrentView().SetMarkerSetIn(footage.set_in + 1);
+            }
 
             return;
         }
@@ -1035,7 +1038,10 @@ namespace Velsalor
             }
 
             // Passed to the view one higher than the stored value, matching the in marker.
-            this.GetCurrentView().SetMarkerSetOut(footage.set_out + 1);
+            if (footage != null)
+            {
+                this.GetCurrentView().SetMarkerSetOut(footage.set_out + 1);
+            }
 
             return;
         }
