@@ -494,12 +494,24 @@ namespace Velsalor
         {
             string text;
             // The byte count is parsed as decimal. The key filter blocks a minus sign, but values
-            // above int.MaxValue still throw.
-            uint bytes = (uint) System.Convert.ToInt32(this.m_tbReadBytes.Text);
+            // above int.MaxValue are rejected with a logged error.
+            int bytesValue;
+            if (!int.TryParse(this.m_tbReadBytes.Text, out bytesValue))
+            {
+                this.LogMessageError("Read: Invalid byte count.");
+                return;
+            }
+            uint bytes = (uint) bytesValue;
             // The address is parsed as hex into an int and then cast, so "FFFFFFFF" gives -1 and
-            // becomes 0xFFFFFFFF. "1A0" gives 416. More than eight hex digits throws
-            // OverflowException.
-            uint address = (uint) int.Parse(this.m_tbReadAddress.Text, NumberStyles.HexNumber);
+            // becomes 0xFFFFFFFF. "1A0" gives 416. More than eight hex digits is rejected with a
+            // logged error.
+            int readAddressValue;
+            if (!int.TryParse(this.m_tbReadAddress.Text, NumberStyles.HexNumber, CultureInfo.CurrentCulture, out readAddressValue))
+            {
+                this.LogMessageError("Read: Invalid address.");
+                return;
+            }
+            uint address = (uint) readAddressValue;
             // The combo box is a DropDownList that is preselected at index 0, so SelectedItem is
             // not null here.
             RegisterDataType value = (RegisterDataType) ((ComboBoxItem) this.m_cbReadDataType.SelectedItem).Value();
@@ -518,7 +530,13 @@ namespace Velsalor
         private void m_btnWrite_Click(object sender, EventArgs e)
         {
             string data = this.m_tbWriteData.Text;
-            uint address = (uint) int.Parse(this.m_tbWriteAddress.Text, NumberStyles.HexNumber);
+            int writeAddressValue;
+            if (!int.TryParse(this.m_tbWriteAddress.Text, NumberStyles.HexNumber, CultureInfo.CurrentCulture, out writeAddressValue))
+            {
+                this.LogMessageError("Write: Invalid address.");
+                return;
+            }
+            uint address = (uint) writeAddressValue;
             RegisterDataType type = (RegisterDataType) ((ComboBoxItem) this.m_cbWriteDataType.SelectedItem).Value();
             this.WriteData((int) address, data, type);
         }
