@@ -495,9 +495,13 @@ namespace Velsalor
 		/// </summary>
 		private void m_tbOutputResolutionX_Leave(object sender, System.EventArgs e)
 		{
-			// Convert.ToInt32 throws on an empty text box or on a number too large for int. The
+			// An empty text box or a number too large for int restores the last valid value. The
 			// KeyPress filter blocks other characters, but not clearing the box or pasting text.
-			m_output_res_x = System.Convert.ToInt32(m_tbOutputResolutionX.Text);
+			int value;
+			if (int.TryParse(m_tbOutputResolutionX.Text, out value))
+				m_output_res_x = value;
+			else
+				m_tbOutputResolutionX.Text = System.Convert.ToString(m_output_res_x);
 			ShowPreviewImage();
 		}
 
@@ -506,9 +510,13 @@ namespace Velsalor
 		/// </summary>
 		private void m_tbOutputResolutionY_Leave(object sender, System.EventArgs e)
 		{
-			// The same conversion rules as the X field apply here: empty or oversized text throws
-			// when focus leaves the box.
-			m_output_res_y = System.Convert.ToInt32(m_tbOutputResolutionY.Text);
+			// The same conversion rules as the X field apply here: empty or oversized text restores
+			// the last valid value when focus leaves the box.
+			int value;
+			if (int.TryParse(m_tbOutputResolutionY.Text, out value))
+				m_output_res_y = value;
+			else
+				m_tbOutputResolutionY.Text = System.Convert.ToString(m_output_res_y);
 			ShowPreviewImage();
 		}
 
@@ -554,7 +562,11 @@ namespace Velsalor
 			{
 				// When no footage is selected, the field is cleared instead of stored, so the
 				// typed value is discarded.
-				item.X(System.Convert.ToInt32(m_tbImagePositionX.Text));
+				int value;
+				if (int.TryParse(m_tbImagePositionX.Text, out value))
+					item.X(value);
+				else
+					m_tbImagePositionX.Text = System.Convert.ToString(item.X());
 				ShowPreviewImage();
 			}
 			else
@@ -571,7 +583,11 @@ namespace Velsalor
 			VideoExportFootageExt item = (VideoExportFootageExt)m_listBoxFootages.SelectedItem;
 			if (item != null)
 			{
-				item.Y(System.Convert.ToInt32(m_tbImagePositionY.Text));
+				int value;
+				if (int.TryParse(m_tbImagePositionY.Text, out value))
+					item.Y(value);
+				else
+					m_tbImagePositionY.Text = System.Convert.ToString(item.Y());
 				ShowPreviewImage();
 			}
 			else
@@ -588,7 +604,11 @@ namespace Velsalor
 			VideoExportFootageExt item = (VideoExportFootageExt)m_listBoxFootages.SelectedItem;
 			if (item != null)
 			{
-				item.Width(System.Convert.ToInt32(m_tbImageResolutionX.Text));
+				int value;
+				if (int.TryParse(m_tbImageResolutionX.Text, out value))
+					item.Width(value);
+				else
+					m_tbImageResolutionX.Text = System.Convert.ToString(item.Width());
 				ShowPreviewImage();
 			}
 			else
@@ -605,7 +625,11 @@ namespace Velsalor
 			VideoExportFootageExt item = (VideoExportFootageExt)m_listBoxFootages.SelectedItem;
 			if (item != null)
 			{
-				item.Height(System.Convert.ToInt32(m_tbImageResolutionY.Text));
+				int value;
+				if (int.TryParse(m_tbImageResolutionY.Text, out value))
+					item.Height(value);
+				else
+					m_tbImageResolutionY.Text = System.Convert.ToString(item.Height());
 				ShowPreviewImage();
 			}
 			else
