@@ -242,7 +242,7 @@ namespace Velsalor
                     }
                 }
 
-                m_drive.DeleteSequences(1);
+                m_drive.DeleteSequences(m_lbSequences.SelectedItems.Count);
                 // Rebuilt from the drive, so list numbers and item values match the remaining
                 // sequences.
                 InitializeSequenceList();
@@ -1293,7 +1293,7 @@ namespace Velsalor
                                 }
                                 int images = (int)sequence_header.frames;
                                 footage.Description(description);
-                                int data_width_in_byte = m_current_sequence_header.bitdepth8 ? 1 : 0;
+                                int data_width_in_byte = sequence_header.bitdepth8 ? 1 : 0;
                                 footage.BitsPerPixel(data_width_in_byte);
                                 footage.ResolutionX(sequence_header.resolution_x);
                                 footage.ResolutionY(sequence_header.resolution_y);
@@ -1311,7 +1311,7 @@ namespace Velsalor
                                 footage.FramerateReal(ConvertFrameRateRealHexToDouble(sequence_header.real_fps_hex));
                                 int color_mode = sequence_header.color_mode != 0 ? 1 : 0; // 0=>BW 1=>Bayer
                                 footage.ColorMode(color_mode);
-                                footage.BayerFormat(m_current_sequence_header.bayer_format);
+                                footage.BayerFormat(sequence_header.bayer_format);
 
                                 // Second bar runs from 0 to frames - 1 for the sequence being
                                 // written.
@@ -1334,7 +1334,7 @@ namespace Velsalor
                                 ulong timestamp = 0;
                                 // The reference timestamp is read from the trigger frame. The
                                 // buffer is overwritten by the first frame read below.
-                                m_drive.GetFrame((ulong)m_current_sequence_header.trigger_position, ref timestamp, image_header);
+                                m_drive.GetFrame((ulong)sequence_header.trigger_position, ref timestamp, image_header);
                                 footage.TimemarkerReference(timestamp);
                                 long result = 0;
                                 bool write_error = false;
@@ -1354,6 +1354,10 @@ namespace Velsalor
                                         do
                                         {
                                             read_result = m_drive.GetFrame(frame_number, ref timestamp, image_header);
+                                            if (read_result != 0)
+                                            {
+                                                Delay(20);
+                                            }
                                         }
                                         while (!m_cancel_save_sequence && read_result != 0);
 
@@ -1757,6 +1761,7 @@ namespace Velsalor
                 m_rbtnFootageSkipToEnd.Enabled = false;
 
                 m_playback_stop = false;
+                m_playback_is_stopped = false;
                 // The speed is read again here and also follows later changes of the combo box
                 // during playback.
                 m_playback_speed = System.Convert.ToDouble(m_reditFootageSpeed.EditValue);
@@ -1784,6 +1789,8 @@ namespace Velsalor
                 m_rbtnFootageSkipToEnd.Enabled = false;
                 m_playback_speed = System.Convert.ToDouble(m_reditFootageSpeed.EditValue);
                 m_playback_reverse = true;
+                m_playback_stop = false;
+                m_playback_is_stopped = false;
                 m_start_read_image_tick = Environment.TickCount;
                 m_threadFootage.RunWorkerAsync();
             }
@@ -1796,7 +1803,7 @@ namespace Velsalor
         [return: MarshalAs(UnmanagedType.U1)]
         public bool PlayBackIsRunning()
         {
-            // True from the start of the worker until RunWorkerCompleted.
+            // True from Play or PlayReverse until RunWorkerCompleted.
             return m_playback_is_stopped ? false : true;
         }
 
@@ -2297,10 +2304,8 @@ namespace Velsalor
         /// </summary>
         unsafe private void m_threadFootage_DoWork(object sender, DoWorkEventArgs e)
         {
-            // Both flags are reset on the worker itself, so a stop request left over from an
-            // earlier run does not end this one at once.
-            m_playback_is_stopped = false;
-            m_playback_stop = false;
+            // Both flags are reset in Play and PlayReverse before the worker starts, so a stop
+            // request made before this runs is kept.
             
             // Starting with true lets the first pass read an image without waiting for a view
             // callback.
