@@ -916,11 +916,11 @@ namespace Velsalor
 								{
 									angle.P1.ParentGuid = Guid.Empty;
 								}
-								else if( angle.P2 != null )
+								if( angle.P2 != null )
 								{
 									angle.P2.ParentGuid = Guid.Empty;
 								}
-								else if( angle.P3 != null )
+								if( angle.P3 != null )
 								{
 									angle.P3.ParentGuid = Guid.Empty;
 								}
