@@ -96,12 +96,16 @@ namespace Velsalor
         private void ReleaseFootageGroup()
         {
             LogMessageDebug("Close footage group '" + m_footage_group.Name() + "'.");
-            // The worker only reads m_playback_stop between passes. The wait gives it time to
-            // leave its loop before the tabs it iterates are closed and the parameter is deleted.
-            if (!m_thread_playback_is_stopped)
+            // The worker only reads m_playback_stop between passes. The wait lasts until the worker
+            // has completed, before the tabs it iterates are closed and the parameter is deleted.
+            if (!m_thread_playback_is_stopped || m_threadPlayBack.IsBusy)
             {
                 m_playback_stop = true;
-                Module1.Sleep(2000);
+                while (m_threadPlayBack.IsBusy)
+                {
+                    System.Windows.Forms.Application.DoEvents();
+                    Module1.Sleep(1);
+                }
             }
             CloseFootageTabs();
             // The parameter is deleted after the tabs are closed, because a running pass still
@@ -520,6 +524,7 @@ namespace Velsalor
             // is queued for its next pass instead.
             if (m_thread_playback_is_stopped)
             {
+                m_footage_group_parameter.current_image = image_no;
                 for (int ii = 0; ii < m_listUIFootages.Count; ii += 1)
                 {
                     m_listUIFootages[ii].SetCurrentImageNo(image_no);
@@ -655,10 +660,9 @@ namespace Velsalor
                     {
                         current_frame -= frame_count;
                         SequenceGroupParameter footage_parameter = m_footage_group_parameter;
-                        // The range check reads current_image from the previous pass, not the new
-                        // current_frame. Leaving the set_in..set_out range therefore wraps on the
-                        // pass after it happens.
-                        frame_count_diff = footage_parameter.current_image;
+                        // The range check reads the new current_frame, so leaving the
+                        // set_in..set_out range wraps in the same pass.
+                        frame_count_diff = (Int64)Math.Ceiling(current_frame);
                         if (frame_count_diff < footage_parameter.set_in || frame_count_diff > footage_parameter.set_out)
                         {
                             // Reverse playback wraps to the out marker, so it loops inside the
@@ -675,7 +679,7 @@ namespace Velsalor
                     {
                         current_frame += frame_count;
                         SequenceGroupParameter footage_parameter = m_footage_group_parameter;
-                        frame_count_diff = footage_parameter.current_image;
+                        frame_count_diff = (Int64)Math.Floor(current_frame);
                         if (frame_count_diff > footage_parameter.set_out || frame_count_diff < footage_parameter.set_in)
                         {
                             // Forward playback wraps to the in marker.
