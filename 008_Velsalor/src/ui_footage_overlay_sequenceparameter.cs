@@ -101,6 +101,9 @@ namespace Velsalor
 
         private void m_btnOk_Click(object sender, EventArgs e)
         {
+            int posX, posY;
+            if (!int.TryParse(m_tbPositionX.Text, out posX) || !int.TryParse(m_tbPositionY.Text, out posY))
+                return;
 			// The colour is read from the picker only on OK, so Cancel leaves m_color as it was
 			// when the dialog opened.
 			m_color = m_colorPicker.Color;
