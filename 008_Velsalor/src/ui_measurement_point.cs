@@ -119,6 +119,12 @@ namespace Velsalor
         public Int32 GetPositionX(){return Convert.ToInt32(m_tbPositionX.Text);}
         public Int32 GetPositionY(){return Convert.ToInt32(m_tbPositionY.Text);}
 
+        private bool PositionsParse()
+        {
+            Int32 value;
+            return Int32.TryParse(m_tbPositionX.Text, out value) && Int32.TryParse(m_tbPositionY.Text, out value);
+        }
+
         #region Windows Form Designer generated code
         private void InitializeComponent()
         {
@@ -318,6 +324,10 @@ namespace Velsalor
         /// </summary>
         private void m_btnApply_Click(object sender, EventArgs e)
         {
+            if (!PositionsParse())
+            {
+                return;
+            }
             UpdateMeasurementObject();
             // The event is raised only when someone has subscribed.
             if(this.ApplyEvent != null)
@@ -328,6 +338,10 @@ namespace Velsalor
 
         private void m_btnOk_Click(object sender, EventArgs e)
         {
+            if (!PositionsParse())
+            {
+                return;
+            }
             UpdateMeasurementObject();
             // On a modal dialog, setting DialogResult already ends ShowDialog. Close also covers a
             // form shown without ShowDialog.
