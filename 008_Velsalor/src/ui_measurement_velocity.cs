@@ -339,7 +339,9 @@ public partial class ui_measurement_velocity : Form
 			// OK and Apply stay disabled until every text box holds at least one character, and
 			// the key filter admits only digits, so the value parsed here is normally an unsigned
 			// number.
-			m_measurement_velocity.ImageNoP1 = System.Convert.ToInt64(m_tbImageNoP1.Text);
+			long image_no_p1;
+			if (long.TryParse(m_tbImageNoP1.Text, out image_no_p1))
+				m_measurement_velocity.ImageNoP1 = image_no_p1;
 			// Nothing is selected (index -1): the link to P1 is left as it is.
 			if (m_cbPoint1.SelectedIndex >= 0)
 			{
@@ -368,13 +370,16 @@ public partial class ui_measurement_velocity : Form
 					Point point = m_measurement_velocity.P1;
 					if (point != null)
 					{
-						point.X = System.Convert.ToInt32(m_tbPositionX_P1.Text);
-						point.Y = System.Convert.ToInt32(m_tbPositionY_P1.Text);
+						Int32 value;
+						if (Int32.TryParse(m_tbPositionX_P1.Text, out value)) point.X = value;
+						if (Int32.TryParse(m_tbPositionY_P1.Text, out value)) point.Y = value;
 					}
 				}
 			}
 
-			m_measurement_velocity.ImageNoP2 = System.Convert.ToInt64(m_tbImageNoP2.Text);
+			long image_no_p2;
+			if (long.TryParse(m_tbImageNoP2.Text, out image_no_p2))
+				m_measurement_velocity.ImageNoP2 = image_no_p2;
 			if (m_cbPoint2.SelectedIndex >= 0)
 			{
 				ComboBoxPtrItem new_entry = (ComboBoxPtrItem)m_cbPoint2.Items[m_cbPoint2.SelectedIndex];
@@ -401,8 +406,9 @@ public partial class ui_measurement_velocity : Form
 					Point point = m_measurement_velocity.P2;
 					if (point != null)
 					{
-						point.X = System.Convert.ToInt32(m_tbPositionX_P2.Text);
-						point.Y = System.Convert.ToInt32(m_tbPositionY_P2.Text);
+						Int32 value;
+						if (Int32.TryParse(m_tbPositionX_P2.Text, out value)) point.X = value;
+						if (Int32.TryParse(m_tbPositionY_P2.Text, out value)) point.Y = value;
 					}
 				}
 			}
