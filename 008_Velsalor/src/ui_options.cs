@@ -207,7 +207,11 @@ namespace Velsalor
             }
             else
             {
-                ConfigurationApplication.GetInstance().SnapshotAutoNextIncrement(Convert.ToInt32(m_tbSnapshotAutoNextIncrement.Text));
+                Int32 nextIncrement;
+                if (Int32.TryParse(m_tbSnapshotAutoNextIncrement.Text, out nextIncrement))
+                {
+                    ConfigurationApplication.GetInstance().SnapshotAutoNextIncrement(nextIncrement);
+                }
             }
         }
 
