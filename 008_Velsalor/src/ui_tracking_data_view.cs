@@ -398,8 +398,13 @@ public partial class ui_tracking_data_view : Form
 
             // If no object qualified, the maximum stays below the start value; the range then
             // collapses to a single point instead of being inverted.
-            if (value_max_axis_x < value_min_axis_x)
+            if (value_max_axis_x < value_min_axis_x || index_max < index_min)
             {
+                if (index_min == uint.MaxValue)
+                {
+                    index_min = 0;
+                }
+
                 value_max_axis_x = value_min_axis_x;
                 index_max = index_min;
             }
@@ -946,14 +951,14 @@ public partial class ui_tracking_data_view : Form
             Tracking.ChartSeries chart_series_1 = m_chart_series.Get(tracking_object.Guid, Tracking.TrackingOptionValue.Angle);
             if (chart_series_1 != null)
             {
-                // Points are updated by absolute image index, while the marker overload uses an
-                // index relative to IndexStart.
+                // Points are updated by an index relative to IndexStart, the same as the marker
+                // overload.
                 for (int x = tracking_object.IndexStart; x <= tracking_object.IndexStop; x++)
                 {
                     Tracking.TrackingObjectDataSet.TrackingAngle data_set = tracking_object.GetTrackingDataSet(x);
                     if (data_set != null)
                     {
-                        chart_series_1.Update(x, data_set.Angle);
+                        chart_series_1.Update(x - tracking_object.IndexStart, data_set.Angle);
                     }
                 }
 
