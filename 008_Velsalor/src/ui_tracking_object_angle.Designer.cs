@@ -115,7 +115,7 @@ namespace Velsalor
                 }
                 if (m_tracking_angle.IsP2Reference())
                 {
-                    for (int i = 0; i < m_cbPoint1.Items.Count; i++)
+                    for (int i = 0; i < m_cbPoint2.Items.Count; i++)
                     {
                         Velsalor.DotNet.WinForm.ComboBoxPtrItem item = (Velsalor.DotNet.WinForm.ComboBoxPtrItem)m_cbPoint2.Items[i];
                         if (item.Pointer() == m_tracking_angle.P2)
@@ -278,7 +278,7 @@ namespace Velsalor
                         }
                     }
                 }
-                if (m_cbPoint1.SelectedIndex >= 0)
+                if (m_cbPoint2.SelectedIndex >= 0)
                 {
                     Velsalor.DotNet.WinForm.ComboBoxPtrItem item = (Velsalor.DotNet.WinForm.ComboBoxPtrItem)m_cbPoint2.Items[m_cbPoint2.SelectedIndex];
                     if (item.Pointer() != null)
