@@ -464,8 +464,9 @@ namespace Velsalor
                         Point tempPoint = m_measurement_angle.P1;
                         if (tempPoint != null)
                         {
-                            tempPoint.X = System.Convert.ToInt32(this.m_tbPositionX_P1.Text);
-                            tempPoint.Y = System.Convert.ToInt32(this.m_tbPositionY_P1.Text);
+                            Int32 value;
+                            if (Int32.TryParse(this.m_tbPositionX_P1.Text, out value)) tempPoint.X = value;
+                            if (Int32.TryParse(this.m_tbPositionY_P1.Text, out value)) tempPoint.Y = value;
                         }
                     }
                 }
@@ -501,8 +502,9 @@ namespace Velsalor
                         Point tempPoint = m_measurement_angle.P2;
                         if (tempPoint != null)
                         {
-                            tempPoint.X = System.Convert.ToInt32(this.m_tbPositionX_P2.Text);
-                            tempPoint.Y = System.Convert.ToInt32(this.m_tbPositionY_P2.Text);
+                            Int32 value;
+                            if (Int32.TryParse(this.m_tbPositionX_P2.Text, out value)) tempPoint.X = value;
+                            if (Int32.TryParse(this.m_tbPositionY_P2.Text, out value)) tempPoint.Y = value;
                         }
                     }
                 }
@@ -538,8 +540,9 @@ namespace Velsalor
                         Point tempPoint = m_measurement_angle.P3;
                         if (tempPoint != null)
                         {
-                            tempPoint.X = System.Convert.ToInt32(this.m_tbPositionX_P3.Text);
-                            tempPoint.Y = System.Convert.ToInt32(this.m_tbPositionY_P3.Text);
+                            Int32 value;
+                            if (Int32.TryParse(this.m_tbPositionX_P3.Text, out value)) tempPoint.X = value;
+                            if (Int32.TryParse(this.m_tbPositionY_P3.Text, out value)) tempPoint.Y = value;
                         }
                     }
                 }
@@ -1065,7 +1068,7 @@ namespace Velsalor
         {
             // Only digits and control keys such as Backspace are let through, so a minus sign or
             // decimal point cannot be typed and only non-negative whole numbers reach
-            // Convert.ToInt32.
+            // Int32.TryParse.
             if (!char.IsDigit(e.KeyChar)
                 &&
                 !char.IsControl(e.KeyChar))

@@ -764,8 +764,9 @@ namespace Velsalor
                         Measurement.Point p1 = this.m_measurement_distance.P1;
                         if (p1 != null)
                         {
-                            p1.X = Convert.ToInt32(this.m_tbPositionX_P1.Text);
-                            p1.Y = Convert.ToInt32(this.m_tbPositionY_P1.Text);
+                            Int32 value;
+                            if (Int32.TryParse(this.m_tbPositionX_P1.Text, out value)) p1.X = value;
+                            if (Int32.TryParse(this.m_tbPositionY_P1.Text, out value)) p1.Y = value;
                         }
                     }
                     else
@@ -792,8 +793,9 @@ namespace Velsalor
                         Measurement.Point p2 = this.m_measurement_distance.P2;
                         if (p2 != null)
                         {
-                            p2.X = Convert.ToInt32(this.m_tbPositionX_P2.Text);
-                            p2.Y = Convert.ToInt32(this.m_tbPositionY_P2.Text);
+                            Int32 value;
+                            if (Int32.TryParse(this.m_tbPositionX_P2.Text, out value)) p2.X = value;
+                            if (Int32.TryParse(this.m_tbPositionY_P2.Text, out value)) p2.Y = value;
                         }
                     }
                     else

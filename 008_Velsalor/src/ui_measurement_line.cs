@@ -298,11 +298,12 @@ namespace Velsalor
                         Velsalor.Measurement.Point point = (Velsalor.Measurement.Point)m_measurement_line.P1;
                         if (null != point)
                         {
-                            // Convert.ToInt32 throws on text it cannot parse or on a value outside
-                            // the int range. The KeyPress filter blocks only typed characters, not
-                            // pasted text.
-                            point.X = Convert.ToInt32(m_tbPositionX_P1.Text);
-                            point.Y = Convert.ToInt32(m_tbPositionY_P1.Text);
+                            // Text that does not parse or lies outside the int range leaves the
+                            // coordinate as it was. The KeyPress filter blocks only typed
+                            // characters, not pasted text.
+                            Int32 value;
+                            if (Int32.TryParse(m_tbPositionX_P1.Text, out value)) point.X = value;
+                            if (Int32.TryParse(m_tbPositionY_P1.Text, out value)) point.Y = value;
                         }
                     }
                 }
@@ -339,8 +340,9 @@ namespace Velsalor
                         Velsalor.Measurement.Point point = (Velsalor.Measurement.Point)m_measurement_line.P2;
                         if (null != point)
                         {
-                            point.X = Convert.ToInt32(m_tbPositionX_P2.Text);
-                            point.Y = Convert.ToInt32(m_tbPositionY_P2.Text);
+                            Int32 value;
+                            if (Int32.TryParse(m_tbPositionX_P2.Text, out value)) point.X = value;
+                            if (Int32.TryParse(m_tbPositionY_P2.Text, out value)) point.Y = value;
                         }
                     }
                 }

@@ -353,8 +353,9 @@ namespace Velsalor
 
                         if (m_measurement_reference.P1 != null)
                         {
-                            m_measurement_reference.P1.X = Convert.ToInt32(m_tbPositionX_P1.Text);
-                            m_measurement_reference.P1.Y = Convert.ToInt32(m_tbPositionY_P1.Text);
+                            Int32 position;
+                            if (Int32.TryParse(m_tbPositionX_P1.Text, out position)) m_measurement_reference.P1.X = position;
+                            if (Int32.TryParse(m_tbPositionY_P1.Text, out position)) m_measurement_reference.P1.Y = position;
                         }
                     }
                 }
@@ -384,8 +385,9 @@ namespace Velsalor
 
                         if (m_measurement_reference.P2 != null)
                         {
-                            m_measurement_reference.P2.X = Convert.ToInt32(m_tbPositionX_P2.Text);
-                            m_measurement_reference.P2.Y = Convert.ToInt32(m_tbPositionY_P2.Text);
+                            Int32 position;
+                            if (Int32.TryParse(m_tbPositionX_P2.Text, out position)) m_measurement_reference.P2.X = position;
+                            if (Int32.TryParse(m_tbPositionY_P2.Text, out position)) m_measurement_reference.P2.Y = position;
                         }
                     }
                 }

@@ -273,8 +273,9 @@ namespace Velsalor
                         Velsalor.Tracking.Point p1 = m_tracking_angle.P1;
                         if (p1 != null)
                         {
-                            p1.X = Convert.ToInt32(m_tbPositionX_P1.Text);
-                            p1.Y = Convert.ToInt32(m_tbPositionY_P1.Text);
+                            Int32 value;
+                            if (Int32.TryParse(m_tbPositionX_P1.Text, out value)) p1.X = value;
+                            if (Int32.TryParse(m_tbPositionY_P1.Text, out value)) p1.Y = value;
                         }
                     }
                 }
@@ -304,8 +305,9 @@ namespace Velsalor
                         Velsalor.Tracking.Point p2 = m_tracking_angle.P2;
                         if (p2 != null)
                         {
-                            p2.X = Convert.ToInt32(m_tbPositionX_P2.Text);
-                            p2.Y = Convert.ToInt32(m_tbPositionY_P2.Text);
+                            Int32 value;
+                            if (Int32.TryParse(m_tbPositionX_P2.Text, out value)) p2.X = value;
+                            if (Int32.TryParse(m_tbPositionY_P2.Text, out value)) p2.Y = value;
                         }
                     }
                 }
@@ -335,8 +337,9 @@ namespace Velsalor
                         Velsalor.Tracking.Point p3 = m_tracking_angle.P3;
                         if (p3 != null)
                         {
-                            p3.X = Convert.ToInt32(m_tbPositionX_P3.Text);
-                            p3.Y = Convert.ToInt32(m_tbPositionY_P3.Text);
+                            Int32 value;
+                            if (Int32.TryParse(m_tbPositionX_P3.Text, out value)) p3.X = value;
+                            if (Int32.TryParse(m_tbPositionY_P3.Text, out value)) p3.Y = value;
                         }
                     }
                 }

@@ -277,8 +277,9 @@ namespace Velsalor
 
 						if (m_tracking_reference.P1 != null)
 						{
-							m_tracking_reference.P1.X = Convert.ToInt32(m_tbPositionX_P1.Text);
-							m_tracking_reference.P1.Y = Convert.ToInt32(m_tbPositionY_P1.Text);
+							Int32 value;
+							if (Int32.TryParse(m_tbPositionX_P1.Text, out value)) m_tracking_reference.P1.X = value;
+							if (Int32.TryParse(m_tbPositionY_P1.Text, out value)) m_tracking_reference.P1.Y = value;
 						}
 					}
 				}
@@ -297,8 +298,9 @@ namespace Velsalor
 
 						if (m_tracking_reference.P2 != null)
 						{
-							m_tracking_reference.P2.X = Convert.ToInt32(m_tbPositionX_P2.Text);
-							m_tracking_reference.P2.Y = Convert.ToInt32(m_tbPositionY_P2.Text);
+							Int32 value;
+							if (Int32.TryParse(m_tbPositionX_P2.Text, out value)) m_tracking_reference.P2.X = value;
+							if (Int32.TryParse(m_tbPositionY_P2.Text, out value)) m_tracking_reference.P2.Y = value;
 						}
 					}
 				}

@@ -148,8 +148,9 @@ namespace Velsalor
             if (this.m_tracking_marker != null)
             {
                 this.m_tracking_marker.Name = this.m_tbName.Text;
-                this.m_tracking_marker.X = Convert.ToInt32(this.m_tbPositionX.Text);
-                this.m_tracking_marker.Y = Convert.ToInt32(this.m_tbPositionY.Text);
+                Int32 value;
+                if (Int32.TryParse(this.m_tbPositionX.Text, out value)) this.m_tracking_marker.X = value;
+                if (Int32.TryParse(this.m_tbPositionY.Text, out value)) this.m_tracking_marker.Y = value;
                 // A position changed on an image the marker was tracked on moves its point there.
                 TrajectoryPoint point = ShownPoint();
                 if (point != null && (this.m_tracking_marker.X != (int)Math.Round(point.X) || this.m_tracking_marker.Y != (int)Math.Round(point.Y)))
@@ -158,8 +159,8 @@ namespace Velsalor
                     point.Y = this.m_tracking_marker.Y;
                     this.m_tracking_marker.ReCalculateDataSet();
                 }
-                this.m_tracking_marker.ROIWidth = Convert.ToInt32(this.m_tbROIWidth.Text);
-                this.m_tracking_marker.ROIHeight = Convert.ToInt32(this.m_tbROIHeight.Text);
+                if (Int32.TryParse(this.m_tbROIWidth.Text, out value)) this.m_tracking_marker.ROIWidth = value;
+                if (Int32.TryParse(this.m_tbROIHeight.Text, out value)) this.m_tracking_marker.ROIHeight = value;
 
                 if (this.m_cbReference.SelectedIndex >= 0)
                 {
