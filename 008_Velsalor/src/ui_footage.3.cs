@@ -1002,6 +1002,8 @@ namespace Velsalor
                 // running, only the direction and speed change.
                 if (m_is_playback_thread_stopped)
                 {
+                    m_is_playback_thread_stopped = false;
+                    m_stop_playback_thread = false;
                     m_threadPlayBack.RunWorkerAsync();
                 }
             }

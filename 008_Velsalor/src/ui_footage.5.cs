@@ -50,11 +50,10 @@ namespace Velsalor
             // advances the shown image every fourth pass.
             double image_no = m_currentImage;
 
-            // Cleared before the loop and set again when the loop ends, so callers can wait on it
-            // to know the worker has truly left the loop (also on the UI thread, as the export).
-            m_is_playback_thread_stopped = false;
-
-            m_stop_playback_thread = false;
+            // Both flags are cleared in Play before the worker starts, so a stop request made
+            // before this runs is kept. The stopped flag is set again when the loop ends, so
+            // callers can wait on it to know the worker has truly left the loop (also on the UI
+            // thread, as the export).
             do
             {
                 // A new position is computed only after the previous image was displayed, so the
