@@ -66,6 +66,11 @@ namespace Velsalor.Tests
                 Assert.Equal("192.0.2.17", box.Text);
                 box.Text = "192.0.2.256";
                 Assert.Equal("192.0.2.17", box.Text);
+                // A field left with more digits than a long holds is clamped like any large value.
+                System.Windows.Forms.Control octet = box.Controls.Find("m_tbOctet_01", true)[0];
+                octet.Text = "99999999999999999999";
+                box.GetType().GetMethod("HandleLeave", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(box, new object[] { octet });
+                Assert.Equal("255.0.2.17", box.Text);
             }
         }
 

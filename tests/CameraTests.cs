@@ -183,6 +183,10 @@ namespace Velsalor.Tests
                 Pump(() => tab.LiveFramesShown() >= 3 && Field<ui_image_view>(tab, "m_uiImageViewLive").ShownBitmap() != null);
                 Click(tab, "m_rbtnLiveStop");
                 Assert.False(tab.IsLive());
+                // Markers a sync group passes on to a tab without a recorded range are let go.
+                tab.SetMarkerSetIn(3);
+                tab.SetMarkerSetOut(5);
+                Assert.Null(tab.GetCurrentFootageRange());
                 System.Drawing.Bitmap shown = Field<ui_image_view>(tab, "m_uiImageViewLive").ShownBitmap();
                 Assert.Equal(128, shown.Width);
                 Assert.Equal(64, shown.Height);

@@ -73,11 +73,15 @@ namespace Velsalor.Tests
         {
             using (Velsalor.Controls.TrackBar trackBar = new Velsalor.Controls.TrackBar { Maximum = 100, Default = 30, Value = 80 })
             {
-                int seen = -1;
-                trackBar.ValueChanged += sender => seen = sender.Value;
+                int seen = -1, changes = 0;
+                trackBar.ValueChanged += sender => { seen = sender.Value; changes++; };
+                // A value set in code raises nothing; the Default button raises it once.
+                trackBar.Value = 60;
+                Assert.Equal(0, changes);
                 Raise(Part<Button>(trackBar, "m_btnDefault"), "OnClick", EventArgs.Empty);
                 Assert.Equal(30, trackBar.Value);
                 Assert.Equal(30, seen);
+                Assert.Equal(1, changes);
             }
         }
 
@@ -136,6 +140,14 @@ namespace Velsalor.Tests
                 navigator.Current = 0;
                 Assert.Equal(40, navigator.Current);
 
+                navigator.Number = 30;
+                Assert.Equal(30, navigator.Current);
+                Assert.Equal(30, navigator.MarkerEnd);
+
+                // Current one past the new number, and the end marker past it, move to it.
+                navigator.Number = 100;
+                navigator.Current = 31;
+                navigator.MarkerEnd = 80;
                 navigator.Number = 30;
                 Assert.Equal(30, navigator.Current);
                 Assert.Equal(30, navigator.MarkerEnd);

@@ -275,6 +275,8 @@ namespace Velsalor.Tests
                 // Past the early footage's end its tab is black.
                 form.OnFootagePlayBackSelectImage(form, 10);
                 Assert.Equal(0, Shown(tabs[0], 10).GetPixel(3, 3).R);
+                // Playback started now goes on from the image chosen.
+                Assert.Equal(10, Field<SequenceGroupParameter>(form, "m_footage_group_parameter").current_image);
             }
         }
 

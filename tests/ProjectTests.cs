@@ -128,7 +128,7 @@ namespace Velsalor.Tests
         }
 
         [Fact]
-        public void ProjectFileOfANewerVersionIsReportedAsUnknownVersion()
+        public void ProjectFileOfANewerVersionIsReportedAsUnknownVersionAndOfAnOlderOneLoads()
         {
             Project.Project project = NewProject();
             Assert.True(project.Save());
@@ -137,6 +137,25 @@ namespace Velsalor.Tests
             File.WriteAllText(file, xml.Replace("<Version>" + project.Version() + "</Version>", "<Version>99.0.0</Version>"));
 
             Assert.Equal(LoadProjectResult.UNKNOWN_VERSION, NewProject().Load());
+            // An older version loads, also where a later part is higher than this build's.
+            File.WriteAllText(file, xml.Replace("<Version>" + project.Version() + "</Version>", "<Version>0.99.99</Version>"));
+            Assert.Equal(LoadProjectResult.OK, NewProject().Load());
+        }
+
+        [Fact]
+        public void AGroupCutToOneFootageLosesTheFootagesOwnFolderAndStaysAGroupAfterLoading()
+        {
+            Project.Project project = NewProject();
+            project.CreateFootageGroup("pair", 2);
+            Assert.Equal(0, project.DeleteFootage("pair_2"));
+            Assert.False(Directory.Exists(Path.Combine(m_folder, "Footages", "pair", "pair_2")));
+            Assert.True(project.Save());
+
+            Project.Project loaded = NewProject();
+            Assert.Equal(LoadProjectResult.OK, loaded.Load());
+            Assert.Equal(1, loaded.GetNumberOfFootage());
+            Assert.Equal("pair", loaded.GetFootageGroup(0).Name());
+            Assert.Equal("pair_1", loaded.GetFootageGroup(0)[0].Name());
         }
 
         [Fact]
@@ -242,10 +261,13 @@ namespace Velsalor.Tests
             options.VX = true;
             options.AX = true;
             view.Add(options);
+            // A marker that is not selected adds no columns to the header or the rows.
+            T.TrackingMarker other = Marker(40, 1000000, 1500000, 2000000);
+            view.Add(new T.TrackingDataOptionsMarker(other.Guid) { Selected = false });
             Directory.CreateDirectory(m_folder);
             string file = Path.Combine(m_folder, "data.csv");
 
-            T.Export.ExportCSV(file, view, new List<T.TrackingObject> { marker });
+            T.Export.ExportCSV(file, view, new List<T.TrackingObject> { marker, other });
 
             Assert.Equal(new[]
             {

@@ -168,10 +168,20 @@ namespace Velsalor.Tests
         public void SavedSequenceIsAFootageWithTheDrivesFrames()
         {
             uint first = 1, last = 0;
-            using (ui_external_ssd tab = new ui_external_ssd(m_system, m_drive, null))
+            // The saved sequence's trigger differs from that of the sequence shown.
+            SimulatedDevices.Sequence sequence = SimulatedDevices.TheDrive().Sequences[1];
+            sequence.TriggerPosition = 5;
+            try
             {
-                tab.ExternalSSDSaved += delegate (object sender, uint a, uint b) { first = a; last = b; };
-                SaveSequences(tab, "Run", false, 1);
+                using (ui_external_ssd tab = new ui_external_ssd(m_system, m_drive, null))
+                {
+                    tab.ExternalSSDSaved += delegate (object sender, uint a, uint b) { first = a; last = b; };
+                    SaveSequences(tab, "Run", false, 1);
+                }
+            }
+            finally
+            {
+                sequence.TriggerPosition = 2;
             }
             SequenceHeader header = new SequenceHeader();
             m_drive.GetSequenceHeader(1, header);
@@ -183,6 +193,7 @@ namespace Velsalor.Tests
                 Assert.Equal(DriveFrame(1, frame, header.resolution_x * header.resolution_y), FootageFrame(footage, frame));
             Assert.Equal(0u, first);
             Assert.Equal(100u, last);
+            Assert.Equal(SimulatedDevices.TimeMarker(sequence, 5), footage.TimemarkerReference());
         }
 
         [Fact]
@@ -363,8 +374,10 @@ namespace Velsalor.Tests
             }
         }
 
-        [Fact]
-        public void DeletingTakesTheLastSequenceOffTheDriveAndTheList()
+        [Theory]
+        [InlineData(1)]
+        [InlineData(2)]
+        public void DeletingTakesTheSelectedLastSequencesOffTheDriveAndTheList(int deleted)
         {
             List<SimulatedDevices.Sequence> sequences = new List<SimulatedDevices.Sequence>(SimulatedDevices.TheDrive().Sequences);
             try
@@ -373,11 +386,12 @@ namespace Velsalor.Tests
                 {
                     ListBox list = Find<ListBox>(tab, "m_lbSequences");
                     list.ClearSelected();
-                    list.SetSelected(sequences.Count - 1, true);
+                    for (int i = sequences.Count - deleted; i < sequences.Count; i++)
+                        list.SetSelected(i, true);
                     Call(tab, "m_tsbtnSSDSequenceDelete_Click", null, EventArgs.Empty);
-                    Assert.Equal(sequences.Count - 1, list.Items.Count);
+                    Assert.Equal(sequences.Count - deleted, list.Items.Count);
                 }
-                Assert.Equal((ulong)(sequences.Count - 1), m_drive.GetSequenceNumber());
+                Assert.Equal((ulong)(sequences.Count - deleted), m_drive.GetSequenceNumber());
             }
             finally
             {
