@@ -136,7 +136,7 @@ namespace Velsalor.Tests
             ui_footage tab = Open(footage);
             try
             {
-                Field<Velsalor.Controls.TrackBar>(Processing(tab), "m_trackBarBrightness").Value = 20;
+                Field<DevExpress.XtraEditors.TrackBarControl>(Field<Velsalor.Controls.TrackBar>(Processing(tab), "m_trackBarBrightness"), "m_trackBarValue").Value = 20;
                 Assert.Equal(20, footage.ProcessingParameter().Brightness());
                 Bitmap bmp = null;
                 Assert.True(Until(() => (bmp = tab.ImageView().ShownBitmap()) != null && bmp.GetPixel(0, 0).R != 40));
@@ -275,6 +275,8 @@ namespace Velsalor.Tests
                 // Past the early footage's end its tab is black.
                 form.OnFootagePlayBackSelectImage(form, 10);
                 Assert.Equal(0, Shown(tabs[0], 10).GetPixel(3, 3).R);
+                // Playback started now goes on from the image chosen.
+                Assert.Equal(10, Field<SequenceGroupParameter>(form, "m_footage_group_parameter").current_image);
             }
         }
 
