@@ -1,6 +1,6 @@
 // The program's native classes. Their members are statics of Module1 that reach the fields by
-// byte offset, in the 32-bit layout; the sizes here are those the offsets imply. Module1.5.cs has
-// their constructors.
+// byte offset, in the 32-bit layout; the sizes here are those the offsets imply.
+// Module1.ObjectsAndProcessing.cs has their constructors.
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 
