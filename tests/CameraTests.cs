@@ -27,12 +27,12 @@ namespace Velsalor.Tests
             m_project = new Project.Project();
             m_project.Name("cam");
             m_project.Path(m_folder);
-            Module1.bry(m_system, m_project);
+            Module1.MakeProjectCurrent(m_system, m_project);
         }
 
         public void Dispose()
         {
-            Module1.bry(m_system, null);
+            Module1.MakeProjectCurrent(m_system, null);
             if (Directory.Exists(m_folder))
                 Directory.Delete(m_folder, true);
             SimulatedDevices.Selected = null;
@@ -374,7 +374,7 @@ namespace Velsalor.Tests
                 Set(tab, "m_tbImageWidth", "64", "m_btnSetSize");
                 Set(tab, "m_tbImageHeight", "48", "m_btnSetSize");
                 Record(tab, 4);
-                Module1.bry(m_system, null);
+                Module1.MakeProjectCurrent(m_system, null);
                 Assert.False(tab.SaveFootageToProject("lost", ""));
                 Assert.False(tab.CameraSetupSave("lost"));
             }
@@ -545,8 +545,8 @@ namespace Velsalor.Tests
 
                 SyncMode sync;
                 TriggerMode trigger;
-                Module1.cbh(camera, &sync);
-                Module1.cav(camera, &trigger);
+                Module1.GetSyncMode(camera, &sync);
+                Module1.GetTriggerMode(camera, &trigger);
                 Assert.Equal(SyncMode.SYNC_EXT, sync);
                 Assert.Equal(TriggerMode.TRIGGER_AUTO, trigger);
                 Assert.Equal(Gain.GAIN_X2, CameraControl.GetGain((CameraBase*)camera));

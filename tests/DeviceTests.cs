@@ -76,18 +76,18 @@ namespace Velsalor.Tests
 
                 Interface.GigE wanted = new Interface.GigE();
                 wanted.Ip("192.168.100");
-                Assert.Equal(-1, Module1.byj(camera, wanted));
+                Assert.Equal(-1, Module1.SetInterface(camera, wanted));
                 wanted.Ip("192.168.100.79");
-                Assert.Equal(0, Module1.byj(camera, wanted));
+                Assert.Equal(0, Module1.SetInterface(camera, wanted));
                 Interface.IInterface read = new Interface.GigE();
-                Module1.byk(camera, ref read);
+                Module1.GetInterface(camera, ref read);
                 Assert.Equal("192.168.100.79", ((Interface.GigE)read).Ip());
 
                 List<ConnectionData> again = new List<ConnectionData>();
                 Module1.SearchSprinterCameras(system, again);
                 Assert.Equal("192.168.100.79", GigE(again[0]).Ip());
                 wanted.Ip(GigE(found[0]).Ip());
-                Module1.byj(camera, wanted);
+                Module1.SetInterface(camera, wanted);
             }
             finally
             {
@@ -111,7 +111,7 @@ namespace Velsalor.Tests
                 Module1.ReadRegister(camera, 0x1000, &value, 2);
                 Assert.Equal(0x5678, value);
 
-                Module1.buq("SPRINTER", text);
+                Module1.MarshalString("SPRINTER", text);
                 Assert.Equal(0, Module1.WriteRegister(camera, 0x2000, text));
                 Assert.Equal(0, Module1.ReadRegister(camera, 0x2000, read, 16));
                 Assert.Equal(8, *(int*)((byte*)read + 16));
@@ -122,7 +122,7 @@ namespace Velsalor.Tests
             }
             finally
             {
-                Module1.blg(read, true, 0u);
+                Module1.StringTidy(read, true, 0u);
                 Module1.DestroyCamera((CameraBase*)camera);
             }
         }

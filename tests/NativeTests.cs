@@ -48,7 +48,7 @@ namespace Velsalor.Tests
             string text = "Camrecord Sprinter 1900 series";
             std.bq* original = (std.bq*)Module1.@new(24u);
             std.bq* moved = (std.bq*)Module1.@new(24u);
-            Module1.buq(text, original);
+            Module1.MarshalString(text, original);
             Module1.MoveString(moved, original);
 
             std.bh begin, end;
@@ -61,8 +61,8 @@ namespace Velsalor.Tests
                 Assert.Equal(0, Module1.CompareString(moved, chars));
             // The source gave its buffer away and is empty.
             Assert.Equal(0, *(int*)((byte*)original + 16));
-            Module1.bli(moved, true, 0u);
-            Module1.bli(original, true, 0u);
+            Module1.WStringTidy(moved, true, 0u);
+            Module1.WStringTidy(original, true, 0u);
         }
 
         [Fact]
@@ -219,20 +219,20 @@ namespace Velsalor.Tests
             Imaging.Image* image = Module1.CreateImage();
             try
             {
-                Module1.bux(image, 64, 48, ColorFormat.SENSOR_MONO, ImageFormat.IMAGE_8_BIT, BayerFormat.BAYER_NO);
+                Module1.InitImage(image, 64, 48, ColorFormat.SENSOR_MONO, ImageFormat.IMAGE_8_BIT, BayerFormat.BAYER_NO);
                 cv.Mat* raw = (cv.Mat*)((byte*)image + 340);
-                Module1.czi(raw, 20, 10)[0] = 77;
+                Module1.MatPtr(raw, 20, 10)[0] = 77;
 
-                Assert.Equal(48, Module1.bvc(image));
-                Assert.Equal(77, Module1.bve(image, 10, 20));
-                Assert.Equal(255, Module1.bve(image, 65, 20));
-                Module1.buy(image);
-                Assert.Equal(-1, Module1.bvc(image));
-                Assert.Equal(255, Module1.bve(image, 10, 20));
+                Assert.Equal(48, Module1.GetHeight(image));
+                Assert.Equal(77, Module1.GetPixel(image, 10, 20));
+                Assert.Equal(255, Module1.GetPixel(image, 65, 20));
+                Module1.ReleaseImage(image);
+                Assert.Equal(-1, Module1.GetHeight(image));
+                Assert.Equal(255, Module1.GetPixel(image, 10, 20));
             }
             finally
             {
-                Module1.cof(image);
+                Module1.DeleteImage(image);
             }
         }
 
@@ -286,7 +286,7 @@ namespace Velsalor.Tests
                 for (int i = 0; i < 5; i++)
                     slots[i] = 0x1000 + i;
                 // Moves elements 0..3 up by one, as an insertion at the front does.
-                CameraBase** end = Module1.bug((CameraBase**)slots, (CameraBase**)(slots + 4), (CameraBase**)(slots + 1), null, null, default(std._Scalar_ptr_iterator_tag));
+                CameraBase** end = Module1.UninitializedMove((CameraBase**)slots, (CameraBase**)(slots + 4), (CameraBase**)(slots + 1), null, null, default(std._Scalar_ptr_iterator_tag));
 
                 Assert.True(end == (CameraBase**)(slots + 5));
                 Assert.Equal(new[] { 0x1000, 0x1000, 0x1001, 0x1002, 0x1003 }, new[] { slots[0], slots[1], slots[2], slots[3], slots[4] });

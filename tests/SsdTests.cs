@@ -405,7 +405,7 @@ namespace Velsalor.Tests
             using (ui_external_ssd tab = new ui_external_ssd(m_system, m_drive, null))
             {
                 tab.Play();
-                Module1.bus(200);
+                Module1.SleepWithEvents(200);
                 Assert.True(tab.PlayBackIsRunning());
                 tab.Stop(true);
                 Assert.False(tab.PlayBackIsRunning());

@@ -189,7 +189,7 @@ internal partial class Module1
         // Only series value 0 is handled here; any other series returns -1 without a change.
         if ((int) connection_data.CameraSeries() == 0)
         {
-            cgp(connection_data, new_ip);
+            SetCrCameraIpAddress(connection_data, new_ip);
         }
         else
         {
@@ -216,7 +216,7 @@ internal partial class Module1
             {
                 LoggingTarget((gd*) ((byte*) system + 32)).LogMessageInfo(message);
             }
-            uint cameraCount = (uint) bxh();
+            uint cameraCount = (uint) CountSprinterCameras();
             message = cameraCount.ToString() + " camera(s) is/are found.";
             if (GetLogging((gd*) ((byte*) system + 32)) != null)
             {
@@ -224,7 +224,7 @@ internal partial class Module1
             }
             if (cameraCount > 0)
             {
-                List<ConnectionData> list = bxj();
+                List<ConnectionData> list = GetSprinterCameraList();
                 for (int index = 0; index < list.Count; index++)
                 {
                     data.Add(list[index]);
@@ -252,7 +252,7 @@ internal partial class Module1
             {
                 LoggingTarget((gd*) ((byte*) system + 32)).LogMessageInfo(message);
             }
-            uint cameraCount = cgo();
+            uint cameraCount = CountCrCameras();
             message = cameraCount.ToString() + " camera(s) is/are found.";
             if (GetLogging((gd*) ((byte*) system + 32)) != null)
             {
@@ -260,7 +260,7 @@ internal partial class Module1
             }
             if (cameraCount > 0)
             {
-                List<ConnectionData> list = cgq();
+                List<ConnectionData> list = GetCrCameraList();
                 for (int index = 0; index < list.Count; index++)
                 {
                     data.Add(list[index]);
@@ -390,7 +390,7 @@ internal partial class Module1
     internal static unsafe int RemoveProject(CamSystem* system, Velsalor.Project.Project project)
     {
         DeleteProject(system, project);
-        bry(system, null);
+        MakeProjectCurrent(system, null);
         return -1;
     }
 
@@ -405,9 +405,9 @@ internal partial class Module1
         {
             if ((GetCurrentProject((gb*) ((byte*) system + 20)) != null) && (*((byte*) system + 28) != 0))
             {
-                bsh(system);
+                SaveCurrentProject(system);
             }
-            bry(system, new_project);
+            MakeProjectCurrent(system, new_project);
             num = 0;
         }
         return num;
@@ -711,13 +711,14 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Size (offset 16) and capacity (offset 20) are zeroed before blg sets up the empty buffer.
+    /// Size (offset 16) and capacity (offset 20) are zeroed before StringTidy sets up the empty
+    /// buffer.
     /// </summary>
     internal static unsafe bm* InitEmptyString(bm* str)
     {
         *(int*) ((byte*) str + 16) = 0;
         *(int*) ((byte*) str + 20) = 0;
-        blg(str, false, 0u);
+        StringTidy(str, false, 0u);
         return str;
     }
 
@@ -725,7 +726,7 @@ internal partial class Module1
     {
         *(int*) ((byte*) str + 16) = 0;
         *(int*) ((byte*) str + 20) = 0;
-        bli(str, false, 0u);
+        WStringTidy(str, false, 0u);
         uint length;
         // The length is counted up to the terminating zero without including it; "abc" gives 3.
         if (*_Ptr == 0)
@@ -742,7 +743,7 @@ internal partial class Module1
             while (*end != 0);
             length = (uint) (end - _Ptr);
         }
-        blm(str, _Ptr, length);
+        WStringAssign(str, _Ptr, length);
         return str;
     }
 
@@ -753,7 +754,7 @@ internal partial class Module1
     {
         if (str != _Right)
         {
-            bli(str, true, 0u);
+            WStringTidy(str, true, 0u);
             MoveString(str, _Right);
         }
         return str;
@@ -761,13 +762,14 @@ internal partial class Module1
 
     internal static unsafe void DestroyCameraVector(fy* vector)
     {
-        bud(vector);
+        CameraVectorTidy(vector);
     }
 
     /// <summary>
-    /// When _Val points into the vector's own storage, its index is taken before buc may
-    /// reallocate, and the element is read again from the new storage afterward. Pointers are 4
-    /// bytes, so index = byte offset &gt;&gt; 2, for example 12 &gt;&gt; 2 = 3.
+    /// When _Val points into the vector's own storage, its index is taken before
+    /// CameraVectorReserve may reallocate, and the element is read again from the new storage
+    /// afterward. Pointers are 4 bytes, so index = byte offset &gt;&gt; 2, for example 12 &gt;&gt;
+    /// 2 = 3.
     /// </summary>
     internal static unsafe void PushBackCamera(fy* vector, CameraBase** _Val)
     {
@@ -779,7 +781,7 @@ internal partial class Module1
             // Growth happens only when the end (offset 4) has reached capacity (offset 8).
             if ((int) last == *(int*) ((byte*) vector + 8))
             {
-                buc(vector, 1u);
+                CameraVectorReserve(vector, 1u);
             }
             CameraBase** element = (CameraBase**) (index * 4 + *(int*) vector);
             CameraBase** target = (CameraBase**) *(int*) ((byte*) vector + 4);
@@ -793,7 +795,7 @@ internal partial class Module1
         {
             if ((int) last == *(int*) ((byte*) vector + 8))
             {
-                buc(vector, 1u);
+                CameraVectorReserve(vector, 1u);
             }
             CameraBase** target = (CameraBase**) *(int*) ((byte*) vector + 4);
             if (target != null)
@@ -983,7 +985,7 @@ internal partial class Module1
         *(int*) ((byte*) str + 16) = *(int*) ((byte*) _Right + 16);
         *(int*) ((byte*) str + 20) = *(int*) ((byte*) _Right + 20);
         // The source is reset to empty after its contents move.
-        bli(_Right, false, 0u);
+        WStringTidy(_Right, false, 0u);
     }
 
     internal static unsafe bh* StringBegin(bq* str, bh* iterator)

@@ -109,7 +109,7 @@ internal partial class Module1
         byte[] chars = new byte[*(int*)((byte*)value + 16)];
         byte* data = 16u <= (uint)(*(int*)((byte*)value + 20)) ? (byte*)(*(int*)value) : (byte*)value;
         Marshal.Copy((IntPtr)data, chars, 0, chars.Length);
-        blg(value, true, 0U);
+        StringTidy(value, true, 0U);
         return CameraRegisterWrite(camera, address, chars);
     }
 
@@ -147,29 +147,29 @@ internal partial class Module1
         int length = Array.IndexOf(data, (byte)0);
         fixed (byte* chars = data)
         {
-            ble(value, (sbyte*)chars, (uint)(length < 0 ? data.Length : length));
+            StringAssign(value, (sbyte*)chars, (uint)(length < 0 ? data.Length : length));
         }
         return 0;
     }
 
     /// <summary>
-    /// Does nothing on a null param. Otherwise it polls about once a second until bxz reports true
-    /// or the byte at offset 449 becomes non-zero, then clears the byte at offset 448 on every
-    /// path.
+    /// Does nothing on a null param. Otherwise it polls about once a second until IsCameraReady
+    /// reports true or the byte at offset 449 becomes non-zero, then clears the byte at offset 448
+    /// on every path.
     /// </summary>
     internal static unsafe void WaitForCamera(void* param)
     {
         if (param != null)
         {
-            if (!bxz((Velsalor.Device.Camera.Camera1900*)param))
+            if (!IsCameraReady((Velsalor.Device.Camera.Camera1900*)param))
             {
                 byte* ptr = (byte*)param + 449;
-                // This loop has no timeout; it exits only through bxz or through the flag at
-                // offset 449, which something else must set.
+                // This loop has no timeout; it exits only through IsCameraReady or through the flag
+                // at offset 449, which something else must set.
                 while (*ptr == 0)
                 {
-                    bus(1000);
-                    if (bxz((Velsalor.Device.Camera.Camera1900*)param))
+                    SleepWithEvents(1000);
+                    if (IsCameraReady((Velsalor.Device.Camera.Camera1900*)param))
                     {
                         break;
                     }
@@ -313,10 +313,10 @@ internal partial class Module1
 
     internal static unsafe std.bq* AssignString(std.bq* str, std.bq* _Right)
     {
-        // Skipping self-assignment keeps blm from copying a string onto itself.
+        // Skipping self-assignment keeps WStringAssign from copying a string onto itself.
         if (str != _Right)
         {
-            blm(str, _Right, 0U, uint.MaxValue);
+            WStringAssign(str, _Right, 0U, uint.MaxValue);
         }
         return str;
     }
@@ -342,7 +342,7 @@ internal partial class Module1
             while (*ptr != 0);
             num = (uint)(ptr - _Ptr);
         }
-        return cdq(str, 0U, (uint)(*(int*)((byte*)str + 16)), _Ptr, num);
+        return WStringCompare(str, 0U, (uint)(*(int*)((byte*)str + 16)), _Ptr, num);
     }
 
     /// <summary>
@@ -633,22 +633,22 @@ internal partial class Module1
         std.cc* streamBuffer = (std.cc*)buf;
         // Needs a current read pointer past the start; at the start there is nothing to put back,
         // so the result is 0xFFFF.
-        if (daq(streamBuffer) != null && (uint)daq(streamBuffer) > (uint)dap(streamBuffer))
+        if (StreamBufGptr(streamBuffer) != null && (uint)StreamBufGptr(streamBuffer) > (uint)StreamBufEback(streamBuffer))
         {
             if (65535 != (int)_Meta)
             {
-                ushort* previous = (ushort*)((byte*)daq(streamBuffer) - 2);
+                ushort* previous = (ushort*)((byte*)StreamBufGptr(streamBuffer) - 2);
                 if (_Meta != *previous && (*(int*)((byte*)buf + 60) & 2) != 0)
                 {
                     return ushort.MaxValue;
                 }
             }
-            dau(streamBuffer, -1);
+            StreamBufGbump(streamBuffer, -1);
             // The check is repeated because the pointer moved; the value is written into the slot
             // just backed over.
             if (65535 != (int)_Meta)
             {
-                *(ushort*)daq(streamBuffer) = _Meta;
+                *(ushort*)StreamBufGptr(streamBuffer) = _Meta;
             }
             int num;
             if (_Meta != 65535)
@@ -671,29 +671,29 @@ internal partial class Module1
     internal static unsafe ushort PeekChar(std.hp* buf)
     {
         std.cc* streamBuffer = (std.cc*)buf;
-        if (daq(streamBuffer) == null)
+        if (StreamBufGptr(streamBuffer) == null)
         {
             return ushort.MaxValue;
         }
-        if ((uint)daq(streamBuffer) < (uint)dat(streamBuffer))
+        if ((uint)StreamBufGptr(streamBuffer) < (uint)StreamBufEgptr(streamBuffer))
         {
-            return *(ushort*)daq(streamBuffer);
+            return *(ushort*)StreamBufGptr(streamBuffer);
         }
         // When the fast path is empty, and bit 4 (no reading) is clear and a write area exists,
         // the read end is extended up to the furthest written position.
-        if ((*(int*)((byte*)buf + 60) & 4) == 0 && das(streamBuffer) != null)
+        if ((*(int*)((byte*)buf + 60) & 4) == 0 && StreamBufPptr(streamBuffer) != null)
         {
-            if ((uint)das(streamBuffer) > (uint)daq(streamBuffer) || (uint)(*(int*)((byte*)buf + 56)) > (uint)daq(streamBuffer))
+            if ((uint)StreamBufPptr(streamBuffer) > (uint)StreamBufGptr(streamBuffer) || (uint)(*(int*)((byte*)buf + 56)) > (uint)StreamBufGptr(streamBuffer))
             {
                 // Offset 56 keeps the high-water mark of written data. Raising it to the write
                 // pointer before resizing the read area ensures newly written characters become
                 // readable.
-                if ((uint)(*(int*)((byte*)buf + 56)) < (uint)das(streamBuffer))
+                if ((uint)(*(int*)((byte*)buf + 56)) < (uint)StreamBufPptr(streamBuffer))
                 {
-                    *(int*)((byte*)buf + 56) = (int)das(streamBuffer);
+                    *(int*)((byte*)buf + 56) = (int)StreamBufPptr(streamBuffer);
                 }
-                dav(streamBuffer, dap(streamBuffer), daq(streamBuffer), *(int*)((byte*)buf + 56));
-                return *(ushort*)daq(streamBuffer);
+                StreamBufSetg(streamBuffer, StreamBufEback(streamBuffer), StreamBufGptr(streamBuffer), *(int*)((byte*)buf + 56));
+                return *(ushort*)StreamBufGptr(streamBuffer);
             }
         }
         return ushort.MaxValue;
@@ -701,8 +701,8 @@ internal partial class Module1
 
     /// <summary>
     /// Appends a copy of _Val, where each element is 24 bytes. When _Val lies inside the vector,
-    /// its index is saved before cfo may move the storage, and the source is found again from the
-    /// new base.
+    /// its index is saved before WStringVectorReserve may move the storage, and the source is found
+    /// again from the new base.
     /// </summary>
     internal static unsafe void PushBackString(std.hk* vec, std.bq* _Val)
     {
@@ -711,11 +711,11 @@ internal partial class Module1
         if (inside)
         {
             int index = ((int)_Val - *(int*)vec) / 24;
-            // The vector is full when its end equals its capacity at offset 8; cfo makes room for
-            // at least one more element.
+            // The vector is full when its end equals its capacity at offset 8; WStringVectorReserve
+            // makes room for at least one more element.
             if ((int)last == *(int*)((byte*)vec + 8))
             {
-                cfo(vec, 1U);
+                WStringVectorReserve(vec, 1U);
             }
             std.bq* source = (std.bq*)(index * 24 + *(int*)vec);
             std.bq* target = (std.bq*)(*(int*)((byte*)vec + 4));
@@ -727,8 +727,8 @@ internal partial class Module1
                 {
                     *(int*)((byte*)target + 16) = 0;
                     *(int*)((byte*)target + 20) = 0;
-                    bli(target, false, 0U);
-                    bty(target, source);
+                    WStringTidy(target, false, 0U);
+                    WStringAssign(target, source);
                 }
             }
             catch
@@ -741,7 +741,7 @@ internal partial class Module1
         }
         if ((int)last == *(int*)((byte*)vec + 8))
         {
-            cfo(vec, 1U);
+            WStringVectorReserve(vec, 1U);
         }
         std.bq* target2 = (std.bq*)(*(int*)((byte*)vec + 4));
         try
@@ -750,8 +750,8 @@ internal partial class Module1
             {
                 *(int*)((byte*)target2 + 16) = 0;
                 *(int*)((byte*)target2 + 20) = 0;
-                bli(target2, false, 0U);
-                bty(target2, _Val);
+                WStringTidy(target2, false, 0U);
+                WStringAssign(target2, _Val);
             }
         }
         catch
@@ -911,19 +911,19 @@ internal partial class Module1
         std.cc* streamBuffer = (std.cc*)buf;
         if ((*(int*)((byte*)buf + 60) & 1) != 0)
         {
-            if (das(streamBuffer) != null)
+            if (StreamBufPptr(streamBuffer) != null)
             {
-                daw(streamBuffer);
+                StreamBufEpptr(streamBuffer);
             }
             else
             {
-                dat(streamBuffer);
+                StreamBufEgptr(streamBuffer);
             }
-            dap(streamBuffer);
-            delete((void*)dap(streamBuffer));
+            StreamBufEback(streamBuffer);
+            delete((void*)StreamBufEback(streamBuffer));
         }
-        dav(streamBuffer, 0, 0, 0);
-        day(streamBuffer, 0, 0);
+        StreamBufSetg(streamBuffer, 0, 0, 0);
+        StreamBufSetp(streamBuffer, 0, 0);
         *(int*)((byte*)buf + 56) = 0;
         *(int*)((byte*)buf + 60) &= -2;
     }
@@ -936,7 +936,7 @@ internal partial class Module1
     {
         if (*(int*)vec != 0)
         {
-            cxi((std._Container_base0*)vec);
+            OrphanAll((std._Container_base0*)vec);
             DestroyStringRange(vec, (std.bq*)(*(int*)vec), (std.bq*)(*(int*)((byte*)vec + 4)));
             delete((void*)(*(int*)vec));
             *(int*)vec = 0;
@@ -989,7 +989,7 @@ internal partial class Module1
         {
             do
             {
-                bli(ptr, true, 0U);
+                WStringTidy(ptr, true, 0U);
                 ptr = (std.bq*)((byte*)ptr + 24);
             }
             while (ptr != _Last);
@@ -1003,9 +1003,9 @@ internal partial class Module1
     {
         *(int*)((byte*)list + 16) = 0;
         *(int*)((byte*)list + 20) = 0;
-        blg(list, false, 0U);
+        StringTidy(list, false, 0U);
         std.forward_iterator_tag forward_iterator_tag = default(std.forward_iterator_tag);
-        cge(list, _First, _Last, forward_iterator_tag);
+        StringConstructRange(list, _First, _Last, forward_iterator_tag);
         return list;
     }
 
@@ -1021,8 +1021,8 @@ internal partial class Module1
             {
                 *(int*)((byte*)_Ptr + 16) = 0;
                 *(int*)((byte*)_Ptr + 20) = 0;
-                bli(_Ptr, false, 0U);
-                blm(_Ptr, _Val, 0U, uint.MaxValue);
+                WStringTidy(_Ptr, false, 0U);
+                WStringAssign(_Ptr, _Val, 0U, uint.MaxValue);
             }
         }
         catch

@@ -21,7 +21,7 @@ partial class Module1
 	/// _Count 3 and _Off 20 give a first try at 7. Returns uint.MaxValue if nothing is found or
 	/// _Count exceeds size.
 	/// </summary>
-	static unsafe internal uint bub(std.bq* a, char* _Ptr, uint _Off, uint _Count)
+	static unsafe internal uint WStringRfind(std.bq* a, char* _Ptr, uint _Off, uint _Count)
 	{
 		char* position;
 		uint size;
@@ -101,18 +101,18 @@ partial class Module1
 	/// <summary>
 	/// Zeroes all three pointers after freeing, so a repeated call does nothing.
 	/// </summary>
-	static unsafe internal void bud(std.fy* a)
+	static unsafe internal void CameraVectorTidy(std.fy* a)
 	{
 		if (*(int*)a != 0)
 		{
-			cxi((std._Container_base0*)a);
+			OrphanAll((std._Container_base0*)a);
 			delete((void*)(*(int*)a));
 			*(int*)a = 0;
 			*(int*)((nint)a + 4) = 0;
 			*(int*)((nint)a + 8) = 0;
 		}
 	}
-	static unsafe internal std.bg* buf(std.bg* a, char* _Parg, std._Container_base0* _Pstring)
+	static unsafe internal std.bg* WStringIteratorConstruct(std.bg* a, char* _Parg, std._Container_base0* _Pstring)
 	{
 		*(int*)a = (int)_Parg;
 		return a;
@@ -122,7 +122,7 @@ partial class Module1
 	/// 20 bytes. memmove allows the ranges to overlap. Returns _Dest advanced past the last copied
 	/// element.
 	/// </summary>
-	static unsafe internal CameraBase** bug(
+	static unsafe internal CameraBase** UninitializedMove(
 CameraBase** _First,
 CameraBase** _Last,
 CameraBase** _Dest,
@@ -137,7 +137,7 @@ std._Scalar_ptr_iterator_tag scalarTag)
 	/// Gives Unknown unless init_val matches the expected signature. A matching format_version maps
 	/// to format 0, any other version to 1.
 	/// </summary>
-	static internal SSDFormat buh(int init_val, int format_version)
+	static internal SSDFormat DetectSSDFormat(int init_val, int format_version)
 	{
 		SSDFormat format;
 		if (init_val != 0x41434443)
@@ -164,10 +164,10 @@ std._Scalar_ptr_iterator_tag scalarTag)
 		delete((void*)(*(int*)a));
 	}
 	/// <summary>
-	/// The unmanaged copy is freed once ble returns, so nothing may keep text afterwards. An empty
-	/// string passes length 0.
+	/// The unmanaged copy is freed once StringAssign returns, so nothing may keep text afterwards.
+	/// An empty string passes length 0.
 	/// </summary>
-	static unsafe internal void buq(string s, std.bm* os)
+	static unsafe internal void MarshalString(string s, std.bm* os)
 	{
 		sbyte* text;
 		sbyte* end;
@@ -189,14 +189,14 @@ std._Scalar_ptr_iterator_tag scalarTag)
 			while (*end != 0);
 			length = (uint)(int)(end - text);
 		}
-		ble(os, text, length);
+		StringAssign(os, text, length);
 		memory = new IntPtr((void*)text);
 		Marshal.FreeHGlobal(memory);
 	}
 	/// <summary>
-	/// Wide-char form of the above. The copy is freed after blm returns.
+	/// Wide-char form of the above. The copy is freed after WStringAssign returns.
 	/// </summary>
-	static unsafe internal void buq(string s, std.bq* os)
+	static unsafe internal void MarshalString(string s, std.bq* os)
 	{
 		char* text;
 		char* end;
@@ -218,7 +218,7 @@ std._Scalar_ptr_iterator_tag scalarTag)
 			while (*end != 0);
 			length = (uint)(int)(end - text);
 		}
-		blm(os, text, length);
+		WStringAssign(os, text, length);
 		memory = new IntPtr((void*)text);
 		Marshal.FreeHGlobal(memory);
 	}
@@ -227,7 +227,7 @@ std._Scalar_ptr_iterator_tag scalarTag)
 	/// null name makes Regex.IsMatch throw.
 	/// </summary>
 	[return: MarshalAs(UnmanagedType.U1)]
-	static internal bool bur(string name)
+	static internal bool HasAllowedNameCharacter(string name)
 	{
 		bool valid = true;
 		bool matches;
@@ -247,7 +247,7 @@ std._Scalar_ptr_iterator_tag scalarTag)
 	/// difference of TickCount stays correct across its wraparound. msec of zero or less returns at
 	/// once.
 	/// </summary>
-	static internal void bus(int msec)
+	static internal void SleepWithEvents(int msec)
 	{
 		int start = Environment.TickCount;
 		if (Environment.TickCount - start < msec)
@@ -264,7 +264,7 @@ std._Scalar_ptr_iterator_tag scalarTag)
 			while (Environment.TickCount - start < msec);
 		}
 	}
-	static unsafe internal std.bm* but(std.bm* a, sbyte* _Ptr)
+	static unsafe internal std.bm* StringAssign(std.bm* a, sbyte* _Ptr)
 	{
 		sbyte* end;
 		uint length;
@@ -282,13 +282,13 @@ std._Scalar_ptr_iterator_tag scalarTag)
 			while (*end != 0);
 			length = (uint)(int)(end - _Ptr);
 		}
-		return ble(a, _Ptr, length);
+		return StringAssign(a, _Ptr, length);
 	}
 	/// <summary>
 	/// Mono is stored at 436 before the display type is chosen. Type 16 is written first and
 	/// replaced by 0 for mono. Mats are created with y as rows and x as columns.
 	/// </summary>
-	static unsafe internal void bux(
+	static unsafe internal void InitImage(
 Image* a,
 int x,
 int y,
@@ -320,7 +320,7 @@ BayerFormat bayer)
 			type = 0;
 		}
 		*(int*)displayType = type;
-		coq((cv.Mat*)((nint)a + 56), y, x, *(int*)((nint)a + 432));
+		MatCreate((cv.Mat*)((nint)a + 56), y, x, *(int*)((nint)a + 432));
 		int rawType;
 		// 10-bit and 16-bit share raw type 2, 8-bit uses 0. Any unknown depth is treated as 16
 		// bits.
@@ -339,42 +339,42 @@ BayerFormat bayer)
 				rawType = 2;
 				break;
 		}
-		coq((cv.Mat*)((nint)a + 340), y, x, rawType);
+		MatCreate((cv.Mat*)((nint)a + 340), y, x, rawType);
 	}
 	/// <summary>
 	/// Each offset tested is a Mat's start plus 16, the Mat's data pointer. Only Mats that hold
 	/// data are released, so a second call skips Mats already released by the first.
 	/// </summary>
-	static unsafe internal void buy(Image* a)
+	static unsafe internal void ReleaseImage(Image* a)
 	{
 		if (*(int*)((nint)a + 72) != 0)
 		{
-			cxp((cv.Mat*)((nint)a + 56));
+			MatRelease((cv.Mat*)((nint)a + 56));
 		}
 		if (*(int*)((nint)a + 356) != 0)
 		{
-			cxp((cv.Mat*)((nint)a + 340));
+			MatRelease((cv.Mat*)((nint)a + 340));
 		}
 		if (*(int*)((nint)a + 128) != 0)
 		{
-			cxp((cv.Mat*)((nint)a + 112));
+			MatRelease((cv.Mat*)((nint)a + 112));
 		}
 		if (*(int*)((nint)a + 184) != 0)
 		{
-			cxp((cv.Mat*)((nint)a + 168));
+			MatRelease((cv.Mat*)((nint)a + 168));
 		}
 		if (*(int*)((nint)a + 240) != 0)
 		{
-			cxp((cv.Mat*)((nint)a + 224));
+			MatRelease((cv.Mat*)((nint)a + 224));
 		}
 		if (*(int*)((nint)a + 16) != 0)
 		{
-			cxp((cv.Mat*)a);
+			MatRelease((cv.Mat*)a);
 		}
 	}
-	static unsafe internal System.Drawing.Bitmap buz(Image* a)
+	static unsafe internal System.Drawing.Bitmap GetBitmap(Image* a)
 	{
-		return bwr(a);
+		return WrapBitmap(a);
 	}
 	/// <summary>
 	/// Always reports success.
@@ -390,7 +390,7 @@ BayerFormat bayer)
 	/// <summary>
 	/// Returns the raw Mat's column count, or -1 while it has no data.
 	/// </summary>
-	static unsafe internal int bvb(Image* a)
+	static unsafe internal int GetWidth(Image* a)
 	{
 		if (*(int*)((nint)a + 356) == 0)
 		{
@@ -401,7 +401,7 @@ BayerFormat bayer)
 	/// <summary>
 	/// Returns the raw Mat's row count, or -1 while it has no data.
 	/// </summary>
-	static unsafe internal int bvc(Image* a)
+	static unsafe internal int GetHeight(Image* a)
 	{
 		if (*(int*)((nint)a + 356) == 0)
 		{
@@ -413,7 +413,7 @@ BayerFormat bayer)
 	/// 255 is returned both for a missing image and for coordinates at or past the stored width or
 	/// height.
 	/// </summary>
-	static unsafe internal byte bve(Image* a, int x, int y)
+	static unsafe internal byte GetPixel(Image* a, int x, int y)
 	{
 		if (*(int*)((nint)a + 356) == 0)
 		{
@@ -427,41 +427,41 @@ BayerFormat bayer)
 		{
 			return (byte)255;
 		}
-		return *czi((cv.Mat*)((nint)a + 340), y, x);
+		return *MatPtr((cv.Mat*)((nint)a + 340), y, x);
 	}
-	static unsafe internal void bvj(Image* a, double gamma)
+	static unsafe internal void SetGamma(Image* a, double gamma)
 	{
 		*(double*)((nint)a + 488) = gamma;
 	}
-	static unsafe internal void bvl(Image* a, double contrast)
+	static unsafe internal void SetContrast(Image* a, double contrast)
 	{
 		*(double*)((nint)a + 496) = contrast;
 	}
-	static unsafe internal void bvn(Image* a, int brightness)
+	static unsafe internal void SetBrightness(Image* a, int brightness)
 	{
 		*(int*)((nint)a + 456) = brightness;
 	}
 	/// <summary>
 	/// Fields run red, blue, green in memory, so the green argument lands at 480.
 	/// </summary>
-	static unsafe internal void bvp(Image* a, double brightnessRed, double brightnessBlue, double brightnessGreen)
+	static unsafe internal void SetColorGains(Image* a, double brightnessRed, double brightnessBlue, double brightnessGreen)
 	{
 		*(double*)((nint)a + 464) = brightnessRed;
 		*(double*)((nint)a + 480) = brightnessGreen;
 		*(double*)((nint)a + 472) = brightnessBlue;
 	}
-	static unsafe internal void bvq(Image* a, int saturation)
+	static unsafe internal void SetSaturation(Image* a, int saturation)
 	{
 		*(int*)((nint)a + 504) = saturation;
 	}
-	static unsafe internal void bvr(Image* a, int hue)
+	static unsafe internal void SetHue(Image* a, int hue)
 	{
 		*(int*)((nint)a + 508) = hue;
 	}
 	/// <summary>
 	/// Ignored while the display Mat has no data.
 	/// </summary>
-	static unsafe internal void bvt(Image* a, [MarshalAs(UnmanagedType.U1)] bool horizontalMirror,
+	static unsafe internal void SetMirrorAndRotation(Image* a, [MarshalAs(UnmanagedType.U1)] bool horizontalMirror,
 [MarshalAs(UnmanagedType.U1)] bool verticalMirror,
 int rotationAngle)
 	{
@@ -472,7 +472,7 @@ int rotationAngle)
 			*(double*)((nint)a + 448) = rotationAngle;
 		}
 	}
-	static unsafe internal byte* bvu(Image* a)
+	static unsafe internal byte* GetRawData(Image* a)
 	{
 		return (byte*)(*(int*)((nint)a + 356));
 	}
@@ -485,7 +485,7 @@ int rotationAngle)
 	/// At exactly 90 or 270 degrees, width and height are swapped. A 640x480 size then stores 480
 	/// at 516 and 640 at 520. Only takes effect when the display Mat has data.
 	/// </summary>
-	static unsafe internal void bvz(Image* a, cv.bt* size)
+	static unsafe internal void SetDisplaySize(Image* a, cv.bt* size)
 	{
 		if (*(int*)((nint)a + 72) != 0)
 		{
@@ -503,12 +503,12 @@ int rotationAngle)
 			}
 		}
 	}
-	static unsafe internal void bwa(Image* a, int x, int y)
+	static unsafe internal void SetOffset(Image* a, int x, int y)
 	{
 		*(int*)((nint)a + 524) = x;
 		*(int*)((nint)a + 528) = y;
 	}
-	static unsafe internal void bwb(Image* a, int x, int y)
+	static unsafe internal void SetViewSize(Image* a, int x, int y)
 	{
 		*(int*)((nint)a + 532) = x;
 		*(int*)((nint)a + 536) = y;
@@ -517,7 +517,7 @@ int rotationAngle)
 	/// If the stored width at 516 is below the value at 532, the x offset is forced to 0 before it
 	/// is returned. For example, 400 against 640 gives 0.
 	/// </summary>
-	static unsafe internal int bwc(Image* a)
+	static unsafe internal int GetOffsetX(Image* a)
 	{
 		if (*(int*)((nint)a + 516) < *(int*)((nint)a + 532))
 		{
@@ -526,9 +526,9 @@ int rotationAngle)
 		return *(int*)((nint)a + 524);
 	}
 	/// <summary>
-	/// The y counterpart of bwc, comparing 520 with 536.
+	/// The y counterpart of GetOffsetX, comparing 520 with 536.
 	/// </summary>
-	static unsafe internal int bwd(Image* a)
+	static unsafe internal int GetOffsetY(Image* a)
 	{
 		if (*(int*)((nint)a + 520) < *(int*)((nint)a + 536))
 		{
@@ -536,7 +536,7 @@ int rotationAngle)
 		}
 		return *(int*)((nint)a + 528);
 	}
-	static unsafe internal void bwe(Image* a, float zoom)
+	static unsafe internal void SetZoom(Image* a, float zoom)
 	{
 		*(float*)((nint)a + 568) = zoom;
 	}
@@ -548,11 +548,11 @@ int rotationAngle)
 		vt = false;
 	}
 	[return: MarshalAs(UnmanagedType.U1)]
-	static unsafe internal bool bwi(Image* a)
+	static unsafe internal bool IsMono(Image* a)
 	{
 		return *(byte*)((nint)a + 436) != 0;
 	}
-	static unsafe internal void bwl(Image* a, [MarshalAs(UnmanagedType.U1)]
+	static unsafe internal void EnableFalseColor(Image* a, [MarshalAs(UnmanagedType.U1)]
 bool enable)
 	{
 		*(bool*)((nint)a + 740) = enable;
@@ -566,25 +566,25 @@ bool enable)
 	/// The Bitmap is built over the Mat's own pixel buffer, using the Mat's row step as stride. It
 	/// stays valid only while that Mat keeps its data, and buy releases it.
 	/// </summary>
-	static unsafe internal System.Drawing.Bitmap bwr(Image* a)
+	static unsafe internal System.Drawing.Bitmap WrapBitmap(Image* a)
 	{
 		IntPtr displayData;
 		System.Drawing.Bitmap bitmap;
 		if (*(byte*)((nint)a + 437) != 0)
 		{
-			IntPtr processedData = new IntPtr((void*)cyy((cv.Mat*)((nint)a + 280), 0));
-			bitmap = new System.Drawing.Bitmap(*(int*)((nint)a + 292), *(int*)((nint)a + 288), (int)bop(
+			IntPtr processedData = new IntPtr((void*)MatPtr((cv.Mat*)((nint)a + 280), 0));
+			bitmap = new System.Drawing.Bitmap(*(int*)((nint)a + 292), *(int*)((nint)a + 288), (int)MatStepToSize(
 				(cv.MatStep*)((nint)a + 324)), System.Drawing.Imaging.PixelFormat.Format24bppRgb, processedData);
 		}
 		else
 		{
-			displayData = new IntPtr((void*)cyy((cv.Mat*)((nint)a + 56), 0));
-			bitmap = new System.Drawing.Bitmap(*(int*)((nint)a + 68), *(int*)((nint)a + 64), (int)bop(
+			displayData = new IntPtr((void*)MatPtr((cv.Mat*)((nint)a + 56), 0));
+			bitmap = new System.Drawing.Bitmap(*(int*)((nint)a + 68), *(int*)((nint)a + 64), (int)MatStepToSize(
 				(cv.MatStep*)((nint)a + 100)), System.Drawing.Imaging.PixelFormat.Format24bppRgb, displayData);
 		}
 		return bitmap;
 	}
-	static unsafe internal void bwt(Image* a, [MarshalAs(UnmanagedType.U1)]
+	static unsafe internal void SetEdgeDetection(Image* a, [MarshalAs(UnmanagedType.U1)]
 bool activate,
 double lower_threshold,
 [MarshalAs(UnmanagedType.U1)]
@@ -600,14 +600,14 @@ bool enable)
 		*(bool*)((nint)a + 446) = enable;
 	}
 	/// <summary>
-	/// The flag is set before bwp runs.
+	/// The flag is set before ApplyProcessing runs.
 	/// </summary>
-	static unsafe internal void bwv(Image* a)
+	static unsafe internal void ProcessImage(Image* a)
 	{
 		*(sbyte*)((nint)a + 396) = 1;
-		bwp(a);
+		ApplyProcessing(a);
 	}
-	static unsafe internal void bww(Image* a)
+	static unsafe internal void ClearProcessedFlag(Image* a)
 	{
 		*(sbyte*)((nint)a + 396) = 0;
 	}
@@ -615,7 +615,7 @@ bool enable)
 	/// With the flag at 396 set, picks 280 or 56. Otherwise picks 112 or 56. Flag 437 chooses
 	/// between them in both cases.
 	/// </summary>
-	static unsafe internal cv.Mat* bwx(Image* a)
+	static unsafe internal cv.Mat* GetCurrentMat(Image* a)
 	{
 		cv.Mat* mat;
 		if (*(byte*)((nint)a + 396) != 0)
@@ -643,28 +643,28 @@ bool enable)
 	/// Destroys the Mat and frees its memory only when bit 0 of flags is set. The returned pointer
 	/// is then no longer usable.
 	/// </summary>
-	static unsafe internal void* bwy(cv.Mat* a,
+	static unsafe internal void* MatDeletingDestructor(cv.Mat* a,
 uint flags)
 	{
-		bkq(a);
+		MatDestructor(a);
 		if ((flags & 1U) != 0U)
 		{
 			delete((void*)a);
 		}
 		return (void*)a;
 	}
-	static unsafe internal std.ios_base* bxb(std.ios_base* _Iosbase)
+	static unsafe internal std.ios_base* StdHex(std.ios_base* _Iosbase)
 	{
-		daf(_Iosbase, 2048, 3584);
+		IosBaseSetf(_Iosbase, 2048, 3584);
 		return _Iosbase;
 	}
-	static unsafe internal void bxi(std.hj* a)
+	static unsafe internal void StringStreamVbaseDestroy(std.hj* a)
 	{
 		std.hj* inner = (std.hj*)((nint)a + 104);
-		cev(inner);
-		dai((std.ce*)inner);
+		StringStreamDestroy(inner);
+		BasicIosDestroy((std.ce*)inner);
 	}
-	static unsafe internal CameraType bxx(Camera1900* a)
+	static unsafe internal CameraType GetCameraType(Camera1900* a)
 	{
 		return CameraType.CAM_TYPE_RECORDING;
 	}
@@ -672,7 +672,7 @@ uint flags)
 	/// X1 is always offered. X2 and X4 are added when firmware is 0.90.17 or later, or when the
 	/// model is not exactly "Runner-25". So a Runner-25 on 0.90.16 gets only X1.
 	/// </summary>
-	static unsafe internal int bya(Camera1900* a)
+	static unsafe internal int FillGainList(Camera1900* a)
 	{
 		List<Gain> gains = GetList((fq*)((nint)a + 204));
 		if (gains != null)
@@ -690,7 +690,7 @@ uint flags)
 		}
 		return 0;
 	}
-	static unsafe internal int byb(Camera1900* a)
+	static unsafe internal int FillSensorFormatList(Camera1900* a)
 	{
 		List<SensorFormat> formats = GetList((ft*)((nint)a + 216));
 		if (formats != null)
@@ -706,7 +706,7 @@ uint flags)
 	/// <summary>
 	/// Start triggers may include AUTO when the flag at 37 is set. Stop triggers never do.
 	/// </summary>
-	static unsafe internal int byc(Camera1900* a)
+	static unsafe internal int FillTriggerModeLists(Camera1900* a)
 	{
 		Camera1900* startModes = (Camera1900*)((nint)a + 224);
 		if (GetTriggerModeList((fv*)startModes) != null)
@@ -728,7 +728,7 @@ uint flags)
 		}
 		return 0;
 	}
-	static unsafe internal int byd(Camera1900* a)
+	static unsafe internal int FillSyncModeList(Camera1900* a)
 	{
 		List<SyncMode> modes = GetSyncModeList((fu*)((nint)a + 220));
 		if (modes != null)
@@ -738,7 +738,7 @@ uint flags)
 		}
 		return 0;
 	}
-	static unsafe internal int bye(Camera1900* a)
+	static unsafe internal int FillAcquisitionModeList(Camera1900* a)
 	{
 		List<AcquisitionMode> modes = GetList((fo*)((nint)a + 196));
 		if (modes != null)
@@ -755,7 +755,7 @@ uint flags)
 	/// <summary>
 	/// Resets the value at 452 even when no mode list exists.
 	/// </summary>
-	static unsafe internal int byf(Camera1900* a)
+	static unsafe internal int FillBackupModeSSDList(Camera1900* a)
 	{
 		List<BackupModeSSD> modes = GetList((fp*)((nint)a + 200));
 		if (modes != null)
@@ -768,18 +768,18 @@ uint flags)
 		return 0;
 	}
 	[return: MarshalAs(UnmanagedType.U1)]
-	static unsafe internal bool byh(Camera1900* a)
+	static unsafe internal bool IsRecorderAvailable(Camera1900* a)
 	{
 		return true;
 	}
-	static unsafe internal int byj(Camera1900* a, Interface.IInterface value)
+	static unsafe internal int SetInterface(Camera1900* a, Interface.IInterface value)
 	{
 		Interface.GigE gige;
 		int result = -1;
 		if (value != null)
 		{
 			gige = (Interface.GigE)(object)value;
-			result = cbm(a, gige.Ip());
+			result = SetIpAddress(a, gige.Ip());
 		}
 		return result;
 	}
@@ -788,7 +788,7 @@ uint flags)
 	/// call is still assigned whatever text came back. A null value returns -1. Any interface other
 	/// than GigE makes the cast throw.
 	/// </summary>
-	static unsafe internal int byk(Camera1900* a, ref Interface.IInterface value)
+	static unsafe internal int GetInterface(Camera1900* a, ref Interface.IInterface value)
 	{
 		int result = -1;
 		string text;
@@ -799,27 +799,27 @@ uint flags)
 		{
 			text = "";
 			gige = (Interface.GigE)(object)current;
-			result = cbn(a, ref text);
+			result = GetIpAddress(a, ref text);
 			gige.Ip(text);
 			if (result == 0)
 			{
 				text = "";
-				result = cbo(a, ref text);
+				result = GetMacAddress(a, ref text);
 				gige.Mac(text);
 				if (result == 0)
 				{
 					text = "";
-					result = cbp(a, ref text);
+					result = GetNicIpAddress(a, ref text);
 					gige.IpNic(text);
 					if (result == 0)
 					{
 						text = "";
-						result = cbq(a, ref text);
+						result = GetNicMacAddress(a, ref text);
 						gige.MacNic(text);
 						if (result == 0)
 						{
 							text = "";
-							result = cbr(a, ref text);
+							result = GetNicSubnetMask(a, ref text);
 							gige.SubnetNic(text);
 						}
 					}
@@ -828,7 +828,7 @@ uint flags)
 		}
 		return result;
 	}
-	static unsafe internal int byl(Camera1900* a, ref Interface.Type value)
+	static unsafe internal int GetInterfaceType(Camera1900* a, ref Interface.Type value)
 	{
 		value = Interface.Type.GigabitEthernet;
 		return 0;
@@ -836,7 +836,7 @@ uint flags)
 	/// <summary>
 	/// Returns -1 unless both output pointers are non-null.
 	/// </summary>
-	static unsafe internal int byv(Camera1900* a, int* x,
+	static unsafe internal int GetSensorPosition(Camera1900* a, int* x,
 int* y)
 	{
 		int result = -1;
@@ -848,7 +848,7 @@ int* y)
 		}
 		return result;
 	}
-	static unsafe internal int byw(Camera1900* a, int* incX,
+	static unsafe internal int GetSensorIncrement(Camera1900* a, int* incX,
 int* incY)
 	{
 		int result = -1;
@@ -861,7 +861,7 @@ int* incY)
 		return result;
 	}
 	[return: MarshalAs(UnmanagedType.U1)]
-	static unsafe internal bool byx(Camera1900* a)
+	static unsafe internal bool IsIdle(Camera1900* a)
 	{
 		return *(byte*)((nint)a + 40) == 0;
 	}
@@ -879,7 +879,7 @@ int* incY)
 		}
 		return result;
 	}
-	static unsafe internal int bzu(Camera1900* a, SensorFormat* format)
+	static unsafe internal int GetSensorFormat(Camera1900* a, SensorFormat* format)
 	{
 		int result = -1;
 		if (format != null)
@@ -894,7 +894,7 @@ int* incY)
 	/// ignoring case.
 	/// </summary>
 	[return: MarshalAs(UnmanagedType.U1)]
-	static unsafe internal bool cab(Camera1900* a)
+	static unsafe internal bool SupportsFirmware09015Features(Camera1900* a)
 	{
 		bool supported;
 		int major = *(int*)((nint)a + 264);
@@ -918,7 +918,7 @@ int* incY)
 	/// case-blind test in cab.
 	/// </summary>
 	[return: MarshalAs(UnmanagedType.U1)]
-	static unsafe internal bool cal(Camera1900* a)
+	static unsafe internal bool IsRunner(Camera1900* a)
 	{
 		bool isRunner = false;
 		bool result;
@@ -933,14 +933,14 @@ int* incY)
 		isRunner = result;
 		return isRunner;
 	}
-	static unsafe internal uint cao(Camera1900* a)
+	static unsafe internal uint GetBufferCount(Camera1900* a)
 	{
 		return (uint)(*(int*)((nint)a + 80));
 	}
 	/// <summary>
 	/// Values 0 to 2 all become 2, so the stored count is never below 2.
 	/// </summary>
-	static unsafe internal void cap(Camera1900* a, uint number)
+	static unsafe internal void SetBufferCount(Camera1900* a, uint number)
 	{
 		if (number <= 2)
 		{
@@ -951,12 +951,12 @@ int* incY)
 			*(int*)((nint)a + 80) = (int)number;
 		}
 	}
-	static unsafe internal int cav(Camera1900* a, TriggerMode* mode)
+	static unsafe internal int GetTriggerMode(Camera1900* a, TriggerMode* mode)
 	{
 		*(int*)mode = *(int*)((nint)a + 44);
 		return 0;
 	}
-	static unsafe internal int caw(Camera1900* a, ROI roi)
+	static unsafe internal int GetTriggerRoi(Camera1900* a, ROI roi)
 	{
 		int result = 0;
 		if (roi != null)
@@ -972,37 +972,37 @@ int* incY)
 		}
 		return result;
 	}
-	static unsafe internal int cay(Camera1900* a, int* sensitvitiy)
+	static unsafe internal int GetSensitivity(Camera1900* a, int* sensitvitiy)
 	{
 		*sensitvitiy = *(int*)((nint)a + 72);
 		return 0;
 	}
-	static unsafe internal int cba(Camera1900* a, TriggerMode mode)
+	static unsafe internal int SetTriggerMode(Camera1900* a, TriggerMode mode)
 	{
 		*(int*)((nint)a + 44) = (int)mode;
 		return 0;
 	}
-	static unsafe internal int cbd(Camera1900* a, int* number)
+	static unsafe internal int GetTriggerQueue(Camera1900* a, int* number)
 	{
 		*number = *(int*)((nint)a + 52);
 		return 0;
 	}
-	static unsafe internal int cbe(Camera1900* a, int number)
+	static unsafe internal int SetTriggerQueue(Camera1900* a, int number)
 	{
 		*(int*)((nint)a + 52) = number;
 		return 0;
 	}
-	static unsafe internal int cbf(Camera1900* a, int* position)
+	static unsafe internal int GetTriggerPosition(Camera1900* a, int* position)
 	{
 		*position = *(int*)((nint)a + 48);
 		return 0;
 	}
-	static unsafe internal int cbg(Camera1900* a, int position)
+	static unsafe internal int SetTriggerPosition(Camera1900* a, int position)
 	{
 		*(int*)((nint)a + 48) = position;
 		return 0;
 	}
-	static unsafe internal int cbh(Camera1900* a, SyncMode* mode)
+	static unsafe internal int GetSyncMode(Camera1900* a, SyncMode* mode)
 	{
 		*(int*)mode = *(int*)((nint)a + 76);
 		return 0;
@@ -1011,7 +1011,7 @@ int* incY)
 	/// Reads the local end of the connection socket, so the address is this host's, not the
 	/// camera's.
 	/// </summary>
-	static unsafe internal int cbp(Camera1900* a, ref string ip)
+	static unsafe internal int GetNicIpAddress(Camera1900* a, ref string ip)
 	{
 		int result = -1;
 		Camera1900* connection = (Camera1900*)((nint)a + 436);
@@ -1024,11 +1024,11 @@ int* incY)
 		return result;
 	}
 	/// <summary>
-	/// Finds the adapter holding the local IPv4 address from cbp and returns its physical address
-	/// as plain hex digits. mac must be non-null on entry. If cbp fails, localIp stays null,
-	/// nothing matches and -1 is returned.
+	/// Finds the adapter holding the local IPv4 address from GetNicIpAddress and returns its
+	/// physical address as plain hex digits. mac must be non-null on entry. If GetNicIpAddress
+	/// fails, localIp stays null, nothing matches and -1 is returned.
 	/// </summary>
-	static unsafe internal int cbq(Camera1900* a, ref string mac)
+	static unsafe internal int GetNicMacAddress(Camera1900* a, ref string mac)
 	{
 		IEnumerator<UnicastIPAddressInformation> addresses;
 		UnicastIPAddressInformation address;
@@ -1042,7 +1042,7 @@ int* incY)
 		found = false;
 		if (mac != null)
 		{
-			cbp(a, ref localIp);
+			GetNicIpAddress(a, ref localIp);
 			nics = NetworkInterface.GetAllNetworkInterfaces().GetEnumerator();
 			while (nics.MoveNext() && !found)
 			{
@@ -1078,9 +1078,9 @@ int* incY)
 		return result;
 	}
 	/// <summary>
-	/// Same lookup as cbq, but returns the IPv4 mask of the matching address.
+	/// Same lookup as GetNicMacAddress, but returns the IPv4 mask of the matching address.
 	/// </summary>
-	static unsafe internal int cbr(Camera1900* a, ref string mask)
+	static unsafe internal int GetNicSubnetMask(Camera1900* a, ref string mask)
 	{
 		IEnumerator<UnicastIPAddressInformation> addresses;
 		UnicastIPAddressInformation address;
@@ -1093,7 +1093,7 @@ int* incY)
 		found = false;
 		if (mask != null)
 		{
-			cbp(a, ref localIp);
+			GetNicIpAddress(a, ref localIp);
 			nics = NetworkInterface.GetAllNetworkInterfaces().GetEnumerator();
 			while (nics.MoveNext() && !found)
 			{
@@ -1128,9 +1128,10 @@ int* incY)
 		return result;
 	}
 	/// <summary>
-	/// Must be paired with cbt. Without a mutex, both calls do nothing and give no exclusion.
+	/// Must be paired with ReleaseLock. Without a mutex, both calls do nothing and give no
+	/// exclusion.
 	/// </summary>
-	static unsafe internal void cbs(Camera1900* a)
+	static unsafe internal void AcquireLock(Camera1900* a)
 	{
 		Camera1900* mutex = (Camera1900*)((nint)a + 444);
 		if (GetMutexRoot((hn*)mutex) != null)
@@ -1138,7 +1139,7 @@ int* incY)
 			GetMutexRoot((hn*)mutex).WaitOne();
 		}
 	}
-	static unsafe internal void cbt(Camera1900* a)
+	static unsafe internal void ReleaseLock(Camera1900* a)
 	{
 		Camera1900* mutex = (Camera1900*)((nint)a + 444);
 		if (GetMutexRoot((hn*)mutex) != null)
@@ -1146,7 +1147,7 @@ int* incY)
 			GetMutexRoot((hn*)mutex).ReleaseMutex();
 		}
 	}
-	static unsafe internal int cci(Camera1900* a, PermanentMemoryType* type)
+	static unsafe internal int GetPermanentMemoryType(Camera1900* a, PermanentMemoryType* type)
 	{
 		*(int*)type = 1;
 		return 0;

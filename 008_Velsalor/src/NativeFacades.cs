@@ -45,7 +45,7 @@ namespace Velsalor
     {
         public static void DeleteImage(Velsalor.Imaging.Image* image)
         {
-            Module1.cof(image);
+            Module1.DeleteImage(image);
         }
 
         public static void Delete(SequenceParameter* parameter)
@@ -60,7 +60,7 @@ namespace Velsalor
 
         public static void Release(ref FootageRange range)
         {
-            Module1.cog(ref range);
+            Module1.ReleaseFootageRange(ref range);
         }
     }
 
@@ -80,7 +80,7 @@ namespace Velsalor
         /// <summary>Deletes an image with its pixel data.</summary>
         public static void Free(Velsalor.Imaging.Image* image)
         {
-            Module1.cof(image);
+            Module1.DeleteImage(image);
         }
     }
 }

@@ -2,7 +2,7 @@ using Velsalor.Device;
 using Velsalor.Device.Camera;
 
 /// <summary>
-/// The names the camera tab frees its native objects by: an image (Module1.cof), a sequence
+/// The names the camera tab frees its native objects by: an image (Module1.DeleteImage), a sequence
 /// parameter block, and a footage range (a managed object; the reference is dropped). Each is
 /// safe on null.
 /// </summary>
@@ -11,7 +11,7 @@ internal static unsafe partial class NativeHeap
     internal static void DeleteImage(Velsalor.Imaging.Image* image)
     {
         if (image != null)
-            Module1.cof(image);
+            Module1.DeleteImage(image);
     }
 
     internal static void Delete(SequenceParameter* parameter)

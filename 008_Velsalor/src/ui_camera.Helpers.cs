@@ -1102,7 +1102,7 @@ namespace Velsalor
                     // Show control.
                     this.m_uiCameraSetup.Show();
 
-                    Module1.bus(50);
+                    Module1.SleepWithEvents(50);
                 }
                 else
                 {

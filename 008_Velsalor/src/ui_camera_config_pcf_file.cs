@@ -43,7 +43,7 @@ public unsafe ui_camera_config_pcf_file(string configfile, Array filesName)
 		size = count << 2;
 	else
 		size = -1;
-	m_index = (int*)Module1.atg((uint)size);
+	m_index = (int*)Module1.NewArray((uint)size);
 	j = 0;
 	if (j < count)
 	{

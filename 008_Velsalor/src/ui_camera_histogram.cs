@@ -34,7 +34,7 @@ namespace Velsalor
         {
             if (image == null)
                 return;
-            int[][] counts = Count(Module1.bwx(image));
+            int[][] counts = Count(Module1.GetCurrentMat(image));
             lock (m_lock)
                 m_counts = counts;
             if (IsHandleCreated && InvokeRequired)
@@ -61,7 +61,7 @@ namespace Velsalor
                 counts[c] = new int[256];
             for (int y = 0; y < rows; y++)
             {
-                byte* p = Module1.cyy(mat, y);
+                byte* p = Module1.MatPtr(mat, y);
                 for (int x = 0; x < cols * channels; x++)
                     counts[x % channels][p[x]]++;
             }

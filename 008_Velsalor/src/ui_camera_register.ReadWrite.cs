@@ -81,7 +81,7 @@ namespace Velsalor
             }
             finally
             {
-                Module1.blg(text, true, 0u);
+                Module1.StringTidy(text, true, 0u);
                 Module1.delete(text);
             }
         }
@@ -115,7 +115,7 @@ namespace Velsalor
             std.bm* text = (std.bm*)Module1.@new(24u);
             try
             {
-                Module1.buq(data, text);
+                Module1.MarshalString(data, text);
                 // WriteRegister frees the string's characters.
                 if (Module1.WriteRegister((Camera1900*)m_camera, address, text) != 0)
                     LogMessageError("Write: register 0x" + address.ToString("X") + " could not be written.");

@@ -70,11 +70,12 @@ namespace Velsalor
 
         #region Utility
         /// <summary>
-        /// Waits msec milliseconds while the form keeps handling its messages (Module1.bus).
+        /// Waits msec milliseconds while the form keeps handling its messages
+        /// (Module1.SleepWithEvents).
         /// </summary>
         private static void Delay(int msec)
         {
-            global::Module1.bus(msec);
+            global::Module1.SleepWithEvents(msec);
         }
 
         /// <summary>
@@ -202,7 +203,7 @@ namespace Velsalor
         {
             ulong time_first = 0;
             ulong time_second = 0;
-            byte* buffer = global::Module1.bvu(m_image);
+            byte* buffer = global::Module1.GetRawData(m_image);
             m_timestamp_reference = 0;
             if (m_drive.GetFrame((ulong)m_current_sequence_header.trigger_position, ref m_timestamp_reference, buffer) != 0)
             {
@@ -435,7 +436,7 @@ namespace Velsalor
         {
             Velsalor.Imaging.Image* image = (Velsalor.Imaging.Image*)image_pointer;
             ulong time_marker = 0;
-            byte* pixels = global::Module1.bvu(image);
+            byte* pixels = global::Module1.GetRawData(image);
             if (m_drive.GetFrame(frame, ref time_marker, pixels) != 0)
             {
                 return null;
@@ -457,7 +458,7 @@ namespace Velsalor
             {
                 NativeImage.SetFalseColor(image, 0);
             }
-            global::Module1.bwv(image);
+            global::Module1.ProcessImage(image);
             return NativeImage.ToBitmap(image, mirror_horizontal, mirror_vertical, rotation);
         }
         #endregion

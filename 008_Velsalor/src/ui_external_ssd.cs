@@ -1604,7 +1604,7 @@ namespace Velsalor
             // Reads into the buffer of m_image; any nonzero result from GetFrame counts as a
             // failure. The FPN correction is subtracted in place, so the view and histogram see
             // corrected data.
-            if (m_drive.GetFrame(m_sequence_current_image, ref m_time_marker, global::Module1.bvu(m_image)) != 0)
+            if (m_drive.GetFrame(m_sequence_current_image, ref m_time_marker, global::Module1.GetRawData(m_image)) != 0)
             {
                 return_value = false;
             }
@@ -1612,7 +1612,7 @@ namespace Velsalor
             {
                 if (m_correct_fpn_possible && m_correct_fpn)
                 {
-                    if (m_fpn_correction_data_cropped != null && Imaging.Manipulation.Sub(global::Module1.bvu(m_image), m_fpn_correction_data_cropped, (int)m_fpn_correction_data_average, 0, 255, m_fpn_correction_data_cropped_size) == false)
+                    if (m_fpn_correction_data_cropped != null && Imaging.Manipulation.Sub(global::Module1.GetRawData(m_image), m_fpn_correction_data_cropped, (int)m_fpn_correction_data_average, 0, 255, m_fpn_correction_data_cropped_size) == false)
                     {
                         LogMessageError("FPN correction failed.");
                     }
@@ -2000,7 +2000,7 @@ namespace Velsalor
                 m_uiImageView.LockImageCreation();
                 m_sequence_current_image = image_no - 1;
                
-                m_drive.GetFrame(m_sequence_current_image, ref time, global::Module1.bvu(m_image));
+                m_drive.GetFrame(m_sequence_current_image, ref time, global::Module1.GetRawData(m_image));
                 PrepareImage();
                 using (TimeMarker time_marker = new TimeMarker(m_timestamp_reference))
                 {

@@ -217,7 +217,7 @@ namespace Velsalor
                 }
                 else if (m_image_is_shown)
                 {
-                    Module1.bus(1);
+                    Module1.SleepWithEvents(1);
                     continue;
                 }
                 // After an image is shown, or when playback asks again for the image shown (a

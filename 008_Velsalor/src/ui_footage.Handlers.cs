@@ -138,7 +138,7 @@ namespace Velsalor
                 }
                 // Paces the polling loop so it does not spin at full load while waiting for the
                 // display.
-                Module1.bus(1);
+                Module1.SleepWithEvents(1);
             }
             while (!m_stop_playback_thread);
             m_is_playback_thread_stopped = true;

@@ -266,7 +266,7 @@ namespace Velsalor {
             // elapsed time when Environment.TickCount wraps past int.MaxValue, because the
             // arithmetic is unchecked by default.
             while ((!m_is_read_image_thread_stopped || !m_is_playback_thread_stopped || !m_is_tracking_thread_stopped) && (Environment.TickCount - time < 10000)) {		// 10 seconds
-                Module1.bus(20);
+                Module1.SleepWithEvents(20);
                 // Pumping messages during the wait lets work that was queued to the UI thread run.
                 // Without it, a thread waiting on the UI could keep its stopped flag from ever
                 // being set until the timeout.
@@ -297,10 +297,10 @@ namespace Velsalor {
             }
 
             unsafe {
-                Module1.cof(m_image);
+                Module1.DeleteImage(m_image);
             }
 
-            Module1.cog(ref m_range_footage);
+            Module1.ReleaseFootageRange(ref m_range_footage);
 
 
             // Thumbnails are removed from the end, so RemoveAt never shifts the elements that

@@ -245,7 +245,7 @@ namespace Velsalor
 				{
 					while (Environment.TickCount - start_time < 2000)
 					{
-						Module1.bus(50);
+						Module1.SleepWithEvents(50);
 
 						if (threadStopped)
 						{
@@ -469,14 +469,14 @@ namespace Velsalor
 		private void m_threadActualize_DoWork(object sender, DoWorkEventArgs e)
 		{
 			// Cleared on entry so CloseForm waits for this loop. Each pass refreshes both bars,
-			// then calls Module1.bus(10) before checking stopThread again.
+			// then calls Module1.SleepWithEvents(10) before checking stopThread again.
 			threadStopped = false;
 			if (!stopThread)
 			{
 				do
 				{
 					Actualize();
-					Module1.bus(10);
+					Module1.SleepWithEvents(10);
 				} while (!stopThread);
 			}
 		}

@@ -192,7 +192,7 @@ namespace Velsalor
 
 			ui_data_view.Show();
 
-			Module1.bus( 50 );
+			Module1.SleepWithEvents( 50 );
 		}
 
 		private void InititalizeControls()

@@ -59,7 +59,7 @@ namespace Velsalor.Resource
         }
 
         #endregion
-        private void dz() { }
+        private void Destruct() { }
 
         #region IDisposable Members
         protected virtual void Dispose(bool disposing)

@@ -21,31 +21,31 @@ internal partial class Module1
     }
 
     /// <summary>Sprinter/Runner search: the number of cameras found.</summary>
-    internal static uint bxh() => (uint)SimulatedDevices.Cameras(CameraSeries.CS_19XX).Count;
+    internal static uint CountSprinterCameras() => (uint)SimulatedDevices.Cameras(CameraSeries.CS_19XX).Count;
 
     /// <summary>Sprinter/Runner search: the connection data of the cameras found.</summary>
-    internal static List<ConnectionData> bxj() => SearchSimulated(CameraSeries.CS_19XX);
+    internal static List<ConnectionData> GetSprinterCameraList() => SearchSimulated(CameraSeries.CS_19XX);
 
     /// <summary>CR series search: the number of cameras found.</summary>
-    internal static uint cgo() => (uint)SimulatedDevices.Cameras(CameraSeries.CS_18XX).Count;
+    internal static uint CountCrCameras() => (uint)SimulatedDevices.Cameras(CameraSeries.CS_18XX).Count;
 
     /// <summary>CR series search: the connection data of the cameras found.</summary>
-    internal static List<ConnectionData> cgq() => SearchSimulated(CameraSeries.CS_18XX);
+    internal static List<ConnectionData> GetCrCameraList() => SearchSimulated(CameraSeries.CS_18XX);
 
     /// <summary>Sets a CR camera's IP address; -1 for no such camera or an invalid address.</summary>
-    internal static int cgp(ConnectionData connection, string ip)
+    internal static int SetCrCameraIpAddress(ConnectionData connection, string ip)
     {
         return SimulatedDevices.SetIp(SimulatedDevices.Find(connection), ip) ? 0 : -1;
     }
 
     /// <summary>Sets the camera's IP address; -1 without a camera or for an invalid address.</summary>
-    internal static unsafe int cbm(Camera1900* camera, string ip)
+    internal static unsafe int SetIpAddress(Camera1900* camera, string ip)
     {
         return SimulatedDevices.SetIp(SimulatedDevices.Bound(camera), ip) ? 0 : -1;
     }
 
     /// <summary>Reads the camera's IP address; -1 without a camera.</summary>
-    internal static unsafe int cbn(Camera1900* camera, ref string ip)
+    internal static unsafe int GetIpAddress(Camera1900* camera, ref string ip)
     {
         SimulatedDevices.Camera simulated = SimulatedDevices.Bound(camera);
         if (simulated == null)
@@ -55,7 +55,7 @@ internal partial class Module1
     }
 
     /// <summary>Reads the camera's MAC address; -1 without a camera.</summary>
-    internal static unsafe int cbo(Camera1900* camera, ref string mac)
+    internal static unsafe int GetMacAddress(Camera1900* camera, ref string mac)
     {
         SimulatedDevices.Camera simulated = SimulatedDevices.Bound(camera);
         if (simulated == null)
@@ -65,7 +65,7 @@ internal partial class Module1
     }
 
     /// <summary>True when the camera answers.</summary>
-    internal static unsafe bool bxz(Camera1900* camera) => SimulatedDevices.Bound(camera) != null;
+    internal static unsafe bool IsCameraReady(Camera1900* camera) => SimulatedDevices.Bound(camera) != null;
 
     /// <summary>Writes bytes to the camera's registers from address on; -1 without a camera.</summary>
     internal static unsafe int CameraRegisterWrite(Camera1900* camera, int address, byte[] bytes)

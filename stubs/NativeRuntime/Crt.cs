@@ -48,7 +48,7 @@ internal partial class Module1
     /// <summary>calloc: count elements of size bytes, zeroed.</summary>
     internal static unsafe void* wrCalloc(uint count, uint size) => NativeHeap.Alloc((ulong)count * size);
     internal static unsafe void wrFree(void* p0) => NativeHeap.Free(p0);
-    internal static unsafe void* atg(uint p0) => NativeHeap.Alloc(p0);
+    internal static unsafe void* NewArray(uint p0) => NativeHeap.Alloc(p0);
     internal static void ThrowBadAlloc() => throw new OutOfMemoryException("bad allocation");
 
     /// <summary>Copies p2 bytes from p1 to p0; the ranges may overlap.</summary>

@@ -29,12 +29,12 @@ internal partial class Module1
     }
 
     /// <summary>Mat::create(rows, cols, type): keeps the data when it already fits.</summary>
-    internal static unsafe void coq(cv.Mat* m, int rows, int cols, int type)
+    internal static unsafe void MatCreate(cv.Mat* m, int rows, int cols, int type)
     {
         type &= 4095;
         if (*(int*)((nint)m + 16) != 0 && *(int*)((nint)m + 8) == rows && *(int*)((nint)m + 12) == cols && (*(int*)m & 4095) == type)
             return;
-        cxp(m);
+        MatRelease(m);
         int elemSize = MatElemSize(type);
         long total = (long)rows * cols * elemSize;
         if (rows < 0 || cols < 0 || total > int.MaxValue)
@@ -61,7 +61,7 @@ internal partial class Module1
     }
 
     /// <summary>Mat::release: drops this Mat's reference; the last one frees the pixels.</summary>
-    internal static unsafe void cxp(cv.Mat* m)
+    internal static unsafe void MatRelease(cv.Mat* m)
     {
         int* refcount = (int*)*(int*)((nint)m + 36);
         if (refcount != null && --*refcount == 0)
@@ -75,12 +75,12 @@ internal partial class Module1
         *(int*)((nint)m + 12) = 0;
     }
 
-    internal static unsafe void ReleaseMat(cv.Mat* m) => cxp(m);
+    internal static unsafe void ReleaseMat(cv.Mat* m) => MatRelease(m);
 
     /// <summary>The Mat destructor: release, and free a step array that is not the inline one.</summary>
-    internal static unsafe void bkq(cv.Mat* m)
+    internal static unsafe void MatDestructor(cv.Mat* m)
     {
-        cxp(m);
+        MatRelease(m);
         int step = *(int*)((nint)m + 44);
         if (step != 0 && step != (int)((nint)m + 48))
             FastFree((uint)step);
@@ -89,19 +89,19 @@ internal partial class Module1
     internal static unsafe void FastFree(uint p) => delete((void*)p);
 
     /// <summary>Mat::ptr(row).</summary>
-    internal static unsafe byte* cyy(cv.Mat* m, int row)
+    internal static unsafe byte* MatPtr(cv.Mat* m, int row)
     {
         return (byte*)*(int*)((nint)m + 16) + (long)*(int*)((nint)m + 48) * row;
     }
 
     /// <summary>Mat::ptr(y, x).</summary>
-    internal static unsafe byte* czi(cv.Mat* m, int y, int x)
+    internal static unsafe byte* MatPtr(cv.Mat* m, int y, int x)
     {
         return (byte*)*(int*)((nint)m + 16) + (long)*(int*)((nint)m + 48) * y + (long)*(int*)((nint)m + 52) * x;
     }
 
     /// <summary>MatStep's conversion to size_t: step[0].</summary>
-    internal static unsafe uint bop(cv.MatStep* step) => (uint)*(int*)((nint)step + 4);
+    internal static unsafe uint MatStepToSize(cv.MatStep* step) => (uint)*(int*)((nint)step + 4);
 
     /// <summary>cv::String::deallocate: frees the characters.</summary>
     internal static unsafe void DeallocateString(cv.String* s)
@@ -112,7 +112,7 @@ internal partial class Module1
     }
 
     /// <summary>Copies a 16-byte cv object.</summary>
-    internal static unsafe void crk(cv.NativeObject* first, cv.NativeObject* second)
+    internal static unsafe void NativeObjectCopy(cv.NativeObject* first, cv.NativeObject* second)
     {
         memmove(first, second, 16u);
     }

@@ -27,11 +27,11 @@ internal partial class Module1
     }
 
     /// <summary>vector&lt;CameraBase*&gt;: room for count more 4-byte elements.</summary>
-    internal static unsafe void buc(std.fy* vector, uint count) => VectorReserveMore(vector, 4u, count);
+    internal static unsafe void CameraVectorReserve(std.fy* vector, uint count) => VectorReserveMore(vector, 4u, count);
 
     /// <summary>vector&lt;wstring&gt;: room for count more 24-byte elements.</summary>
-    internal static unsafe void cfo(std.hk* vector, uint count) => VectorReserveMore(vector, 24u, count);
+    internal static unsafe void WStringVectorReserve(std.hk* vector, uint count) => VectorReserveMore(vector, 24u, count);
 
     /// <summary>Orphans all iterators: this runtime keeps no iterator debugging, so nothing to do.</summary>
-    internal static unsafe void cxi(std._Container_base0* container) { }
+    internal static unsafe void OrphanAll(std._Container_base0* container) { }
 }

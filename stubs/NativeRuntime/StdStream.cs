@@ -6,28 +6,28 @@ using System;
 
 internal partial class Module1
 {
-    internal static unsafe char* dap(std.cc* b) => (char*)*(int*)((nint)b + 4);   // eback
-    internal static unsafe char* daq(std.cc* b) => (char*)*(int*)((nint)b + 20);  // gptr
-    internal static unsafe char* das(std.cc* b) => (char*)*(int*)((nint)b + 24);  // pptr
-    internal static unsafe char* dat(std.cc* b) => (char*)*(int*)((nint)b + 36);  // egptr
-    internal static unsafe char* daw(std.cc* b) => (char*)*(int*)((nint)b + 40);  // epptr
+    internal static unsafe char* StreamBufEback(std.cc* b) => (char*)*(int*)((nint)b + 4);   // eback
+    internal static unsafe char* StreamBufGptr(std.cc* b) => (char*)*(int*)((nint)b + 20);  // gptr
+    internal static unsafe char* StreamBufPptr(std.cc* b) => (char*)*(int*)((nint)b + 24);  // pptr
+    internal static unsafe char* StreamBufEgptr(std.cc* b) => (char*)*(int*)((nint)b + 36);  // egptr
+    internal static unsafe char* StreamBufEpptr(std.cc* b) => (char*)*(int*)((nint)b + 40);  // epptr
     internal static unsafe char* pbase(std.cc* b) => (char*)*(int*)((nint)b + 8);
 
     /// <summary>gbump: moves the read position by count chars.</summary>
-    internal static unsafe void dau(std.cc* b, int count)
+    internal static unsafe void StreamBufGbump(std.cc* b, int count)
     {
         *(int*)((nint)b + 20) += count * 2;
     }
 
     /// <summary>setg: eback, gptr, egptr.</summary>
-    internal static unsafe void dav(std.cc* b, char* first, char* next, int last)
+    internal static unsafe void StreamBufSetg(std.cc* b, char* first, char* next, int last)
     {
         *(int*)((nint)b + 4) = (int)first;
         *(int*)((nint)b + 20) = (int)next;
         *(int*)((nint)b + 36) = last;
     }
 
-    internal static unsafe void dav(std.cc* b, int first, int next, int last)
+    internal static unsafe void StreamBufSetg(std.cc* b, int first, int next, int last)
     {
         *(int*)((nint)b + 4) = first;
         *(int*)((nint)b + 20) = next;
@@ -35,7 +35,7 @@ internal partial class Module1
     }
 
     /// <summary>setp: pbase and pptr, epptr.</summary>
-    internal static unsafe void day(std.cc* b, int first, int last)
+    internal static unsafe void StreamBufSetp(std.cc* b, int first, int last)
     {
         *(int*)((nint)b + 8) = first;
         *(int*)((nint)b + 24) = first;
@@ -43,7 +43,7 @@ internal partial class Module1
     }
 
     /// <summary>ios_base::setf(flags, mask); returns the old flags.</summary>
-    internal static unsafe int daf(std.ios_base* ios, int flags, int mask)
+    internal static unsafe int IosBaseSetf(std.ios_base* ios, int flags, int mask)
     {
         int old = *(int*)((nint)ios + 16);
         *(int*)((nint)ios + 16) = (old & ~mask) | (flags & mask);
@@ -52,8 +52,8 @@ internal partial class Module1
 
     // Stream objects own no runtime resources here: their constructors and destructors only
     // clear the object.
-    internal static unsafe void dai(std.ce* stream) { }
-    internal static unsafe void cev(std.hj* stream) { }
+    internal static unsafe void BasicIosDestroy(std.ce* stream) { }
+    internal static unsafe void StringStreamDestroy(std.hj* stream) { }
     internal static unsafe void IosBaseDestroy(std.em* p0) { }
     internal static unsafe void StreamDestroy(std.fa* p0) { }
     internal static unsafe void StreamBufDestroy(std.fb* p0) { }

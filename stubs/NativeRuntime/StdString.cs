@@ -138,11 +138,11 @@ internal partial class Module1
     internal static unsafe void TidyBasicString(std.BasicString* s, bool built, uint newSize) => StrTidy(s, 1, built, newSize);
     internal static unsafe std.BasicString* AssignBasicString(std.BasicString* s, sbyte* chars, uint count) => (std.BasicString*)StrAssign(s, 1, chars, count);
     internal static unsafe std.BasicString* AssignBasicString(std.BasicString* s, std.BasicString* right, uint offset, uint count) => (std.BasicString*)StrAssignSub(s, 1, right, offset, count);
-    internal static unsafe void blg(std.bm* s, bool built, uint newSize) => StrTidy(s, 1, built, newSize);
-    internal static unsafe std.bm* ble(std.bm* s, sbyte* chars, uint count) => (std.bm*)StrAssign(s, 1, chars, count);
+    internal static unsafe void StringTidy(std.bm* s, bool built, uint newSize) => StrTidy(s, 1, built, newSize);
+    internal static unsafe std.bm* StringAssign(std.bm* s, sbyte* chars, uint count) => (std.bm*)StrAssign(s, 1, chars, count);
 
     /// <summary>Assigns the chars of the iterator range [first, last).</summary>
-    internal static unsafe void cge(std.bm* s, std.bh first, std.bh last, std.forward_iterator_tag tag)
+    internal static unsafe void StringConstructRange(std.bm* s, std.bh first, std.bh last, std.forward_iterator_tag tag)
     {
         sbyte* begin = (sbyte*)*(int*)&first;
         sbyte* end = (sbyte*)*(int*)&last;
@@ -152,10 +152,10 @@ internal partial class Module1
     // std::wstring as std.WideString and std.bq
     internal static unsafe void TidyWideString(std.WideString* s, bool built, uint newSize) => StrTidy(s, 2, built, newSize);
     internal static unsafe std.WideString* AssignWideString(std.WideString* s, std.WideString* right, uint offset, uint count) => (std.WideString*)StrAssignSub(s, 2, right, offset, count);
-    internal static unsafe void bli(std.bq* s, bool built, uint newSize) => StrTidy(s, 2, built, newSize);
-    internal static unsafe std.bq* blm(std.bq* s, char* chars, uint count) => (std.bq*)StrAssign(s, 2, chars, count);
-    internal static unsafe std.bq* blm(std.bq* s, std.bq* right, uint offset, uint count) => (std.bq*)StrAssignSub(s, 2, right, offset, count);
+    internal static unsafe void WStringTidy(std.bq* s, bool built, uint newSize) => StrTidy(s, 2, built, newSize);
+    internal static unsafe std.bq* WStringAssign(std.bq* s, char* chars, uint count) => (std.bq*)StrAssign(s, 2, chars, count);
+    internal static unsafe std.bq* WStringAssign(std.bq* s, std.bq* right, uint offset, uint count) => (std.bq*)StrAssignSub(s, 2, right, offset, count);
     /// <summary>Assigns all of right to s (s already constructed empty).</summary>
-    internal static unsafe std.bq* bty(std.bq* s, std.bq* right) => (std.bq*)StrAssignSub(s, 2, right, 0u, uint.MaxValue);
-    internal static unsafe int cdq(std.bq* s, uint offset, uint n0, char* chars, uint count) => StrCompare(s, 2, offset, n0, chars, count);
+    internal static unsafe std.bq* WStringAssign(std.bq* s, std.bq* right) => (std.bq*)StrAssignSub(s, 2, right, 0u, uint.MaxValue);
+    internal static unsafe int WStringCompare(std.bq* s, uint offset, uint n0, char* chars, uint count) => StrCompare(s, 2, offset, n0, chars, count);
 }

@@ -1444,11 +1444,11 @@ namespace Velsalor.Configuration
 		{
 			if (disposing)
 			{
-				deg();
+				Destruct();
 			}
 		}
 
-		void deg()
+		void Destruct()
 		{
 
 		}

@@ -72,7 +72,7 @@ namespace Velsalor.Device
         }
 
         /// <summary>Frees the nodes and the list; the cameras are not owned by the group.</summary>
-        private unsafe void deh()
+        private unsafe void Destruct()
         {
             if (m_elements != null)
             {

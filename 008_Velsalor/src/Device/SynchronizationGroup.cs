@@ -37,13 +37,13 @@ namespace Velsalor.Device
         }
 
         /// <summary>
-        /// deh runs only on the disposing path; with disposing false nothing is released here.
+        /// Destruct runs only on the disposing path; with disposing false nothing is released here.
         /// </summary>
         protected virtual void Dispose(bool disposing)
         {
             if (disposing)
             {
-                deh();
+                Destruct();
             }
         }
 

@@ -10,8 +10,8 @@ namespace Velsalor
     /// <summary>
     /// The windows' names for the native image (Velsalor.Imaging.Image) and its Module1 functions:
     /// created for a footage's resolution, filled with one of its frames, given the footage's
-    /// processing parameters (0..100 each, 0 changes nothing) and processed by bwp, then shown as
-    /// a bitmap turned and mirrored as the footage is shown.
+    /// processing parameters (0..100 each, 0 changes nothing) and processed by ApplyProcessing,
+    /// then shown as a bitmap turned and mirrored as the footage is shown.
     /// </summary>
     internal static unsafe class NativeImage
     {
@@ -19,7 +19,7 @@ namespace Velsalor
         internal static Velsalor.Imaging.Image* Create(int x, int y, bool color, int bayer)
         {
             Velsalor.Imaging.Image* img = Module1.CreateImage();
-            Module1.bux(img, x, y, color ? ColorFormat.SENSOR_COLOR : ColorFormat.COLOR_FORMAT_MONO, ImageFormat.IMAGE_8_BIT, (BayerFormat)bayer);
+            Module1.InitImage(img, x, y, color ? ColorFormat.SENSOR_COLOR : ColorFormat.COLOR_FORMAT_MONO, ImageFormat.IMAGE_8_BIT, (BayerFormat)bayer);
             return img;
         }
 
@@ -31,7 +31,7 @@ namespace Velsalor
 
         internal static void Delete(Velsalor.Imaging.Image* img)
         {
-            Module1.cof(img);
+            Module1.DeleteImage(img);
         }
 
         /// <summary>
@@ -46,7 +46,7 @@ namespace Velsalor
                 return false;
             cv.Mat* raw = (cv.Mat*)((byte*)img + 340);
             ulong marker = 0;
-            if (*(int*)((byte*)raw + 16) == 0 || !footage.GetImage(image_no, (sbyte*)Module1.cyy(raw, 0), &marker))
+            if (*(int*)((byte*)raw + 16) == 0 || !footage.GetImage(image_no, (sbyte*)Module1.MatPtr(raw, 0), &marker))
                 return false;
             time_marker = marker;
             Demosaic(img);
@@ -59,7 +59,7 @@ namespace Velsalor
             cv.Mat* raw = (cv.Mat*)((byte*)img + 340);
             int rows = *(int*)((byte*)raw + 8), cols = *(int*)((byte*)raw + 12);
             for (int y = 0; y < rows; y++)
-                System.Runtime.InteropServices.Marshal.Copy(pixels, y * cols, (IntPtr)Module1.cyy(raw, y), cols);
+                System.Runtime.InteropServices.Marshal.Copy(pixels, y * cols, (IntPtr)Module1.MatPtr(raw, y), cols);
             Demosaic(img);
         }
 
@@ -102,12 +102,12 @@ namespace Velsalor
             cv.Mat* display = (cv.Mat*)((byte*)img + 56);
             int rows = *(int*)((byte*)raw + 8), cols = *(int*)((byte*)raw + 12);
             int bayer = *(int*)((byte*)img + 440);
-            if ((!grey && Module1.bwi(img)) || bayer < 0 || bayer >= BayerCells.Length || rows < 2 || cols < 2)
+            if ((!grey && Module1.IsMono(img)) || bayer < 0 || bayer >= BayerCells.Length || rows < 2 || cols < 2)
             {
                 int channels = Module1.MatChannels(display);
                 for (int y = 0; y < rows; y++)
                 {
-                    byte* from = Module1.cyy(raw, y), to = Module1.cyy(display, y);
+                    byte* from = Module1.MatPtr(raw, y), to = Module1.MatPtr(display, y);
                     for (int x = 0; x < cols; x++)
                         for (int c = 0; c < channels; c++)
                             to[x * channels + c] = from[x];
@@ -117,7 +117,7 @@ namespace Velsalor
             int[] cell = BayerCells[bayer];
             for (int y = 0; y < rows; y++)
             {
-                byte* to = Module1.cyy(display, y);
+                byte* to = Module1.MatPtr(display, y);
                 int y0 = Math.Min(y & ~1, rows - 2);
                 for (int x = 0; x < cols; x++)
                 {
@@ -139,58 +139,58 @@ namespace Velsalor
 
         static byte At(cv.Mat* raw, int x0, int y0, int offset)
         {
-            return *Module1.czi(raw, y0 + offset / 2, x0 + offset % 2);
+            return *Module1.MatPtr(raw, y0 + offset / 2, x0 + offset % 2);
         }
 
         /// <summary>Brightness 0..100 adds up to full white.</summary>
         internal static void SetBrightness(Velsalor.Imaging.Image* img, int brightness)
         {
-            Module1.bvn(img, (int)Math.Round(2.55 * brightness));
+            Module1.SetBrightness(img, (int)Math.Round(2.55 * brightness));
         }
 
         /// <summary>Gamma 0..100 lightens the dark tones, as the export does (exponent 1 / (1 + gamma / 25)).</summary>
         internal static void SetGamma(Velsalor.Imaging.Image* img, double gamma)
         {
-            Module1.bvj(img, gamma > 0 ? 1.0 + gamma / 25.0 : 1.0);
+            Module1.SetGamma(img, gamma > 0 ? 1.0 + gamma / 25.0 : 1.0);
         }
 
         /// <summary>Contrast 0..100 stretches around the middle grey up to twice.</summary>
         internal static void SetContrast(Velsalor.Imaging.Image* img, int contrast)
         {
-            Module1.bvl(img, 1.0 + contrast / 100.0);
+            Module1.SetContrast(img, 1.0 + contrast / 100.0);
         }
 
         internal static bool IsMonochrome(Velsalor.Imaging.Image* img)
         {
-            return Module1.bwi(img);
+            return Module1.IsMono(img);
         }
 
         /// <summary>False colour palette of a mono image: 0 none, 1 rainbow, 2 hot.</summary>
         internal static void SetFalseColor(Velsalor.Imaging.Image* img, int false_color)
         {
             *(int*)((byte*)img + Module1.FalseColorOffset) = false_color;
-            Module1.bwl(img, false_color != 0);
+            Module1.EnableFalseColor(img, false_color != 0);
         }
 
         /// <summary>Red, green and blue 0..100 raise their channel's gain up to twice.</summary>
         internal static void SetColorBalance(Velsalor.Imaging.Image* img, double red, double green, double blue)
         {
-            Module1.bvp(img, 1.0 + red / 100.0, 1.0 + blue / 100.0, 1.0 + green / 100.0);
+            Module1.SetColorGains(img, 1.0 + red / 100.0, 1.0 + blue / 100.0, 1.0 + green / 100.0);
         }
 
         internal static void SetSaturation(Velsalor.Imaging.Image* img, int saturation)
         {
-            Module1.bvq(img, saturation);
+            Module1.SetSaturation(img, saturation);
         }
 
         internal static void SetHue(Velsalor.Imaging.Image* img, int hue)
         {
-            Module1.bvr(img, hue);
+            Module1.SetHue(img, hue);
         }
 
         internal static void SetEdgeDetection(Velsalor.Imaging.Image* img, bool active, int lower_threshold, bool l2_gradient)
         {
-            Module1.bwt(img, active, lower_threshold, l2_gradient);
+            Module1.SetEdgeDetection(img, active, lower_threshold, l2_gradient);
         }
 
         /// <summary>All processing parameters, set by UI.Export.ImageProcessing, then the processing pass.</summary>
@@ -200,7 +200,7 @@ namespace Velsalor
                 return;
             if (param != null)
                 Velsalor.UI.Export.ImageProcessing(img, param);
-            Module1.bwv(img);
+            Module1.ProcessImage(img);
         }
 
         /// <summary>
@@ -212,14 +212,14 @@ namespace Velsalor
         {
             if (img == null || *(int*)((byte*)img + 72) == 0 || (*((byte*)img + 437) == 0 && Module1.MatChannels((cv.Mat*)((byte*)img + 56)) != 3))
                 return null;
-            // The pixels are copied from the Mat that bwr would wrap (the processed one once
+            // The pixels are copied from the Mat that WrapBitmap would wrap (the processed one once
             // processed): a bitmap over foreign 24-bit rows is not read right by Mono's GDI+.
             cv.Mat* mat = *((byte*)img + 437) != 0 ? (cv.Mat*)((byte*)img + 280) : (cv.Mat*)((byte*)img + 56);
             int rows = *(int*)((byte*)mat + 8), cols = *(int*)((byte*)mat + 12);
             Bitmap bmp = new Bitmap(cols, rows, System.Drawing.Imaging.PixelFormat.Format24bppRgb);
             System.Drawing.Imaging.BitmapData to = bmp.LockBits(new Rectangle(0, 0, cols, rows), System.Drawing.Imaging.ImageLockMode.WriteOnly, System.Drawing.Imaging.PixelFormat.Format24bppRgb);
             for (int y = 0; y < rows; y++)
-                Buffer.MemoryCopy(Module1.cyy(mat, y), (byte*)to.Scan0 + (long)y * to.Stride, to.Stride, cols * 3);
+                Buffer.MemoryCopy(Module1.MatPtr(mat, y), (byte*)to.Scan0 + (long)y * to.Stride, to.Stride, cols * 3);
             bmp.UnlockBits(to);
             if (mirror_horizontal) bmp.RotateFlip(RotateFlipType.RotateNoneFlipX);
             if (mirror_vertical) bmp.RotateFlip(RotateFlipType.RotateNoneFlipY);

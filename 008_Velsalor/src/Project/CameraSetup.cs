@@ -118,7 +118,7 @@ namespace Velsalor.Project
         /// Has no effect. Dispose calls it inside a try so the trigger ROI is still disposed in the
         /// finally block even if this step ever throws.
         /// </summary>
-        private void deb()
+        private void Destruct()
         {
             return;
         }
@@ -467,7 +467,7 @@ namespace Velsalor.Project
 
             // The finally block guarantees the ROI is disposed even if the step before it throws.
             try {
-                this.deb();
+                this.Destruct();
             }
             finally{
                 ((global::System.IDisposable)(this.m_trigger_roi)).Dispose();

@@ -296,9 +296,9 @@ namespace Velsalor.UI
 		/// <summary>
 		/// Image image_no of the footage as it is shown: its 8-bit pixels (a Bayer mosaic for a
 		/// colour footage) read into a native image, made into colour or grey, processed with the
-		/// footage's processing parameters (Module1.bwp; a grey frame without its false colour
-		/// palette), turned and mirrored, and with the overlays, measurements and tracking objects
-		/// drawn in when overlays is set.
+		/// footage's processing parameters (Module1.ApplyProcessing; a grey frame without its false
+		/// colour palette), turned and mirrored, and with the overlays, measurements and tracking
+		/// objects drawn in when overlays is set.
 		/// </summary>
 		unsafe Bitmap Frame(Footage footage, uint image_no, bool color, bool overlays)
 		{
@@ -311,9 +311,9 @@ namespace Velsalor.UI
 			Velsalor.Imaging.Image* img = global::Module1.CreateImage();
 			try
 			{
-				global::Module1.bux(img, width, height, mono ? Velsalor.Device.Camera.ColorFormat.SENSOR_MONO : Velsalor.Device.Camera.ColorFormat.SENSOR_COLOR,
+				global::Module1.InitImage(img, width, height, mono ? Velsalor.Device.Camera.ColorFormat.SENSOR_MONO : Velsalor.Device.Camera.ColorFormat.SENSOR_COLOR,
 					Velsalor.Device.Camera.ImageFormat.IMAGE_8_BIT, (Velsalor.Device.Camera.BayerFormat)bayer);
-				byte* raw = global::Module1.cyy((cv.Mat*)((byte*)img + RawMat), 0);
+				byte* raw = global::Module1.MatPtr((cv.Mat*)((byte*)img + RawMat), 0);
 				footage.GetImage(image_no, (sbyte*)raw, &time_marker);
 				if (mono)
 					NativeImage.DemosaicGrey(img);
@@ -322,12 +322,12 @@ namespace Velsalor.UI
 				ImageProcessing(img, footage.ProcessingParameter());
 				if (!color)
 					NativeImage.SetFalseColor(img, 0);
-				global::Module1.bwp(img);
+				global::Module1.ApplyProcessing(img);
 				bmp = NativeImage.ToBitmap(img, false, false, 0);
 			}
 			finally
 			{
-				global::Module1.cof(img);
+				global::Module1.DeleteImage(img);
 			}
 
 			if (footage.DisplayMirrorHorizontal()) bmp.RotateFlip(RotateFlipType.RotateNoneFlipX);

@@ -14,7 +14,7 @@ namespace cv
         public unsafe static void Construct(NativeObject* first, NativeObject* second)
         {
             // This only forwards both pointers and adds no checks of its own.
-            Module1.crk(first, second);
+            Module1.NativeObjectCopy(first, second);
         }
     }
 }

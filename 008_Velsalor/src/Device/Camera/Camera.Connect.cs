@@ -11,9 +11,9 @@ internal partial class Module1
     /// (ReadCameraIdentity), the features it names (+16 SSD, +32 multi-sequence, +36 streaming,
     /// +37 auto trigger), +35 when its sensor offers 10 bits, its sensor format (+192) and
     /// resolutions and, for a Sprinter/Runner camera, the minimum expansion firmware (+460 to
-    /// +468); the capability lists are then filled by the camera's own list functions, bya to
-    /// bye, and byf for a Sprinter/Runner camera. -1 when the camera does not answer or answers
-    /// malformed; the lists are then left as they were.
+    /// +468); the capability lists are then filled by the camera's own list functions, FillGainList
+    /// to FillAcquisitionModeList, and FillBackupModeSSDList for a Sprinter/Runner camera. -1 when
+    /// the camera does not answer or answers malformed; the lists are then left as they were.
     /// </summary>
     internal static unsafe int ConnectCamera(CameraBase* camera)
     {
@@ -55,17 +55,17 @@ internal partial class Module1
         for (int x = width, y = height; x >= 64 && y >= 64; x /= 2, y /= 2)
             resolutions.Add(new SensorResolution(x, y));
         Camera1900* a = (Camera1900*)camera;
-        bya(a);
-        byb(a);
-        byc(a);
-        byd(a);
-        bye(a);
+        FillGainList(a);
+        FillSensorFormatList(a);
+        FillTriggerModeLists(a);
+        FillSyncModeList(a);
+        FillAcquisitionModeList(a);
         if (sprinter)
         {
             *(int*)((byte*)camera + 460) = minimumVersion[0];
             *(int*)((byte*)camera + 464) = minimumVersion[1];
             *(int*)((byte*)camera + 468) = minimumVersion[2];
-            byf(a);
+            FillBackupModeSSDList(a);
         }
         return 0;
     }

@@ -76,7 +76,7 @@ namespace Velsalor.Device.Camera
         /// Releases the owned interface object if it is disposable, then drops the reference. A
         /// second call finds null and does nothing, so disposing twice is harmless.
         /// </summary>
-        private void dee()
+        private void Destruct()
         {
             IDisposable disposable;
             IInterface iface = m_interface;
@@ -254,7 +254,7 @@ namespace Velsalor.Device.Camera
             if ((disposing == false)) {
                 return;
             }
-            this.dee();
+            this.Destruct();
         }
         
         public void Dispose()

@@ -11,8 +11,9 @@ namespace Velsalor.Device.Camera
     /// through the device functions (Module1.CameraSet..., CameraGet...), so the camera keeps its
     /// settings, its recordings in its memory and the ranges saved to its SSD. Trigger mode (+44),
     /// trigger position (+48), ROI (+56 to +68), sensitivity (+72) and sync mode (+76) are written
-    /// into the CameraBase block, where Module1's Camera1900 getters (cav, caw, cay, cbf, cbh)
-    /// read them. Frames, live and recorded, are read from the camera.
+    /// into the CameraBase block, where Module1's Camera1900 getters (GetTriggerMode,
+    /// GetTriggerRoi, GetSensitivity, GetTriggerPosition, GetSyncMode) read them. Frames, live and
+    /// recorded, are read from the camera.
     /// </summary>
     internal static unsafe class CameraControl
     {

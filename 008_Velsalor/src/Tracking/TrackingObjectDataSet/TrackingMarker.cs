@@ -151,7 +151,7 @@ namespace Velsalor.Tracking.TrackingObjectDataSet
                 {
                     // Local cleanup runs first so that it can still use state that base disposal
                     // may release.
-                    der();
+                    Destruct();
                 }
                 finally
                 {
@@ -166,7 +166,7 @@ namespace Velsalor.Tracking.TrackingObjectDataSet
                 base.Dispose(false);
             }
         }
-        private void der()
+        private void Destruct()
         {
         }
 
@@ -216,7 +216,7 @@ namespace Velsalor.Tracking.TrackingObjectDataSet
             {
                 try
                 {
-                    det();
+                    Destruct();
                 }
                 finally
                 {
@@ -228,7 +228,7 @@ namespace Velsalor.Tracking.TrackingObjectDataSet
                 base.Dispose(false);
             }
         }
-        private void det()
+        private void Destruct()
         {
         }
     }

@@ -82,7 +82,7 @@ namespace Velsalor.Device.Camera.Interface
         /// Has no effect. It is the only step of Dispose(true) because this class holds no
         /// disposable fields.
         /// </summary>
-        private void dec()
+        private void Destruct()
         {
             return;
         }
@@ -205,7 +205,7 @@ namespace Velsalor.Device.Camera.Interface
             if ((disposing == false)) {
                 return;
             }
-            this.dec();
+            this.Destruct();
         }
         
         /// <summary>
@@ -264,7 +264,7 @@ namespace Velsalor.Device.Camera.Interface
         /// Has no effect. It is the only step of Dispose(true) because this class holds no
         /// disposable fields.
         /// </summary>
-        private void ded()
+        private void Destruct()
         {
             return;
         }
@@ -396,15 +396,15 @@ namespace Velsalor.Device.Camera.Interface
         }
 
         /// <summary>
-        /// With disposing false it returns at once. With true it runs ded, which holds nothing to
-        /// release.
+        /// With disposing false it returns at once. With true it runs Destruct, which holds nothing
+        /// to release.
         /// </summary>
         protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
             if ((disposing == false)) {
                 return;
             }
-            this.ded();
+            this.Destruct();
         }
         
         /// <summary>
