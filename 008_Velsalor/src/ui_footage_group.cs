@@ -103,8 +103,7 @@ namespace Velsalor
                 m_playback_stop = true;
                 while (m_threadPlayBack.IsBusy)
                 {
-                    System.Windows.Forms.Application.DoEvents();
-                    Module1.Sleep(1);
+                    Module1.SleepWithEvents(1);
                 }
             }
             CloseFootageTabs();
