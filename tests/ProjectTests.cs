@@ -244,7 +244,11 @@ namespace Velsalor.Tests
             sbyte[] image = new sbyte[8];
             ulong marker = 0;
             fixed (sbyte* p = image)
+            {
                 Assert.False(footage.GetImage(2, p, &marker));
+                // So is a read past the last image.
+                Assert.False(footage.GetImage(3, p, &marker));
+            }
             footage.Close();
         }
 

@@ -365,21 +365,21 @@ namespace Velsalor.Project
         }
 
         /// <summary>
-        /// Reads image i from the open sequence file into the caller's buffers. Returns true when
-        /// the file cannot be opened or i is out of range, and false only when the seek or a read
-        /// fails.
+        /// Reads image i from the open sequence file into the caller's buffers. Returns false when
+        /// the file cannot be opened, i is out of range, or the seek or a read fails.
         /// </summary>
         // The seek and the reads share one file position: the tab's read and tracking threads take turns.
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         public unsafe Boolean GetImage(UInt32 i, SByte* image, UInt64* time_marker)
         {
-            Boolean ret = true;
+            Boolean ret = false;
             if (Open())
             {
                 // An index at or past NumberOfImages leaves the buffers and the current image
                 // untouched.
                 if (i < m_numberOfImages)
                 {
+                    ret = true;
                     // The current image moves to i before the seek, so it changes even when the
                     // read then fails.
                     m_currentImage = i;
