@@ -168,6 +168,14 @@ namespace Velsalor.Tests
                 Assert.Equal("199", Field<TextBox>(setup, "m_tbTriggerPosition").Text);
                 Assert.Equal("2000", Field<TextBox>(setup, "m_tbFrameRate").Text);
                 Assert.Equal("640", Field<TextBox>(setup, "m_tbImageWidth").Text);
+
+                // The project explorer's detail pane shows the setup's name and its model apart.
+                loaded.GetCameraSetup("fast").Model((int)CameraModel.MODEL_SPRINTER_FHD);
+                using (ui_projectexplorer_detail_camera_setup detail = new ui_projectexplorer_detail_camera_setup(loaded.GetCameraSetup("fast"), null))
+                {
+                    Assert.Equal("fast", Field<Label>(detail, "m_lbNameData").Text);
+                    Assert.Equal("MODEL_SPRINTER_FHD", Field<Label>(detail, "m_lbModelData").Text);
+                }
             }
             Module1.DestroyCamera((CameraBase*)camera);
         }

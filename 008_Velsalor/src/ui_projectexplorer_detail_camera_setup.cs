@@ -95,8 +95,7 @@ namespace Velsalor
 			{	
 				m_lbNameData.Text       = m_cameraSetup.Name();
 				m_lbSerialData.Text     = m_cameraSetup.Serial();
-				// The model row is filled from Name(), the same call as the name row.
-				m_lbModelData.Text      = m_cameraSetup.Name();
+				m_lbModelData.Text      = ((Velsalor.Device.Camera.CameraModel)m_cameraSetup.Model()).ToString();
 				// Shows width and height joined by " x ", for example 1024 and 768 give "1024 x
 				// 768".
 				m_lbResolutionData.Text = m_cameraSetup.ResolutionX().ToString() + " x " + m_cameraSetup.ResolutionY().ToString();
