@@ -70,7 +70,10 @@ namespace Velsalor.Tests
             {
                 VideoExportDataMulti data = Settings(new VideoExportDataMulti(), "group");
                 data.MultiView(multi_view);
-                data.OutputFormat(output);
+                // The user empties a size box and presses Enter: the size shown before is kept.
+                wizard.OutputFormat(output);
+                Ui.Find<TextBox>(wizard, "m_tbOutputResolutionY").Text = "";
+                data.OutputFormat(wizard.OutputFormat());
                 data.Footages(wizard.Sequences());
                 SequenceGroupParameter parameter = new SequenceGroupParameter();
                 parameter.frames = group.NumberOfImages();

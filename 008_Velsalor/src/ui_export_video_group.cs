@@ -369,6 +369,8 @@ namespace Velsalor
 		/// </summary>
 		public void OutputFormat(Size value)
 		{
+			m_output_res_x = value.Width;
+			m_output_res_y = value.Height;
 			m_tbOutputResolutionX.Text = System.Convert.ToString(value.Width);
 			m_tbOutputResolutionY.Text = System.Convert.ToString(value.Height);
 		}
@@ -380,11 +382,13 @@ namespace Velsalor
 		{
 			Size outputformat = new Size();
 
-			// This throws FormatException on empty text and OverflowException on values beyond
-			// int. It reads the text boxes, not m_output_res_x and m_output_res_y, so it also sees
-			// edits not yet committed by Leave.
-			int width	= System.Convert.ToInt32(m_tbOutputResolutionX.Text);
-			int height	= System.Convert.ToInt32(m_tbOutputResolutionY.Text);
+			// It reads the text boxes, so it also sees edits not yet committed by Leave; empty text
+			// or a value beyond int gives the last valid value, as Leave restores it.
+			int width, height;
+			if (!int.TryParse(m_tbOutputResolutionX.Text, out width))
+				width = m_output_res_x;
+			if (!int.TryParse(m_tbOutputResolutionY.Text, out height))
+				height = m_output_res_y;
 
 			outputformat = new Size(width, height);
 
