@@ -140,10 +140,11 @@ internal partial class Module1
             if (driveCount > 0)
             {
                 // Found drives are matched by position index against Identifier(). A drive already
-                // in the list is skipped, so repeated searches don't add duplicates.
+                // in the list is skipped, so repeated searches don't add duplicates. Each drive
+                // gets an object of its own.
                 for (int index = 0; index < driveCount; index++)
                 {
-                    Velsalor.Drive.SSD1900 instance = Velsalor.Drive.SSD1900.GetInstance();
+                    Velsalor.Drive.SSD1900 instance = new Velsalor.Drive.SSD1900();
                     bool known = false;
                     for (int i = 0; i < GetDriveList((gc*) ((byte*) system + 24)).Count; i++)
                     {

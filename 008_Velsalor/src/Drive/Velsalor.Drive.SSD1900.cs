@@ -14,8 +14,8 @@ using System.Threading;
 
 namespace Velsalor.Drive {
 /// <summary>
-/// Drive access goes through one process-wide instance, which GetInstance creates and Destroy
-/// releases.
+/// The search for drives goes through one process-wide instance, which GetInstance creates and
+/// Destroy releases; each drive found is an instance of its own.
 /// </summary>
 public partial class SSD1900 : SSDBase {
 
