@@ -1912,8 +1912,8 @@ internal partial class Module1
                         catch (OutOfMemoryException)
                         {
                             // When the larger block cannot be had, a second attempt asks for only
-                            // a little more room.
-                            IntPtr grown = Marshal.ReAllocHGlobal(new IntPtr(begin), new IntPtr((int)(*__pexit_list_size * 4u + 8u)));
+                            // four more entries.
+                            IntPtr grown = Marshal.ReAllocHGlobal(new IntPtr(begin), new IntPtr((int)(*__pexit_list_size * 4u + 16u)));
                             // end keeps the same distance from begin inside the moved block.
                             end = (delegate*<void>*)((nint)grown.ToPointer() - (nint)begin + (nint)end);
                             begin = (delegate*<void>*)grown.ToPointer();

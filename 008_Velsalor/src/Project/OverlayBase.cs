@@ -208,16 +208,17 @@ namespace Velsalor.Project
         }
 
         /// <summary>
-        /// Shifted left by the floored half diameter: position 50 with diameter 7 gives 47.
+        /// Shifted left by the floored half diameter: position 50 with diameter 7 gives 47, and
+        /// position 0 gives -3.
         /// </summary>
-        public virtual uint SelectionFramePosX()
+        public virtual int SelectionFramePosX()
         {
-            return (uint)(m_pos_x) - (uint)Math.Floor(m_selection_point_diameter * 0.5);
+            return m_pos_x - (int)Math.Floor(m_selection_point_diameter * 0.5);
         }
 
-        public virtual uint SelectionFramePosY()
+        public virtual int SelectionFramePosY()
         {
-            return (uint)(m_pos_y) - (uint)Math.Floor(m_selection_point_diameter * 0.5);
+            return m_pos_y - (int)Math.Floor(m_selection_point_diameter * 0.5);
         }
 
         /// <summary>
