@@ -253,6 +253,38 @@ namespace Velsalor.Tests
         }
 
         [Fact]
+        public void OverlayListHidesAndDeletesTheOverlayOfTheRowItActsOn()
+        {
+            Footage footage = Greys("listed", 2);
+            OverlayText first = new OverlayText("first", "A", 1, 1);
+            OverlayText second = new OverlayText("second", "B", 5, 5);
+            footage.AddOverlay(first);
+            footage.AddOverlay(second);
+            ui_footage tab = Open(footage);
+            try
+            {
+                Field<DevExpress.XtraBars.BarItem>(tab, "m_rbtnOverlayShowList").PerformClick();
+                CheckedListBox list = Find<CheckedListBox>(tab, "m_chklistOverlays");
+                list.SelectedIndex = -1;
+
+                // The second row's box is cleared while no row is selected, then Delete is
+                // chosen in the overlay menu.
+                list.SetItemChecked(1, false);
+                Assert.True(first.IsShown());
+                Assert.False(second.IsShown());
+                Click(Field<ToolStripMenuItem>(tab, "m_cmbtnOverlaysDelete"));
+
+                Assert.Equal(1, footage.GetNumberOfOverlays());
+                Assert.Same(first, footage.GetOverlay(0));
+                Assert.Equal(new[] { "first" }, list.Items.Cast<object>().Select(item => item.ToString()));
+            }
+            finally
+            {
+                Close(tab);
+            }
+        }
+
+        [Fact]
         public void AGroupShowsEachFootageAtTheSameDistanceFromItsTrigger()
         {
             // Triggers at image 2 and image 5; the group is aligned on the later one.

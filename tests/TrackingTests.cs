@@ -70,7 +70,8 @@ namespace Velsalor.Tests
         {
             T.Reference reference = new T.Reference(0, 0, 1) { Name = "R1", Unit = "mm", ReferenceValue = 100.0 };
             T.TrackingMarker marker = new T.TrackingMarker(0, 0, 1);
-            List<T.TrackingObject> objects = new List<T.TrackingObject> { reference, marker };
+            T.Reference other = new T.Reference(0, 0, 1) { Name = "R2" };
+            List<T.TrackingObject> objects = new List<T.TrackingObject> { reference, other, marker };
             using (ui_tracking_object_tracking_marker dialog = new ui_tracking_object_tracking_marker(marker, objects))
             {
                 Find<TextBox>(dialog, "m_tbPositionX").Text = "23";
@@ -107,6 +108,16 @@ namespace Velsalor.Tests
             Assert.Equal(750.0, data.VY, 6);
             Assert.Equal(1250.0, data.V, 6);
             Assert.Equal("mm", marker.Unit);
+
+            // Another reference chosen in the dialog takes the marker from the first.
+            using (ui_tracking_object_tracking_marker dialog = new ui_tracking_object_tracking_marker(marker, objects))
+            {
+                Choose(Find<ComboBox>(dialog, "m_cbReference"), item => ((ComboBoxPtrItem)item).Pointer() == other);
+                Click(Find<Button>(dialog, "m_btnOk"));
+            }
+            Assert.Same(other, marker.Reference);
+            Assert.Equal(marker.Guid, other.ParentGuid);
+            Assert.Equal(Guid.Empty, reference.ParentGuid);
         }
 
         [Fact]
@@ -184,6 +195,9 @@ namespace Velsalor.Tests
                 Choose(values, item => ((CheckedListBoxItem)((DevExpress.XtraEditors.Controls.CheckedListBoxItem)item).Value).Text() == "AX");
                 values.SetItemChecked(values.SelectedIndex, true);
                 Assert.True(((T.TrackingDataOptionsMarker)data_view.Get(objects[0].Guid)).AX);
+                // A box ticked in a row that is not the selected one sets that row's value.
+                values.SetItemChecked(values.Items.Cast<DevExpress.XtraEditors.Controls.CheckedListBoxItem>().ToList().FindIndex(item => ((CheckedListBoxItem)item.Value).Text() == "AY"), true);
+                Assert.True(((T.TrackingDataOptionsMarker)data_view.Get(objects[0].Guid)).AY);
                 Assert.True(Series(view, "Vertex AX [px/s²]").Visible);
                 Assert.Contains("Vertex AX [px/s²]", Find<DataGridView>(view, "m_gridData").Columns.Cast<DataGridViewColumn>().Select(c => c.HeaderText));
 

@@ -244,8 +244,8 @@ namespace Velsalor
         private void m_chklistOverlays_ItemCheck(object sender, DevExpress.XtraEditors.Controls.ItemCheckEventArgs e)
         {
             // The checked list item holds an OverlayItem wrapper, and Value() gives the overlay
-            // itself. The selected item is read, not e.Index.
-            OverlayBase overlay = ((OverlayItem)((CheckedListBoxItem)m_chklistOverlays.SelectedItem).Value).Value();
+            // itself. The checked row is read, which need not be the selected one.
+            OverlayBase overlay = ((OverlayItem)m_chklistOverlays.Items[e.Index].Value).Value();
             m_selected_overlay = overlay;
 
             // Toggle overlay visibility
@@ -300,9 +300,15 @@ namespace Velsalor
                 if (ptr != null)
                     ptr.Actualize();
 
-                // Remove selected item from the list
-                if( m_chklistOverlays.Items.Count > 0 && m_chklistOverlays.SelectedIndex < m_chklistOverlays.Items.Count)
-                    m_chklistOverlays.Items.RemoveAt(m_chklistOverlays.SelectedIndex);
+                // Remove the deleted overlay's row from the list
+                for (int i = 0; i < m_chklistOverlays.ItemCount; i++)
+                {
+                    if (((OverlayItem)m_chklistOverlays.Items[i].Value).Value() == m_selected_overlay)
+                    {
+                        m_chklistOverlays.Items.RemoveAt(i);
+                        break;
+                    }
+                }
             }
         }
 
@@ -1173,22 +1179,27 @@ namespace Velsalor
                             Export export = new Export();
                             using (export)
                             {
-                                // Only the frames between the current range marks set_in and
-                                // set_out are exported.
-                                export.Video(video_data, m_range_footage.set_in, m_range_footage.set_out);
+                                try
+                                {
+                                    // Only the frames between the current range marks set_in and
+                                    // set_out are exported.
+                                    export.Video(video_data, m_range_footage.set_in, m_range_footage.set_out);
+                                }
+                                finally
+                                {
+                                    // Dispose footage wrapper because footage from SourceFootage directly deleted
+                                    footage.Dispose();
 
-                                // Dispose footage wrapper because footage from SourceFootage directly deleted
-                                footage.Dispose();
+                                    video_data.Dispose();
 
-                                video_data.Dispose();
+                                    // The form is re-enabled and the cursor restored only after Video
+                                    // returns or throws. Until then the window ignores input.
+                                    this.Enabled = true;
+                                    this.Cursor = Cursors.Default;
 
-                                // The form is re-enabled and the cursor restored only after Video
-                                // returns. Until then the window ignores input.
-                                this.Enabled = true;
-                                this.Cursor = Cursors.Default;
-
-                                // Raise Event
-                                raise_ExportVideoStopEvent(this);
+                                    // Raise Event
+                                    raise_ExportVideoStopEvent(this);
+                                }
                             }
                         }
                         else

@@ -450,13 +450,19 @@ namespace Velsalor
 
                 using (Velsalor.UI.Export video = new Velsalor.UI.Export())
                 {
-                    // The export receives the group parameter, which includes the shared in and
-                    // out markers.
-                    video.Video(data, m_footage_group_parameter);
-                    data.Dispose();
-                    this.Enabled = true;
-                    this.Cursor = Cursors.Default;
-                    raise_ExportVideoStopEvent(this);
+                    try
+                    {
+                        // The export receives the group parameter, which includes the shared in
+                        // and out markers.
+                        video.Video(data, m_footage_group_parameter);
+                    }
+                    finally
+                    {
+                        data.Dispose();
+                        this.Enabled = true;
+                        this.Cursor = Cursors.Default;
+                        raise_ExportVideoStopEvent(this);
+                    }
                 }
                 return;
             }

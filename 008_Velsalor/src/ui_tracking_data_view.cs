@@ -1555,11 +1555,10 @@ public partial class ui_tracking_data_view : Form
 
     private void m_chklbTrackingObjects_ItemCheck(object sender, DevExpress.XtraEditors.Controls.ItemCheckEventArgs e)
     {
-        // The change is applied to the selected entry, not to e.Index, so checking an entry that
-        // is not selected does not update it.
-        if (m_chklbTrackingObjects.SelectedIndex > -1)
+        // The change is applied to the checked entry, e.Index, which need not be the selected one.
+        if (e.Index > -1)
         {
-            Velsalor.DotNet.WinForm.TrackingObjectItem item = (Velsalor.DotNet.WinForm.TrackingObjectItem)((DevExpress.XtraEditors.Controls.CheckedListBoxItem)m_chklbTrackingObjects.SelectedItem).Value;
+            Velsalor.DotNet.WinForm.TrackingObjectItem item = (Velsalor.DotNet.WinForm.TrackingObjectItem)m_chklbTrackingObjects.Items[e.Index].Value;
             Tracking.TrackingDataOptions options = m_tracking_data_view.Get(item.Value().Guid);
             // e.State holds the new state, so it is used instead of reading the check state from
             // the list.
@@ -1601,10 +1600,10 @@ public partial class ui_tracking_data_view : Form
 
     private void m_chklbOptions_ItemCheck(object sender, DevExpress.XtraEditors.Controls.ItemCheckEventArgs e)
     {
-        if (m_chklbOptions.SelectedIndex > -1)
+        if (e.Index > -1)
         {
             DevExpress.XtraCharts.XYDiagram diagram = (DevExpress.XtraCharts.XYDiagram)m_chartControl.Diagram;
-            Velsalor.DotNet.WinForm.CheckedListBoxItem option_item = (Velsalor.DotNet.WinForm.CheckedListBoxItem)((DevExpress.XtraEditors.Controls.CheckedListBoxItem)m_chklbOptions.SelectedItem).Value;
+            Velsalor.DotNet.WinForm.CheckedListBoxItem option_item = (Velsalor.DotNet.WinForm.CheckedListBoxItem)m_chklbOptions.Items[e.Index].Value;
             bool is_checked = e.State == CheckState.Checked;
             // A value option applies to every listed object, not just the selected one, so all
             // objects of the type show the same values.

@@ -170,6 +170,9 @@ namespace Velsalor
                     {
                         Reference reference = (Reference)combobox_item.Pointer();
                         
+                        // The reference chosen before lets go of this marker.
+                        if (this.m_tracking_marker.Reference != null)
+                            this.m_tracking_marker.Reference.ParentGuid = Guid.Empty;
                         this.m_tracking_marker.Reference = reference;
 
                         Guid guid_tracking_marker = this.m_tracking_marker.Guid;

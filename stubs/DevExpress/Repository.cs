@@ -231,8 +231,9 @@ namespace DevExpress.XtraEditors.Controls
     /// <summary>Raised after the item's check state has changed.</summary>
     public class ItemCheckEventArgs : EventArgs
     {
-        public ItemCheckEventArgs(CheckState state) { State = state; }
+        public ItemCheckEventArgs(int index, CheckState state) { Index = index; State = state; }
 
+        public int Index { get; }
         public CheckState State { get; }
     }
 
